@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
+{
+    public partial class TimeDomainPanel : UserControl
+    {
+    }
+}

@@ -1,0 +1,84 @@
+using System.ServiceProcess;
+using System.Threading;
+using System.Timers;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinTree;
+using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinDock;
+using Infragistics.Win.UltraWinStatusBar;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinTabbedMdi;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinExplorerBar;
+using Gigasoft.ProEssentials.Enums;
+using UltraWave_Suite.Base_Classes;
+using Npgsql;
+using PI_Controls;
+using UltraWave_Suite.Configuration;
+using UltraWave_Suite.Configure.GroupManager;
+using UltraWave_Suite.CustomUIControls.Miscellaneous;
+using UltraWave_Suite.CustomUIControls.MyExplorerBar;
+using UltraWave_Suite.CustomUIControls.StaticTrend;
+using UltraWave_Suite.CustomUIControls.StaticTrendPanel;
+using UltraWave_Suite.CustomUIControls.Toolbar;
+using UltraWave_Suite.CustomUIControls.TrendDialog;
+using UltraWave_Suite.CustomUIControls.ViewAlarmsPanel;
+using UltraWave_Suite.CustomUIControls.ViewIndicatorsPanel;
+using UltraWave_Suite.DatabaseProxy;
+using UltraWave_Suite.Fourier;
+using UltraWave_Suite.UltraTrend.DisplayPanel;
+using UltraWave_Suite.Plugins;
+using UltraWave_Suite.Plugins.Devices;
+using UltraWave_Suite.UltraTrend;
+using UltraWave_Suite.UltraTrend.TrendMenu;
+using UltraWave_Suite.Utility;
+using NAudio.Wave;
+using UltraWave_Suite.Generic_Data_Display.ToolbarBL;
+using UltraWave_Suite.Alarm.AlarmBusinessLogic;
+using UltraWave_Suite.TimeDomain;
+using UltraWave_Suite.SDT600a;
+using USDT = SDT.SharedClasses.Datastream.Time;
+using WavFileUtil = Wav2Flac.WavFileUtil;
+using UltraWave_Suite.Generic_Data_Display;
+
+namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
+{
+    public partial class TimeDomainPanel : UserControl
+    {
+        /// <summary>
+        /// Process-wide lock shared by every panel instance, since the field is static; whoever
+        /// calls WaitOne must call ReleaseMutex on the same thread or the next waiter blocks.
+        /// </summary>
+        public static System.Threading.Mutex mut = new System.Threading.Mutex();
+
+        #region Private Class
+        /// <summary>
+        /// Signature used to marshal a playback cursor update onto the UI thread, carrying the
+        /// number of samples read so far.
+        /// </summary>
+        private delegate void CursorRepositionCallback(double samplesRead);
+        #endregion Private Class.
+
+        #region Enumerations
+
+        /// <summary>
+        /// Represents functions that get specially defined FFTs.
+        /// </summary>
+        public enum SpecialFFTFunction
+        {
+            /// <summary>
+            /// Zero is the default value of the enum, so an unset field means no special FFT.
+            /// </summary>
+            None = 0,
+            /// <summary>
+            /// Selects the FFT that the panel computes for vibration velocity rather than the plain
+            /// spectrum.
+            /// </summary>
+            VibrationVelocity = 1,
+        }
+
+        #endregion Enumerations
+    }
+}
