@@ -56,7 +56,7 @@ namespace CheckInstall
                 // Every path below is built by appending directly to "targ", so that parameter
                 // must end with a backslash.
                 pgDump.StartInfo.WorkingDirectory = Context.Parameters["targ"];
-                pgDump.StartInfo.FileName = "\"" + Context.Parameters["targ"] + @"Setup files\pg_dump.exe" + "\"";
+                pgDump.StartInfo.FileName = Context.Parameters["targ"] + @"Setup files\pg_dump.exe";
                 // Custom format (-F c) is the format pg_restore reads back in
                 // RestoreMigrationBackup. The output path is quoted so spaces in the target folder
                 // do not split the argument.
@@ -89,7 +89,7 @@ namespace CheckInstall
                     pgRemove.StartInfo.UseShellExecute = false;
                     pgRemove.StartInfo.CreateNoWindow = true;
                     pgRemove.StartInfo.WorkingDirectory = Context.Parameters["targ"];
-                    pgRemove.StartInfo.FileName = "\"" + Installpath8_3_7 + "unins000.exe" + "\"";
+                    pgRemove.StartInfo.FileName = Installpath8_3_7 + "unins000.exe";
                     pgRemove.Start();
                     pgRemove.WaitForExit();
                     int exitPgRemove = pgRemove.ExitCode;
@@ -148,7 +148,7 @@ namespace CheckInstall
             pgRestore.StartInfo.UseShellExecute = false;
             pgRestore.StartInfo.CreateNoWindow = true;
             pgRestore.StartInfo.WorkingDirectory = Context.Parameters["targ"];
-            pgRestore.StartInfo.FileName = "\"" + Context.Parameters["targ"] + @"Setup files\pg_restore.exe" + "\"";
+            pgRestore.StartInfo.FileName = Context.Parameters["targ"] + @"Setup files\pg_restore.exe";
             pgRestore.StartInfo.Arguments = @" -h localhost -U postgres -c -d postgres -v " + "\"" + Context.Parameters["targ"] + @"Setup files\migration.backup" + "\"";
             pgRestore.Start();
             pgRestore.WaitForExit();

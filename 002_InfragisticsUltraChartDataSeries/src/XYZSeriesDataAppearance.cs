@@ -3,9 +3,7 @@ namespace Infragistics.UltraChart.Data.Series
 	using System;
 	using System.ComponentModel;
 
-	using Infragistics.UltraChart.Shared.Serializations;
 	using Infragistics.UltraChart.Shared;
-	using Infragistics.UltraChart.Resources;
 
 
 	/// <summary>

@@ -1,6 +1,6 @@
 namespace CheckInstall.Base_Classes.License
 {
-    class LicenseInfo
+    public class LicenseInfo
     {
         #region private parameters
         private string m_DealerLicenseNr;

@@ -27,6 +27,43 @@ namespace CheckInstall.Base_Classes.License
             get { return m_dealerLicence; }
             set { m_dealerLicence = value; }
         }
+        // Network licences may use a remote database server: single seat (static/dynamic network)
+        // and master (their KMUS forms).
+        public static bool p_SingleLicense
+        {
+            get { return m_staticNetworkLicence || m_dynamicNetworkLicence; }
+        }
+        public static bool p_MasterLicense
+        {
+            get { return m_staticNetworkKMUSLicence || m_dynamicNetworkKMUSLicence; }
+        }
+        // The bearing database comes with the analysis (dynamic), development and dealer licences.
+        public static bool p_BearingDatabaseOption
+        {
+            get
+            {
+                return m_dealerLicence || m_developmentLicence || m_dynamicLicence || m_dynamicKMUSLicence
+                    || m_dynamicNetworkLicence || m_dynamicNetworkKMUSLicence;
+            }
+        }
+        // Number of the active licence, in the order of the splash text; empty without a licence.
+        public static string p_LicenseNumber
+        {
+            get
+            {
+                if (m_dealerLicence) return m_dealerLicenceNumber;
+                if (m_staticLicence) return m_staticLicenceNumber;
+                if (m_staticKMUSLicence) return m_staticKMUSLicenceNumber;
+                if (m_dynamicLicence) return m_dynamicLicenceNumber;
+                if (m_dynamicKMUSLicence) return m_dynamicKMUSLicenceNumber;
+                if (m_developmentLicence) return m_developmentLicenceNumber;
+                if (m_staticNetworkLicence) return m_staticNetworkLicenceNumber;
+                if (m_staticNetworkKMUSLicence) return m_staticNetworkKMUSLicenceNumber;
+                if (m_dynamicNetworkLicence) return m_dynamicNetworkLicenceNumber;
+                if (m_dynamicNetworkKMUSLicence) return m_dynamicNetworkKMUSLicenceNumber;
+                return string.Empty;
+            }
+        }
         public static bool p_StaticLicence
         {
             get { return m_staticLicence; }

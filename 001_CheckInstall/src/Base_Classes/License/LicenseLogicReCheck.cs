@@ -4,7 +4,7 @@ using CheckInstall.Base_Classes.XML;
 
 namespace CheckInstall.Base_Classes.License
 {
-    class LicenseLogicReCheck
+    public class LicenseLogicReCheck
     {
         #region variables
         private static int m_serial;

@@ -8,7 +8,7 @@ namespace CheckInstall.Base_Classes.XML
     /// Settings for reaching the devices: a network address and a serial port, each kept as a child
     /// of the DeviceConnections element in one shared file.
     /// </summary>
-    internal class XMLDeviceConnection : XML
+    public class XMLDeviceConnection : XML
     {
         /* --- Member --- */
         // Basic XML structure
@@ -27,6 +27,14 @@ namespace CheckInstall.Base_Classes.XML
 
         // GARRALIA170 com port
         private string m_devConGARRALIA170_ComPort = "GARRALIA170ComPort";
+
+        // SDT/GARRALIA device: USB or network mode, and the network address
+        private string m_devConUSBMode = "DeviceUSBMode";
+        private string m_devConCustomIP = "DeviceCustomIP";
+
+        // Filled by LoadSDTDeviceIP / LoadGARRALIADeviceIP
+        public string CustomIP { get; private set; }
+        public bool usbMode { get; private set; } = true;
 
         /* --- Constructors ---*/
         public XMLDeviceConnection()
@@ -121,6 +129,50 @@ namespace CheckInstall.Base_Classes.XML
             catch (Exception ex)
             {
                 Log.Instance.LogMsg("Error reading GARRALIA170 Com port: " + ex.Message, Log.Level.Error);
+            }
+        }
+
+        // Reads the stored connection mode and address of the device; false when none is stored
+        public bool LoadSDTDeviceIP()
+        {
+            try
+            {
+                OpenDocument();
+                string ip = ReadSubElement(m_devConElement, m_devConCustomIP);
+                if (ip == null)
+                    return false;
+                bool usb;
+                CustomIP = ip;
+                usbMode = !bool.TryParse(ReadSubElement(m_devConElement, m_devConUSBMode), out usb) || usb;
+                Log.Instance.LogMsg("Reading device connection: USB " + usbMode + ", IP address " + ip, Log.Level.Verbose);
+            }
+            catch (Exception ex)
+            {
+                Log.Instance.LogMsg("Error reading device connection: " + ex.Message, Log.Level.Error);
+                return false;
+            }
+            return true;
+        }
+
+        // The GARRALIA device family uses the same stored connection
+        public bool LoadGARRALIADeviceIP()
+        {
+            return LoadSDTDeviceIP();
+        }
+
+        // Stores the connection mode and address of the device
+        public void StoreSDTDeviceIP(bool usbMode, string ip)
+        {
+            try
+            {
+                OpenDocument();
+                WriteSubElement(m_devConElement, m_devConUSBMode, usbMode.ToString());
+                WriteSubElement(m_devConElement, m_devConCustomIP, ip);
+                Log.Instance.LogMsg("Storing device connection: USB " + usbMode + ", IP address " + ip, Log.Level.Verbose);
+            }
+            catch (Exception ex)
+            {
+                Log.Instance.LogMsg("Error storing device connection: " + ex.Message, Log.Level.Error);
             }
         }
 

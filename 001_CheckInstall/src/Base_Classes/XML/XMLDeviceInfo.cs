@@ -9,7 +9,7 @@ namespace CheckInstall.Base_Classes.XML
     /// Version and board details of the connected device, read from device.xml under the fixed root
     /// element DeviceInformation.
     /// </summary>
-    internal class XMLDeviceInfo : XML
+    public class XMLDeviceInfo : XML
     {
         // Basic XML structure
         private static string m_MyDocFolder = BLShared.GetAllUsersPublicFolder();
@@ -28,6 +28,7 @@ namespace CheckInstall.Base_Classes.XML
         private string m_eqNr;
         private string m_PCBIssue;
         private string m_procesId;
+        private string m_ubootVersion;
 
         /// <summary>
         /// These tag names must match the element names in the file. The ID property is read from
@@ -42,6 +43,7 @@ namespace CheckInstall.Base_Classes.XML
         private string m_procesIdTag = "ProcesID";
         private string m_PCBNrTag = "PcbNr";
         private string m_eqNrTag = "EqNr";
+        private string m_ubootVersionTag = "UbootVersion";
 
         /* --- Constructors ---*/
         public XMLDeviceInfo()
@@ -112,6 +114,12 @@ namespace CheckInstall.Base_Classes.XML
             set { m_procesId = value; }
         }
 
+        public string p_ubootVersion
+        {
+            get { return m_ubootVersion; }
+            set { m_ubootVersion = value; }
+        }
+
         // open the xml-file
         public override void OpenDocument()
         {
@@ -159,6 +167,7 @@ namespace CheckInstall.Base_Classes.XML
                 p_procesId = ReadElement(m_procesIdTag);
                 p_PCBNr = ReadElement(m_PCBNrTag);
                 p_eqNr = ReadElement(m_eqNrTag);
+                p_ubootVersion = ReadElement(m_ubootVersionTag);
             }
             catch (Exception ex)
             {

@@ -10,7 +10,7 @@ namespace CheckInstall.Base_Classes.XML
     /// Licence numbers for each licence type, each in its own parent element, plus the owner and
     /// hardware details under LicenseParameters, stored in license_uas2.xml.
     /// </summary>
-    internal class XMLLicenseInfo : XML
+    public class XMLLicenseInfo : XML
     {
         /* --- Member --- */
         // Basic XML structure
@@ -295,6 +295,37 @@ namespace CheckInstall.Base_Classes.XML
                 Log.Instance.LogMsg("Error reading license parameters: " + ex.Message, Log.Level.Error);
             }
             Log.Instance.LogMsg("Reading: " + ToString(), Log.Level.Verbose);
+        }
+
+        // Reads the first licence number in the file (dealer, trending, analysis, development,
+        // network); 0 when there is none
+        public int LoadLicenceNo()
+        {
+            string[,] tags = {
+                { m_licenseDealerElement, m_licenseDealerLicenseNr },
+                { m_licenseStaticElement, m_licenseStaticLicenseNr },
+                { m_licenseStaticKMUSElement, m_licenseStaticKMUSLicenseNr },
+                { m_licenseDynamicElement, m_licenseDynamicLicenseNr },
+                { m_licenseDynamicKMUSElement, m_licenseDynamicKMUSLicenseNr },
+                { m_licenseDevelopmentElement, m_licenseDevelopmentLicenseNr },
+                { m_licenseStaticNetworkElement, m_licenseStaticNetworkLicenseNr },
+                { m_licenseStaticNetworkKMUSElement, m_licenseStaticNetworkKMUSLicenseNr },
+                { m_licenseDynamicNetworkElement, m_licenseDynamicNetworkLicenseNr },
+                { m_licenseDynamicNetworkKMUSElement, m_licenseDynamicNetworkKMUSLicenseNr } };
+            try
+            {
+                for (int i = 0; i < tags.GetLength(0); i++)
+                {
+                    int licenceNo;
+                    if (int.TryParse(ReadSubElement(tags[i, 0], tags[i, 1]), out licenceNo))
+                        return licenceNo;
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Instance.LogMsg("Error reading license number: " + ex.Message, Log.Level.Error);
+            }
+            return 0;
         }
 
         // Stores the licence parameters in the xml file (message counter, license id,...)

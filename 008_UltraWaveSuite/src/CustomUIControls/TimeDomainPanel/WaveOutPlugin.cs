@@ -10,6 +10,9 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
     {
         public IWavePlayer CreateDevice(int latency, WaveCallbackStrategy wavCallbackStrategy, int selectedDeviceNumber)
         {
+            // No device to open here: the stand-in output consumes the samples instead.
+            if (!SilentWaveOut.WaveOutCanOpen)
+                return new SilentWaveOut() { DesiredLatency = latency };
             switch (wavCallbackStrategy)
             {
                 // Window callbacks need a message loop on the creating thread, so this player only
@@ -36,9 +39,9 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 
         public bool IsAvailable
         {
-            // False when no output device is present, so this plugin should not be offered for
-            // playback.
-            get { return WaveOut.DeviceCount > 0; }
+            // Without an output device CreateDevice hands out the stand-in output, so playback is
+            // always offered.
+            get { return true; }
         }
 
         public int Priority

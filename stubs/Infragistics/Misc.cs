@@ -1,0 +1,190 @@
+// Stand-in for the Infragistics control library (Infragistics.Win.Misc): written from the program's calls only,
+// each control a plain Windows Forms control.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.Misc
+{
+    public enum GroupBoxBorderStyle { Default, RoundedSolid, RoundedFlat, Rounded2 }
+    public enum GroupBoxViewStyle { Office2003, Office2007 }
+    public enum AnimationSpeed { Fast }
+    public enum AnimationStyle { Scroll }
+    public enum MultipleWindowDisplayStyle { Tiled }
+
+    public class UltraLabel : Label
+    {
+        readonly AppearanceLink app;
+        public UltraLabel() { app = new AppearanceLink(this); }
+        public Appearance Appearance { get => app.Get(); set => app.Set(value); }
+        public UIElementBorderStyle BorderStyleInner { get; set; }
+        public UIElementBorderStyle BorderStyleOuter { get; set; }
+        public bool WrapText { get; set; } = true;
+        public TextRenderingMode TextRenderingMode { get; set; }
+        public DefaultableBoolean UseOsThemes { get; set; }
+        public ImageList ImageList2 { get; set; }
+    }
+
+    public class UltraButton : Button
+    {
+        readonly AppearanceLink app;
+        public UltraButton() { app = new AppearanceLink(this); }
+        public Appearance Appearance { get => app.Get(); set => app.Set(value); }
+        public UIElementButtonStyle ButtonStyle { get; set; }
+        public Size ImageSize { get; set; }
+        public bool ShowFocusRect { get; set; }
+        public bool ShowOutline { get; set; }
+        public DefaultableBoolean UseOsThemes { get; set; }
+        public DefaultableBoolean UseHotTracking { get; set; }
+        public TextRenderingMode TextRenderingMode { get; set; }
+    }
+
+    /// <summary>A panel whose children go in its <see cref="ClientArea"/>.</summary>
+    public class UltraPanel : Panel
+    {
+        readonly AppearanceLink app;
+        public UltraPanel()
+        {
+            app = new AppearanceLink(this);
+            ClientArea = new Panel { Dock = DockStyle.Fill, BackColor = Color.Transparent };
+            Controls.Add(ClientArea);
+        }
+        public Panel ClientArea { get; }
+        public Appearance Appearance { get => app.Get(); set => app.Set(value); }
+        public new UIElementBorderStyle BorderStyle
+        {
+            get => border;
+            set { border = value; base.BorderStyle = value == UIElementBorderStyle.None || value == UIElementBorderStyle.Default ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
+        UIElementBorderStyle border;
+    }
+
+    public class UltraGroupBox : GroupBox
+    {
+        readonly AppearanceLink app;
+        public UltraGroupBox() { app = new AppearanceLink(this); }
+        public Appearance Appearance { get => app.Get(); set => app.Set(value); }
+        public Appearance ContentAreaAppearance { get; set; } = new Appearance();
+        public Appearance HeaderAppearance { get; set; } = new Appearance();
+        public GroupBoxBorderStyle BorderStyle { get; set; }
+        public GroupBoxViewStyle ViewStyle { get; set; }
+        public TextRenderingMode TextRenderingMode { get; set; }
+    }
+
+    /// <summary>A group box that folds to its caption when <see cref="Expanded"/> is false.</summary>
+    public class UltraExpandableGroupBox : GroupBox
+    {
+        bool expanded = true; Size expandedSize;
+        public UltraExpandableGroupBox() { Click += (s, e) => Expanded = !Expanded; }
+        public event EventHandler ExpandedStateChanged;
+        public event CancelEventHandler ExpandedStateChanging;
+        public bool Expanded
+        {
+            get => expanded;
+            set
+            {
+                if (expanded == value) return;
+                var c = new CancelEventArgs(); ExpandedStateChanging?.Invoke(this, c); if (c.Cancel) return;
+                if (!value) expandedSize = Size;
+                expanded = value;
+                foreach (Control ch in Controls) ch.Visible = value;
+                Height = value ? (expandedSize.Height > 0 ? expandedSize.Height : Height) : Font.Height + 8;
+                ExpandedStateChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+        public Size ExpandedSize { get => expanded ? Size : expandedSize; set { expandedSize = value; if (expanded) Size = value; } }
+        public GroupBoxViewStyle ViewStyle { get; set; }
+        public TextRenderingMode TextRenderingMode { get; set; }
+        public Appearance Appearance { get; set; } = new Appearance();
+        public Appearance HeaderAppearance { get; set; } = new Appearance();
+    }
+
+    public class UltraExpandableGroupBoxPanel : Panel
+    {
+        public UltraExpandableGroupBoxPanel() { Dock = DockStyle.Fill; }
+    }
+
+    public class DesktopAlertLinkClickedEventArgs : EventArgs
+    {
+        public string LinkRef { get; set; }
+    }
+    public delegate void DesktopAlertLinkClickedHandler(object sender, DesktopAlertLinkClickedEventArgs e);
+
+    /// <summary>Small pop-up notes at the screen's corner.</summary>
+    public class UltraDesktopAlert : Component
+    {
+        public UltraDesktopAlert() { }
+        public UltraDesktopAlert(IContainer container) { container?.Add(this); }
+        public DefaultableBoolean AllowMove { get; set; }
+        public AnimationSpeed AnimationSpeed { get; set; }
+        public AnimationStyle AnimationStyleShow { get; set; }
+        public DefaultableBoolean AutoClose { get; set; }
+        public DefaultableBoolean CloseButtonVisible { get; set; }
+        public MultipleWindowDisplayStyle MultipleWindowDisplayStyle { get; set; }
+        public DefaultableBoolean TreatCaptionAsLink { get; set; }
+        public DefaultableBoolean TreatTextAsLink { get; set; }
+        public DefaultableBoolean UseFlatMode { get; set; }
+        public DefaultableBoolean UseOsThemes { get; set; }
+        public event DesktopAlertLinkClickedHandler DesktopAlertLinkClicked;
+    }
+
+    /// <summary>Lays the children of its container out left to right, wrapping.</summary>
+    public class UltraFlowLayoutManager : Component
+    {
+        Control container;
+        public UltraFlowLayoutManager() { }
+        public UltraFlowLayoutManager(IContainer c) { c?.Add(this); }
+        public Layout.DefaultableFlowLayoutAlignment HorizontalAlignment { get; set; }
+        public Control ContainerControl
+        {
+            get => container;
+            set
+            {
+                if (container != null) { container.Layout -= DoLayout; container.ControlAdded -= Added; }
+                container = value;
+                if (container != null) { container.Layout += DoLayout; container.ControlAdded += Added; }
+            }
+        }
+        void Added(object s, ControlEventArgs e) => container.PerformLayout();
+        void DoLayout(object s, LayoutEventArgs e)
+        {
+            int x = 3, y = 3, rowH = 0, w = container.ClientSize.Width;
+            foreach (Control c in container.Controls)
+            {
+                if (!c.Visible) continue;
+                if (x + c.Width > w && x > 3) { x = 3; y += rowH + 3; rowH = 0; }
+                c.Location = new Point(x, y);
+                x += c.Width + 3; rowH = Math.Max(rowH, c.Height);
+            }
+        }
+    }
+
+    /// <summary>A captioned tile holding one control.</summary>
+    public class UltraTile : Panel
+    {
+        readonly Label caption = new Label { Dock = DockStyle.Top, Height = 18 };
+        Control control;
+        public UltraTile() { Size = new Size(280, 220); Controls.Add(caption); }
+        public string Caption { get => caption.Text; set => caption.Text = value; }
+        public Control Control
+        {
+            get => control;
+            set { if (control != null) Controls.Remove(control); control = value; if (value != null) { value.Dock = DockStyle.Fill; Controls.Add(value); value.BringToFront(); } }
+        }
+    }
+
+    public class UltraTilePanel : FlowLayoutPanel
+    {
+        public UltraTilePanel() { AutoScroll = true; Tiles = new TilesCollection(this); }
+        public Size NormalModeDimensions { get; set; }
+        public TilesCollection Tiles { get; }
+        public class TilesCollection
+        {
+            readonly UltraTilePanel owner;
+            internal TilesCollection(UltraTilePanel o) { owner = o; }
+            public int Count => owner.Controls.Count;
+            public UltraTile Add(UltraTile t) { owner.Controls.Add(t); return t; }
+        }
+    }
+}
