@@ -11,14 +11,8 @@ using Infragistics.Win.UltraWinDataSource;
 using System.Transactions;
 using System.Net.Sockets;
 
-using Oasis.Service;
-using Oasis.Constants;
-using Oasis.Common;
-using Oasis.Devices;
-using Oasis.DBInteractions;
 
 using UltraWave_Suite;
-using UltrasonixLib;
 
 
 namespace UltraWave_Suite

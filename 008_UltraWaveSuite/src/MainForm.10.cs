@@ -13,7 +13,6 @@ using UltraWave_Suite.LiveTileView;
 using UltraWave_Suite.Login;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.SDT170;
 using UltraWave_Suite.SurveyList;
 using UltraWave_Suite.Views.TreeView;
 

@@ -8,13 +8,10 @@ using System.Security.Principal;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Users;
-using UltraWave_Suite.User_Defined_Column;
 using UltraWave_Suite.Views.TreeView;
 using UltraWave_Suite.GreaseGun;
 using System.Text;
 using Infragistics.Win.UltraWinGrid;
-using UltraWave_Suite.AuditTrail;
 
 
 namespace UltraWave_Suite

@@ -22,7 +22,6 @@ using ZedGraph;
 
 using UltraWave_Suite.GreaseGun;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Wavelength;
 
 namespace UltraWave_Suite
 {
@@ -137,7 +136,7 @@ namespace UltraWave_Suite
 
                 //if the development license, show the intelligent sensor window
 
-                if (UltraWave_Suite.Base_Classes.License.LicenseLogic.p_DevelopmentLicence)
+                if (CheckInstall.Base_Classes.License.LicenseLogic.p_DevelopmentLicence)
                 {
                     UltraWave_Suite.Sensor.frmIntelligentSensorList frmIS = new UltraWave_Suite.Sensor.frmIntelligentSensorList();
                     frmIS.ShowDialog();
@@ -202,7 +201,7 @@ namespace UltraWave_Suite
 
                 if (lf.ShowDialog() == DialogResult.OK)
                 {
-                    UltraWave_Suite.Base_Classes.License.LicenseLogic lbl = new UltraWave_Suite.Base_Classes.License.LicenseLogic();
+                    CheckInstall.Base_Classes.License.LicenseLogic lbl = new CheckInstall.Base_Classes.License.LicenseLogic();
                     // The licence is re-checked only after OK. The menus are rearranged in any
                     // case, since the dialog may have changed licence state even when cancelled.
                     lbl.CheckActiveLicence();

@@ -6,17 +6,9 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using Gigasoft.ProEssentials.Enums;
 using Npgsql;
-using UltraWave_Suite.Classes;
-using UltraWave_Suite.DeviceManagement;
-using GARRALIA_00100.UserControls;
-using UltraWave_Suite.DataBase;
-using UltraWave_Suite.System_Support;
-using UltraWave_Suite.Languages;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabControl;
-using UltraWave_Suite.PopupForms;
 using Infragistics.Win;
-using GARRALIA_CONSTANTS;
 
 namespace UltraWave_Suite
 {

@@ -9,32 +9,19 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Authorization;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Configuration;
-using UltraWave_Suite.DataExport;
-using UltraWave_Suite.DataImport;
 using UltraWave_Suite.Device;
-using UltraWave_Suite.Grouping;
 using UltraWave_Suite.GreaseGun;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Login;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.PostgreSQL;
 using UltraWave_Suite.Postgres;
-using UltraWave_Suite.Regional;
 using UltraWave_Suite.Reports;
-using UltraWave_Suite.RescueDatabase;
-using UltraWave_Suite.Routes;
-using UltraWave_Suite.SoundManagement;
 using UltraWave_Suite.SystemImage;
-using UltraWave_Suite.ToolbarTools;
-using UltraWave_Suite.Unit;
-using UltraWave_Suite.User;
 using UltraWave_Suite.Views.TreeView;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
-using Log = UltraWave_Suite.Error_Handling.Log;
 using System.Xml.Linq;
 
 #endregion
@@ -218,7 +205,7 @@ namespace UltraWave_Suite
 
 							// Alarm colour icons are shown only for Operational or Backup assets.
 							// Every other operation type gets the black alarm icon in their place.
-							if (TreeNodeView.AssetOperationType == NodeBusinessLogic.AssetOperationTypes.Operational || TreeNodeView.AssetOperationType == NodeBusinessLogic.AssetOperationTypes.Backup)
+							if (TreeNodeView.AssetOperationType == NodeBusinessLogic.AssetOperationTypes.InOperation || TreeNodeView.AssetOperationType == NodeBusinessLogic.AssetOperationTypes.Backup)
 							{
 								if (TreeNodeView.LubeAlarmLevel != null)
 								{
@@ -302,7 +289,7 @@ namespace UltraWave_Suite
 								currentNode.Override.NodeAppearance.FontData.Strikeout = DefaultableBoolean.True;
 							}
 
-							if (TreeNodeView.AssetOperationType != NodeBusinessLogic.AssetOperationTypes.Operational)
+							if (TreeNodeView.AssetOperationType != NodeBusinessLogic.AssetOperationTypes.InOperation)
 							{
 								currentNode.Override.NodeAppearance.ForeColor = System.Drawing.Color.White;
 								currentNode.Override.NodeAppearance.BackColor = System.Drawing.Color.DarkGray;
@@ -360,14 +347,14 @@ namespace UltraWave_Suite
 									BLShared.UnInitializedGreaseGun = true;
 								}
 
-								if (_CtView.AssetOperationType != NodeBusinessLogic.AssetOperationTypes.Operational)
+								if (_CtView.AssetOperationType != NodeBusinessLogic.AssetOperationTypes.InOperation)
 								{
 									currentNode.Override.NodeAppearance.ForeColor = System.Drawing.Color.White;
 									currentNode.Override.NodeAppearance.BackColor = System.Drawing.Color.DarkGray;
 								}
 
 
-								if (_CtView.AssetOperationType == NodeBusinessLogic.AssetOperationTypes.Operational || _CtView.AssetOperationType == NodeBusinessLogic.AssetOperationTypes.Backup)
+								if (_CtView.AssetOperationType == NodeBusinessLogic.AssetOperationTypes.InOperation || _CtView.AssetOperationType == NodeBusinessLogic.AssetOperationTypes.Backup)
 								{
 									if (_CtView.LubeAlarmLevel != null)
 									{

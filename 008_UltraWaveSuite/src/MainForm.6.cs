@@ -30,26 +30,14 @@ using Infragistics.Shared.Serialization;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinListView;
 
-using RazorSDK;
-using RazorSDK.USB;
-using RazorSDK.DeviceCommunication.USB.Device;
 
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Report_Config;
-using UltraWave_Suite.FileUpload;
-using UltraWave_Suite.RichTextEditor;
-using UltraWave_Suite.DatabaseConnection;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.Import_Data;
-using UltraWave_Suite.ImportDevice;
 using UltraWave_Suite.Device;
 using UltraWave_Suite.Login;
-using UltraWave_Suite.Files;
-using UltraWave_Suite.Crawler;
 using UltraWave_Suite.TimeManagement;
 using UltraWave_Suite.GreaseGun;
 using UltraWave_Suite.FFT;
-using UltraWave_Suite.DBConfig;
 
 namespace UltraWave_Suite
 {

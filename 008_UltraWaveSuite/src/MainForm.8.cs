@@ -16,13 +16,10 @@ using Infragistics.Win.UltraWinToolTip;
 
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Source;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Help;
 using UltraWave_Suite.Basic_Trending;
 using UltraWave_Suite.DomainGraphs;
 using UltraWave_Suite.MeasurementParameter;
-using UltraWave_Suite.Startup;
 using UltraWave_Suite.Event;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Login;
@@ -35,13 +32,9 @@ using UltraWave_Suite.Views.TreeView;
 
 using CrystalDecisions.Shared;
 
-using SDT_DASMaster.API.Comm;
-using WavePortController;
 using CrystalDecisions.CrystalReports.Engine;
 
-using ChilkatWrapper;
 
-using SDT_DASMaster.API.DAQ61580;
 using UltraWave_Suite.Persistency.DAL;
 
 

@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Net.Sockets;
 using System.Management;
 
-using starksoft.Aspen;
 
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
@@ -23,22 +22,15 @@ using Infragistics.Win.UltraWinSchedule;
 #endif
 
 
-using UltraWave_Suite.Common_Dialogs;
 using UltraWave_Suite.Login;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Views.TreeView;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.EmailConfiguration;
-using UltraWave_Suite.Email;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Utilities.Calculations;
-using UltraWave_Suite.PortProfile;
 using UltraWave_Suite.MeasurementParameter;
 using UltraWave_Suite.DomainGraphs;
 using UltraWave_Suite.SurveyList;
 
-using SDT.ShClasses;
-using SDT_004.Classes;
 using Wav2Flac;
 using UltraWave_Suite.Base_Classes;
 using ZedGraph;
@@ -50,29 +42,18 @@ using WebserviceInterface;
 using Infragistics.Win.UltraWinDataSource;
 using NAudio.CoreAudioApi;
 using System.Net.NetworkInformation;
-using UltraWave_Suite.Survey_Measurement;
 
-using UltraWave_Suite.DBConnect;
 using Npgsql;
 using Renci.SshNet;
-using UltraWave_Suite.Report_Template.Custome_Group;
-using UltraWave_Suite.HistoryPlot;
-using UltraWave_Suite.Node.Report;
-using UltraWave_Suite.FileListing;
-using UltraWave_Suite.Datamining;
 using static UltraWave_Suite.DomainGraphs.DomainGraphBusinessLogic;
-using static UltraWave_Suite.Utilities.Calculations.Complex32;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTree;
-using UltraWave_Suite.Email_Alert_Template;
-using UltraWave_Suite.DBConnect.AWStoSQL;
 using System.Media;
 using NAudio;
 using System.Security.AccessControl;
 using System.Security;
 using UltraWave_Suite.PostgreSQL;
 using UltraWave_Suite.Postgres;
-using UltraWave_Suite.TreeView_Customize;
 
 namespace UltraWave_Suite
 {
@@ -386,7 +367,7 @@ namespace UltraWave_Suite
                         for (int i = 0; i < ugMeasurementList.Rows.Count; i++)
                         {
                             if ((NodeBusinessLogic.TreeNodes[Convert.ToInt32(ugMeasurementList.Rows[i].Cells["CategoryID"].Value.ToString())]
-                                as CategoryView).AssetOperationType == CategoryView.AssetOperationTypes.Asset &&
+                                as CategoryView).AssetOperationType == NodeBusinessLogic.AssetOperationTypes.InOperation &&
                                 !ugMeasurementList.Rows[i].Hidden && ugMeasurementList.Rows[i].Selected)
                             {
                                 categories.Add(ugMeasurementList.Rows[i].Cells["CategoryID"].Value.ToString());
@@ -427,7 +408,7 @@ namespace UltraWave_Suite
                                 CategoryView category = (NodeBusinessLogic.TreeNodes[Convert.ToInt32(ugMeasurementList.Rows[i].Cells["CategoryID"].Value.ToString())]
                                 as CategoryView);
 
-                                if (category != null && category.AssetOperationType == CategoryView.AssetOperationTypes.Asset)
+                                if (category != null && category.AssetOperationType == NodeBusinessLogic.AssetOperationTypes.InOperation)
                                 {
                                     if (categories.IndexOf(category.ParentID.ToString()) < 0)
                                     {
@@ -467,7 +448,7 @@ namespace UltraWave_Suite
                         for (int i = 0; i < ugMeasurementList.Rows.Count; i++)
                         {
                             if ((NodeBusinessLogic.TreeNodes[Convert.ToInt32(ugMeasurementList.Rows[i].Cells["CategoryID"].Value.ToString())]
-                                as CategoryView).AssetOperationType == CategoryView.AssetOperationTypes.Asset &&
+                                as CategoryView).AssetOperationType == NodeBusinessLogic.AssetOperationTypes.InOperation &&
                                 !ugMeasurementList.Rows[i].Hidden && ugMeasurementList.Rows[i].Selected)
                             {
                                 categories.Add(ugMeasurementList.Rows[i].Cells["CategoryID"].Value.ToString());

@@ -3,16 +3,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using ASPEN.DOTNET.CLIENT;
 using Infragistics.Win.UltraWinTree;
-using UltraWaveView3D;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Base_Classes.WaveData.Events;
 using UltraWave_Suite.DomainGraphs;
 using UltraWave_Suite.LiveTileView;
-using UltraWave_Suite.ProfessionalControls;
 using UltraWave_Suite.TimeManagement;
-using UltraWave_Suite.UI;
 
 #pragma warning disable CS0169, CS0618, CS1591, CS8618, CS8625
 
@@ -47,8 +42,6 @@ namespace UltraWave_Suite
 
         private Infragistics.Win.UltraWinTree.UltraTree _ActiveSurveyList;
 
-        private int? _ActiveNodeKey;
-
         private int? _SourceNodeID;
 
         private int? _SourceOldNodeParentID;
@@ -73,8 +66,6 @@ namespace UltraWave_Suite
 
         private bool _MeasureAutoExpand;
 
-        private UltraWave_Suite.Navigation.Navigator _Navigator;
-
 
 
         private Thread m_StartupCheckUpdatesThread;
@@ -97,7 +88,7 @@ namespace UltraWave_Suite
 
 
 
-        private UltraWave_Suite.Base_Classes.License.LicenseLogicReCheck lcheck;
+        private CheckInstall.Base_Classes.License.LicenseLogicReCheck lcheck;
 
 
 
@@ -479,8 +470,6 @@ namespace UltraWave_Suite
 
         private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl3;
 
-        private Infragistics.Win.UltraWinGrid.UltraGrid ugEventList;
-
         private Panel pDavFilter;
 
         private Infragistics.Win.Misc.UltraButton cmdCloseFilter;
@@ -492,8 +481,6 @@ namespace UltraWave_Suite
         private Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar ueAlarmTotal;
 
         private Infragistics.Win.UltraWinDock.DockableWindow dockableWindow6;
-
-        private Infragistics.Win.UltraWinGrid.UltraGrid ugMeasurementList;
 
         internal Infragistics.Win.UltraWinTree.UltraTree utSDT270;
 
@@ -529,15 +516,11 @@ namespace UltraWave_Suite
 
         private ToolStripMenuItem sDT170Uploads;
 
-        internal Infragistics.Win.UltraWinTree.UltraTree utMainTree;
-
         private ToolStripSeparator toolStripSeparator7;
 
         private ToolStripMenuItem cntListEdit;
 
         private ToolStripMenuItem eventsToolStripMenuItem;
-
-        private Infragistics.Win.UltraWinGrid.UltraGrid ugAlarmList;
 
         private ToolStripMenuItem updateFirmwareToolStripMenuItem;
 
@@ -607,8 +590,6 @@ namespace UltraWave_Suite
 
         private Panel pFullPath;
 
-        private Panel pNavigation;
-
         private Infragistics.Win.UltraWinDock.WindowDockingArea windowDockingArea1;
 
         private Infragistics.Win.UltraWinDock.DockableWindow dockableWindow2;
@@ -624,8 +605,6 @@ namespace UltraWave_Suite
         private ToolStripMenuItem cntCopyAll;
 
         private ToolStripSeparator cntSeparator4;
-
-        private Infragistics.Win.UltraWinToolTip.UltraToolTipManager ultraToolTipManager;
 
         private Infragistics.Win.Misc.UltraDesktopAlert desktopAlert;
 

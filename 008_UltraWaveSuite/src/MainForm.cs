@@ -19,7 +19,6 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTabControl;
-using starksoft.Aspen;
 using FSM.Server.rescuecommunicator;
 using GARRALIA.SharedClasses.CutomExceptions;
 using GARRALIA.SharedClasses.Enums;
@@ -34,17 +33,8 @@ using HourMeter = GARRALIA.SharedClasses.GreaseAPI.HourMeter;
 using System.Runtime.CompilerServices;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.BackupRestore;
-using UltraWave_Suite.DeviceDetection;
-using UltraWave_Suite.DeviceDetection.GARRALIA270;
 using UltraWave_Suite.GreaseGun;
-using UltraWave_Suite.Lubrication;
-using UltraWave_Suite.Report;
 using UltraWave_Suite.Reports;
-using UltraWave_Suite.Postgres.TrendChart;
-using UltraWave_Suite.Postgres.TrendReport;
-using UltraWave_Suite.Station;
-using UltraWave_Suite.SeededFaults;
-using UltraWave_Suite.Outbox;
 using Microsoft.VisualC;
 using System.Security.Principal;
 using System.ServiceProcess;
@@ -121,7 +111,7 @@ namespace UltraWave_Suite
 			// The scheduler form is created once; later calls only force a new check on the same
 			// instance.
 			if (m_frmTimeManagementScheduler == null)
-				m_frmTimeManagementScheduler = new TimeManagement.frmTimeManagement(this, new TimeManagement.ToDoListSummary.DelegateTodoListEvent(this.TodoSummaryListStart), new TimeManagement.ToDoListSummary.DelegateTodoListEvent(this.TodoSummaryListEnd), new TimeManagement.IntervalComplianceBusinessLogic.DelegateComplianceCalculationtEvent(this.ComplianceCalculationtStart), new TimeManagement.IntervalComplianceBusinessLogic.DelegateComplianceCalculationtEvent(this.ComplianceCalculationtEnd));
+				m_frmTimeManagementScheduler = new TimeManagement.frmTimeManagement(this, new Node.ToDoList.ToDoListSummary.DelegateTodoListEvent(this.TodoSummaryListStart), new Node.ToDoList.ToDoListSummary.DelegateTodoListEvent(this.TodoSummaryListEnd), new TimeManagement.IntervalComplianceBusinessLogic.DelegateComplianceCalculationtEvent(this.ComplianceCalculationtStart), new TimeManagement.IntervalComplianceBusinessLogic.DelegateComplianceCalculationtEvent(this.ComplianceCalculationtEnd));
 			else
 				m_frmTimeManagementScheduler.ForceCheck();
 

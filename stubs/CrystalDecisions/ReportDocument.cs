@@ -40,7 +40,7 @@ namespace CrystalDecisions.CrystalReports.Engine
             }
         }
 
-        /// <summary>A list of objects becomes one table with a column for each public property.</summary>
+        /// <summary>A list of objects becomes one table with a column for each public property and field.</summary>
         public void SetDataSource(IEnumerable items)
         {
             Tables.Clear();
@@ -50,14 +50,16 @@ namespace CrystalDecisions.CrystalReports.Engine
                 ?? items.Cast<object>().Where(o => o != null).Select(o => o.GetType()).FirstOrDefault()
                 ?? typeof(object);
             DataTable table = new DataTable(itemType.Name);
-            var properties = itemType.GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0).ToArray();
-            foreach (var p in properties)
+            var members = itemType.GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0)
+                .Select(p => (p.Name, Type: p.PropertyType, Get: (Func<object, object>)(o => p.GetValue(o, null))))
+                .Concat(itemType.GetFields().Select(f => (f.Name, Type: f.FieldType, Get: (Func<object, object>)f.GetValue))).ToArray();
+            foreach (var m in members)
             {
-                table.Columns.Add(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType);
+                table.Columns.Add(m.Name, Nullable.GetUnderlyingType(m.Type) ?? m.Type);
             }
             foreach (object item in items)
             {
-                table.Rows.Add(properties.Select(p => item == null ? DBNull.Value : p.GetValue(item, null) ?? DBNull.Value).ToArray());
+                table.Rows.Add(members.Select(m => item == null ? DBNull.Value : m.Get(item) ?? DBNull.Value).ToArray());
             }
             Tables.Add(table);
         }

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinStatusBar
 {
-    public enum PanelStyle { Button, Date, Time, KeyState }
+    public enum PanelStyle { Default, Button, Date, Time, KeyState }
     public enum PanelSizingMode { Automatic, Spring }
     public enum KeyState { CapsLock }
 
@@ -65,10 +65,7 @@ namespace Infragistics.Win.UltraWinStatusBar
         readonly UltraStatusBar owner; readonly List<UltraStatusPanel> list = new List<UltraStatusPanel>();
         internal PanelsCollection(UltraStatusBar o) { owner = o; }
         public int Count => list.Count;
-        public UltraStatusPanel this[int i] => list[i];
         public UltraStatusPanel this[string key] => list.FirstOrDefault(p => p.Key == key);
-        public bool Exists(string key) => this[key] != null;
-        public UltraStatusPanel Add(string key) { var p = new UltraStatusPanel { Key = key }; AddRange(new[] { p }); return p; }
         public void AddRange(UltraStatusPanel[] panels) { foreach (var p in panels) { p.Owner = owner; list.Add(p); owner.Items.Add(p.View); } owner.Tick(); }
         public IEnumerator<UltraStatusPanel> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
@@ -88,8 +85,10 @@ namespace Infragistics.Win.UltraWinStatusBar
     public delegate void PanelClickEventHandler(object sender, PanelClickEventArgs e);
 
     /// <summary>A status strip of keyed panels; date, time and key-state panels keep themselves up to date.</summary>
-    public class UltraStatusBar : StatusStrip
+    public class UltraStatusBar : StatusStrip, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         readonly Timer timer = new Timer { Interval = 1000 };
         public UltraStatusBar()
         {
@@ -104,8 +103,6 @@ namespace Infragistics.Win.UltraWinStatusBar
         }
         public PanelsCollection Panels { get; }
         public Size ScaledImageSize { get => ImageScalingSize; set => ImageScalingSize = value; }
-        public DefaultableBoolean UseAppStyling { get; set; }
-        public UIElementBorderStyle BorderStylePanel { get; set; }
         public event PanelEventHandler ButtonClick;
         public event PanelClickEventHandler PanelClick;
         internal void Tick()
@@ -172,10 +169,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         readonly UltraExplorerBarGroup group; readonly List<UltraExplorerBarItem> list = new List<UltraExplorerBarItem>();
         internal UltraExplorerBarItemsCollection(UltraExplorerBarGroup g) { group = g; }
         public int Count => list.Count;
-        public UltraExplorerBarItem this[int i] => list[i];
         public UltraExplorerBarItem this[string key] => list.FirstOrDefault(x => x.Key == key);
-        public bool Exists(string key) => this[key] != null;
-        public UltraExplorerBarItem Add(string key, string text) => Add(new UltraExplorerBarItem(key) { Text = text });
         public UltraExplorerBarItem Add(UltraExplorerBarItem item) { item.Group = group; list.Add(item); group.Bar?.Redraw(); return item; }
         public void AddRange(UltraExplorerBarItem[] items) { foreach (var i in items) { i.Group = group; list.Add(i); } group.Bar?.Redraw(); }
         public void Clear() { list.Clear(); group.Bar?.Redraw(); }
@@ -186,7 +180,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
     {
         string text; bool expanded = true;
         public UltraExplorerBarGroup() { Items = new UltraExplorerBarItemsCollection(this); }
-        public UltraExplorerBarGroup(string key) : this() { Key = key; }
         public string Key { get; set; }
         public string Text { get => text; set { text = value; Bar?.Redraw(); } }
         public bool Expanded { get => expanded; set { expanded = value; Bar?.Redraw(); } }
@@ -202,11 +195,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public int Count => list.Count;
         public UltraExplorerBarGroup this[int i] => list[i];
         public UltraExplorerBarGroup this[string key] => list.FirstOrDefault(g => g.Key == key);
-        public bool Exists(string key) => this[key] != null;
-        public UltraExplorerBarGroup Add(string key, string text) { var g = new UltraExplorerBarGroup(key) { Text = text }; AddRange(new[] { g }); return g; }
         public void AddRange(UltraExplorerBarGroup[] groups) { foreach (var g in groups) { g.Bar = bar; list.Add(g); } bar.Redraw(); }
-        public void Remove(UltraExplorerBarGroup g) { list.Remove(g); bar.Redraw(); }
-        public void Remove(UltraExplorerBarGroup g, bool disposeItems) => Remove(g);
+        public void Remove(UltraExplorerBarGroup g, bool disposeItems) { list.Remove(g); bar.Redraw(); }
         public IEnumerator<UltraExplorerBarGroup> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
     }
@@ -268,7 +258,6 @@ namespace Infragistics.Win.UltraWinToolTip
 {
     public class UltraToolTipInfo
     {
-        public UltraToolTipInfo() { }
         public UltraToolTipInfo(string text, ToolTipImage image, string title, DefaultableBoolean enabled) { ToolTipText = text; ToolTipImage = image; ToolTipTitle = title; Enabled = enabled; }
         public string ToolTipText { get; set; }
         public string ToolTipTitle { get; set; }
@@ -282,19 +271,12 @@ namespace Infragistics.Win.UltraWinToolTip
     {
         readonly ToolTip tip = new ToolTip(); readonly Dictionary<Control, UltraToolTipInfo> infos = new Dictionary<Control, UltraToolTipInfo>();
         Control shown;
-        public UltraToolTipManager() { }
         public UltraToolTipManager(IContainer c) { c?.Add(this); }
         public Control ContainingControl { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
         public Appearance ToolTipTitleAppearance { get; set; } = new Appearance();
         public ToolTipDisplayStyle DisplayStyle { get; set; }
         public int AutoPopDelay { get => tip.AutoPopDelay; set => tip.AutoPopDelay = value; }
-        public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
-        public UltraToolTipInfo GetUltraToolTip(Control c)
-        {
-            if (!infos.TryGetValue(c, out var i)) { i = new UltraToolTipInfo(); infos[c] = i; }
-            return i;
-        }
         public void SetUltraToolTip(Control c, UltraToolTipInfo info)
         {
             if (info == null) { infos.Remove(c); tip.SetToolTip(c, null); return; }
@@ -328,7 +310,6 @@ namespace Infragistics.Win.UltraWinDataSource
     }
     public class UltraDataBand
     {
-        public UltraDataBand() { }
         public UltraDataBand(string key) { Key = key; }
         public string Key { get; set; }
         public UltraDataColumnsCollection Columns { get; } = new UltraDataColumnsCollection();
@@ -341,7 +322,6 @@ namespace Infragistics.Win.UltraWinDataSource
     /// <summary>A data schema without rows: a grid bound to it takes its columns.</summary>
     public class UltraDataSource : Component, ISupportInitialize
     {
-        public UltraDataSource() { }
         public UltraDataSource(IContainer c) { c?.Add(this); }
         public UltraDataBand Band { get; } = new UltraDataBand("Band 0");
         public void BeginInit() { }
@@ -359,9 +339,7 @@ namespace Infragistics.Win.UltraWinProgressBar
     {
         public new int Value { get => base.Value; set => base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
         public Appearance Appearance { get; set; } = new Appearance();
-        public Appearance FillAppearance { get; set; } = new Appearance();
         public UIElementBorderStyle BorderStyle { get; set; }
-        public string Text2 { get; set; }
     }
 }
 
@@ -369,10 +347,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 {
     public class LinkClickedEventArgs : EventArgs
     {
-        public LinkClickedEventArgs(string linkRef, string text) { LinkRef = linkRef; LinkText = text; }
+        public LinkClickedEventArgs(string linkRef) { LinkRef = linkRef; }
         public string LinkRef { get; }
-        public string LinkText { get; }
-        public bool OpenLink { get; set; } = true;
     }
     public delegate void LinkClickedEventHandler(object sender, LinkClickedEventArgs e);
 
@@ -380,7 +356,7 @@ namespace Infragistics.Win.FormattedLinkLabel
     public class UltraFormattedLinkLabel : LinkLabel
     {
         object value; readonly List<string> refs = new List<string>();
-        public UltraFormattedLinkLabel() { base.LinkClicked += (s, e) => { var r = e.Link.LinkData as string; var a = new LinkClickedEventArgs(r, r); LinkClicked?.Invoke(this, a); if (a.OpenLink && r != null && r.Contains("://")) System.Diagnostics.Process.Start(r); }; }
+        public UltraFormattedLinkLabel() { base.LinkClicked += (s, e) => { var r = e.Link.LinkData as string; LinkClicked?.Invoke(this, new LinkClickedEventArgs(r)); }; }
         /// <summary>The markup: &lt;a href="…"&gt;text&lt;/a&gt; becomes a link, &lt;br/&gt; a new line, other tags are dropped.</summary>
         public object Value
         {
@@ -417,9 +393,10 @@ namespace Infragistics.Win.UltraWinForm
         public UltraWinToolbars.FormDisplayStyle FormDisplayStyle { get; set; }
     }
     /// <summary>Keeps the form's caption settings; the form keeps its own window frame.</summary>
-    public class UltraFormManager : Component
+    public class UltraFormManager : Component, ISupportInitialize
     {
-        public UltraFormManager() { }
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public UltraFormManager(IContainer c) { c?.Add(this); }
         public Form Form { get; set; }
         public FormStyleSettings FormStyleSettings { get; } = new FormStyleSettings();
@@ -450,7 +427,6 @@ namespace Infragistics.Win.UltraWinDock
         public Appearance CaptionAppearance { get; set; } = new Appearance();
         public UIElementBorderStyle BorderStyleCaption { get; set; }
         public UIElementBorderStyle BorderStylePane { get; set; }
-        public DefaultableBoolean AllowClose { get; set; }
     }
     public class DockablePaneBase
     {
@@ -464,7 +440,6 @@ namespace Infragistics.Win.UltraWinDock
     /// <summary>A pane around one control: Close hides the docking area that holds it, Show brings it back.</summary>
     public class DockableControlPane : DockablePaneBase
     {
-        public DockableControlPane() { }
         public DockableControlPane(Guid id, Guid parentId, int index, Guid floatingParentId, int floatingIndex) { }
         public Control Control { get; set; }
         public Size FlyoutSize { get; set; }
@@ -479,7 +454,6 @@ namespace Infragistics.Win.UltraWinDock
             Closed = true; Manager?.RaiseHidden(this);
         }
         public void Show() { if (Holder != null) Holder.Visible = true; Closed = false; }
-        public void Activate() { Show(); Control?.Focus(); }
     }
     public class DockablePanesCollection : List<DockablePaneBase>
     {
@@ -487,8 +461,7 @@ namespace Infragistics.Win.UltraWinDock
     }
     public class DockAreaPane : DockablePaneBase
     {
-        public DockAreaPane(DockedLocation location, Guid id) { DockedLocation = location; }
-        public DockedLocation DockedLocation { get; set; }
+        public DockAreaPane(DockedLocation location, Guid id) { }
         public Guid DockedBefore { get; set; }
         public Point FloatingLocation { get; set; }
         public DockablePanesCollection Panes { get; } = new DockablePanesCollection();
@@ -508,7 +481,6 @@ namespace Infragistics.Win.UltraWinDock
         internal ControlPanesCollection(UltraDockManager m) { this.m = m; }
         IEnumerable<DockableControlPane> All => m.DockAreas.SelectMany(a => a.Panes.OfType<DockableControlPane>());
         public DockableControlPane this[string key] => All.FirstOrDefault(p => p.Key == key);
-        public DockableControlPane this[Control c] => All.FirstOrDefault(p => p.Control == c);
         public int Count => All.Count();
     }
     public class DefaultGroupSettings
@@ -532,8 +504,7 @@ namespace Infragistics.Win.UltraWinDock
     /// <summary>Keeps the docked panes of a form; the designer has already put each pane's control in its docking area.</summary>
     public class UltraDockManager : Component, ISupportInitialize
     {
-        public UltraDockManager() { DockAreas = new DockAreasCollection { Manager = this }; ControlPanes = new ControlPanesCollection(this); }
-        public UltraDockManager(IContainer c) : this() { c?.Add(this); }
+        public UltraDockManager(IContainer c) { DockAreas = new DockAreasCollection { Manager = this }; ControlPanes = new ControlPanesCollection(this); c?.Add(this); }
         public DockAreasCollection DockAreas { get; }
         public ControlPanesCollection ControlPanes { get; }
         public DefaultGroupSettings DefaultGroupSettings { get; } = new DefaultGroupSettings();
@@ -550,24 +521,15 @@ namespace Infragistics.Win.UltraWinDock
         public event PaneEventHandler AfterDockChange;
         public event PaneHiddenEventHandler PaneHidden;
         internal void RaiseHidden(DockableControlPane p) => PaneHidden?.Invoke(this, new PaneHiddenEventArgs(p));
-        /// <summary>Reads a saved layout: the pane sizes and closed states written by SaveAsXML.</summary>
-        public void LoadFromXML(System.IO.Stream stream)
+        /// <summary>Reads a saved layout file: each Pane element (Key, Closed) closes or shows its pane.</summary>
+        public void LoadFromXML(string file)
         {
-            var doc = System.Xml.Linq.XDocument.Load(stream);
-            foreach (var e in doc.Root.Elements("Pane"))
+            foreach (var e in System.Xml.Linq.XDocument.Load(file).Descendants("Pane"))
             {
                 var p = ControlPanes[(string)e.Attribute("Key")]; if (p == null) continue;
                 if ((bool?)e.Attribute("Closed") == true) p.Close(); else p.Show();
             }
         }
-        public void LoadFromXML(string file) { using (var s = System.IO.File.OpenRead(file)) LoadFromXML(s); }
-        public void SaveAsXML(System.IO.Stream stream)
-        {
-            var doc = new System.Xml.Linq.XElement("DockLayout", DockAreas.SelectMany(a => a.Panes.OfType<DockableControlPane>())
-                .Select(p => new System.Xml.Linq.XElement("Pane", new System.Xml.Linq.XAttribute("Key", p.Key ?? ""), new System.Xml.Linq.XAttribute("Closed", p.Closed))));
-            doc.Save(stream);
-        }
-        public void SaveAsXML(string file) { using (var s = System.IO.File.Create(file)) SaveAsXML(s); }
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -38,9 +38,7 @@ namespace Infragistics.Win.UltraWinEditors
         internal event Action<EditorButton> Added;
         public int Count => list.Count;
         public EditorButton this[int i] => list[i];
-        public EditorButton this[string key] => list.FirstOrDefault(b => b.Key == key);
         public EditorButton Add(EditorButton b) { list.Add(b); Added?.Invoke(b); return b; }
-        public void Clear() { foreach (var b in list) b.View?.Dispose(); list.Clear(); }
         public IEnumerator<EditorButton> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
     }
@@ -88,8 +86,10 @@ namespace Infragistics.Win.UltraWinEditors
     public delegate void SpinButtonClickEventHandler(object sender, SpinButtonClickEventArgs e);
 
     /// <summary>Base of the text-box editors: text, appearance, border style and editor buttons.</summary>
-    public class TextEditorBase : TextBox
+    public class TextEditorBase : TextBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         readonly AppearanceLink app;
         public TextEditorBase()
         {
@@ -106,7 +106,6 @@ namespace Infragistics.Win.UltraWinEditors
         public UIElementButtonStyle ButtonStyle { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
         public bool AlwaysInEditMode { get; set; }
-        public bool UseAppStyling { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
         public string NullText { get; set; }
         public ScrollBars Scrollbars { get => ScrollBars; set => ScrollBars = value; }
@@ -126,13 +125,12 @@ namespace Infragistics.Win.UltraWinEditors
 
     public class UltraNumericEditorBase : TextEditorBase
     {
-        object min = 0, max = int.MaxValue;
+        object min, max;
         public NumericType NumericType { get; set; }
         public string MaskInput { get; set; }
         public IFormatProvider FormatProvider { get; set; }
         public char PromptChar { get; set; } = '_';
         public bool Nullable { get; set; }
-        public SpinButtonDisplayStyle SpinButtonDisplayStyle { get; set; }
         public object MinValue { get => min; set => min = value; }
         public object MaxValue { get => max; set => max = value; }
         CultureInfo Culture => FormatProvider as CultureInfo ?? CultureInfo.CurrentCulture;
@@ -173,12 +171,12 @@ namespace Infragistics.Win.UltraWinEditors
             base.OnKeyPress(e);
         }
     }
-    public enum SpinButtonDisplayStyle { None }
     public class UltraNumericEditor : UltraNumericEditorBase { }
-    public class UltraCurrencyEditor : UltraNumericEditorBase { }
 
-    public class UltraToggleEditorBase : CheckBox
+    public class UltraToggleEditorBase : CheckBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         readonly AppearanceLink app;
         public UltraToggleEditorBase() { app = new AppearanceLink(this); }
         public Appearance Appearance { get => app.Get(); set => app.Set(value); }
@@ -192,8 +190,10 @@ namespace Infragistics.Win.UltraWinEditors
     public class UltraCheckEditor : UltraToggleEditorBase { }
 
     /// <summary>A list of value items in a ComboBox; Value is the selected item's DataValue.</summary>
-    public class UltraComboEditor : ComboBox
+    public class UltraComboEditor : ComboBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         readonly AppearanceLink app; object dataSource; bool filling; ValueListItem last;
         public UltraComboEditor()
         {
@@ -211,37 +211,43 @@ namespace Infragistics.Win.UltraWinEditors
         public Appearance ButtonAppearance { get; set; } = new Appearance();
         public EditorButtonsCollection ButtonsRight { get; } = new EditorButtonsCollection();
         public EditorButtonsCollection ButtonsLeft { get; } = new EditorButtonsCollection();
-        public new UIElementBorderStyle BorderStyle { get; set; }
+        public UIElementBorderStyle BorderStyle { get; set; }
         public UIElementButtonStyle ButtonStyle { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
         public ButtonAlignment DropDownButtonAlignment { get; set; }
         public AutoCompleteMode AutoCompleteMode { get; set; }
         public string NullText { get; set; }
         public bool ReadOnly { get => !Enabled; set => Enabled = !value; }
-        public bool HasItems => Items.Count > 0;
         public new DropDownStyle DropDownStyle
         {
             get => base.DropDownStyle == ComboBoxStyle.DropDownList ? DropDownStyle.DropDownList : DropDownStyle.DropDown;
             set => base.DropDownStyle = value == DropDownStyle.DropDown ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
         }
-        public new string DisplayMember { get; set; }
-        public new string ValueMember { get; set; }
+        string displayMember, valueMember;
+        public new string DisplayMember { get => displayMember; set { displayMember = value; if (dataSource != null) DataSource = dataSource; } }
+        public new string ValueMember { get => valueMember; set { valueMember = value; if (dataSource != null) DataSource = dataSource; } }
+        IBindingList watched;
         /// <summary>Fills the items from a list: DisplayMember gives the text, ValueMember the data value.</summary>
         public new object DataSource
         {
             get => dataSource;
             set
             {
+                object old = Value;
                 dataSource = value;
                 var list = UltraWinGrid.GridBinder.Resolve(value, null);
+                if (watched != null) watched.ListChanged -= OnListChanged;
+                watched = list as IBindingList;
+                if (watched != null) watched.ListChanged += OnListChanged;
                 var props = list == null ? null : ListBindingHelper.GetListItemProperties(list);
                 object Prop(object o, string m) => string.IsNullOrEmpty(m) || props?[m] == null ? o : props[m].GetValue(o);
                 var items = new List<ValueListItem>();
                 if (list != null) foreach (var o in list) items.Add(new ValueListItem(Prop(o, ValueMember), Prop(o, DisplayMember)?.ToString()) { ListObject = o });
                 Items.Clear(); Items.AddRange(items.ToArray());
+                if (old != null && items.Any(i => Equals(i.DataValue, old))) Value = old;
             }
         }
-        public void SetDataBinding(object ds, string member) => DataSource = ds;
+        void OnListChanged(object s, ListChangedEventArgs e) => DataSource = dataSource;
         public new ValueListItem SelectedItem
         {
             get => base.SelectedIndex >= 0 && base.SelectedIndex < Items.Count ? Items[base.SelectedIndex] : null;
@@ -261,11 +267,12 @@ namespace Infragistics.Win.UltraWinEditors
                 if (i < 0) Changed();
             }
         }
-        public bool IsItemInList() => SelectedItem != null || Items.Any(x => string.Equals(x.DisplayText, Text, StringComparison.CurrentCultureIgnoreCase));
-        public bool IsItemInList(string text) => Items.Any(x => string.Equals(x.DisplayText, text, StringComparison.CurrentCultureIgnoreCase));
         public void Clear() { Items.Clear(); Text = ""; }
         public void RefreshList() => Fill();
         public void CloseUp() => DroppedDown = false;
+        int updating;
+        public new void BeginUpdate() { updating++; base.BeginUpdate(); }
+        public new void EndUpdate() { if (updating > 0 && --updating == 0) Fill(); base.EndUpdate(); }
         public event EventHandler ValueChanged;
         public event EventHandler SelectionChanged;
         public event EventHandler AfterCloseUp;
@@ -286,6 +293,7 @@ namespace Infragistics.Win.UltraWinEditors
         }
         void Fill()
         {
+            if (updating > 0) return;
             filling = true;
             try
             {
@@ -301,16 +309,18 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>A colour swatch: clicking it opens the colour dialog.</summary>
-    public class UltraColorPicker : Label
+    public class UltraColorPicker : Label, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         Color color = Color.Black;
         public UltraColorPicker()
         {
             BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle; AutoSize = false; Size = new Size(100, 21); Cursor = Cursors.Hand;
             Click += (s, e) => { if (ReadOnly) return; using (var d = new ColorDialog { Color = Color }) if (d.ShowDialog(FindForm()) == DialogResult.OK) Color = d.Color; };
-            Show();
+            ShowColor();
         }
-        public Color Color { get => color; set { if (color == value) return; color = value; Show(); ValueChanged?.Invoke(this, EventArgs.Empty); ColorChanged?.Invoke(this, EventArgs.Empty); } }
+        public Color Color { get => color; set { if (color == value) return; color = value; ShowColor(); ValueChanged?.Invoke(this, EventArgs.Empty); } }
         public object Value { get => color; set => Color = value is Color c ? c : value == null ? Color.Empty : ColorTranslator.FromHtml(value.ToString()); }
         public Color DefaultColor { get; set; }
         public UltraColorPalette.ColorPickerEditorStyle Style { get; set; }
@@ -318,13 +328,14 @@ namespace Infragistics.Win.UltraWinEditors
         public Appearance Appearance { get; set; } = new Appearance();
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
         public event EventHandler ValueChanged;
-        public event EventHandler ColorChanged;
-        new void Show() { BackColor = color.IsEmpty ? SystemColors.Window : color; Text = color.IsEmpty ? "" : color.IsNamedColor ? color.Name : ColorTranslator.ToHtml(color); ForeColor = color.GetBrightness() < 0.5f ? Color.White : Color.Black; }
+        void ShowColor() { BackColor = color.IsEmpty ? SystemColors.Window : color; Text = color.IsEmpty ? "" : color.IsNamedColor ? color.Name : ColorTranslator.ToHtml(color); ForeColor = color.GetBrightness() < 0.5f ? Color.White : Color.Black; }
     }
 
     /// <summary>A date/time picker whose Value may be null when Nullable.</summary>
-    public class UltraDateTimeEditor : DateTimePicker
+    public class UltraDateTimeEditor : DateTimePicker, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         bool isNull;
         public UltraDateTimeEditor() { Format = DateTimePickerFormat.Short; }
         public new object Value
@@ -354,7 +365,7 @@ namespace Infragistics.Win.UltraWinEditors
         string mask;
         public IFormatProvider FormatProvider { get; set; }
         public bool ReadOnly { get => !Enabled; set => Enabled = !value; }
-        public new UIElementBorderStyle BorderStyle { get; set; }
+        public UIElementBorderStyle BorderStyle { get; set; }
         public UIElementButtonStyle ButtonStyle { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
@@ -365,8 +376,10 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>A set of radio buttons, one per item; CheckedIndex is the checked one.</summary>
-    public class UltraOptionSet : Panel
+    public class UltraOptionSet : Panel, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         int checkedIndex = -1; bool filling;
         public UltraOptionSet() { Items = new ValueListItemsCollection(); Items.Changed += (s, e) => Fill(); Size = new Size(150, 60); }
         public ValueListItemsCollection Items { get; }

@@ -57,7 +57,6 @@ namespace Infragistics.Win.UltraWinGrid
         public Appearance PromptAppearance { get; set; } = new Appearance();
         public UIElementBorderStyle BorderStyle { get; set; }
         public string Prompt { get; set; }
-        public DefaultableBoolean Hidden { get; set; }
     }
 
     public class UltraGridOverride
@@ -69,8 +68,6 @@ namespace Infragistics.Win.UltraWinGrid
         public Appearance GroupByRowAppearance { get; set; } = new Appearance();
         public Appearance HeaderAppearance { get; set; } = new Appearance();
         public Appearance RowAppearance { get; set; } = new Appearance();
-        public Appearance RowSelectorAppearance { get; set; } = new Appearance();
-        public Appearance SelectedRowAppearance { get; set; } = new Appearance();
         public Appearance TemplateAddRowAppearance { get; set; } = new Appearance();
         public Appearance FilterRowSelectorAppearance { get; set; } = new Appearance();
         public AllowAddNew AllowAddNew { get; set; }
@@ -122,7 +119,6 @@ namespace Infragistics.Win.UltraWinGrid
         internal BandsCollection(UltraGridLayout l) { layout = l; }
         public int Count => Math.Max(1, list.Count);
         public UltraGridBand this[int i] { get { if (list.Count == 0) Add(new UltraGridBand("Band 0", -1)); return list[i]; } }
-        public UltraGridBand this[string key] => list.FirstOrDefault(b => b.Key == key);
         /// <summary>Adds a band (the designer adds the laid-out bands in order); a band of the same key is replaced.</summary>
         public void Add(UltraGridBand band)
         {
@@ -132,7 +128,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
         internal UltraGridBand GetOrAdd(string key, UltraGridBand parent)
         {
-            var b = list.FirstOrDefault(x => x.Key == key && x.ParentBand == parent) ?? list.FirstOrDefault(x => x.Key == key);
+            var b = list.FirstOrDefault(x => x.Key == key && (x.ParentBand == parent || x.ParentBand == null && list.IndexOf(x) > 0));
             if (b == null) { b = new UltraGridBand(key, parent == null ? -1 : parent.Index); Add(b); }
             b.ParentBand = parent;
             return b;
@@ -154,6 +150,7 @@ namespace Infragistics.Win.UltraWinGrid
         readonly ColumnFilter owner;
         internal FilterConditionsCollection(ColumnFilter f) { owner = f; }
         public new void Clear() { base.Clear(); owner.Column.Band?.FilterChanged(owner); }
+        internal void Set(string text) { base.Clear(); if (!string.IsNullOrEmpty(text)) base.Add(text); owner.Column.Band?.FilterChanged(owner); }
     }
     public class ColumnFiltersCollection
     {
@@ -173,7 +170,6 @@ namespace Infragistics.Win.UltraWinGrid
             c.SortIndicator = descending ? SortIndicator.Descending : SortIndicator.Ascending;
             Remove(c); base.Add(c); band.Layout?.Changed();
         }
-        public void Add(UltraGridColumn c, bool descending) => Add(c.Key, descending, false);
     }
 
     /// <summary>One level of the data: its columns, and the settings for its rows.</summary>
@@ -183,7 +179,7 @@ namespace Infragistics.Win.UltraWinGrid
         public string Key { get; set; }
         public int Index => Layout == null ? 0 : Layout.Bands.IndexOf(this);
         internal UltraGridLayout Layout;
-        public UltraGridBand ParentBand { get; internal set; }
+        internal UltraGridBand ParentBand;
         public ColumnsCollection Columns { get; }
         public ColumnFiltersCollection ColumnFilters { get; }
         public SortedColumnsCollection SortedColumns { get; }
@@ -195,6 +191,13 @@ namespace Infragistics.Win.UltraWinGrid
         internal event Action<ColumnFilter> Filtered;
         internal void FilterChanged(ColumnFilter f) { Filtered?.Invoke(f); Layout?.Changed(); }
 
+        /// <summary>The properties of the items of a list type (List&lt;T&gt;, T[], or a typed indexer).</summary>
+        static PropertyDescriptorCollection ItemProperties(Type listType)
+        {
+            var t = listType.GetInterfaces().Concat(new[] { listType }).FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))?.GetGenericArguments()[0]
+                ?? listType.GetProperty("Item", new[] { typeof(int) })?.PropertyType ?? typeof(object);
+            return TypeDescriptor.GetProperties(t);
+        }
         /// <summary>Takes the columns and child lists of the bound items; laid-out columns keep their settings.</summary>
         internal void SetSchema(PropertyDescriptorCollection props, bool hideNew)
         {
@@ -203,7 +206,13 @@ namespace Infragistics.Win.UltraWinGrid
             ChildProps.Clear();
             foreach (PropertyDescriptor p in props)
             {
-                if (typeof(IList).IsAssignableFrom(p.PropertyType) && !p.PropertyType.IsArray) { ChildProps.Add(p); continue; }
+                if (typeof(IList).IsAssignableFrom(p.PropertyType) && !p.PropertyType.IsArray)
+                {
+                    ChildProps.Add(p);
+                    int depth = 0; for (var b = this; b != null; b = b.ParentBand) depth++;
+                    if (Layout != null && depth < 6) Layout.Bands.GetOrAdd(p.Name, this).SetSchema(ItemProperties(p.PropertyType), hideNew);
+                    continue;
+                }
                 var c = Columns[p.Name];
                 if (c == null) { c = Columns.Add(p.Name); if (hideNew && laidOut) c.Hidden = true; }
                 c.Property = p; c.DataType = p.PropertyType;
@@ -218,9 +227,8 @@ namespace Infragistics.Win.UltraWinGrid
         public int Count => list.Count;
         public UltraGridColumn this[int i] => list[i];
         public UltraGridColumn this[string key] => list.FirstOrDefault(c => string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase));
-        public UltraGridColumn this[UltraGridColumn c] => c;
-        public bool Exists(string key) => this[key] != null;
-        public int IndexOf(string key) => list.FindIndex(c => c.Key == key);
+        internal bool Exists(string key) => this[key] != null;
+        internal int IndexOf(string key) => list.FindIndex(c => c.Key == key);
         public UltraGridColumn Add(string key) => Add(key, null);
         public UltraGridColumn Add(string key, string caption)
         {
@@ -276,9 +284,7 @@ namespace Infragistics.Win.UltraWinGrid
         public FilterOperatorLocation FilterOperatorLocation { get; set; }
         public SortIndicator SortIndicator { get; set; }
         public Appearance CellAppearance { get; set; } = new Appearance();
-        public ValueList ValueList { get; set; }
-        public bool Contains(string key) => string.Equals(Key, key, StringComparison.OrdinalIgnoreCase);
-        public void ForceApplyResources() { }
+        public string ForceApplyResources { get; set; }
     }
 
     public class UltraGridCell
@@ -303,7 +309,6 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 var v = Value;
                 if (v == null || v is DBNull) return "";
-                if (Column.ValueList != null) return Column.ValueList.DisplayText(v);
                 return v is IFormattable f && !string.IsNullOrEmpty(Column.Format) ? f.ToString(Column.Format, null) : v.ToString();
             }
         }
@@ -319,7 +324,7 @@ namespace Infragistics.Win.UltraWinGrid
         public int Count => row.Band.Columns.Count;
         public UltraGridCell this[string key] => Get(row.Band.Columns[key]);
         public UltraGridCell this[int i] => Get(row.Band.Columns[i]);
-        public UltraGridCell this[UltraGridColumn c] => Get(c);
+        internal UltraGridCell this[UltraGridColumn c] => Get(c);
         public bool Exists(string key) => row.Band.Columns.Exists(key);
         UltraGridCell Get(UltraGridColumn c)
         {
@@ -339,10 +344,7 @@ namespace Infragistics.Win.UltraWinGrid
         public string Key => Band.Key;
     }
 
-    public class ChildBandsCollection : List<UltraGridChildBand>
-    {
-        public UltraGridChildBand this[string key] => Find(c => c.Key == key);
-    }
+    public class ChildBandsCollection : List<UltraGridChildBand> { }
 
     /// <summary>A row of the grid: its list object, cells and child rows.</summary>
     public class UltraGridRow
@@ -355,21 +357,20 @@ namespace Infragistics.Win.UltraWinGrid
         internal readonly RowsCollection ParentCollection;
         internal IGridHost Host => ParentCollection.Host;
         public object ListObject { get; }
-        public int ListIndex { get; }
+        internal int ListIndex { get; }
         public int Index => ParentCollection.IndexOf(this);
-        public int VisibleIndex => Index;
         public UltraGridBand Band => ParentCollection.Band;
         public CellsCollection Cells { get; }
         public UltraGridRow ParentRow => ParentCollection.ParentRow;
         public bool IsGroupByRow => false;
-        public bool IsFilterRow { get; internal set; }
-        public bool IsActiveRow => Host?.ActiveRowInternal == this;
+        internal bool IsFilterRow;
         public Activation Activation { get; set; }
-        public Appearance Appearance { get; set; } = new Appearance();
-        public Appearance CellAppearance { get; set; } = new Appearance();
-        public string Description => ToString();
+        Appearance app, cellApp;
+        public Appearance Appearance { get => app ?? (Appearance = new Appearance()); set { app = value; if (value != null) value.Changed += (s, e) => Host?.RowsChanged(); } }
+        public Appearance CellAppearance { get => cellApp ?? (CellAppearance = new Appearance()); set { cellApp = value; if (value != null) value.Changed += (s, e) => Host?.RowsChanged(); } }
         public object Tag { get; set; }
         public bool Hidden { get => hidden; set { hidden = value; Host?.RowsChanged(); } }
+        internal void SetHidden(bool h) => hidden = h;
         public bool Selected
         {
             get => selected;
@@ -396,13 +397,13 @@ namespace Infragistics.Win.UltraWinGrid
                 {
                     var band = Band.Layout.Bands.GetOrAdd(p.Name, Band);
                     var list = p.GetValue(ListObject) as IList;
+                    if (band.Columns.Count == 0 && list != null) band.SetSchema(ListBindingHelper.GetListItemProperties(list), false);
                     children.Add(new UltraGridChildBand(band, new RowsCollection(Host, band, this, list)));
                 }
                 return children;
             }
         }
         public bool HasChild() => ChildBands.Any(c => c.Rows.Count > 0);
-        public bool HasChild(bool includeHidden) => HasChild();
         public bool HasParent() => ParentRow != null;
         public UltraGridRow GetChild(ChildRow which)
         {
@@ -417,19 +418,15 @@ namespace Infragistics.Win.UltraWinGrid
             return j >= 0 && j < n ? ParentCollection[j] : null;
         }
         public void ExpandAll() { Expanded = true; foreach (var c in ChildBands) c.Rows.ExpandAll(true); }
-        public void CollapseAll() { Expanded = false; }
-        public bool Delete() => Delete(true);
         public bool Delete(bool displayPrompt)
         {
             if (displayPrompt && MessageBox.Show("Delete the selected row?", "", MessageBoxButtons.YesNo) != DialogResult.Yes) return false;
             ParentCollection.RemoveRow(this); return true;
         }
         public void Refresh() => Host?.RowsChanged();
-        public void Refresh(RefreshRow how) => Refresh();
         internal void OnCellChanged(UltraGridCell c) { if (IsFilterRow) ParentCollection.ApplyFilter(c); else Host?.RowsChanged(); }
         public override string ToString() => string.Join(" ", Cells.Where(c => !c.Column.Hidden).Select(c => c.Text));
     }
-    public enum RefreshRow { FireInitializeRow }
 
     /// <summary>The rows of a band (under a parent row for child bands), built from a bound list.</summary>
     public class RowsCollection : IEnumerable<UltraGridRow>
@@ -443,24 +440,22 @@ namespace Infragistics.Win.UltraWinGrid
             Sort();
         }
         public UltraGridBand Band { get; }
-        public UltraGridRow ParentRow { get; }
+        internal UltraGridRow ParentRow { get; }
         public int Count => rows.Count;
         public UltraGridRow this[int i] => rows[i];
-        public int IndexOf(UltraGridRow r) => rows.IndexOf(r);
+        internal int IndexOf(UltraGridRow r) => rows.IndexOf(r);
         public int VisibleRowCount => rows.Count(r => !r.Hidden);
         public UltraGridRow GetRowWithListIndex(int listIndex) =>
             rows.FirstOrDefault(r => r.ListIndex == listIndex) ?? rows.SelectMany(r => r.ChildBands.SelectMany(c => c.Rows)).FirstOrDefault(r => r.ListIndex == listIndex);
         public void ExpandAll(bool recursive) { foreach (var r in rows) { r.Expanded = true; if (recursive) foreach (var c in r.ChildBands) c.Rows.ExpandAll(true); } }
-        public void CollapseAll(bool recursive) { foreach (var r in rows) r.Expanded = false; }
         public void Move(UltraGridRow row, int index) { rows.Remove(row); rows.Insert(Math.Min(index, rows.Count), row); Host?.RowsChanged(); }
-        public void Refresh(RefreshRow how) => Host?.RowsChanged();
         internal void RemoveRow(UltraGridRow r)
         {
             rows.Remove(r);
             if (source != null && !source.IsReadOnly && !source.IsFixedSize && source.Contains(r.ListObject)) source.Remove(r.ListObject);
             Host?.RowsChanged();
         }
-        void Sort()
+        internal void Sort()
         {
             if (Band.SortedColumns.Count == 0) return;
             IOrderedEnumerable<UltraGridRow> q = null;
@@ -483,16 +478,14 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridRow FilterRow => filterRow ?? (filterRow = new UltraGridRow(this, null, -1) { IsFilterRow = true });
         internal void ApplyFilter(UltraGridCell c)
         {
-            var f = Band.ColumnFilters[c.Column.Key];
-            f.FilterConditions.Clear();
-            string text = c.Value?.ToString();
-            if (!string.IsNullOrEmpty(text)) { f.FilterConditions.Add(text); Band.FilterChanged(f); }
+            Band.ColumnFilters[c.Column.Key].FilterConditions.Set(c.Value?.ToString());
         }
         internal void Refilter()
         {
             var filters = Band.ColumnFilters.All.Where(f => f.Text != null).ToList();
             foreach (var r in rows)
-                r.Hidden = filters.Any(f => !(r.Cells[f.Column]?.Text ?? "").StartsWith(f.Text, StringComparison.CurrentCultureIgnoreCase));
+                r.SetHidden(filters.Any(f => !(r.Cells[f.Column]?.Text ?? "").StartsWith(f.Text, StringComparison.CurrentCultureIgnoreCase)));
+            Host?.RowsChanged();
         }
         public IEnumerator<UltraGridRow> GetEnumerator() => rows.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => rows.GetEnumerator();
@@ -502,7 +495,7 @@ namespace Infragistics.Win.UltraWinGrid
     {
         internal IGridHost Host;
         public new void Add(UltraGridRow r) { if (!Contains(r)) r.Selected = true; }
-        public new void Clear() { foreach (var r in ToArray()) r.Selected = false; }
+        internal void ClearAll() { foreach (var r in ToArray()) r.Selected = false; }
         internal void Track(UltraGridRow r, bool on) { if (on) { if (!Contains(r)) base.Add(r); } else Remove(r); }
     }
     public class Selected
@@ -549,9 +542,8 @@ namespace Infragistics.Win.UltraWinGrid
     public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
     public class InitializeRowEventArgs : EventArgs
     {
-        public InitializeRowEventArgs(UltraGridRow row, bool re) { Row = row; ReInitialize = re; }
+        public InitializeRowEventArgs(UltraGridRow row) { Row = row; }
         public UltraGridRow Row { get; }
-        public bool ReInitialize { get; }
     }
     public delegate void InitializeRowEventHandler(object sender, InitializeRowEventArgs e);
     public class InitializeGroupByRowEventArgs : EventArgs
@@ -575,7 +567,6 @@ namespace Infragistics.Win.UltraWinGrid
     {
         public AfterRowFilterChangedEventArgs(ColumnFilter f) { NewColumnFilter = f; }
         public ColumnFilter NewColumnFilter { get; }
-        public UltraGridColumn Column => NewColumnFilter.Column;
     }
     public delegate void AfterRowFilterChangedEventHandler(object sender, AfterRowFilterChangedEventArgs e);
     public class HeaderUIElement : UIElement { public HeaderUIElement(UIElement parent) : base(parent) { } }
@@ -590,12 +581,13 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGrid()
         {
-            DisplayLayout = new UltraGridLayout(() => RowsChanged());
+            DisplayLayout = new UltraGridLayout(() => { rows?.Sort(); RowsChanged(); });
             Selected = new Selected(); Selected.Rows.Host = this;
             ActiveRowScrollRegion = new RowScrollRegion(this);
             view.Dock = DockStyle.Fill; view.ReadOnly = true; view.AllowUserToAddRows = false; view.AllowUserToDeleteRows = false;
             view.SelectionMode = DataGridViewSelectionMode.FullRowSelect; view.RowHeadersWidth = 24; view.BackgroundColor = SystemColors.Window;
             view.AutoGenerateColumns = false;
+            view.DataError += (s, e) => e.ThrowException = false;
             Controls.Add(view);
             view.SelectionChanged += (s, e) => SelectionFromView();
             view.CurrentCellChanged += (s, e) => { if (!filling) ActiveFromView(); };
@@ -616,6 +608,16 @@ namespace Infragistics.Win.UltraWinGrid
             view.DoubleClick += (s, e) => OnDoubleClick(e);
         }
         Point? dragStart;
+        protected override void OnContextMenuStripChanged(EventArgs e) { base.OnContextMenuStripChanged(e); view.ContextMenuStrip = ContextMenuStrip; }
+        IBindingList watched;
+        /// <summary>Follows the changes of a bound IBindingList.</summary>
+        void Watch(object ds)
+        {
+            if (watched != null) watched.ListChanged -= OnListChanged;
+            watched = GridBinder.Resolve(ds, dataMember) as IBindingList;
+            if (watched != null) watched.ListChanged += OnListChanged;
+        }
+        void OnListChanged(object s, ListChangedEventArgs e) { if (e.ListChangedType != ListChangedType.ItemChanged) Rebind(false); else RowsChanged(); }
 
         public UltraGridLayout DisplayLayout { get; }
         public Selected Selected { get; }
@@ -624,20 +626,19 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean UseFlatMode { get; set; }
         public UltraGridCell ActiveCell { get; set; }
         public RowsCollection Rows => rows ?? (rows = GridBinder.Bind(this, DisplayLayout, null, null, false));
-        public string DataMember { get => dataMember; set { dataMember = value; Rebind(false); } }
         public object DataSource { get => dataSource; set { dataSource = value; Rebind(false); } }
-        public void SetDataBinding(object dataSource, string dataMember) => SetDataBinding(dataSource, dataMember, false);
         public void SetDataBinding(object dataSource, string dataMember, bool hideNewColumns)
         {
             this.dataSource = dataSource; this.dataMember = dataMember; Rebind(hideNewColumns);
         }
         void Rebind(bool hideNew)
         {
-            activeRow = null; Selected.Rows.Clear();
+            activeRow = null; Selected.Rows.ClearAll();
+            Watch(dataSource);
             rows = GridBinder.Bind(this, DisplayLayout, dataSource, dataMember, hideNew);
             DisplayLayout.Bands[0].Filtered -= OnFiltered; DisplayLayout.Bands[0].Filtered += OnFiltered;
             InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout));
-            foreach (var r in rows) InitializeRow?.Invoke(this, new InitializeRowEventArgs(r, false));
+            foreach (var r in rows) InitializeRow?.Invoke(this, new InitializeRowEventArgs(r));
             RowsChanged();
         }
         void OnFiltered(ColumnFilter f) { Rows.Refilter(); AfterRowFilterChanged?.Invoke(this, new AfterRowFilterChangedEventArgs(f)); }
@@ -651,10 +652,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void BeginUpdate() => updating++;
         public void EndUpdate() { if (updating > 0 && --updating == 0) RowsChanged(); }
-        public void EndUpdate(bool invalidate) => EndUpdate();
         public void SuspendRowSynchronization() => updating++;
         public void ResumeRowSynchronization() => EndUpdate();
-        public bool PerformAction(UltraGridAction action) => PerformAction(action, false, false);
         public bool PerformAction(UltraGridAction action, bool shift, bool ctrl)
         {
             if (action == UltraGridAction.EnterEditMode && filterLine >= 0 && view.Rows.Count > 0 && view.Columns.Count > 0)
@@ -678,11 +677,21 @@ namespace Infragistics.Win.UltraWinGrid
         public void BeginInit() { }
         public void EndInit() { }
 
-        int filterLine = -1;
-        /// <summary>Fills the DataGridView from the model: visible columns of band 0, visible rows and expanded children.</summary>
-        public void RowsChanged()
+        int filterLine = -1; bool pending;
+        /// <summary>Asks for one refill of the view: when the window is created, or when the current event is done.</summary>
+        void IGridHost.RowsChanged() => RowsChanged();
+        void RowsChanged()
         {
-            if (updating > 0 || rows == null) return;
+            if (updating > 0 || rows == null || pending) return;
+            pending = true;
+            if (IsHandleCreated) BeginInvoke(new Action(() => { if (pending) Refill(); }));
+        }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (pending) Refill(); }
+        /// <summary>Fills the DataGridView from the model: visible columns of band 0, visible rows and expanded children.</summary>
+        void Refill()
+        {
+            pending = false;
+            if (rows == null) return;
             filling = true;
             try
             {
@@ -710,7 +719,7 @@ namespace Infragistics.Win.UltraWinGrid
                     foreach (DataGridViewColumn gc in view.Columns) gc.ReadOnly = false;
                     shown.Add(Rows.FilterRow);
                 }
-                foreach (var r in rows) AddRow(r, cols, 0);
+                if (cols.Count > 0) foreach (var r in rows) AddRow(r, cols, 0);
                 if (filterLine >= 0) for (int i = 1; i < view.Rows.Count; i++) view.Rows[i].ReadOnly = true;
                 for (int i = 0; i < shown.Count; i++) view.Rows[i].Selected = shown[i].Selected;
             }
@@ -723,8 +732,11 @@ namespace Infragistics.Win.UltraWinGrid
             int i = view.Rows.Add(values);
             var gr = view.Rows[i];
             if (depth > 0) { gr.DefaultCellStyle.BackColor = Color.FromArgb(240, 244, 250); gr.DefaultCellStyle.Padding = new Padding(depth * 12, 0, 0, 0); }
-            if (!r.Appearance.BackColor.IsEmpty) gr.DefaultCellStyle.BackColor = r.Appearance.BackColor;
-            if (!r.Appearance.ForeColor.IsEmpty) gr.DefaultCellStyle.ForeColor = r.Appearance.ForeColor;
+            foreach (var a in new[] { r.CellAppearance, r.Appearance })
+            {
+                if (!a.BackColor.IsEmpty) gr.DefaultCellStyle.BackColor = a.BackColor;
+                if (!a.ForeColor.IsEmpty) gr.DefaultCellStyle.ForeColor = a.ForeColor;
+            }
             if (r.HasChild()) gr.HeaderCell.Value = r.Expanded ? "-" : "+";
             shown.Add(r);
             if (r.Expanded) foreach (var cb in r.ChildBands) foreach (var ch in cb.Rows) AddRow(ch, cols, depth + 1);
@@ -733,6 +745,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal void ShowRow(UltraGridRow row)
         {
             for (var p = row.ParentRow; p != null; p = p.ParentRow) if (!p.Expanded) p.Expanded = true;
+            if (pending && updating == 0) Refill();
             int i = shown.IndexOf(row);
             if (i >= 0 && view.Columns.Count > 0) { filling = true; try { view.FirstDisplayedScrollingRowIndex = i; view.CurrentCell = view.Rows[i].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible); } catch (InvalidOperationException) { } finally { filling = false; } }
         }
@@ -785,6 +798,7 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 if (filling) return;
                 var r = base.SelectedIndex >= 0 && base.SelectedIndex < visible.Count ? visible[base.SelectedIndex] : null;
+                if (r != null && r.Activation == Activation.Disabled) { filling = true; base.SelectedIndex = selectedRow == null ? -1 : visible.IndexOf(selectedRow); filling = false; return; }
                 SetRow(r);
             };
             base.DropDown += (s, e) => BeforeDropDown?.Invoke(this, new CancelEventArgs());
@@ -806,7 +820,7 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean AllowNull { get; set; }
         public string NullText { get; set; }
         public bool ReadOnly { get => !Enabled; set => Enabled = !value; }
-        public new UIElementBorderStyle BorderStyle { get; set; }
+        public UIElementBorderStyle BorderStyle { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
         public new UltraComboStyle DropDownStyle
@@ -814,10 +828,18 @@ namespace Infragistics.Win.UltraWinGrid
             get => base.DropDownStyle == ComboBoxStyle.DropDownList ? UltraComboStyle.DropDownList : UltraComboStyle.DropDown;
             set => base.DropDownStyle = value == UltraComboStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
         }
-        public new string DisplayMember { get; set; }
+        string displayMember;
+        public new string DisplayMember { get => displayMember; set { displayMember = value; Fill(); } }
         public new string ValueMember { get; set; }
         public new object DataSource { get => dataSource; set { dataSource = value; Rebind(false); } }
-        public void SetDataBinding(object ds, string member) => SetDataBinding(ds, member, false);
+        IBindingList watched;
+        void Watch()
+        {
+            if (watched != null) watched.ListChanged -= OnListChanged;
+            watched = GridBinder.Resolve(dataSource, null) as IBindingList;
+            if (watched != null) watched.ListChanged += OnListChanged;
+        }
+        void OnListChanged(object s, ListChangedEventArgs e) => Rebind(false);
         public void SetDataBinding(object ds, string member, bool hideNewColumns) { dataSource = ds; Rebind(hideNewColumns); }
         public RowsCollection Rows => rows ?? (rows = GridBinder.Bind(this, DisplayLayout, null, null, false));
         public new SelectedItem SelectedItem => selectedRow == null ? null : new SelectedItem(selectedRow);
@@ -834,7 +856,6 @@ namespace Infragistics.Win.UltraWinGrid
                 SetRow(r);
             }
         }
-        public bool IsItemInList() => selectedRow != null || Rows.Any(r => string.Equals(CellValue(r, DisplayMember)?.ToString(), Text, StringComparison.CurrentCultureIgnoreCase));
         public bool IsItemInList(string text) => Rows.Any(r => string.Equals(CellValue(r, DisplayMember)?.ToString(), text, StringComparison.CurrentCultureIgnoreCase));
         public void RefreshList() => Fill();
         public event EventHandler ValueChanged;
@@ -859,9 +880,10 @@ namespace Infragistics.Win.UltraWinGrid
         {
             object old = selectedRow == null ? null : CellValue(selectedRow, ValueMember);
             selectedRow = null;
+            Watch();
             rows = GridBinder.Bind(this, DisplayLayout, dataSource, null, hideNew);
             InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout));
-            foreach (var r in rows) InitializeRow?.Invoke(this, new InitializeRowEventArgs(r, false));
+            foreach (var r in rows) InitializeRow?.Invoke(this, new InitializeRowEventArgs(r));
             Fill();
             if (old != null) { var r = rows.FirstOrDefault(x => Equals(CellValue(x, ValueMember), old)); if (r != null) SetRow(r); }
         }

@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinListView
     public enum CheckBoxStyle { None, CheckBox }
     public enum AutoFitColumns { ResizeAllColumns }
     public enum SelectionType { Single, Extended }
-    public enum TipStyle { Default }
+    public enum ItemTipStyle { ShowCustom }
     public enum UltraListViewAction { FirstItem }
 
     public class UltraListViewColumnBase
@@ -33,7 +33,6 @@ namespace Infragistics.Win.UltraWinListView
     public class UltraListViewMainColumn : UltraListViewColumnBase { }
     public class UltraListViewSubItemColumn : UltraListViewColumnBase
     {
-        public UltraListViewSubItemColumn() { }
         public UltraListViewSubItemColumn(string key) { Key = key; }
         public int Index => Owner == null ? -1 : Owner.SubItemColumns.IndexOf(this);
     }
@@ -45,11 +44,8 @@ namespace Infragistics.Win.UltraWinListView
         public int Count => list.Count;
         public UltraListViewSubItemColumn this[int i] => list[i];
         public UltraListViewSubItemColumn this[string key] => list.FirstOrDefault(c => c.Key == key);
-        public UltraListViewSubItemColumn Add(string key) => Add(new UltraListViewSubItemColumn(key));
-        public UltraListViewSubItemColumn Add(UltraListViewSubItemColumn c) { c.Owner = owner; list.Add(c); owner.Rebuild(); return c; }
         public void AddRange(UltraListViewSubItemColumn[] cols) { foreach (var c in cols) { c.Owner = owner; list.Add(c); } owner.Rebuild(); }
-        public void Clear() { list.Clear(); owner.Rebuild(); }
-        public int IndexOf(UltraListViewSubItemColumn c) => list.IndexOf(c);
+        internal int IndexOf(UltraListViewSubItemColumn c) => list.IndexOf(c);
         public IEnumerator<UltraListViewSubItemColumn> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
     }
@@ -57,7 +53,6 @@ namespace Infragistics.Win.UltraWinListView
     public class UltraListViewSubItem
     {
         public UltraListViewSubItem() { }
-        public UltraListViewSubItem(object value) { Value = value; }
         public object Value { get; set; }
         public string Text { get => Value?.ToString() ?? ""; set => Value = value; }
         public object Tag { get; set; }
@@ -67,13 +62,11 @@ namespace Infragistics.Win.UltraWinListView
     public class UltraListViewSubItemsCollection : List<UltraListViewSubItem>
     {
         public object Tag { get; set; }
-        public UltraListViewSubItem Add(object value) { var s = value as UltraListViewSubItem ?? new UltraListViewSubItem(value); base.Add(s); return s; }
     }
 
     public class UltraListViewGroup
     {
         public UltraListViewGroup() { }
-        public UltraListViewGroup(string key, string text) { Key = key; Text = text; }
         public string Key { get; set; }
         public string Text { get; set; }
         internal ListViewGroup View;
@@ -83,7 +76,6 @@ namespace Infragistics.Win.UltraWinListView
         internal UltraListView Owner;
         public UltraListViewGroup this[string key] => Find(g => g.Key == key);
         public new UltraListViewGroup Add(UltraListViewGroup g) { base.Add(g); Owner?.Rebuild(); return g; }
-        public UltraListViewGroup Add(string key, string text) => Add(new UltraListViewGroup(key, text));
         public bool Exists(string key) => this[key] != null;
     }
 
@@ -94,7 +86,7 @@ namespace Infragistics.Win.UltraWinListView
         internal UltraListView Owner; internal ListViewItem View;
         public UltraListViewItem() { }
         public UltraListViewItem(object value, UltraListViewSubItem[] subItems) : this(null, value, subItems) { }
-        public UltraListViewItem(object value, object[] subItemValues, object tag) { this.value = value; if (subItemValues != null) foreach (var v in subItemValues) SubItems.Add(v); Tag = tag; }
+        public UltraListViewItem(object value, object[] subItemValues, object tag) { this.value = value; if (subItemValues != null) foreach (var v in subItemValues) SubItems.Add(v as UltraListViewSubItem ?? new UltraListViewSubItem { Value = v }); Tag = tag; }
         UltraListViewItem(string key, object value, UltraListViewSubItem[] subItems) { Key = key; this.value = value; if (subItems != null) SubItems.AddRange(subItems.Where(s => s != null)); }
         public string Key { get; set; }
         public object Value { get => value; set { this.value = value; Owner?.Refresh(this); } }
@@ -119,7 +111,6 @@ namespace Infragistics.Win.UltraWinListView
         }
         public bool IsSelected => Owner != null && Owner.SelectedItems.Contains(this);
         public bool IsActive => Owner?.ActiveItem == this;
-        public void BringIntoView() => View?.EnsureVisible();
         public override string ToString() => Text;
     }
 
@@ -134,9 +125,8 @@ namespace Infragistics.Win.UltraWinListView
         public UltraListViewItem Add(UltraListViewItem item) { item.Owner = owner; list.Add(item); owner.Rebuild(); return item; }
         public void AddRange(UltraListViewItem[] items) { foreach (var i in items) { i.Owner = owner; list.Add(i); } owner.Rebuild(); }
         public bool Exists(string key) => this[key] != null;
-        public int IndexOf(UltraListViewItem i) => list.IndexOf(i);
+        internal int IndexOf(UltraListViewItem i) => list.IndexOf(i);
         public int IndexOf(string key) => list.FindIndex(i => i.Key == key);
-        public bool Contains(UltraListViewItem i) => list.Contains(i);
         public void Remove(UltraListViewItem i) { list.Remove(i); owner.SelectedItems.RemoveItem(i); i.Owner = null; owner.Rebuild(); }
         public void Clear() { list.Clear(); owner.SelectedItems.ClearItems(); owner.Rebuild(); }
         public IEnumerator<UltraListViewItem> GetEnumerator() => list.GetEnumerator();
@@ -149,9 +139,8 @@ namespace Infragistics.Win.UltraWinListView
         internal UltraListViewSelectedItemsCollection(UltraListView o) { owner = o; }
         public int Count => list.Count;
         public UltraListViewItem this[int i] => list[i];
-        public bool Contains(UltraListViewItem i) => list.Contains(i);
+        internal bool Contains(UltraListViewItem i) => list.Contains(i);
         public void Add(UltraListViewItem i) { if (!list.Contains(i)) { list.Add(i); owner.SelectionFromModel(); } }
-        public void AddRange(UltraListViewItem[] items) { foreach (var i in items) if (!list.Contains(i)) list.Add(i); owner.SelectionFromModel(); }
         public void Clear() { list.Clear(); owner.SelectionFromModel(); }
         internal void RemoveItem(UltraListViewItem i) => list.Remove(i);
         internal void ClearItems() => list.Clear();
@@ -171,7 +160,7 @@ namespace Infragistics.Win.UltraWinListView
         public bool HotTracking { get; set; }
         public SelectionType SelectionType { get; set; }
         public bool SubItemsVisibleInToolTipByDefault { get; set; }
-        public TipStyle TipStyle { get; set; }
+        public ItemTipStyle TipStyle { get; set; }
     }
     public class ViewSettings
     {

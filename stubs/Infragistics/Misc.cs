@@ -23,7 +23,6 @@ namespace Infragistics.Win.Misc
         public bool WrapText { get; set; } = true;
         public TextRenderingMode TextRenderingMode { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
-        public ImageList ImageList2 { get; set; }
     }
 
     public class UltraButton : Button
@@ -36,7 +35,6 @@ namespace Infragistics.Win.Misc
         public bool ShowFocusRect { get; set; }
         public bool ShowOutline { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
-        public DefaultableBoolean UseHotTracking { get; set; }
         public TextRenderingMode TextRenderingMode { get; set; }
     }
 
@@ -60,8 +58,10 @@ namespace Infragistics.Win.Misc
         UIElementBorderStyle border;
     }
 
-    public class UltraGroupBox : GroupBox
+    public class UltraGroupBox : GroupBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         readonly AppearanceLink app;
         public UltraGroupBox() { app = new AppearanceLink(this); }
         public Appearance Appearance { get => app.Get(); set => app.Set(value); }
@@ -73,19 +73,19 @@ namespace Infragistics.Win.Misc
     }
 
     /// <summary>A group box that folds to its caption when <see cref="Expanded"/> is false.</summary>
-    public class UltraExpandableGroupBox : GroupBox
+    public class UltraExpandableGroupBox : GroupBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         bool expanded = true; Size expandedSize;
-        public UltraExpandableGroupBox() { Click += (s, e) => Expanded = !Expanded; }
+        public UltraExpandableGroupBox() { MouseClick += (s, e) => { if (e.Y < Font.Height + 4) Expanded = !Expanded; }; }
         public event EventHandler ExpandedStateChanged;
-        public event CancelEventHandler ExpandedStateChanging;
         public bool Expanded
         {
             get => expanded;
             set
             {
                 if (expanded == value) return;
-                var c = new CancelEventArgs(); ExpandedStateChanging?.Invoke(this, c); if (c.Cancel) return;
                 if (!value) expandedSize = Size;
                 expanded = value;
                 foreach (Control ch in Controls) ch.Visible = value;
@@ -105,16 +105,14 @@ namespace Infragistics.Win.Misc
         public UltraExpandableGroupBoxPanel() { Dock = DockStyle.Fill; }
     }
 
-    public class DesktopAlertLinkClickedEventArgs : EventArgs
-    {
-        public string LinkRef { get; set; }
-    }
+    public class DesktopAlertLinkClickedEventArgs : EventArgs { }
     public delegate void DesktopAlertLinkClickedHandler(object sender, DesktopAlertLinkClickedEventArgs e);
 
     /// <summary>Small pop-up notes at the screen's corner.</summary>
-    public class UltraDesktopAlert : Component
+    public class UltraDesktopAlert : Component, ISupportInitialize
     {
-        public UltraDesktopAlert() { }
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public UltraDesktopAlert(IContainer container) { container?.Add(this); }
         public DefaultableBoolean AllowMove { get; set; }
         public AnimationSpeed AnimationSpeed { get; set; }
@@ -130,10 +128,11 @@ namespace Infragistics.Win.Misc
     }
 
     /// <summary>Lays the children of its container out left to right, wrapping.</summary>
-    public class UltraFlowLayoutManager : Component
+    public class UltraFlowLayoutManager : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         Control container;
-        public UltraFlowLayoutManager() { }
         public UltraFlowLayoutManager(IContainer c) { c?.Add(this); }
         public Layout.DefaultableFlowLayoutAlignment HorizontalAlignment { get; set; }
         public Control ContainerControl
@@ -174,8 +173,10 @@ namespace Infragistics.Win.Misc
         }
     }
 
-    public class UltraTilePanel : FlowLayoutPanel
+    public class UltraTilePanel : FlowLayoutPanel, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public UltraTilePanel() { AutoScroll = true; Tiles = new TilesCollection(this); }
         public Size NormalModeDimensions { get; set; }
         public TilesCollection Tiles { get; }

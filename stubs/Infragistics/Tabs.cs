@@ -73,9 +73,7 @@ namespace Infragistics.Win.UltraWinTabControl
         public int Count => list.Count;
         public UltraTab this[int i] => list[i];
         public UltraTab this[string key] => list.FirstOrDefault(t => t.Key == key);
-        public bool Exists(string key) => this[key] != null;
-        public int IndexOf(UltraTab t) => list.IndexOf(t);
-        public UltraTab Add(string key, string text) { var t = new UltraTab { Key = key, Text = text }; AddRange(new[] { t }); return t; }
+        internal int IndexOf(UltraTab t) => list.IndexOf(t);
         public void AddRange(UltraTab[] tabs) { foreach (var t in tabs) { list.Add(t); owner.AddButton(t); } if (owner.SelectedTab == null) owner.SelectFirstVisible(); }
         public IEnumerator<UltraTab> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
@@ -95,12 +93,6 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTab PreviousSelectedTab { get; }
     }
     public delegate void SelectedTabChangedEventHandler(object sender, SelectedTabChangedEventArgs e);
-    public class SelectedTabChangingEventArgs : CancelEventArgs
-    {
-        public SelectedTabChangingEventArgs(UltraTab tab) { Tab = tab; }
-        public UltraTab Tab { get; }
-    }
-    public delegate void SelectedTabChangingEventHandler(object sender, SelectedTabChangingEventArgs e);
 
     /// <summary>A row of tab buttons; the selected tab's page fills the rest.</summary>
     public class UltraTabControl : Panel, ISupportInitialize
@@ -117,7 +109,6 @@ namespace Infragistics.Win.UltraWinTabControl
             set
             {
                 if (value == selected || value == null || !value.Enabled) return;
-                var c = new SelectedTabChangingEventArgs(value); SelectedTabChanging?.Invoke(this, c); if (c.Cancel) return;
                 var prev = selected; selected = value;
                 foreach (var t in Tabs) { if (t.Button != null) t.Button.Checked = t == value; if (t.TabPage != null) t.TabPage.Visible = t == value; }
                 if (value.TabPage != null) { value.TabPage.Dock = DockStyle.Fill; value.TabPage.BringToFront(); }
@@ -137,12 +128,8 @@ namespace Infragistics.Win.UltraWinTabControl
         public DefaultableBoolean UseFlatMode { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
-        public Appearance ActiveTabAppearance { get; set; } = new Appearance();
-        public Appearance ClientAreaAppearance { get; set; } = new Appearance();
-        public Appearance SelectedTabAppearance { get; set; } = new Appearance();
         public event ActiveTabChangedEventHandler ActiveTabChanged;
         public event SelectedTabChangedEventHandler SelectedTabChanged;
-        public event SelectedTabChangingEventHandler SelectedTabChanging;
         public void BeginInit() { }
         public void EndInit() { if (selected == null) SelectFirstVisible(); }
         internal void AddButton(UltraTab t)
@@ -209,11 +196,12 @@ namespace Infragistics.Win.UltraWinTabbedMdi
     public delegate void MdiTabEventHandler(object sender, MdiTabEventArgs e);
 
     /// <summary>Shows each MDI child of its form as a tab in a strip above the MDI area.</summary>
-    public class UltraTabbedMdiManager : Component
+    public class UltraTabbedMdiManager : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         Form parent; ToolStrip strip; readonly Dictionary<Form, MdiTab> tabs = new Dictionary<Form, MdiTab>();
         readonly ToolTip tip = new ToolTip();
-        public UltraTabbedMdiManager() { }
         public UltraTabbedMdiManager(IContainer c) { c?.Add(this); }
         public MdiTabGroupsCollection TabGroups { get; } = new MdiTabGroupsCollection();
         public MdiTabGroupSettings TabGroupSettings { get; } = new MdiTabGroupSettings();

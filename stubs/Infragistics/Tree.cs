@@ -25,13 +25,9 @@ namespace Infragistics.Win.UltraWinTree
         NodeStyle nodeStyle;
         public Override() { NodeAppearance.Changed += (s, e) => Changed?.Invoke(); }
         public Appearance NodeAppearance { get; set; } = new Appearance();
-        public Appearance SelectedNodeAppearance { get; set; } = new Appearance();
-        public Appearance ActiveNodeAppearance { get; set; } = new Appearance();
         public NodeStyle NodeStyle { get => nodeStyle; set { nodeStyle = value; Changed?.Invoke(); } }
         public SelectType SelectionType { get; set; }
         public DefaultableBoolean ReserveImageSpace { get; set; }
-        public DefaultableBoolean ShowExpansionIndicator { get; set; }
-        public int ItemHeight { get; set; }
     }
 
     public class UltraTreeColumnSettings
@@ -52,7 +48,6 @@ namespace Infragistics.Win.UltraWinTree
         string text; bool visible = true, expanded, enabled = true; CheckState checkedState;
         internal TreeNode View; internal UltraTree TreeInternal;
         public UltraTreeNode() : this(null, null) { }
-        public UltraTreeNode(string key) : this(key, null) { }
         public UltraTreeNode(string key, string text)
         {
             Key = key; this.text = text;
@@ -61,7 +56,6 @@ namespace Infragistics.Win.UltraWinTree
         }
         public string Key { get; private set; }
         public object Tag { get; set; }
-        public object DataKey { get; set; }
         public TreeNodesCollection Nodes { get; }
         public UltraTreeNode Parent { get; internal set; }
         internal TreeNodesCollection Collection;
@@ -116,7 +110,6 @@ namespace Infragistics.Win.UltraWinTree
         /// <summary>Shows the node's current text and appearance.</summary>
         public void Update() { if (View != null) View.Text = text ?? ""; Restyle(); }
         public void ExpandAll() { Expanded = true; foreach (var n in Nodes) n.ExpandAll(); }
-        public void ExpandAll(ExpandAllType t) => ExpandAll();
         public void CollapseAll() { foreach (var n in Nodes) n.CollapseAll(); Expanded = false; }
         public bool IsAncestorOf(UltraTreeNode node) { for (var p = node?.Parent; p != null; p = p.Parent) if (p == this) return true; return false; }
         public void Remove() => Collection?.Remove(this);
@@ -148,7 +141,6 @@ namespace Infragistics.Win.UltraWinTree
         }
         public override string ToString() => Text;
     }
-    public enum ExpandAllType { Always }
 
     /// <summary>Child nodes of a node (or the root nodes of a tree).</summary>
     public class TreeNodesCollection : IEnumerable<UltraTreeNode>
@@ -160,16 +152,11 @@ namespace Infragistics.Win.UltraWinTree
         UltraTree TreeOf => Tree ?? Owner?.TreeInternal;
         public int Count => list.Count;
         public UltraTreeNode this[int i] => list[i];
-        public UltraTreeNode this[string key] => list.FirstOrDefault(n => n.Key == key);
-        public UltraTreeNode Add() => Add(TreeOf?.NewKey(), "");
         public UltraTreeNode Add(string key) => Add(key, key);
         public UltraTreeNode Add(string key, string text) => Add(new UltraTreeNode(key, text));
         public UltraTreeNode Add(UltraTreeNode node) { Insert(list.Count, node); return node; }
-        public void AddRange(UltraTreeNode[] nodes) { foreach (var n in nodes) Add(n); }
-        public bool Exists(string key) => this[key] != null;
-        public int IndexOf(UltraTreeNode n) => list.IndexOf(n);
-        public bool Contains(UltraTreeNode n) => list.Contains(n);
-        public void Insert(int index, UltraTreeNode node)
+        internal int IndexOf(UltraTreeNode n) => list.IndexOf(n);
+        internal void Insert(int index, UltraTreeNode node)
         {
             if (node.Collection != null) node.Collection.Detach(node);
             node.Collection = this; node.Parent = Owner;
@@ -177,12 +164,11 @@ namespace Infragistics.Win.UltraWinTree
             var t = TreeOf;
             if (t != null) { t.Attach(node); Resync(); }
         }
-        public void Remove(UltraTreeNode node)
+        internal void Remove(UltraTreeNode node)
         {
             if (!list.Contains(node)) return;
             Detach(node); TreeOf?.KeysRemove(node);
         }
-        public void RemoveAt(int i) => Remove(list[i]);
         public void Clear() { foreach (var n in list.ToArray()) Remove(n); }
         internal void Detach(UltraTreeNode node)
         {
@@ -232,10 +218,9 @@ namespace Infragistics.Win.UltraWinTree
         internal UltraTree Tree;
         public int Count => list.Count;
         public UltraTreeNode this[int i] => list[i];
-        public bool Contains(UltraTreeNode n) => list.Contains(n);
-        public void Add(UltraTreeNode n) { if (!list.Contains(n)) list.Add(n); }
-        public void AddRange(UltraTreeNode[] nodes) { foreach (var n in nodes) Add(n); }
-        public void Remove(UltraTreeNode n) => list.Remove(n);
+        internal bool Contains(UltraTreeNode n) => list.Contains(n);
+        internal void Add(UltraTreeNode n) { if (!list.Contains(n)) list.Add(n); }
+        internal void Remove(UltraTreeNode n) => list.Remove(n);
         public void Clear() => list.Clear();
         public UltraTreeNode GetItem(int i) => list[i];
         public IEnumerator<UltraTreeNode> GetEnumerator() => list.GetEnumerator();
@@ -249,12 +234,6 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTreeNode TreeNode { get; }
     }
     public delegate void AfterNodeChangedEventHandler(object sender, NodeEventArgs e);
-    public class CancelableNodeEventArgs : CancelEventArgs
-    {
-        public CancelableNodeEventArgs(UltraTreeNode node) { TreeNode = node; }
-        public UltraTreeNode TreeNode { get; }
-    }
-    public delegate void BeforeNodeChangedEventHandler(object sender, CancelableNodeEventArgs e);
     public class SelectEventArgs : EventArgs
     {
         public SelectEventArgs(SelectedNodesCollection n) { NewSelections = n; }
@@ -273,7 +252,7 @@ namespace Infragistics.Win.UltraWinTree
     {
         readonly Dictionary<string, UltraTreeNode> keys = new Dictionary<string, UltraTreeNode>();
         readonly Dictionary<object, string> imageKeys = new Dictionary<object, string>();
-        int updating, nextKey; bool syncing;
+        int updating; bool syncing;
 
         public UltraTree()
         {
@@ -309,7 +288,7 @@ namespace Infragistics.Win.UltraWinTree
         public Color ImageTransparentColor { get; set; }
         public Color NodeConnectorColor { get; set; }
         public NodeConnectorStyle NodeConnectorStyle { get => ShowLines ? NodeConnectorStyle.Solid : NodeConnectorStyle.None; set => ShowLines = value != NodeConnectorStyle.None; }
-        public Size LeftImagesSize { get; set; }
+        public Size LeftImagesSize { get => ImageList.ImageSize; set { if (ImageList.Images.Count == 0 && value.Width > 0) ImageList.ImageSize = value; } }
         public Size RightImagesSize { get; set; }
         public UpdateMode UpdateMode { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
@@ -334,7 +313,6 @@ namespace Infragistics.Win.UltraWinTree
 
         public UltraTreeNode GetNodeByKey(string key) => key != null && keys.TryGetValue(key, out var n) ? n : null;
         public UltraTreeNode GetNodeFromPoint(Point p) => GetNodeAt(p)?.Tag as UltraTreeNode;
-        public UltraTreeNode GetNodeFromPoint(int x, int y) => GetNodeFromPoint(new Point(x, y));
         public new void BeginUpdate() { updating++; base.BeginUpdate(); }
         public new void EndUpdate()
         {
@@ -347,7 +325,6 @@ namespace Infragistics.Win.UltraWinTree
         public new void ExpandAll() { foreach (var n in Nodes) n.ExpandAll(); }
         public new void CollapseAll() { foreach (var n in Nodes) n.CollapseAll(); }
 
-        internal string NewKey() { while (keys.ContainsKey("_" + nextKey)) nextKey++; return "_" + nextKey++; }
         /// <summary>Registers a node (and its children) with this tree: keys are unique in a tree.</summary>
         internal void Attach(UltraTreeNode n)
         {
@@ -406,7 +383,7 @@ namespace Infragistics.Win.UltraWinTree
             if (n == hover) return;
             if (hover != null) MouseLeaveElement?.Invoke(this, new UIElementEventArgs(new UIElement(null)));
             hover = n;
-            if (n != null) MouseEnterElement?.Invoke(this, new UIElementEventArgs(new UIElement(null)));
+            if (n != null) MouseEnterElement?.Invoke(this, new UIElementEventArgs(new UIElement(null) { Rect = n.Bounds }));
         }
         TreeNode hover;
 

@@ -28,7 +28,6 @@ namespace Infragistics.Win
     public enum EditCheckStyle { Button }
     public enum EmbeddableElementDisplayStyle { Office2003, Office2007, StandardWithNoFocusCues, WindowsVista }
     public enum Alpha { UseAlphaLevel }
-    public enum ButtonDisplayStyle { Always }
 
     /// <summary>Font settings of an <see cref="Appearance"/>.</summary>
     public class FontData
@@ -44,7 +43,7 @@ namespace Infragistics.Win
         public float SizeInPoints { get => size; set { size = value; Owner?.OnChanged(); } }
 
         /// <summary>The font these settings make from <paramref name="baseFont"/>.</summary>
-        public Font ToFont(Font baseFont)
+        internal Font ToFont(Font baseFont)
         {
             if (baseFont == null) return null;
             FontStyle st = baseFont.Style;
@@ -62,10 +61,8 @@ namespace Infragistics.Win
     {
         Color backColor, backColor2, foreColor, borderColor; object image;
         public Appearance() { FontData = new FontData { Owner = this }; }
-        public Appearance(string key) : this() { Key = key; }
         public event EventHandler Changed;
         internal void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
-        public string Key { get; set; }
         public Color BackColor { get => backColor; set { backColor = value; OnChanged(); } }
         public Color BackColor2 { get => backColor2; set { backColor2 = value; OnChanged(); } }
         public Color ForeColor { get => foreColor; set { foreColor = value; OnChanged(); } }
@@ -79,8 +76,6 @@ namespace Infragistics.Win
         public ImageBackgroundStyle ImageBackgroundStyle { get; set; }
         public HAlign ImageHAlign { get; set; }
         public VAlign ImageVAlign { get; set; }
-        public HAlign TextHAlign { get; set; }
-        public VAlign TextVAlign { get; set; }
         public TextTrimming TextTrimming { get; set; }
         public void ResetBackColor() => BackColor = Color.Empty;
         public void ResetForeColor() => ForeColor = Color.Empty;
@@ -91,7 +86,7 @@ namespace Infragistics.Win
         internal void ApplyTo(Control c, Color defBack, Color defFore, Font defFont)
         {
             if (c == null) return;
-            c.BackColor = backColor.IsEmpty ? defBack : backColor;
+            try { c.BackColor = backColor.IsEmpty ? defBack : backColor; } catch (ArgumentException) { }
             c.ForeColor = foreColor.IsEmpty ? defFore : foreColor;
             if (!FontData.IsDefault && defFont != null) c.Font = FontData.ToFont(defFont);
             if (image is Image img)
@@ -121,8 +116,7 @@ namespace Infragistics.Win
     public class ValueListItem
     {
         public ValueListItem() { }
-        public ValueListItem(object dataValue) { DataValue = dataValue; }
-        public ValueListItem(object dataValue, string displayText) { DataValue = dataValue; DisplayText = displayText; }
+        internal ValueListItem(object dataValue, string displayText) { DataValue = dataValue; DisplayText = displayText; }
         string text;
         public object DataValue { get; set; }
         public string DisplayText { get => text ?? DataValue?.ToString() ?? ""; set => text = value; }
@@ -132,7 +126,7 @@ namespace Infragistics.Win
         public Appearance Appearance { get; set; } = new Appearance();
         public int Index => List == null ? -1 : List.IndexOf(this);
         internal ValueListItemsCollection List;
-        public void ForceApplyResources() { }
+        public string ForceApplyResources { get; set; }
         public override string ToString() => DisplayText;
     }
 
@@ -145,30 +139,13 @@ namespace Infragistics.Win
         public int Count => items.Count;
         public ValueListItem this[int i] => items[i];
         public ValueListItem Add(ValueListItem item) { item.List = this; items.Add(item); Touch(); return item; }
-        public ValueListItem Add(object dataValue) => Add(new ValueListItem(dataValue));
+        public ValueListItem Add(object dataValue) => Add(new ValueListItem(dataValue, null));
         public ValueListItem Add(object dataValue, string displayText) => Add(new ValueListItem(dataValue, displayText));
         public void AddRange(ValueListItem[] list) { foreach (var i in list) { i.List = this; items.Add(i); } Touch(); }
-        public void Insert(int index, ValueListItem item) { item.List = this; items.Insert(index, item); Touch(); }
-        public void Remove(ValueListItem item) { items.Remove(item); Touch(); }
-        public void RemoveAt(int index) { items.RemoveAt(index); Touch(); }
         public void Clear() { items.Clear(); Touch(); }
-        public int IndexOf(ValueListItem item) => items.IndexOf(item);
-        public bool Contains(ValueListItem item) => items.Contains(item);
+        internal int IndexOf(ValueListItem item) => items.IndexOf(item);
         public IEnumerator<ValueListItem> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
-    }
-
-    public class ValueList
-    {
-        public ValueList() { }
-        public ValueList(int key, string name) { Key = name; }
-        public string Key { get; set; }
-        public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
-        public string DisplayText(object dataValue)
-        {
-            foreach (var i in ValueListItems) if (Equals(i.DataValue, dataValue)) return i.DisplayText;
-            return dataValue?.ToString();
-        }
     }
 
     /// <summary>A piece of a control's drawn surface (the stand-in has a few of them, for the events).</summary>
@@ -177,7 +154,6 @@ namespace Infragistics.Win
         public UIElement(UIElement parent) { Parent = parent; }
         public UIElement Parent { get; }
         public Rectangle Rect { get; set; }
-        public virtual object GetContext(Type t) => null;
     }
     public class TextUIElement : UIElement
     {
@@ -194,8 +170,6 @@ namespace Infragistics.Win
         public UIElement Element { get; }
     }
     public delegate void UIElementEventHandler(object sender, UIElementEventArgs e);
-
-    public class CancelableEventArgs : System.ComponentModel.CancelEventArgs { }
 }
 
 namespace Infragistics.Win.Layout

@@ -62,13 +62,13 @@ namespace UltraWave_Suite.Alarm
         }
         public enum RelativeModes
         {
-            PreviousValue = 0,
+            PreviousValue = 0, LastMeasurement = PreviousValue, OneBeforeLast = PreviousValue, PreviousMeasurement = PreviousValue, MaximumValue = PreviousValue,
             ReferenceValue = 1,
             StartingValue = 2
         }
         public enum RelativeLevelTypes
         {
-            GrowingUp = 0,
+            GrowingUp = 0, RaiseAlarmLevel = GrowingUp,
             GrowingDown = 1
         }
         public enum ValidOn

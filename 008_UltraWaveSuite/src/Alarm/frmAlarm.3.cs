@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.User_Security;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Base_Classes;
 

@@ -9,11 +9,7 @@ using System.Timers;
 using MySql.Data.MySqlClient;
 using Npgsql;
 using NpgsqlTypes;
-using PortController.NET.devices;
 
-using GARRALIAProtocol.Source;
-using UltraWave_Suite.SqlFunctions;
-using UltraWave_Suite.CrystalReports;
 using UltraWave_Suite;
 using GARRALIA.SharedClasses;
 

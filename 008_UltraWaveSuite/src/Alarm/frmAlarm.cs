@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using UltraWave_Suite.Alarm.Types;
-using UltraWave_Suite.PointTmRwTypes;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Base_Classes;
@@ -15,7 +13,6 @@ using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
-using CommonTools;
 
 using System.Resources;
 using System.Reflection;

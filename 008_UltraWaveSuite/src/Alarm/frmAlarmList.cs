@@ -6,8 +6,8 @@ using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
-using UltraWave_Suite.Base_Classes.BLShared;
-using UltraWave_Suite.PostgreSQL.Notification;
+using static UltraWave_Suite.Base_Classes.BLShared;
+using static UltraWave_Suite.PostgreSQL.Notification;
 using UltraWave_Suite.Postgres;
 using UltraWave_Suite.Properties;
 

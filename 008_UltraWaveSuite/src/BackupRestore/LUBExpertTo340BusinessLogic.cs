@@ -1,5 +1,3 @@
-using Communication.BackupRestore;
-using SharedClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -87,7 +85,7 @@ namespace UltraWave_Suite.BackupRestore
                                 }
                                 else
                                 {
-                                    var survey = m_Database.GARRALIA270Surveys;
+                                    var survey = m_Database.SDT270Surveys;
                                     // A rejected category is not attached to the tree, so its
                                     // survey entries would point to a missing node.
                                     RemoveFromSurvey(survey, categoryNode.NodeID.Value);

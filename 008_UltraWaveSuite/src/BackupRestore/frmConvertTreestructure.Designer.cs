@@ -4,10 +4,8 @@ namespace UltraWave_Suite.BackupRestore
     using Infragistics.Win;
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinTree;
-    using SharedClasses.AppAuthPortController;
     using UltraWave_Suite.Base_Classes;
     using UltraWave_Suite.Bearing;
-    using UltraWave_Suite.General;
     using UltraWave_Suite.Grease;
     using UltraWave_Suite.GreaseGun;
     using UltraWave_Suite.Node;

@@ -7,14 +7,10 @@ namespace UltraWave_Suite.BackupRestore
     using System.Windows.Forms;
     using Infragistics.Shared;
     using Infragistics.Win.UltraWinTree;
-    using SharedClasses.AppAuthPortController;
     using UltraWave_Suite.Base_Classes;
-    using UltraWave_Suite.Base_Classes.BackupandRestore;
-    using UltraWave_Suite.Base_Classes.Streams;
     using UltraWave_Suite.Bearing;
     using UltraWave_Suite.GreaseGun;
     using UltraWave_Suite.Node;
-    using UltraWave_Suite.PGData.Streams;
 
     public partial class frmConvertTreestructure : Form
     {

@@ -14,7 +14,6 @@ using Infragistics.Win.UltraWinToolTip;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.Utilities;
 
 namespace UltraWave_Suite.BackupRestore
 {

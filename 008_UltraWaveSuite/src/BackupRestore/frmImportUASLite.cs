@@ -12,7 +12,7 @@ using UltraWave_Suite.Node;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.SystemReference;
-using UltraWave_Suite.Base_Classes.License;
+using CheckInstall.Base_Classes.License;
 
 
 namespace UltraWave_Suite.BackupRestore

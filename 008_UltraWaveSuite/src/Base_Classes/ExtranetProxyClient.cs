@@ -45,8 +45,8 @@ namespace UltraWave_Suite.Base_Classes
             SoftwareUpdateRequest updateRequest = new SoftwareUpdateRequest();
             int currentSWVersion = System.Convert.ToInt32(Assembly.GetExecutingAssembly().GetName().Version.ToString().Replace(".", ""));
 
-            XML.XMLLicenseInfo open = new UltraWave_Suite.Base_Classes.XML.XMLLicenseInfo();
-            License.LicenseInfo licFile = new License.LicenseInfo();
+            CheckInstall.Base_Classes.XML.XMLLicenseInfo open = new CheckInstall.Base_Classes.XML.XMLLicenseInfo();
+            CheckInstall.Base_Classes.License.LicenseInfo licFile = new CheckInstall.Base_Classes.License.LicenseInfo();
             open.OpenDocument();
             open.LoadLicenceParameters(ref licFile);
 
@@ -81,20 +81,20 @@ namespace UltraWave_Suite.Base_Classes
             HardwareUpdateRequest updateRequest = new HardwareUpdateRequest();
             int currentSWVer = System.Convert.ToInt32(Assembly.GetExecutingAssembly().GetName().Version.ToString().Replace(".", ""));
 
-            XML.XMLLicenseInfo open = new UltraWave_Suite.Base_Classes.XML.XMLLicenseInfo();
-            License.LicenseInfo licFile = new License.LicenseInfo();
+            CheckInstall.Base_Classes.XML.XMLLicenseInfo open = new CheckInstall.Base_Classes.XML.XMLLicenseInfo();
+            CheckInstall.Base_Classes.License.LicenseInfo licFile = new CheckInstall.Base_Classes.License.LicenseInfo();
             open.OpenDocument();
             open.LoadLicenceParameters(ref licFile);
 
             // Passing a custom licence path here may feed the static p_Serial used below. An empty
             // path comes from the two-argument constructor.
-            License.LicenseLogic licLogic = new License.LicenseLogic(m_CustomLicenseFilePath);
+            CheckInstall.Base_Classes.License.LicenseLogic licLogic = new CheckInstall.Base_Classes.License.LicenseLogic(m_CustomLicenseFilePath);
 
             updateRequest.environment = _environment;
             updateRequest.forceUpdate = _forceUpdate;
             updateRequest.requestingSoftwareInfo.softwareCode = Enums.SoftwareCode.SU;
             updateRequest.requestingSoftwareInfo.versionNo = currentSWVer;
-            updateRequest.requestingSoftwareInfo.serialNo = UltraWave_Suite.Base_Classes.License.LicenseLogic.p_Serial;
+            updateRequest.requestingSoftwareInfo.serialNo = CheckInstall.Base_Classes.License.LicenseLogic.p_Serial;
             updateRequest.requestingSoftwareInfo.licenseNo = open.LoadLicenceNo();
 
             updateRequest.updatingSoftwareInfo.softwareCode = Enums.SoftwareCode.SU;

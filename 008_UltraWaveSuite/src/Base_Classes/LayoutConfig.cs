@@ -2,6 +2,7 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using Infragistics.Win.UltraWinTree;
 using UltraWave_Suite.Basic_Trending;
+using StatTrendBusinessLogic = UltraWave_Suite.CustomUIControls.StaticTrendPanel.StaticTrendBusinessLogic;
 
 namespace UltraWave_Suite.Base_Classes
 {

@@ -6,7 +6,6 @@ using System.Resources;
 using System.Reflection;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Point;
 
 namespace UltraWave_Suite.Bearing
 {

@@ -13,7 +13,7 @@ namespace UltraWave_Suite.Database
     using UltraWave_Suite.Base_Classes;
     using UltraWave_Suite.SystemConfig;
     using UltraWave_Suite.Postgres;
-    using UltraWave_Suite.Base_Classes.License;
+    using CheckInstall.Base_Classes.License;
     using UltraWave_Suite.Base_Classes.XML;
     using System.Windows.Forms;
 

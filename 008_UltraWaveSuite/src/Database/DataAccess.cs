@@ -16,7 +16,7 @@ namespace UltraWave_Suite.Database
     /// <summary>
     /// This class contains the functionality to perform all data access operations.
     /// </summary>
-    public class DataAccess
+    public partial class DataAccess
     {
         #region Instance Variables
 
@@ -266,7 +266,7 @@ namespace UltraWave_Suite.Database
         /// </summary>
         /// <param name="ExecuteSQL">The execute SQL.</param>
         /// <returns></returns>
-        protected IDataReader ExecuteReader(string ExecuteSQL)
+        public IDataReader ExecuteReader(string ExecuteSQL)
         {
             try
             {

@@ -7,7 +7,6 @@ using Npgsql;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.XML;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.DataProvider;
 using UltraWave_Suite.Postgres;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.SystemImage;
@@ -262,6 +261,11 @@ namespace UltraWave_Suite.DatabaseSetup
             }
             try
             {
+                if (!ServiceManager.CanListServices(hName))
+                {
+                    // no service manager here: the server counts when it answers on its port
+                    return ServiceManager.IsPostreSQLServiceRunning(HostName);
+                }
                 ServiceController pgService = ServiceManager.PostgresService(hName);
                 if (pgService != null)
                 {

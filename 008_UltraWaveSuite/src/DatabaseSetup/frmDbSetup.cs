@@ -16,7 +16,7 @@ using UltraWave_Suite.Database;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Base_Classes;
 using static UltraWave_Suite.Base_Classes.BLShared;
-using UltraWave_Suite.Base_Classes.License;
+using CheckInstall.Base_Classes.License;
 
 namespace UltraWave_Suite.DatabaseSetup
 {

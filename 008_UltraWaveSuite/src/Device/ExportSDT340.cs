@@ -64,7 +64,7 @@ namespace UltraWave_Suite.Device
             _RootNode.SortOrder = 1;
             _RootNode.ParentId = null;
             _RootNode.PlantId = null;
-            _RootNode.TagId = Base_Classes.License.LicenseLogic.p_SerialNumber;
+            _RootNode.TagId = CheckInstall.Base_Classes.License.LicenseLogic.p_SerialNumber;
 
             _assetManager = new AssetBusinessLogic();
             _assetReadableManager = new AssetReadableBusinessLogic();

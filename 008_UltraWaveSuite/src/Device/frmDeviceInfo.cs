@@ -16,8 +16,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.XML;
+using CheckInstall.Base_Classes.XML;
 using UltraWave_Suite.Device.Update;
-using UltraWave_Suite.Device.Utils;
 using UltraWave_Suite.Properties;
 
 namespace UltraWave_Suite.Device

@@ -8,10 +8,9 @@ using SDT.SharedClasses;
 using System.IO;
 using SDT.SharedClasses.Helpers;
 using UltraWave_Suite;
-using UltraWave_Suite.CategoryManagement;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.XML;
-using UltraWave_Suite.ScreenInfo;
+using CheckInstall.Base_Classes.XML;
 
 namespace UltraWave_Suite.Device
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using UltraWave_Suite.scrutinizer;
-using UltraWave_Suite.Universal;
 
 
 namespace UltraWave_Suite.DomainGraphs

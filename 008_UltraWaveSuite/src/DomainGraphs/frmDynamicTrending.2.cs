@@ -77,7 +77,7 @@ namespace UltraWave_Suite.DomainGraphs
 								{
 									_yTitle = "g";
 								}
-								else if (_SpecialFFTFunction == SpecialFFTFunction.VibrationAcc)
+								else if (_SpecialFFTFunction == SpecialFFTFunction.None)
 								{
 									_yTitle = SensorBusinessLogic.AccelerationMeasureUnit();
 								}
@@ -361,7 +361,7 @@ namespace UltraWave_Suite.DomainGraphs
 										if (strVelocityUnit != string.Empty)
 										{
 											var enumVelocityUnit = Convert.ToInt32(strVelocityUnit);
-											if (enumVelocityUnit == (int)VelocityUnits.InchPerSec)
+											if (enumVelocityUnit == (int)SensorBusinessLogic.VelocityUnits.InchPerSecond)
 											{
 												dConvert = BLShared.InchesPerSec;
 											}
@@ -716,7 +716,7 @@ namespace UltraWave_Suite.DomainGraphs
 						{
 							lblM1YUnit.Text = "µV";
 						}
-						else if (_SpecialFFTFunction == SpecialFFTFunction.VibrationAcc)
+						else if (_SpecialFFTFunction == SpecialFFTFunction.None)
 						{
 							lblM1YUnit.Text = SensorBusinessLogic.AccelerationMeasureUnit();
 						}
@@ -771,7 +771,7 @@ namespace UltraWave_Suite.DomainGraphs
 						{
 							lblM2YUnit.Text = "µV";
 						}
-						else if (_SpecialFFTFunction == SpecialFFTFunction.VibrationAcc)
+						else if (_SpecialFFTFunction == SpecialFFTFunction.None)
 						{
 							lblM2YUnit.Text = SensorBusinessLogic.AccelerationMeasureUnit();
 						}

@@ -21,78 +21,7 @@ namespace UltraWave_Suite.DomainGraphs
     public partial class frmDynamicTrending : Form
     {
         #region Field Members
-        private DynamicMode _CurrentMode;
-
-        /// <summary>
-        /// Number of source points that are folded into one max/min pair when a time zoom holds
-        /// more than 10000 points.
-        /// </summary>
-        private int skipValue;
-
-        private GraphPane myPane;
-
         #region Zedgraph Related Members
-        /// <summary>
-        /// _WaveFile
-        /// </summary>
-        private WaveFile _WaveFile;
-
-        /// <summary>
-        /// _MarkerOneText
-        /// </summary>
-        private TextObj _MarkerOneText;
-        /// <summary>
-        /// _MarkerOneLine
-        /// </summary>
-        private ArrowObj _MarkerOneLine;
-
-
-        /// <summary>
-        /// _MarkerTwoText
-        /// </summary>
-        private TextObj _MarkerTwoText;
-        /// <summary>
-        /// _MarkerTwoLine
-        /// </summary>
-        private ArrowObj _MarkerTwoLine;
-
-        /// <summary>
-        /// _DeltaOneText
-        /// </summary>
-        private TextObj _DeltaOneText;
-        /// <summary>
-        /// _DeltaOneLine
-        /// </summary>
-        private ArrowObj _DeltaOneLine;
-
-        /// <summary>
-        /// _DeltaTwoText
-        /// </summary>
-        private TextObj _DeltaTwoText;
-        /// <summary>
-        /// _DeltaTwoLine
-        /// </summary>
-        private ArrowObj _DeltaTwoLine;
-
-        /// <summary>
-        /// _DeltaGrap
-        /// </summary>
-        private double _DeltaGrap;
-
-        /// <summary>
-        /// _CommentCnt
-        /// </summary>
-        private int _CommentCnt;
-
-        /// <summary>
-        /// _PeriodOneLeft
-        /// </summary>
-        private double _PeriodOneLeft;
-        /// <summary>
-        /// _PeriodGap
-        /// </summary>
-        private double _PeriodGap;
-
         /// <summary>
         /// _IsfftUnitkHz
         /// </summary>
@@ -104,45 +33,6 @@ namespace UltraWave_Suite.DomainGraphs
         #endregion
 
         #endregion
-
-        private IContainer components;
-
-        #region Zedgraph Controls Member
-        private ZedGraph.ZedGraphControl zedGraphControl;
-        private ToolStripTextBox txtDeltaGap;
-        private ResourceManager _ResManager;
-        /// <summary>
-        /// This is the plotted data. It is rescaled on a unit switch and refilled on a time-domain
-        /// zoom.
-        /// </summary>
-        private PointPairList list;
-        /// <summary>
-        /// This is the full data set that zoom ranges and the vibration-velocity input are cut
-        /// from. It is only read here.
-        /// </summary>
-        private PointPairList originallist;
-        #endregion
-
-        #region Zedgraph Variables
-        private string _xTitle;
-        /// <summary>
-        /// _CommentLines - List of Points, that a Line is drawn in Database and later change of Labels
-        /// </summary>
-        private Hashtable _CommentLines;
-        /// <summary>
-        /// _ZoomTitleStack
-        /// </summary>
-        private Hashtable _ZoomTitleStack;
-        #endregion
-        public bool IsFullFTTGraph
-        {
-            get
-            {
-                // True only when the unit has switched at least once since the window opened and
-                // the axis is now in kHz.
-                return (!_IsOriginalfft && _IsfftUnitkHz);
-            }
-        }
         #region Evemt Handlers
 
         private void toolStripMenuItem5_Click(object sender, EventArgs e)

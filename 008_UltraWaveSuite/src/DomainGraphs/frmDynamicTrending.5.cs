@@ -9,12 +9,9 @@ using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.DataProvider;
-using UltraWave_Suite.DomainGraphs.Export;
-using UltraWave_Suite.Messages;
 namespace UltraWave_Suite.DomainGraphs
 {
-	public class frmDynamicTrending : System.Windows.Forms.Form
+	public partial class frmDynamicTrending : System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// Selects whether the window shows the quick view or the full graph.

@@ -21,14 +21,7 @@ using NAudio.FileFormats.Mp3;
 using ZedGraph;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Login;
-using UltraWave_Suite.AudioComponent;
-using UltraWave_Suite.Enquiry;
-using UltraWave_Suite.PointLabel;
-using UltraWave_Suite.ImageLibrary;
-using UltraWave_Suite.Display;
-using UltraWave_Suite.Attachment;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Enterprise;
 using UltraWave_Suite.SystemConfig;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -228,8 +221,6 @@ namespace UltraWave_Suite.DomainGraphs
 
         #region FFT Private Variables
 
-        private bool _IsfftUnitkHz;
-        private bool _IsOriginalfft;
         /// <summary>
         /// This is the FFT axis unit before any zoom changed it; it is written back to the axis
         /// title on zoom out.

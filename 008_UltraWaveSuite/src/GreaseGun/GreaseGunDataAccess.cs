@@ -544,7 +544,7 @@ namespace UltraWave_Suite.GreaseGun
                     }
                     // This must match the condition used to build the query. Reading
                     // greasegun_status from a result without that column would throw.
-                    if (_Database.DbType == Database.DAShared.DbTypes.PostgreSQL ||
+                    if (_Database.DbType == Database.DAShared.DbTypes.PostGreSQL ||
                         (_Database.DbType == Database.DAShared.DbTypes.SQLite &&
                         UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB.SQLiteVersion > 13)) // NULLABLE SQLITE VERSION COMPARISON
                     {
@@ -738,7 +738,7 @@ namespace UltraWave_Suite.GreaseGun
                     }
                     // The status is read only where the column is expected, which is the same rule
                     // as the list without a schema. This query selects it in every case.
-                    if (_Database.DbType == Database.DAShared.DbTypes.PostgreSQL ||
+                    if (_Database.DbType == Database.DAShared.DbTypes.PostGreSQL ||
                         (_Database.DbType == Database.DAShared.DbTypes.SQLite &&
                         UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB.SQLiteVersion > 13))
                     {

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using CheckInstall.Logger;
 
 namespace UltraWave_Suite.Logger
 {

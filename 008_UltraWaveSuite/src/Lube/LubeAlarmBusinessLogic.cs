@@ -3,7 +3,6 @@ using System.Text;
 using System.Resources;
 using System.Reflection;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.DBAccess;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;

@@ -5,7 +5,7 @@ namespace UltraWave_Suite.Measurement
     /// <summary>
     /// This class represents an accelero measurement without raw signal (static acceleromter)
     /// </summary>
-    public class AcceleroStaticMeasurement : MeasurementBase
+    public partial class AcceleroStaticMeasurement : MeasurementBase
     {
         /// <summary>
         /// Contains the real measured peak value

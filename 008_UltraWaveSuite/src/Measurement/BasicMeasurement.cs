@@ -8,7 +8,7 @@ namespace UltraWave_Suite.Measurement
     /// <summary>
     /// This class represents a basic measurement done on a bearing
     /// </summary>
-    public class BasicMeasurement: MeasurementBase
+    public partial class BasicMeasurement: MeasurementBase
     {
         /// <summary>
         /// Contains the basic measured peak value

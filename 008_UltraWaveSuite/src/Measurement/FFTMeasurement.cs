@@ -44,7 +44,7 @@ namespace UltraWave_Suite.Measurement
             }
             catch (Exception ex)
             {
-                throw new SDTException(ex.Message, "MeasurementFFT", "FFTMeasurement(IDataReader _Reader)");
+                throw new Base_Classes.SDTException(ex.Message, "MeasurementFFT", "FFTMeasurement(IDataReader _Reader)");
             }
         }
         public FFTMeasurement() { }

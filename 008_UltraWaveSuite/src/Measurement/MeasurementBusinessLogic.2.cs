@@ -213,7 +213,7 @@ namespace UltraWave_Suite.Measurement
                         }
                     }
 
-                    if (CheckingField == AlarmBusinessLogic.FieldsOnTrigger.USDecibel)
+                    if (CheckingField == AlarmBusinessLogic.FieldsOnTrigger.USRMS)
                     {
                         // Casting to double? makes Max return null on an empty list instead of
                         // throwing. A CheckingField that does not belong to the group also leaves

@@ -76,7 +76,7 @@ namespace UltraWave_Suite.Measurement
                     }
                 }
                 
-                if (SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Standard
+                if (SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Basic
                     || SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Extended
                     || SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Basic
                     || SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Extended)
@@ -284,7 +284,7 @@ namespace UltraWave_Suite.Measurement
                 // Only the Standard and Basic groups are handled here. Ultrasound_Extended,
                 // Acoustic_Extended and Accelerometer_Extended fall through to the last branch and
                 // return MeasuredPrimeValue whatever CheckingField is.
-                if (SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Standard
+                if (SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Basic
                     || SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Basic)
                 {
                     BasicMeasurement Measurement = null;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using Npgsql;
 using SDT.SharedClasses;
-using UltraWave_Suite.Enum;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Views.TreeView;
 using UltraWave_Suite.Views.Measurement;
@@ -15,7 +14,6 @@ using UltraWave_Suite.Grease;
 using UltraWave_Suite.GreaseGun;
 using UltraWave_Suite.Base_Classes;
 
-using PortController;
 
 namespace UltraWave_Suite.Measurement
 {
@@ -211,7 +209,7 @@ namespace UltraWave_Suite.Measurement
                 List<MeasurementBase> ToBeRemoved = new List<MeasurementBase>();
 
                 /* Retreive Measurement Parameters */
-                MeasurementParameters _Parameter;
+                MeasurementParameter.MeasurementParameter _Parameter;
                 MesParaBusinessLogic _MeasurementParameterBL = new MesParaBusinessLogic();
                 _Parameter = _MeasurementParameterBL.RetrieveMeasurementParameter();
 
@@ -219,7 +217,7 @@ namespace UltraWave_Suite.Measurement
                 // With the Selected limit, only readings from the chosen sensor pass on to the
                 // range filters below. Otherwise every reading is kept.
                 if (_Parameter.SensorLimitType == MesParaBusinessLogic.SensorLimits.Selected)
-                    _Measurements = MeasureList.Where(measurement => (measurement.SensorID == _Parameter.SensorID));
+                    _Measurements = MeasureList.Where(measurement => (measurement.Sensor != null && _Parameter.SensorLimit.Contains(measurement.Sensor.SoftID)));
 
                 /* Get All Measurements related to the category specified */
                 List<MeasurementBase> _List = new List<MeasurementBase>();

@@ -6,7 +6,6 @@ using System.Resources;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 
-using UltraWave_Suite.Filtering;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Node;
 
@@ -209,7 +208,7 @@ namespace UltraWave_Suite.Measurement
 				// Measurements still waiting for a lube reference get no row at all, so the
 				// returned list can be shorter than the input and its indexes do not line up with
 				// measurementList.
-				if (measurementList[index].LubeAlarmStatus != (int)UltraWave_Suite.Lube.LubeAlarmBusinessLogic.LubeAlarmStatus.ReferenceRequired)
+				if (measurementList[index].LubeAlarmStatus != (int)UltraWave_Suite.Lube.LubeAlarmBusinessLogic.LubeAlarmStatus.first_saving_not_used)
 				{
 					// The result is not read in this loop, but RetrieveCategory still runs once
 					// per kept measurement. Removing it changes how many lookups are made, so

@@ -7,11 +7,8 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinListView;
 using System.Text;
-using UltraWave_Suite.Routing;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Account;
-using UltraWave_Suite.Instrument;
 using UltraWave_Suite.Node;
 using System.Resources;
 
@@ -37,9 +34,9 @@ namespace UltraWave_Suite.Measurement
             {
                 // Inhibited readings produce no row and leave the run counter untouched, so the
                 // run continues across them.
-                if (measurementList[i].LubeAlarmStatus != (int)Lube.LubeAlarmBusinessLogic.LubeAlarmStatus.Inhibited)
+                if (measurementList[i].LubeAlarmStatus != (int)Lube.LubeAlarmBusinessLogic.LubeAlarmStatus.first_saving_not_used)
                 {
-                    Category measureCategory = objNodeBusinessLogic.RetrieveCategory(Convert.ToInt32(measurementList[i].CategoryID), true);
+                    var measureCategory = objNodeBusinessLogic.RetrieveCategory(Convert.ToInt32(measurementList[i].CategoryID), true);
 
                     Views.Measurement.LubeExtendMeasureView measureView = new Views.Measurement.LubeExtendMeasureView();
                     measureView.MeasurementID = measurementList[i].MeasurementID;
@@ -144,7 +141,7 @@ namespace UltraWave_Suite.Measurement
                         // Each LubeBeginning row extends the open run. The first one of a run
                         // clears any leftovers and starts the count from zero. Until the run
                         // closes, these rows show ascending steps 1, 2, 3 and so on.
-                        if (measurementList[i].LubeAlarmStatus == (int)Lube.LubeAlarmBusinessLogic.LubeAlarmStatus.LubeBeginning)
+                        if (measurementList[i].LubeAlarmStatus == (int)Lube.LubeAlarmBusinessLogic.LubeAlarmStatus.intermediate_reading)
                         {
                             if (readingLubeAlarmStatus == null)
                             {

@@ -10,29 +10,17 @@ using System.Data;
 
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinDataSource;
-using PgsClientProvider;
-using PgsDataProvider;
 
-using starksoft.Aspen.GanttChart;
 
-using UltraWave_Suite.ExceptionHandling;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.IntializeDB;
-using UltraWave_Suite.Menu;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Analysis;
 using UltraWave_Suite.Event;
-using UltraWave_Suite.Route;
-using UltraWave_Suite.User;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Agency;
-using UltraWave_Suite.QuickReports;
 using UltraWave_Suite.MeasurementParameter;
 using UltraWave_Suite.Views.Measurement;
 using UltraWave_Suite.Views.TreeView;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Base_structures;
 
 namespace UltraWave_Suite.Measurement
 {
@@ -172,7 +160,7 @@ namespace UltraWave_Suite.Measurement
         /// Formats with the invariant culture and two decimals, so 3.456 becomes "3.46" and the
         /// decimal separator is always a point, whatever the Windows locale is.
         /// </summary>
-        public static string ConvertGreaseValueStr(double greaseQty, bool InsertToDB)
+        public static string ConvertGreaseValueStr(double greaseQty, bool InsertToDB = false)
         {
             return ConvertGreaseValue(greaseQty, InsertToDB).ToString("0.00", CultureInfo.InvariantCulture);
         }
@@ -180,7 +168,7 @@ namespace UltraWave_Suite.Measurement
         /// Only ounces are converted. Storing divides by BLShared.Oz and displaying multiplies by
         /// it. Other units and an empty setting pass the value through unchanged.
         /// </summary>
-        public static double ConvertGreaseValue(double greaseQty, bool InsertToDB)
+        public static double ConvertGreaseValue(double greaseQty, bool InsertToDB = false)
         {
             try {
                 //get unit type from db
@@ -354,10 +342,6 @@ namespace UltraWave_Suite.Measurement
         }
     
         #endregion
-        public MeasurementNode MeasurementNode
-        {
-            get { return _Category; }
-        }
         #endregion
     }
 }

@@ -6,9 +6,7 @@ using System.Text;
 using Npgsql;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Db;
 using System.Collections.Generic;
-using UltraWave_Suite.Known_Exceptions;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Operator;
 using UltraWave_Suite.Sensor;
@@ -442,7 +440,7 @@ namespace UltraWave_Suite.Measurement
                 OperatorBusinessLogic MyOperatorBL = new OperatorBusinessLogic();
 
                 CurrentMeasurement.CategoryID = _CategoryID;
-                CurrentMeasurement.MeasurementSatus = (IsManual == true) ? MeasurementStatusFlag.Manual : MeasurementStatusFlag.Normal;
+                CurrentMeasurement.MeasurementSatus = (IsManual == true) ? MeasurementStatusFlag.ManuallyEntered : MeasurementStatusFlag.Normal;
                 CurrentMeasurement.Sensor = _Category.CategoryDetail.CategorySensor;
                 CurrentMeasurement.MeasuredDateTime = MeasureDate;
                 CurrentMeasurement.MeasuredPrimeValue = MeasureValue;

@@ -4,8 +4,6 @@ using UltraWave_Suite.CustomUIControls;
 using UltraWave_Suite.Lube;
 using UltraWave_Suite.Alarm;
 using Infragistics.Win.UltraWinGrid;
-using UltraWave_Suite.Report.SpectralInterpolation;
-using UltraWave_Suite.MeasurementAcoustic;
 
 namespace UltraWave_Suite.Measurement
 {
@@ -52,7 +50,7 @@ namespace UltraWave_Suite.Measurement
 
     }
 
-    public class HumidityMeasurement : MeasurementBase
+    public partial class HumidityMeasurement : MeasurementBase
     {
         private double? _MeasuredRelativeHumidityValue;
         public HumidityMeasurement()
@@ -135,7 +133,7 @@ namespace UltraWave_Suite.Measurement
         }
     }
 
-    public class MeasurementBase
+    public partial class MeasurementBase
     {
         //Measurement identification fields
         private int? _MeasurementID, _CategoryID;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Npgsql;
 using System.Xml.Serialization;
 using UltraWave_Suite.DataReaderExtensions;
-using ProEssentials4.Styles;
 using Infragistics.Win.UltraWinTree;
 using GARRALIA.SharedClasses;
 using Wav2Flac;

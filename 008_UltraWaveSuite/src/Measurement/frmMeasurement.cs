@@ -11,7 +11,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 
-using SDT.DB;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Filters;
 using UltraWave_Suite.Node;

@@ -14,16 +14,9 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinDock;
 using static UltraWave_Suite.Base_Classes.BLShared;
-using UltraWave_Suite.Customer;
-using UltraWave_Suite.EMail;
 using UltraWave_Suite.Event;
-using UltraWave_Suite.ExportImport;
-using UltraWave_Suite.Export_Import_UI;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.RemoteWebRepository.Publisher;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Units;
-using UltraWave_Suite.Utilities;
 
 namespace UltraWave_Suite.MeasurementParameter
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.LicenseControl;
 
 namespace UltraWave_Suite.Node
 {

@@ -18,7 +18,7 @@ using SystemImage;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Persistency.Model;
 using UltraWave_Suite.Views.TreeView;
-using ConnectionSettings = UltraWave_Suite.Database.DAShared.ConnectionSettings;
+using static UltraWave_Suite.Database.DAShared;
 
 public sealed class DataTransfer : DataAccess
 {

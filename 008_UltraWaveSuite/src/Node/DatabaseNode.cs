@@ -2,7 +2,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using UltraWave_Suite.NodeBusinessLogic;
 
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite;

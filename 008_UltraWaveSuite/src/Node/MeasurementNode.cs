@@ -2,40 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using UltraWave_Suite.Bearing;
-using AcousticConversions;
-using UltraWave_Suite.AdminActivity;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Balancing;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Checkpoint;
-using UltraWave_Suite.Client;
-using UltraWave_Suite.Communications;
-using UltraWave_Suite.Communications.Configurations;
-using UltraWave_Suite.Communications.Connection;
 using UltraWave_Suite.Grease;
 using UltraWave_Suite.GreaseGun;
-using UltraWave_Suite.Inspection;
-using UltraWave_Suite.Language;
-using UltraWave_Suite.LicenseControl;
-using UltraWave_Suite.LogSensorData;
 using UltraWave_Suite.Lube;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Node.Authenticate;
-using UltraWave_Suite.Node.Comment;
-using UltraWave_Suite.Node.ImpactData;
-using UltraWave_Suite.Node.Note;
-using UltraWave_Suite.Node.NotificationConfiguration;
-using UltraWave_Suite.Node.Search;
-using UltraWave_Suite.Node.SensorData;
-using UltraWave_Suite.Node.VibrationData;
-using UltraWave_Suite.Node.TreeView;
-using UltraWave_Suite.Node.TreeViewData;
-using UltraWave_Suite.Node.Views;
-using UltraWave_Suite.ODS;
-using UltraWave_Suite.RouteManagement;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.SignalDiagram;
-using UltraWave_Suite.Version;
 using System.Resources;
 using System.Reflection;
 
@@ -321,7 +294,7 @@ namespace UltraWave_Suite.Node
                 }
             }
             // Fault Frequency
-            else if (Base_Classes.License.LicenseLogic.p_BearingDatabaseOption && SensorBusinessLogic.FaultFrequencyBearingSensors.Contains(this.CategoryDetail.CategorySensor.SoftID))
+            else if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption && SensorBusinessLogic.FaultFrequencyBearingSensors.Contains(this.CategoryDetail.CategorySensor.SoftID))
             {
                 // Find bearing
                 Bearing.Bearing findBearing = BearingBusinessLogic.FindBearing(BearingBusinessLogic.BearingType.btFaultFrequency, Convert.ToInt32(this.CategoryDetail.BearingFaultFreqID));

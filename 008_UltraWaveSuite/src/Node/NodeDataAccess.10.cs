@@ -11,10 +11,6 @@ using UltraWave_Suite.Node;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Operator;
-using UltraWave_Suite.Unit;
-using UltraWave_Suite.Organization;
-using UltraWave_Suite.MDI;
-using UltraWave_Suite.Tracking;
 
 using UltraWave_Suite.Grease;
 using UltraWave_Suite.GreaseGun;
@@ -22,23 +18,18 @@ using UltraWave_Suite.Bearing;
 using UltraWave_Suite.Base_Classes;
 
 using UltraWave_Suite.Database;
-using UltraWave_Suite.DataMigration;
 
-using UltraWave_Suite.Corrective;
 
-using UltraWave_Suite.SensorFirmware;
 using System.Text.Json;
 
-using UD2_Sensors.Ultrasonic;
 
 
 namespace UltraWave_Suite.Node
 {
-    public class NodeDataAccess : DataAccess
+    public partial class NodeDataAccess : DataAccess
     {
         #region Fields
 
-        private string _sSQL;
 
         #endregion        
 

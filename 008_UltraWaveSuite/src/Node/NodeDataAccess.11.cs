@@ -5,7 +5,6 @@ using System.Data;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.SystemImage;
 using UltraWave_Suite.Persistency.Criteria;
-using UltraWave_Suite.MeasurementManagement;
 using UltraWave_Suite.Persistency.DAL;
 using System.Data.SqlClient;
 using System.Data.OleDb;
@@ -15,7 +14,6 @@ using UltraWave_Suite.Base_Classes;
 
 using System.Data.SQLite;
 using UltraWave_Suite.Views.TreeView;
-using UltraWave_Suite.GridModule;
 
 
 namespace UltraWave_Suite.Node

@@ -5,13 +5,11 @@ using System.Data;
 
 namespace UltraWave_Suite.Node
 {
-    public class NodeDataAccess : Database.DataAccess
+    public partial class NodeDataAccess : Database.DataAccess
     {
         private NodeInsertUpdateCounter _NodeCounterDelegate = null;
         private int _CntNode = 0;
-        private string _sSQL;
 
-        public static List<Views.TreeView.CategoryView> CategoryViews { get; } = new List<Views.TreeView.CategoryView>();
         /// <summary>
         /// Flattens a node and its subtree into NodeList, keyed by NodeID. An existing entry with
         /// the same id is removed first, so that Hashtable.Add does not throw on a reload. Children
@@ -738,23 +736,6 @@ namespace UltraWave_Suite.Node
         public bool SetAssetStatus(int _NodeID, NodeBusinessLogic.AssetOperationTypes status)
         {
             return _SetAssetStatus(_NodeID, status);
-        }
-
-        /// <summary>
-        /// Setting the counter calls the delegate, so a delegate must be assigned before the
-        /// counter is set.
-        /// </summary>
-        public int NodeCounter
-        {
-            get
-            {
-                return _CntNode;
-            }
-            set
-            {
-                _CntNode = value;
-                _NodeCounterDelegate(_CntNode);
-            }
         }
 
         private void IncreaseCounter(int Counter)

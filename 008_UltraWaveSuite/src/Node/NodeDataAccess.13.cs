@@ -8,7 +8,6 @@ using UltraWave_Suite.Database;
 
 
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Sound;
 using UltraWave_Suite.Bearing;
 using UltraWave_Suite.Operator;
 using UltraWave_Suite.SurveyList;
@@ -82,7 +81,7 @@ namespace UltraWave_Suite.Node
                 //load operator list
                 oDatabase.Operators = OperatorBusinessLogic.RetrieveAttachedOperators(schema_code, DatabaseID);
 
-                oDatabase.GARRALIA270Surveys = SurveyListBusinessLogic.RetrieveEntireSurvey(schema_code, DatabaseID);
+                oDatabase.SDT270Surveys = SurveyListBusinessLogic.RetrieveEntireSurvey(schema_code, DatabaseID);
 
                 oDatabase.GreaseList = GreaseBusinessLogic.RetrieveGrease(schema_code);
 

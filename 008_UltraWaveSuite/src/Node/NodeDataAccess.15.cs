@@ -5,16 +5,8 @@ using System.Data;
 using System.Linq;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.BusinessLogic;
-using UltraWave_Suite.Common.Enums;
-using UltraWave_Suite.Common.Infrastructure;
-using UltraWave_Suite.Common.Logging;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Grease;
-using UltraWave_Suite.PersistentGlobal.Models;
-using UltraWave_Suite.PersistentGlobal.Settings;
-using UltraWave_Suite.PersistentGlobal.Settings.Models;
-using UltraWave_Suite.PersistentGlobal.SystemTools;
 using UltraWave_Suite.Reports;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.SystemImage;
@@ -23,7 +15,7 @@ using UltraWave_Suite.Views.TreeView;
 
 namespace UltraWave_Suite.Node
 {
-    public class NodeDataAccess : DataAccess
+    public partial class NodeDataAccess : DataAccess
     {
         /// <summary>
         /// This field is shared by all methods of the instance and is overwritten by each one. It

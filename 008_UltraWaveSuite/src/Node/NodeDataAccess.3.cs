@@ -28,7 +28,7 @@ namespace UltraWave_Suite.Node
            
             int? Node_ID = null;
 
-            if (_Database.DbType == DataAccess.DbTypes.SQLite)
+            if (_Database.DbType == DAShared.DbTypes.SQLite)
             {
                 if (PreserveID)
                 {
@@ -185,7 +185,7 @@ namespace UltraWave_Suite.Node
             IDataReader dr = null;
             IDbTransaction Transaction = null;
             int? Node_ID = null;
-            if (_Database.DbType == DataAccess.DbTypes.SQLite)
+            if (_Database.DbType == DAShared.DbTypes.SQLite)
             {
                 _sSQL = "insert into tbl_mast_nodes (node_name, node_parentid, node_key, node_order, tagid, node_type_340) values " +
                         "('{0}',{1},{2},{3},'{4}',{5});";
@@ -323,7 +323,7 @@ namespace UltraWave_Suite.Node
             int? Node_ID = null;
             if (CurrentCategory.CategoryDetail == null)
                 return null;
-            if (_Database.DbType == DataAccess.DbTypes.SQLite)
+            if (_Database.DbType == DAShared.DbTypes.SQLite)
             {
                 if (PreserveID)
                 {
@@ -459,7 +459,7 @@ namespace UltraWave_Suite.Node
             IDataReader dr = null;
             int? Node_ID = null;
 
-            if (_Database.DbType == DataAccess.DbTypes.SQLite)
+            if (_Database.DbType == DAShared.DbTypes.SQLite)
             {
                 _sSQL = "insert into tbl_mast_nodes (node_name, node_parentid, node_key, node_order, tagid, node_type_340) values " +
                         "('{0}',{1},{2},{3},'{4}',{5});";
@@ -606,7 +606,7 @@ namespace UltraWave_Suite.Node
         public bool UpdateDatabase(DatabaseNode CurrentDatabase)
         {
             IDbTransaction Transaction = null;
-            if (_Database.DbType == DataAccess.DbTypes.SQLite)
+            if (_Database.DbType == DAShared.DbTypes.SQLite)
             {
                 _sSQL =
                        "update tbl_mast_nodes set node_name='{0}', node_order={1} where node_id={2};";
@@ -691,7 +691,7 @@ namespace UltraWave_Suite.Node
 
             DatabaseNode Database = null;
 
-            if (_Database.DbType == DataAccess.DbTypes.SQLite)
+            if (_Database.DbType == DAShared.DbTypes.SQLite)
             {
                 _sSQL = string.Format("select node_id, node_name, node_parentid, node_order, uid from tbl_mast_nodes where node_id={0};", DatabaseID);
 
@@ -706,7 +706,7 @@ namespace UltraWave_Suite.Node
 
                         Database.NodeName = dr["node_name"].ToString();
 
-                        if (_Database.DbType != DataAccess.DbTypes.SQLite)
+                        if (_Database.DbType != DAShared.DbTypes.SQLite)
                         {
                             Database.NodeName170 = dr["node_name_170"].ToString();
                         }
@@ -777,7 +777,7 @@ namespace UltraWave_Suite.Node
 
             DatabaseNode Database = null;
 
-            if (_Database.DbType == DataAccess.DbTypes.SQLite)
+            if (_Database.DbType == DAShared.DbTypes.SQLite)
             {
                 // The name is placed inside a quoted literal, so single quotes are doubled.
                 _sSQL = string.Format("select node_id, node_name, node_key, node_parentid, node_order from tbl_mast_nodes where node_name='{0}';", DatabaseName.Replace("'", "''"));
@@ -795,7 +795,7 @@ namespace UltraWave_Suite.Node
 
                         Database.TreeNodeType = (NodeBusinessLogic.TreeNodeTypes)Convert.ToInt32(dr["node_key"].ToString());
 
-                        if (_Database.DbType != DataAccess.DbTypes.SQLite)
+                        if (_Database.DbType != DAShared.DbTypes.SQLite)
                         {
                             Database.NodeName170 = dr["node_name_170"].ToString();
                         }
@@ -861,7 +861,7 @@ namespace UltraWave_Suite.Node
         public bool GetDatabaseExists(string DatabaseName)
         {
 
-            if (_Database.DbType == DataAccess.DbTypes.SQLite)
+            if (_Database.DbType == DAShared.DbTypes.SQLite)
             {
                 IDataReader dr = null;
                 bool result = false;
@@ -922,7 +922,7 @@ namespace UltraWave_Suite.Node
 
             DatabaseNode Database = null;
 
-            if (_Database.DbType == DataAccess.DbTypes.SQLite)
+            if (_Database.DbType == DAShared.DbTypes.SQLite)
             {
                 bool TagID_Exist = false;
                 if (ColumnExist("tbl_mast_nodes","tagid"))
@@ -947,7 +947,7 @@ namespace UltraWave_Suite.Node
 
                         Database.NodeName = dr["node_name"].ToString();
 
-                        if (_Database.DbType != DataAccess.DbTypes.SQLite)
+                        if (_Database.DbType != DAShared.DbTypes.SQLite)
                         {
                             Database.NodeName170 = dr["node_name_170"].ToString();
                         }
@@ -1051,7 +1051,7 @@ namespace UltraWave_Suite.Node
 
                     Database.NodeName = dr["node_name"].ToString();
 
-                    if (_Database.DbType == DataAccess.DbTypes.SQLite)
+                    if (_Database.DbType == DAShared.DbTypes.SQLite)
                     {
                         Database.NodeName170 = dr["node_name_170"].ToString();
                     }

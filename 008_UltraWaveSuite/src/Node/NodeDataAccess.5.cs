@@ -12,8 +12,6 @@ using System.Data.Common;
 using UltraWave_Suite.Lube;
 using UltraWave_Suite.Persistency.Model.Filters;
 using UltraWave_Suite.Persistency.DAL;
-using UltraWave_Suite.UltraWaveView.TreeView;
-using UltraWave_Suite.Ruleset;
 
 namespace UltraWave_Suite.Node
 {

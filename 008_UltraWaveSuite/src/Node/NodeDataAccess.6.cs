@@ -7,23 +7,18 @@ using System.Text;
 using System.Data;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.StandardAlert;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.SmartRoute;
-using UltraWave_Suite.SmartRouteReportTemplate;
 using System.Collections;
-using UltraWave_Suite.Database.DAShared;
+using static UltraWave_Suite.Database.DAShared;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Persistency;
 using UltraWave_Suite.Persistency.DAL;
 using UltraWave_Suite.Persistency.Model.Filters;
 using UltraWave_Suite.Event;
-using UltraWave_Suite.Types;
 using Starksoft.Aspen.Proficy.Historian;
 using UltraWave_Suite.SystemImage;
 using Starksoft.Aspen.Plant.PSemSpeedReading;
 using System.Drawing.Imaging;
-using UltraWave_Suite.Alarm.UI.LevelEditor;
 
 namespace UltraWave_Suite.Node
 {

@@ -13,7 +13,7 @@ using UltraWave_Suite.Views.TreeView;
 namespace UltraWave_Suite.Node
 {
     
-    public class NodeDataAccess : DataAccess 
+    public partial class NodeDataAccess : DataAccess 
     {
         #region Public Members
 
@@ -746,9 +746,7 @@ namespace UltraWave_Suite.Node
         #endregion
 
         #region Properties
-        private string _sSQL;
 
-        private static Hashtable _TreeNodeList;
         public int NodeCounter { get; set; } = 0;
 
 

@@ -3,15 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.CategoryEditor;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Event;
 using UltraWave_Suite.Lube;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Narration;
 using UltraWave_Suite.Persistency.DAL;
-using UltraWave_Suite.Phase;
-using UltraWave_Suite.RouteRun;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Views.Node;
 

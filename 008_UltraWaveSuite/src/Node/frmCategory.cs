@@ -7,7 +7,6 @@ using System.Resources;
 using System.Reflection;
 using System.Linq;
 
-using UltraWave_Suite.Instrument;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Filters;
@@ -142,7 +141,7 @@ namespace UltraWave_Suite.Node
             this.txtBearingRotatingSpeed2.Value = null;
             // Without the bearing database licence, the rotating-speed box shows the licence
             // message as its empty text. BeforeEnterEditMode then refuses any edit.
-            if (UltraWave_Suite.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption == false)
+            if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption == false)
             {
                 BearingFaultFreqLbl.Text = _ResManager.GetString("String118", BLShared.CurrentUICulture).Replace("\\n", "\n");
                 this.txtBearingRotatingSpeed2.Nullable = true;
@@ -388,7 +387,7 @@ namespace UltraWave_Suite.Node
             }
 
             // Bearing database
-            if (UltraWave_Suite.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+            if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
             {
                 if (_Measurement.CategoryDetail.BearingFaultFreqID.HasValue)
                 {
@@ -578,7 +577,7 @@ namespace UltraWave_Suite.Node
                 // dynamic. They have an acquisition time, not an emissivity.
                 if (_Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic
                     || _Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Acoustic_Basic
-                    || _Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Unknown)
+                    || _Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.None)
                 {
                     panelMode.Visible = true;
                     groupBoxMode.Visible = true;
@@ -599,7 +598,7 @@ namespace UltraWave_Suite.Node
                         lbl_OutputBandAccelero.Visible = true;
                         ucOutputBandAccelero.Visible = true;
                     }
-                    else if (_Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Unknown)
+                    else if (_Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.None)
                     {
                         lbl_OutputBandAccelero.Visible = false;
                         ucOutputBandAccelero.Visible = false;
@@ -674,7 +673,7 @@ namespace UltraWave_Suite.Node
             // Defaults only apply to new points, under the bearing database licence, and when a
             // bearing field is visible. An edited point keeps its own stored bearing.
             if (this._CurrentMode == BLShared.UIModes.NewEntry 
-                && UltraWave_Suite.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption == true 
+                && CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption == true 
                 && (this.panelBearing.Visible || this.ucLubeCategory.Visible))
             {
                 double? _param_RotatingSpeed;
@@ -1251,7 +1250,7 @@ namespace UltraWave_Suite.Node
 
                 // The radios are set before the sensor is fetched again, because GetSoftID reads
                 // radHet for the offset.
-                if (_Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic || _Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Acoustic_Basic || _Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Unknown)
+                if (_Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic || _Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Acoustic_Basic || _Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.None)
                 {
                     if (_Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic)
                     {
@@ -1768,7 +1767,7 @@ namespace UltraWave_Suite.Node
             // delete button, which clears both the bearing and the speed.
             if (Convert.ToInt16(e.Button.Tag) == 1)
             {
-                if (UltraWave_Suite.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption == false)
+                if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption == false)
                 {
                     BearingDatabaseOptionNotEnabled();
                     return;
@@ -1815,7 +1814,7 @@ namespace UltraWave_Suite.Node
         {
             // Without the licence, editing is always cancelled. The message only appears when a
             // value is already present.
-            if (UltraWave_Suite.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption == false)
+            if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption == false)
             {
                 if (this.txtBearingRotatingSpeed2.Value != null)
                     BearingDatabaseOptionNotEnabled();

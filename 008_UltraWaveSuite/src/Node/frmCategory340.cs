@@ -13,9 +13,7 @@ using UltraWave_Suite.Bearing;
 using UltraWave_Suite.Views.Sensor;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Login;
-using UltraWave_Suite.Analyzer;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.ServerConnection;
 using UltraWave_Suite.GreaseGun;
 using UIModes = UltraWave_Suite.Base_Classes.BLShared.UIModes;
 using UIStatus = UltraWave_Suite.Base_Classes.BLShared.UIStatus;
@@ -212,7 +210,7 @@ namespace UltraWave_Suite.Node
                 ucLubeCategory.LoadCategoryLUBEsense(_Category);
             }
             //Bearing FF
-            if (UltraWave_Suite.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+            if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
             {
                 if (_Category.CategoryDetail.BearingFaultFreqID != null)
                 {
@@ -348,7 +346,7 @@ namespace UltraWave_Suite.Node
             this.txtBearingRotatingSpeed2.Value = null;
             txtBearingRotatingSpeed2.AlwaysInEditMode = false;
 
-            if (!UltraWave_Suite.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+            if (!CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
             {
                 // Resource strings hold a literal backslash-n, which is turned into a real line
                 // break here.
@@ -489,7 +487,7 @@ namespace UltraWave_Suite.Node
         void SelectDefaultBearingFF()
         {
             if (_CurrentMode == UIModes.NewEntry)
-                if (UltraWave_Suite.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+                if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
                     if ((panelBearing.Visible || ucLubeCategory.Visible))
                     {
                         double? rotatingSpeed;
@@ -1106,7 +1104,7 @@ namespace UltraWave_Suite.Node
             // button with Tag 2, clears the bearing and the rotating speed.
             if (Convert.ToInt16(e.Button.Tag) == 1) //Gear edit button
             {
-                if (!UltraWave_Suite.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+                if (!CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
                 {
                     BearingDatabaseOptionNotEnabled();
                     return;
@@ -1157,7 +1155,7 @@ namespace UltraWave_Suite.Node
             // Rotating speed can be edited only with the bearing database option and after a
             // fault-frequency bearing is chosen. The licence message appears only if a value is
             // already present.
-            if (!UltraWave_Suite.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+            if (!CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
             {
                 if (this.txtBearingRotatingSpeed2.Value != null)
                     BearingDatabaseOptionNotEnabled();

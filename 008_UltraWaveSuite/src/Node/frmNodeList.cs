@@ -6,9 +6,8 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Base_Classes.License;
+using CheckInstall.Base_Classes.License;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Model;
 using UltraWave_Suite.SystemImage;
 using UltraWave_Suite.DatabaseSetup;
 using UltraWave_Suite.SystemConfig;
@@ -306,7 +305,7 @@ namespace UltraWave_Suite.Node
             // Clear nodelist at beginning
             ClearNodeList();
             NodeBusinessLogic BLogic = new NodeBusinessLogic();
-            List<Model.DatabaseNode> dList = BLogic.ReloadAndRetrieveDatabases();
+            List<DatabaseNode> dList = BLogic.ReloadAndRetrieveDatabases();
             for (int i = 0; i < dList.Count; i++)
             {
                 // The rescue and workshop databases are never listed.

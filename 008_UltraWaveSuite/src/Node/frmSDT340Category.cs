@@ -5,20 +5,16 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using UltraWave_Suite.Filters;
 using UltraWave_Suite.Login;
-using UltraWave_Suite.Compressor;
-using UltraWave_Suite.AlarmSetup;
 using UltraWave_Suite.Views.Sensor;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Templates;
-using UltraWave_Suite.Base_Classes.License;
+using CheckInstall.Base_Classes.License;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Bearing;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using System.ComponentModel;
-using UltraWave_Suite.Base_Classes.Win;
 
 namespace UltraWave_Suite.Node
 {

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Base_Classes.License;
+using CheckInstall.Base_Classes.License;
 using UltraWave_Suite.Properties;
 using UltraWave_Suite.SystemConfig;
 using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;

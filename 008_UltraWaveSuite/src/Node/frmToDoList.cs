@@ -173,7 +173,7 @@ namespace UltraWave_Suite.Node
                 lblMsg.Visible = true;
                 Cursor = Cursors.WaitCursor;
             }));
-            e.Result = ToDoListBusinessLogic.RetrieveToDoList((TodoPeriods)Convert.ToInt32(e.Argument), false, null, null);
+            e.Result = TimeManagement.ToDoListBusinessLogic.RetrieveToDoList((TodoPeriods)Convert.ToInt32(e.Argument), false, null, null);
         }
 
         private void cmbPeriods_ValueChanged(object sender, System.EventArgs e)

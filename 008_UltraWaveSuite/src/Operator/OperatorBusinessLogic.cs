@@ -10,7 +10,6 @@ using System.Data.Common;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Views.Operator;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Language_Strings;
 using UltraWave_Suite.Node;
 
 namespace UltraWave_Suite.Operator

@@ -1,5 +1,5 @@
 using System;
-using UltraWave_Suite.Measurement.MeasurementBusinessLogic;
+using static UltraWave_Suite.Measurement.MeasurementBusinessLogic;
 
 namespace UltraWave_Suite.Reports
 {

@@ -151,7 +151,7 @@ namespace UltraWave_Suite.Reports
                                 }
                                 if (basicMeasurements[j].InstrumentSerial.HasValue)
                                 {
-                                    detail.GARRALIADeviceSerial = basicMeasurements[j].InstrumentSerial.ToString();
+                                    detail.SDTDeviceSerial = basicMeasurements[j].InstrumentSerial.ToString();
                                 }
                                 if (basicMeasurements[j].Operator != null)
                                 {
@@ -230,7 +230,7 @@ namespace UltraWave_Suite.Reports
                                 }
                                 if (extendedMeasurements[j].InstrumentSerial.HasValue)
                                 {
-                                    detail.GARRALIADeviceSerial = extendedMeasurements[j].InstrumentSerial.ToString();
+                                    detail.SDTDeviceSerial = extendedMeasurements[j].InstrumentSerial.ToString();
                                 }
                                 if (extendedMeasurements[j].Operator != null)
                                 {
@@ -309,7 +309,7 @@ namespace UltraWave_Suite.Reports
                                 }
                                 if (acceleroStaticMeasurements[j].InstrumentSerial.HasValue)
                                 {
-                                    detail.GARRALIADeviceSerial = acceleroStaticMeasurements[j].InstrumentSerial.ToString();
+                                    detail.SDTDeviceSerial = acceleroStaticMeasurements[j].InstrumentSerial.ToString();
                                 }
                                 if (acceleroStaticMeasurements[j].Operator != null)
                                 {
@@ -379,7 +379,7 @@ namespace UltraWave_Suite.Reports
                                 }
                                 if (acceleroDynamicMeasurements[j].InstrumentSerial.HasValue)
                                 {
-                                    detail.GARRALIADeviceSerial = acceleroDynamicMeasurements[j].InstrumentSerial.ToString();
+                                    detail.SDTDeviceSerial = acceleroDynamicMeasurements[j].InstrumentSerial.ToString();
                                 }
                                 if (acceleroDynamicMeasurements[j].Operator != null)
                                 {
@@ -432,7 +432,7 @@ namespace UltraWave_Suite.Reports
                                 }
                                 if (acousticMeasurements[j].InstrumentSerial.HasValue)
                                 {
-                                    detail.GARRALIADeviceSerial = acousticMeasurements[j].InstrumentSerial.ToString();
+                                    detail.SDTDeviceSerial = acousticMeasurements[j].InstrumentSerial.ToString();
                                 }
                                 if (acousticMeasurements[j].Operator != null)
                                 {
@@ -493,7 +493,7 @@ namespace UltraWave_Suite.Reports
                                 }
                                 if (humidityMeasurements[j].InstrumentSerial.HasValue)
                                 {
-                                    detail.GARRALIADeviceSerial = humidityMeasurements[j].InstrumentSerial.ToString();
+                                    detail.SDTDeviceSerial = humidityMeasurements[j].InstrumentSerial.ToString();
                                 }
                                 if (humidityMeasurements[j].Operator != null)
                                 {
@@ -558,7 +558,7 @@ namespace UltraWave_Suite.Reports
                                 }
                                 if (temperatureMeasurements[j].InstrumentSerial.HasValue)
                                 {
-                                    detail.GARRALIADeviceSerial = temperatureMeasurements[j].InstrumentSerial.ToString();
+                                    detail.SDTDeviceSerial = temperatureMeasurements[j].InstrumentSerial.ToString();
                                 }
                                 if (temperatureMeasurements[j].Operator != null)
                                 {
@@ -614,7 +614,7 @@ namespace UltraWave_Suite.Reports
                                 }
                                 if (Measurements[j].InstrumentSerial.HasValue)
                                 {
-                                    detail.GARRALIADeviceSerial = Measurements[j].InstrumentSerial.ToString();
+                                    detail.SDTDeviceSerial = Measurements[j].InstrumentSerial.ToString();
                                 }
                                 if (Measurements[j].Operator != null)
                                 {
@@ -666,7 +666,7 @@ namespace UltraWave_Suite.Reports
                                 }
                                 if (massFlowMeasurements[j].InstrumentSerial.HasValue)
                                 {
-                                    detail.GARRALIADeviceSerial = massFlowMeasurements[j].InstrumentSerial.ToString();
+                                    detail.SDTDeviceSerial = massFlowMeasurements[j].InstrumentSerial.ToString();
                                 }
                                 if (massFlowMeasurements[j].Operator != null)
                                 {

@@ -1,4 +1,4 @@
-using ReportBusinessLogic;
+using static UltraWave_Suite.Reports.ReportBusinessLogic;
 using SDTException = UltraWave_Suite.Base_Classes.SDTException;
 using System;
 using System.Drawing;

@@ -12,6 +12,7 @@ namespace UltraWave_Suite.Sensor
     using Infragistics.Win.UltraWinGrid;
 
     using UltraWave_Suite.Database;
+    using SDTException = UltraWave_Suite.Base_Classes.SDTException;
     using UltraWave_Suite.SystemConfig;
     using UltraWave_Suite.Node;
     using UltraWave_Suite.Views.Sensor;

@@ -9,7 +9,6 @@ using Npgsql;
 
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.PortEvent;
 
 
 

@@ -9,7 +9,6 @@ using Infragistics.Win.UltraWinTree;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.SurveyList.SDT170Log;
 using System.Data;
-using UltraWave_Suite.Measurement2009.PacketRecorder_Processing;
 using UltraWave_Suite.SurveyList;
 
 namespace UltraWave_Suite.SurveyList
@@ -41,6 +40,8 @@ namespace UltraWave_Suite.SurveyList
         {
             Survey_SDT270,
             Survey_SDT170,
+            Survey_GARRALIA270 = Survey_SDT270,
+            Survey_GARRALIA170 = Survey_SDT170,
         }
 
         #endregion

@@ -4,7 +4,7 @@ using System.Linq;
 
 using Npgsql;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Database.DAShared;
+using static UltraWave_Suite.Database.DAShared;
 using System.Data.Odbc;
 
 namespace UltraWave_Suite.SystemCommonData {

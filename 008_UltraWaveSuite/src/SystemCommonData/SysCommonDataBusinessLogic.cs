@@ -1,8 +1,6 @@
 using System;
 
-using UltraWave_Suite.BaseClasses;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.SystemAuthorization;
 
 
 namespace UltraWave_Suite.SystemCommonData {

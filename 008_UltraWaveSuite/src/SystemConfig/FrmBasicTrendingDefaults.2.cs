@@ -7,10 +7,8 @@ using System.Text;
 
 // Custom class includes
 using UltraWave_Suite.Node;
-using UltraWave_Suite.DetectionParameters;
 using UltraWave_Suite.Event;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.RetrieveProData;
 using UltraWave_Suite.Base_Classes;
 
 // Third party control includes
@@ -24,7 +22,6 @@ using Infragistics.Win.Misc;
 using Gigasoft.ProEssentials.Enums;
 using Gigasoft.ProEssentials.EventArg;
 using System.Reflection;
-using UltraWave_Suite.Util;
 using UltraWave_Suite.Sensor;
 
 namespace UltraWave_Suite.SystemConfig
@@ -480,7 +477,7 @@ namespace UltraWave_Suite.SystemConfig
                 {
                     uceSensorGroup.SelectedIndex = 6;
                 } 
-                else if (_CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound ||
+                else if (_CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic ||
                             _CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Extended)
                     uceSensorGroup.SelectedIndex = 0;
                 else if (_CategorySensor.IsTemperature)

@@ -102,7 +102,7 @@ namespace UltraWave_Suite.SystemConfig
                 // The "default" check ignores case, but the company code must match the serial
                 // number exactly.
                 if (schemaName.ToLower() == "default")
-                    if (companyCode == License.LicenseLogic.p_SerialNumber)
+                    if (companyCode == CheckInstall.Base_Classes.License.LicenseLogic.p_SerialNumber)
                         strtext = "mydatafolder";
                     else strtext = "datafolder(" + companyCode + ")";
                 else

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using UltraWave_Suite.Core;
 
 namespace UltraWave_Suite.SystemConfig
 {

@@ -4,16 +4,11 @@ using UltraWave_Suite;
 using System;
 using System.Resources;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.GUI.DAL.Settings;
-using UltraWave_Suite.GUI.DAL.Settings.Panel_Settings;
-using UltraWave_Suite.Helpers;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using UltraWave_Suite.DAL.SystemConfig;
-using UltraWave_Suite.Staticss;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinEditors;
-using SharedClasses;
 using UltraWave_Suite.SystemConfig;
 using UIStatus = UltraWave_Suite.Base_Classes.BLShared.UIStatus;
 

@@ -1,4 +1,3 @@
-using DAL;
 using Infragistics.Win.UltraWinEditors;
 using System;
 using System.Drawing;

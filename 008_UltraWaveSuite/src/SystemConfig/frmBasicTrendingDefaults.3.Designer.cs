@@ -8,11 +8,6 @@ using System.Windows.Forms;
 using FSM.DotNetSSH;
 using Infragistics.Win;
 using Npgsql;
-using SDT.Corr;
-using starksoft.Aspen.Proxy;
-using UltraWave_Suite.DataManagement;
-using UltraWave_Suite.Equipment_Functions;
-using UltraWave_Suite.Utilities;
 
 namespace UltraWave_Suite.SystemConfig
 {

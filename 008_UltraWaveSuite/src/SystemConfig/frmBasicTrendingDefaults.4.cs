@@ -5,7 +5,6 @@ using Infragistics.Win.UltraWinToolTip;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using UltraWave_Suite.Model;
 using UltraWave_Suite.Properties;
 
 namespace UltraWave_Suite.SystemConfig

@@ -1,5 +1,4 @@
-using PdmDataAccessLayer;
-using SysConfigBusinessLogic;
+using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

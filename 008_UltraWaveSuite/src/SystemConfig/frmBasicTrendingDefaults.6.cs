@@ -1,9 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using SysConfigBusinessLogic;
+using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 using Infragistics.Win.UltraWinGrid;
-using ControlLibrary;
 namespace UltraWave_Suite.SystemConfig
 {
     public partial class frmBasicTrendingDefaults : Form

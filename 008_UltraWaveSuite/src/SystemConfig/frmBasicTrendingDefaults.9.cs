@@ -1,11 +1,10 @@
 using Infragistics.Win.UltraWinTree;
-using SysConfigBusinessLogic;
+using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 using System;
 using System.Collections.Generic;
 using System.Security.Policy;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using TouchscreenGARRALIA;
 
 namespace UltraWave_Suite.SystemConfig {
     public partial class frmBasicTrendingDefaults : Form {
@@ -18,7 +17,7 @@ namespace UltraWave_Suite.SystemConfig {
 		/// LubeSense, vibration, humidity, temperature, RPM and MFL curves add 23 × 6 = 138
 		/// entries. The two general flags bring the total to 140.
 		/// </summary>
-		private void AddMainGraphSettings(List<SysConfigBusinessLogic.SysConfig> _Settings) {
+		private void AddMainGraphSettings(List<SysConfig> _Settings) {
 			// This one variable is reused for every entry. Each assignment builds a new SysConfig
 			// before it is added, so the list gets a separate object per key, not one object added
 			// 140 times.

@@ -1,13 +1,12 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GigasoftProEssentialsNetInterface;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolTip;
-using UltraWave_Suite.Base_Classes.BLShared;
+using static UltraWave_Suite.Base_Classes.BLShared;
 
 namespace UltraWave_Suite.SystemConfig
 {

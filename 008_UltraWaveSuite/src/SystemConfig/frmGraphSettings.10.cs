@@ -1,6 +1,5 @@
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
-using UltraWave_Suite.Interfaces;
 using Infragistics.Win.UltraWinTree;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
-using SysConfigBusinessLogic;
+using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 
 namespace UltraWave_Suite.SystemConfig
 {

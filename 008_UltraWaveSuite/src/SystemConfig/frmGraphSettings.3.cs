@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using UltraWave_Suite.Base_Classes.Util_Classes;
-using UltraWave_Suite.Base_Classes.Managers;           
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
-using UltraWave_Suite.UI_Objects;
 using Gigasoft.ProEssentials;
 
 namespace UltraWave_Suite.SystemConfig

@@ -6,8 +6,6 @@ using SDT.SharedClasses;
 using Infragistics.Win.UltraWinGrid;
 using SDT.SharedClasses.AppConfiguration;
 using SDT.SharedClasses.StructuredMeasurement.Resources;
-using SharedMaths;
-using SDT.Database.Models;
 
 namespace UltraWave_Suite.SystemConfig
 {

@@ -1,10 +1,9 @@
 using Gigasoft.ProEssentials.Enums;
-using static SysConfigBusinessLogic;
+using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using UltraWave_Suite.DBConnection;
 
 namespace UltraWave_Suite.SystemConfig
 {

@@ -12,12 +12,7 @@ namespace UltraWave_Suite.SystemConfig
 	using global::Infragistics.Win.UltraWinGrid;
 	using global::Infragistics.Win.UltraWinTabControl;
 	using global::Infragistics.Win.UltraWinTree;
-	using UltraWave_Suite.AccelerometerManager;
 	using UltraWave_Suite.Base_Classes;
-	using UltraWave_Suite.BDInterface;
-	using UltraWave_Suite.DALC;
-	using UltraWave_Suite.Enumerations;
-	using UltraWave_Suite.UltraWBXAnalysis;
 
 	public partial class frmGraphSettings : Form
 	{

@@ -6,11 +6,7 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.BusinessLogic;
-using UltraWave_Suite.ReportandGraphSupport;
-using UltraWave_Suite.SensorManagement;
-using UltraWave_Suite.SharedClasses;
-using static UltraWave_Suite.BusinessLogic.SysConfigBusinessLogic;
+using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 
 namespace UltraWave_Suite.SystemConfig
 {

@@ -13,7 +13,7 @@ namespace UltraWave_Suite.SystemConfig
             // one is skipped.
             if ((sender as Control).Tag != null)
             {
-                ((sender as Control).Tag as Classes.StaticTrendGraphSettings).MaxY = (sender as UltraCheckEditor).Checked;
+                ((sender as Control).Tag as global::StaticTrendGraphSettings).MaxY = (sender as UltraCheckEditor).Checked;
             }
         }
 
@@ -21,7 +21,7 @@ namespace UltraWave_Suite.SystemConfig
         {
             if ((sender as Control).Tag != null)
             {
-                ((sender as Control).Tag as Classes.StaticTrendGraphSettings).MaxYValue = Convert.ToDouble((sender as UltraNumericEditor).Value);
+                ((sender as Control).Tag as global::StaticTrendGraphSettings).MaxYValue = Convert.ToDouble((sender as UltraNumericEditor).Value);
             }
         }
 
@@ -29,7 +29,7 @@ namespace UltraWave_Suite.SystemConfig
         {
             if ((sender as Control).Tag != null)
             {
-                ((sender as Control).Tag as Classes.StaticTrendGraphSettings).LineColor = (sender as UltraColorPicker).Color;
+                ((sender as Control).Tag as global::StaticTrendGraphSettings).LineColor = (sender as UltraColorPicker).Color;
             }
         }
 

@@ -22,17 +22,7 @@ namespace UltraWave_Suite.SystemConfig
     public partial class frmGraphSettings : Form
     {
         public delegate void ApplyGraphSetting();
-        public ApplyGraphSetting m_ApplySettings;
-
-        /// <summary>
-        /// The numeric values are explicit so they stay stable if the enum is ever stored or
-        /// compared as a number.
-        /// </summary>
-        public enum GraphSettingsPanelType
-        {
-            All = 0,
-            All_VS = 1
-        }
+        public SystemConfig.ApplyGraphSetting m_ApplySettings;
 
         private SysConfigBusinessLogic.StaticTrendModes _CurrentMode;
         private BLShared.UIStatus _CurrentStatus;

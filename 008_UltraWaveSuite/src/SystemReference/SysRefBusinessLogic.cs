@@ -4,8 +4,8 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 
-using UltraWave_Suite.BaseClasses;
 using UltraWave_Suite.Database;
+using SDTException = UltraWave_Suite.Base_Classes.SDTException;
 using UltraWave_Suite.Properties;
 using UltraWave_Suite.SystemReference;
 

@@ -9,7 +9,6 @@ using UltraWave_Suite.Event;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Views.TreeView;
-using UltraWave_Suite.WaitForm;
 
 namespace UltraWave_Suite.TimeManagement
 {

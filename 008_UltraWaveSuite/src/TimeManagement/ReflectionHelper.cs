@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UltraWave_Suite.BaseClasses;
 
 namespace UltraWave_Suite.TimeManagement {
     /// <summary>

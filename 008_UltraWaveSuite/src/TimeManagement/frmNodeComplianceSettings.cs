@@ -9,8 +9,6 @@ using Npgsql;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Detail;
-using UltraWave_Suite.Machine;
 using UltraWave_Suite.Measurement;
 using static UltraWave_Suite.Base_Classes.BLShared;
 using static UltraWave_Suite.TimeManagement.IntervalComplianceBusinessLogic;
@@ -157,7 +155,7 @@ namespace UltraWave_Suite.TimeManagement
             }
             catch (Exception ex)
             {
-                throw new UltraWave_Suite.Base_Classes.GARRALIAException(ex.Message, "frmNodeComplianceSettings", "frmNodeComplianceSettings_KeyDown(object sender, KeyEventArgs e)");
+                throw new UltraWave_Suite.GARRALIAException(ex.Message, "frmNodeComplianceSettings", "frmNodeComplianceSettings_KeyDown(object sender, KeyEventArgs e)");
             }
         }
 
@@ -213,7 +211,7 @@ namespace UltraWave_Suite.TimeManagement
                 }
                 catch (Exception ex)
                 {
-                    throw new UltraWave_Suite.Base_Classes.GARRALIAException(ex.Message, "frmNodeComplianceSettings", "btnSetIntervalCompliance_Click");
+                    throw new UltraWave_Suite.GARRALIAException(ex.Message, "frmNodeComplianceSettings", "btnSetIntervalCompliance_Click");
                 }
                 finally
                 {

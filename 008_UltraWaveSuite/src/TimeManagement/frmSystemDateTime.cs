@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Gigasoft;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Detail;
-using UltraWave_Suite.Machine;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Narration;
 using UltraWave_Suite.Views;

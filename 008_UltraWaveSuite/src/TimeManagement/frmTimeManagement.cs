@@ -5,8 +5,8 @@ using System.Resources;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Machine;
 using UltraWave_Suite.Node;
+using UltraWave_Suite.Node.ToDoList;
 using static UltraWave_Suite.TimeManagement.IntervalComplianceBusinessLogic;
 
 namespace UltraWave_Suite.TimeManagement

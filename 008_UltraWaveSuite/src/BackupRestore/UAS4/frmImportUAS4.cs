@@ -165,7 +165,7 @@ namespace UltraWave_Suite.BackupRestore.UAS4
             if (text.IndexOf("_") >= 0)
                 return text;
 
-            else return Base_Classes.License.LicenseLogic.p_SerialNumber + "_" + text;
+            else return CheckInstall.Base_Classes.License.LicenseLogic.p_SerialNumber + "_" + text;
         }
 
         #endregion

@@ -9,7 +9,6 @@ using UltraWave_Suite.DomainGraphs;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.SystemConfig;
-using UltraWaveSuite_SharedClasses;
 
 namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 {
@@ -38,7 +37,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     // The saved cursor type follows the active FFT function. Any function other
                     // than acceleration is stored as the velocity type, so both branches must stay
                     // in step with how cursors are saved.
-                    if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.FFT_Acceleration)
+                    if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                     {
                         domainGraphBusinessLogic.DeleteGraphCursor(Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.CategoryID),
                             Convert.ToInt32(m_measurementId), DomainGraphBusinessLogic.DomainGraphs.FreqDomain,
@@ -96,7 +95,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     DomainGraphBusinessLogic domainGraphBusinessLogic = new DomainGraphBusinessLogic();
 
-                    if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.FFT_Acceleration)
+                    if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                     {
                         domainGraphBusinessLogic.DeleteGraphCursor(Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.CategoryID),
                             Convert.ToInt32(m_measurementId), DomainGraphBusinessLogic.DomainGraphs.FreqDomain,
@@ -159,7 +158,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     DomainGraphBusinessLogic domainGraphBusinessLogic = new DomainGraphBusinessLogic();
 
-                    if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.FFT_Acceleration)
+                    if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                     {
                         domainGraphBusinessLogic.DeleteGraphCursor(Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.CategoryID),
                             Convert.ToInt32(m_measurementId), DomainGraphBusinessLogic.DomainGraphs.FreqDomain,
@@ -221,7 +220,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     DomainGraphBusinessLogic domainGraphBusinessLogic = new DomainGraphBusinessLogic();
 
-                    if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.FFT_Acceleration)
+                    if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                     {
                         // Periodic cursors are deleted by type with no subtype, so one call
                         // removes every stored periodic cursor for this measurement.
@@ -285,7 +284,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     DomainGraphBusinessLogic domainGraphBusinessLogic = new DomainGraphBusinessLogic();
 
-                    if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.FFT_Acceleration)
+                    if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                     {
                         domainGraphBusinessLogic.DeleteGraphCursor(Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.CategoryID),
                             Convert.ToInt32(m_measurementId), DomainGraphBusinessLogic.DomainGraphs.FreqDomain,
@@ -498,7 +497,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                         SysConfigBusinessLogic sysConfigBL = new SysConfigBusinessLogic();
                         var value = sysConfigBL.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.VelocityUnit);
                         
-                        if (value != string.Empty && Convert.ToInt32(value) == (int)SensorBusinessLogic.VelocityUnits.InchPerSec)
+                        if (value != string.Empty && Convert.ToInt32(value) == (int)SensorBusinessLogic.VelocityUnits.InchPerSecond)
                         {
                             axisY = BLShared.InchesPerSec;
                         }
@@ -580,7 +579,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                             SysConfigBusinessLogic sysConfigBL = new SysConfigBusinessLogic();
                             var value = sysConfigBL.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.VelocityUnit);
 
-                            if (value != string.Empty && Convert.ToInt32(value) == (int)SensorBusinessLogic.VelocityUnits.InchPerSec)
+                            if (value != string.Empty && Convert.ToInt32(value) == (int)SensorBusinessLogic.VelocityUnits.InchPerSecond)
                             {
                                 axisY = BLShared.InchesPerSec;
                             }

@@ -12,22 +12,10 @@ using Gigasoft.ProEssentials.Enums;
 using Infragistics.Win.UltraWinGrid;
 using SDT;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Base_Classes.StdMapping;
-using UltraWave_Suite.Base_Classes.StdMapping.DataAccess;
-using UltraWave_Suite.Base_Classes.Attachments;
-using UltraWave_Suite.FilterSelection;
-using UltraWave_Suite.InterfaceDataSource;
-using UltraWave_Suite.Base_Classes.Categories;
-using UltraWave_Suite.Base_Classes.Nodes;
-using UltraWave_Suite.Base_Classes.Customers;
-using UltraWave_Suite.Presentation.TileView;
-using UltraWave_Suite.Naming;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Resources;
-using DataHelpers;
-using UltraWave_Suite.Base_Classes.License;
-using UltraWave_Suite.Presentation;
+using CheckInstall.Base_Classes.License;
 using UltraWave_Suite.DomainGraphs;
 
 namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
@@ -168,7 +156,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
             if (m_markerOneShowed)
             {
-                if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunctions.None)
+                if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                 {
                     gm = new GraphCursor((int)DomainGraphBusinessLogic.DomainGraphs.FreqDomain, (int)DomainGraphBusinessLogic.CursorTypes.Marker_FFT_ACC);
                 }
@@ -207,7 +195,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
                 GraphCursor gm = null;
 
-                if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunctions.None)
+                if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                 {
                     gm = new GraphCursor((int)DomainGraphBusinessLogic.DomainGraphs.FreqDomain, (int)DomainGraphBusinessLogic.CursorTypes.Delta_FFT_ACC);
                 }
@@ -231,7 +219,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 DomainGraphBusinessLogic gc = new DomainGraphBusinessLogic();
                 GraphCursor gm = null;
 
-                if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunctions.None)
+                if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                 {
                     gm = new GraphCursor((int)DomainGraphBusinessLogic.DomainGraphs.FreqDomain, (int)DomainGraphBusinessLogic.CursorTypes.Periodic_FFT_ACC);
                 }
@@ -260,7 +248,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 DomainGraphBusinessLogic gc = new DomainGraphBusinessLogic();
                 GraphCursor gm = null;
 
-                if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunctions.None)
+                if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                 {
                     gm = new GraphCursor((int)DomainGraphBusinessLogic.DomainGraphs.FreqDomain, (int)DomainGraphBusinessLogic.CursorTypes.Bearing_FFT_ACC);
                 }

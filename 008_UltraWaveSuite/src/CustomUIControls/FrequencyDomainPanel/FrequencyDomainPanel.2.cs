@@ -11,27 +11,16 @@ using System.Resources;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Bearing;
-using UltraWave_Suite.BusinessLogic;
-using UltraWave_Suite.CrystalReportsHandler;
 using UltraWave_Suite.CustomUIControls.GraphSettings;
-using UltraWave_Suite.CustomUIControls.ReportUI;
 using UltraWave_Suite.DomainGraphs;
-using UltraWave_Suite.DomainGraphs.DomainGraphBusinessLogic;
-using UltraWave_Suite.EventHandlers.EventArgs;
-using UltraWave_Suite.EventHandlers.EventHandlerDelegate;
-using UltraWave_Suite.exceptionhandling;
-using UltraWave_Suite.LanguagesHandler.LanguageDAL;
+using static UltraWave_Suite.DomainGraphs.DomainGraphBusinessLogic;
 using UltraWave_Suite.LiveTileView;
-using UltraWave_Suite.Main_Common_Components;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Processes;
 using UltraWave_Suite.Properties;
-using UltraWave_Suite.Report_UI;
-using UltraWave_Suite.Reports.ReportBusinessLogic;
+using static UltraWave_Suite.Reports.ReportBusinessLogic;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.TimeDomainGraphs.ACC_GraphDisplayClasses.antiBacklash.Service;
 
 namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 {
@@ -133,7 +122,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         {
             if (m_dynamicMeasurementNode.CategoryDetail.CategorySensor.IsAcc)
             {
-                if (m_SpecialFFTFunction == SpecialFFTFunction.NoFunction)
+                if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                 {
                     m_lifeTileViewForm.RemoveImage(m_dynamicMeasurementNode.CategoryDetail.CategoryID, m_measurementId, ReportImageTypes.Acc_Spectrum);
                     // The Remove button stays enabled only while the report still holds an image
@@ -184,7 +173,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             }
             if (m_dynamicMeasurementNode.CategoryDetail.CategorySensor.IsAcc)
             {
-                if (m_SpecialFFTFunction == SpecialFFTFunction.NoFunction)
+                if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                 {
                     m_lifeTileViewForm.CaptureScreen(addControls, m_dynamicMeasurementNode.CategoryDetail.CategoryID, m_measurementId, m_measurementDateTime, ReportImageTypes.Acc_Spectrum);
                     tsbtn_Remove.Enabled = m_lifeTileViewForm.HasReportGraph(m_dynamicMeasurementNode.CategoryDetail.CategoryID, m_measurementId, ReportImageTypes.Acc_Spectrum);

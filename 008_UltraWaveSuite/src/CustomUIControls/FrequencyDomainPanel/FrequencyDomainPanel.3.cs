@@ -45,7 +45,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
             // The bearing is looked up only when the bearing database option is licensed and the
             // category names a fault frequency. Otherwise m_bearing keeps whatever Init left.
-            if (Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+            if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
             {
                 if (m_dynamicMeasurementNode.CategoryDetail.BearingFaultFreqID.HasValue)
                 {
@@ -53,7 +53,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 }
             }
 
-            if (Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+            if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
             {
                 // Bearing menu entries are usable only when a bearing was found.
                 foreach (var item in tsBearing.DropDownItems)
@@ -65,7 +65,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             m_SpecialFFTFunction = specialFFTFunction;
             // NotSet is the acceleration spectrum and any other function is treated as velocity.
             // This decides which report image type the remove button checks.
-            if(specialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.NotSet)
+            if(specialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
             {
                 tsbtn_Remove.Enabled = m_lifeTileViewForm.HasReportGraph(m_dynamicMeasurementNode.CategoryDetail.CategoryID, m_measurementId, Reports.ReportBusinessLogic.ReportImageTypes.Acc_Spectrum);
             }
@@ -90,7 +90,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 }
                 else
                 {
-                    if (specialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.NotSet)
+                    if (specialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                     {
                         tsbtn_FreqDomainAcceleration.Visible = false;
                         tsbtn_FreqDomainVelocity.Visible = true;
@@ -132,14 +132,14 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     m_CmtList = domainGraphBL.RetrievePeakComments((int)m_wavefileId, m_SpecialFFTFunction.GetHashCode());
                 }
 
-                if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.NotSet)
+                if (m_SpecialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                 {
                     // Cursors are stored separately for acceleration and velocity spectra of the
                     // same category and measurement.
                     m_GraphCursorMarker = domainGraphBL.GetGraphCursor(DomainGraphBusinessLogic.DomainGraphs.FreqDomain, DomainGraphBusinessLogic.CursorTypes.Marker_FFT_ACC, Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.CategoryID), Convert.ToInt32(m_measurementId));
                     m_GraphCursorDelta = domainGraphBL.GetGraphCursor(DomainGraphBusinessLogic.DomainGraphs.FreqDomain, DomainGraphBusinessLogic.CursorTypes.Delta_FFT_ACC, Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.CategoryID), Convert.ToInt32(m_measurementId));
                     m_GraphPeriodicCursor = domainGraphBL.GetGraphCursor(DomainGraphBusinessLogic.DomainGraphs.FreqDomain, DomainGraphBusinessLogic.CursorTypes.Periodic_FFT_ACC, Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.CategoryID), Convert.ToInt32(m_measurementId));
-                    if (Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+                    if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
                     {
                         m_GraphBearingCursor = domainGraphBL.GetGraphCursor(DomainGraphBusinessLogic.DomainGraphs.FreqDomain, DomainGraphBusinessLogic.CursorTypes.Bearing_FFT_ACC, Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.CategoryID), Convert.ToInt32(m_measurementId));
                     }
@@ -153,7 +153,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     m_GraphCursorMarker = domainGraphBL.GetGraphCursor(DomainGraphBusinessLogic.DomainGraphs.FreqDomain, DomainGraphBusinessLogic.CursorTypes.Marker_FFT_VEL, Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.CategoryID), Convert.ToInt32(m_measurementId));
                     m_GraphCursorDelta = domainGraphBL.GetGraphCursor(DomainGraphBusinessLogic.DomainGraphs.FreqDomain, DomainGraphBusinessLogic.CursorTypes.Delta_FFT_VEL, Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.CategoryID), Convert.ToInt32(m_measurementId));
                     m_GraphPeriodicCursor = domainGraphBL.GetGraphCursor(DomainGraphBusinessLogic.DomainGraphs.FreqDomain, DomainGraphBusinessLogic.CursorTypes.Periodic_FFT_VEL, Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.CategoryID), Convert.ToInt32(m_measurementId));
-                    if (Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+                    if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
                     {
                         m_GraphBearingCursor = domainGraphBL.GetGraphCursor(DomainGraphBusinessLogic.DomainGraphs.FreqDomain, DomainGraphBusinessLogic.CursorTypes.Bearing_FFT_VEL, Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.CategoryID), Convert.ToInt32(m_measurementId));
                     }

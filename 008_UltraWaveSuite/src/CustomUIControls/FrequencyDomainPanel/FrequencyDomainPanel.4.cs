@@ -9,9 +9,6 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.BusinessLogicLayer;
-using UltraWave_Suite.CommonUIControl;
-using UltraWave_Suite.CustomUIControls.LifeTileViewPanel;
 using DomainGraphBusinessLogic = UltraWave_Suite.DomainGraphs.DomainGraphBusinessLogic;
 
 namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel

@@ -10,14 +10,10 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.AnalysisEngine;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.DomainGraphs;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.PrintLibrary;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.SessionLibrary;
-using UltraWave_Suite.TreeMap;
 
 namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 {
@@ -456,7 +452,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                         this.ultraLabel_marker1_unit_Y.Text = this._ResManager.GetString("String21", BLShared.CurrentUICulture);
                     else
                     {
-                        if (this.m_SpecialFFTFunction == DomainGraphs.DomainGraphBusinessLogic.SpecialFFTFunction.VibrationAcceleration)
+                        if (this.m_SpecialFFTFunction == DomainGraphs.DomainGraphBusinessLogic.SpecialFFTFunction.None)
                             this.ultraLabel_marker1_unit_Y.Text = SensorBusinessLogic.AccelerationMeasureUnit();
                         else
                             this.ultraLabel_marker1_unit_Y.Text = SensorBusinessLogic.VelocityMeasureUnit();
@@ -481,7 +477,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                         this.ultraLabel_marker2_unit_Y.Text = this._ResManager.GetString("String21", BLShared.CurrentUICulture);
                     else
                     {
-                        if (this.m_SpecialFFTFunction == DomainGraphs.DomainGraphBusinessLogic.SpecialFFTFunction.VibrationAcceleration)
+                        if (this.m_SpecialFFTFunction == DomainGraphs.DomainGraphBusinessLogic.SpecialFFTFunction.None)
                             this.ultraLabel_marker2_unit_Y.Text = SensorBusinessLogic.AccelerationMeasureUnit();
                         else
                             this.ultraLabel_marker2_unit_Y.Text = SensorBusinessLogic.VelocityMeasureUnit();
@@ -504,7 +500,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                         this.ultraLabel_marker3_unit_Y.Text = this._ResManager.GetString("String21", BLShared.CurrentUICulture);
                     else
                     {
-                        if (this.m_SpecialFFTFunction == DomainGraphs.DomainGraphBusinessLogic.SpecialFFTFunction.VibrationAcceleration)
+                        if (this.m_SpecialFFTFunction == DomainGraphs.DomainGraphBusinessLogic.SpecialFFTFunction.None)
                             this.ultraLabel_marker3_unit_Y.Text = SensorBusinessLogic.AccelerationMeasureUnit();
                         else
                             this.ultraLabel_marker3_unit_Y.Text = SensorBusinessLogic.VelocityMeasureUnit();

@@ -47,7 +47,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 }
                 else
                 {
-                    if (this.m_SpecialFFTFunction == GSpecialFFTFunction.TimeWaveform)
+                    if (this.m_SpecialFFTFunction == DomainGraphs.DomainGraphBusinessLogic.SpecialFFTFunction.None)
                     {
                         ultraLabel_delta1_unit_Y.Text = Sensor.SensorBusinessLogic.AccelerationMeasureUnit();
                         ultraLabel_delta2_unit_Y.Text = Sensor.SensorBusinessLogic.AccelerationMeasureUnit();
@@ -274,7 +274,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             }
             else
             {
-                if (this.m_SpecialFFTFunction == GSpecialFFTFunction.TimeWaveform)
+                if (this.m_SpecialFFTFunction == DomainGraphs.DomainGraphBusinessLogic.SpecialFFTFunction.None)
                 {
                     unit = Sensor.SensorBusinessLogic.AccelerationMeasureUnit();
                 }
@@ -371,7 +371,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             }
             else
             {
-                if (this.m_SpecialFFTFunction == GSpecialFFTFunction.TimeWaveform)
+                if (this.m_SpecialFFTFunction == DomainGraphs.DomainGraphBusinessLogic.SpecialFFTFunction.None)
                 {
                     unit = Sensor.SensorBusinessLogic.AccelerationMeasureUnit();
                 }

@@ -2,8 +2,6 @@ using Gigasoft.ProEssentials;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinTabControl;
 using Npgsql;
-using GARRALIA_SharedClasses.Classes;
-using GARRALIA_SharedClasses.Serialization;
 using Starksoft.Aspen.Ssh;
 using System;
 using System.Data;
@@ -14,14 +12,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.CustomUIControls.LifeTileViewControl;
-using UltraWave_Suite.SystemMaintenance;
-using UltraWave_Suite.WindowForms;
-using WavFile;
 using Wav2Flac;
-using static UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.ZeroPaddingFactorForm;
 using Gigasoft.ProEssentials.Enums;
-using GARRALIA_SharedClasses.BackEndServices;
 
 namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 {
@@ -117,7 +109,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
                 // Non-ultrasonic rows show acceleration units only for the acceleration FFT
                 // function. Every other function falls through to velocity units.
-                if (m_SpecialFFTFunction == SpecialFFTFunction.Acceleration)
+                if (m_SpecialFFTFunction == DomainGraphs.DomainGraphBusinessLogic.SpecialFFTFunction.None)
                 {
                     this.ultraLabel_highPeak1_unit_Y.BeginInvoke(new MethodInvoker(() => { this.ultraLabel_highPeak1_unit_Y.Text = Sensor.SensorBusinessLogic.AccelerationMeasureUnit(); }));
                     this.ultraLabel_highPeak2_unit_Y.BeginInvoke(new MethodInvoker(() => { this.ultraLabel_highPeak2_unit_Y.Text = Sensor.SensorBusinessLogic.AccelerationMeasureUnit(); }));

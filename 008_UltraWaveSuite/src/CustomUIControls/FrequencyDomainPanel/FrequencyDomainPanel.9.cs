@@ -6,9 +6,6 @@ using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.DomainGraphs;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Tools;
-using UltraWave_Suite.Tools.Utility_Functions;
-using UltraWave_Suite.Units;
 using static Gigasoft.ProEssentials.Api;
 
 namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
@@ -272,7 +269,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 if (m_FrequencyUnitType != string.Empty)
                 {
                     // If FrequencyUnitType is CPM
-                    if (Convert.ToInt32(m_FrequencyUnitType) == (int)UnitType.FrequencyType.CPM)
+                    if (Convert.ToInt32(m_FrequencyUnitType) == (int)SensorBusinessLogic.FrequencyUnits.CPM)
                     {
                         // CPM means cycles per minute: a bin spacing of 0.5 Hz becomes 30 CPM, and
                         // the same factor of 60 is stored for converting other values.
@@ -338,7 +335,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     if (freqUnitType != string.Empty)
                     {
-                        if (Convert.ToInt32(freqUnitType) == (int)UnitType.FrequencyType.CPM)
+                        if (Convert.ToInt32(freqUnitType) == (int)SensorBusinessLogic.FrequencyUnits.CPM)
                         {
                             pesgo1.PeGrid.Configure.ManualMaxX = 138000;
                         }
@@ -352,7 +349,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     if (freqUnitType != string.Empty)
                     {
-                        if (Convert.ToInt32(freqUnitType) == (int)UnitType.FrequencyType.CPM)
+                        if (Convert.ToInt32(freqUnitType) == (int)SensorBusinessLogic.FrequencyUnits.CPM)
                         {
                             pesgo1.PeGrid.Configure.ManualMaxX = 60000;
                         }
@@ -366,7 +363,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     if (freqUnitType != string.Empty)
                     {
-                        if (Convert.ToInt32(freqUnitType) == (int)UnitType.FrequencyType.CPM)
+                        if (Convert.ToInt32(freqUnitType) == (int)SensorBusinessLogic.FrequencyUnits.CPM)
                         {
                             pesgo1.PeGrid.Configure.ManualMaxX = 600000;
                         }
@@ -464,7 +461,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     // For other FFT functions the Y label keeps the empty value set in
                     // CreateSimpleSGraph.
-                    if (specialFFTFunction1 == DomainGraphBusinessLogic.SpecialFFTFunction.Spectrum)
+                    if (specialFFTFunction1 == DomainGraphBusinessLogic.SpecialFFTFunction.None)
                     {
                         pesgo1.PeString.YAxisLabel = accUnitValue;
                     }

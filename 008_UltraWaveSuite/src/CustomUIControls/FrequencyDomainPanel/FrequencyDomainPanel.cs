@@ -16,19 +16,11 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
     using System.Windows.Forms;
     using UltraWave_Suite;
     using UltraWave_Suite.Bearing;
-    using UltraWave_Suite.Common;
-    using UltraWave_Suite.DataAccess;
-    using UltraWave_Suite.DataAccessInterface;
     using UltraWave_Suite.DomainGraphs;
-    using UltraWave_Suite.DomainGraphs.DomainGraphBusinessLogic;
-    using UltraWave_Suite.Filters;
-    using UltraWave_Suite.Indicators;
+    using static UltraWave_Suite.DomainGraphs.DomainGraphBusinessLogic;
     using UltraWave_Suite.LiveTileView;
     using UltraWave_Suite.Measurement;
     using UltraWave_Suite.Node;
-    using UltraWave_Suite.Resources.Language;
-    using UltraWave_Suite.TimeDomainGraph;
-    using UltraWave_Suite.WorkArea;
 
     public partial class FrequencyDomainPanel : UserControl
     {
@@ -53,10 +45,10 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
         /// <summary>
         /// The base name must match the embedded resource name exactly, including its
-        /// "customUIControls" casing, rather than the namespace of this class. A mismatch fails
+        /// "CustomUIControls" casing of the namespace it is built under. A mismatch fails
         /// only when a string is looked up, not at construction.
         /// </summary>
-        private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.customUIControls.FrequencyDomainPanel.FrequencyDomainPanelStrings", System.Reflection.Assembly.GetExecutingAssembly());
+        private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanelStrings", System.Reflection.Assembly.GetExecutingAssembly());
 
         private ResourceManager _NodeResManager = new ResourceManager("UltraWave_Suite.Node.NodeStrings", System.Reflection.Assembly.GetExecutingAssembly());
 

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Data.Odbc;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Errors;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.MeasurementParameter;
@@ -17,7 +16,6 @@ using System.Resources;
 using UltraWave_Suite.CustomUIControls.StaticTrendPanel;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Event;
-using UltraWave_Suite.User;
 using UltraWave_Suite.Narration;
 using UltraWave_Suite.Sensor;
 
@@ -56,7 +54,7 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
         private List<SysConfig> _GeneralSettings = null;
         private List<SysConfig> _GraphSettings = null;
         private MeasurementNode _MainCategory = null;
-        private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.customUIControls.StaticTrendPanel.StaticTrendStrings", Assembly.GetExecutingAssembly());
+        private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.CustomUIControls.StaticTrendPanel.StaticTrendStrings", Assembly.GetExecutingAssembly());
         private LubeBaseLineTrendDataAccess _DataAccess = new LubeBaseLineTrendDataAccess();
         private NodeBusinessLogic _NodeManager = new NodeBusinessLogic();
         private SysConfigBusinessLogic _ConfigManager = new SysConfigBusinessLogic();

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Data.Odbc;
 using System.Data;
-using UltraWave_Suite.Errors;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Event;
 using UltraWave_Suite.Sensor;
@@ -16,7 +15,6 @@ using System.Resources;
 using UltraWave_Suite.Base_Classes;
 using System.Windows.Forms;
 using UltraWave_Suite.Lube;
-using UltraWave_Suite.lubesense.NDriveControl;
 using UltraWave_Suite.CustomUIControls.StaticTrendPanel;
 
 namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
@@ -100,7 +98,7 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
             }
             else
             {
-                UltrasoundDataCollection=_MeasureManager.RetrieveUltrasoundExtendedMeasurements(FilterCondition, false).ToList();            
+                UltrasoundDataCollection=_MeasureManager.RetrieveUltrasoundExtendedMeasurements(FilterCondition, false).ToList<BasicMeasurement>();            
             }
 
             //Adding obligatory columns

@@ -24,7 +24,7 @@ namespace UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel
     {
         private List<SysConfig> _GeneralSettings;
         private List<SysConfig> _GraphSettings;
-        private System.Resources.ResourceManager _ResManager = new System.Resources.ResourceManager("UltraWave_Suite.customUIControls.StaticTrendPanel.StaticTrendStrings",
+        private System.Resources.ResourceManager _ResManager = new System.Resources.ResourceManager("UltraWave_Suite.CustomUIControls.StaticTrendPanel.StaticTrendStrings",
             System.Reflection.Assembly.GetExecutingAssembly());
         private SysConfigBusinessLogic _ConfigManager = new SysConfigBusinessLogic();
         private LubeStatusTrendDataAccess _DataAccess = new LubeStatusTrendDataAccess();

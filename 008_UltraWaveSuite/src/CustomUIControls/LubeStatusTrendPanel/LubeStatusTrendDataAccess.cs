@@ -120,11 +120,11 @@ namespace UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel
             // For example, lubrication_success and Optimal_Lubrication both count as optimal.
             double optimal = measurements.Where(bm =>
             bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_success
-            || bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.Optimal_Lubrication).Count();
+            || bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_successf).Count();
 
             double overLubricated = measurements.Where(bm =>
                 bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.overLubricated
-                || bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.Over_Lubrication).Count();
+                || bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.overLubricatedf).Count();
 
             double bearingFailure = measurements.Where(bm =>
                 bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.bearing_failure).Count();
@@ -134,7 +134,7 @@ namespace UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel
 
             double failedLubrication = measurements.Where(bm =>
                 bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_failure
-                || bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.Failure).Count();
+                || bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_failuref).Count();
 
             double abortedProcess = measurements.Where(bm =>
                 bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.process_aborted).Count();

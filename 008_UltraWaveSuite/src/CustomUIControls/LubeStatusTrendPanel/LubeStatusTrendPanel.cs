@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using UltraWave_Suite.Alarm.AlarmBusinessLogic;
+using static UltraWave_Suite.Alarm.AlarmBusinessLogic;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.CustomUIControls.MatrixPanel;
 using UltraWave_Suite.CustomUIControls.StaticTrendPanel;

@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
-using UltraWave_Suite.Alarm.AlarmBusinessLogic;
+using static UltraWave_Suite.Alarm.AlarmBusinessLogic;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Configure.GroupManager;
 using Gigasoft.ProEssentials.Enums;
 
 namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel

@@ -4,9 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using UltraWave_Suite.Databases;
-using UltraWave_Suite.GraphingEngine;
 using UltraWave_Suite.Alarm;
+using SDTException = UltraWave_Suite.Base_Classes.SDTException;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.SystemConfig;
@@ -78,7 +77,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     if (overlayResult != null)
                     {
                         //Vibration and LubeSense sensor overlay graph layers.
-                        if ((overlayCategory.CategoryDetail.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Bearing && overlayCategory.CategoryDetail.IsLubrication == false) ||
+                        if ((overlayCategory.CategoryDetail.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic && overlayCategory.CategoryDetail.IsLubrication == false) ||
                             overlayCategory.CategoryDetail.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Acoustic_Basic)
                         {
                             //Check if each field's y-axis can be viewed
@@ -380,7 +379,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                         //Check for LubeSense category is now. Not relying on alarm
                         //Add Lubesense layers.
-                        if (overlayCategory.CategoryDetail.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Bearing && overlayCategory.CategoryDetail.IsLubrication == true)
+                        if (overlayCategory.CategoryDetail.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic && overlayCategory.CategoryDetail.IsLubrication == true)
                         {
                             // LubeSense curves reuse the ultrasound trigger fields, column names
                             // and key suffixes, adding only GreaseQty. With synchronisation on, a

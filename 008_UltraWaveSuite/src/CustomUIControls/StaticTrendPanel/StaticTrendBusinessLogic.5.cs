@@ -6,7 +6,6 @@ using System.Data;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Measurement.MeasurementReadings;
 
 #region UltraWave namespaces
 using UltraWave_Suite.Alarm;

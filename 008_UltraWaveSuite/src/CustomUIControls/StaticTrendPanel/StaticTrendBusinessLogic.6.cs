@@ -7,11 +7,8 @@ using UltraWave_Suite.Node;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.WaveTrendPath;
-using UltraWave_Suite.MeasurementPoint;
 using System.Resources;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.UnitConverter;
 using UltraWave_Suite.Event;
 
 

@@ -11,23 +11,13 @@ using System.Text;
 using UltraWave_Suite.Sensor;
 
 using UltraWave_Suite.Device;
-using UltraWave_Suite.CustomUIControls.WaterfallChartPanel;
 
-using UltraWave_Suite.Report;
-using UltraWave_Suite.User;
-using UltraWave_Suite.Shift;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Hierarchy;
 using UltraWave_Suite.Event;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Journey;
 using UltraWave_Suite.Location;
-using UltraWave_Suite.DbConnection;
 using Npgsql;
-using UltraWave_Suite.Blacklist;
-using UltraWave_Suite.History;
-using UltraWave_Suite.RMS;
 
 #endregion
 

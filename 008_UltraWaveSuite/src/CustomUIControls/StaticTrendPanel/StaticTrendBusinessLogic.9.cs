@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Data;
 using System.Resources;
-using starksoft.Cryptography.OpenPGP;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Base_Classes;

@@ -12,7 +12,6 @@ using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Event;
 using UltraWave_Suite.Views.TreeView;
-using MyCore;
 
 namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 {
@@ -81,7 +80,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
         /// The resource base name is case-sensitive. If it does not match the embedded resource,
         /// lookups fail at the time of use, not when the object is constructed.
         /// </summary>
-        ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.customUIControls.StaticTrendPanel.StaticTrendStrings",
+        ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.CustomUIControls.StaticTrendPanel.StaticTrendStrings",
                                                               Assembly.GetExecutingAssembly());
 
         public void ResetDates()

@@ -27,7 +27,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
     private string m_wavFileName = string.Empty;
     private List<MultiAxisSubset> m_MultiAxisSubsetList = new();
     private List<Curve> _sortedCurveList;
-    private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.customUIControls.StaticTrendPanel.StaticTrendStrings", System.Reflection.Assembly.GetExecutingAssembly());
+    private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.CustomUIControls.StaticTrendPanel.StaticTrendStrings", System.Reflection.Assembly.GetExecutingAssembly());
     #endregion
 
     #region Constructor
@@ -93,7 +93,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
     {
       if (_GraphManager.VerifyMeasurementNodes())
       {
-        _GraphManager.LoadGraph(false,true);
+        _GraphManager.LoadGraph(false,true, null);
       }
       else
       {

@@ -8,40 +8,18 @@ using System.Windows.Forms;
 using System.Resources;
 using Infragistics.Win.UltraWinDataSource;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.PeakDetector;
-using UltraWave_Suite.PerformingCalc;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Preference;
-using UltraWave_Suite.SimpleMessageModule;
-using UltraWave_Suite.SetSpeedRatio;
-using UltraWave_Suite.NewMeasurementProcessor;
-using UltraWave_Suite.HeterodyneModule;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.BearingDefect;
 using UltraWave_Suite.Login;
 using NAudio.Wave;
-using UltraWave_Suite.CustomUIControls.CustomProgressBar;
-using UltraWave_Suite.CustomUIControls.WaveFormFilter;
-using UltraWave_Suite.CustomUIControls.AddInformation;
-using UltraWave_Suite.UltraWave_Records;
 using UltraWave_Suite.DomainGraphs;
-using UltraWave_Suite.DialogForAnalyzes;
-using UltraWave_Suite.Interfaces;
-using UltraWave_Suite.SaveMeasurementModule.SimplifiedSaveMeasurementPanel;
 using UltraWave_Suite.LiveTileView;
-using UltraWave_Suite.OptimisationModule;
-using UltraWave_Suite.InterfaceAPI;
-using UltraWave_Suite.CustomUIControls.WaveFormFilter.Controls.PresetsFilters;
-using Benchmark;
 
 // Feature: Import from mda files
-using UltraWave_Suite.UltraWave_Records.ImportExport;
 //Feature : Wave file import
 using Starksoft.Aspen.Flac;
 using System.IO;
-using UltraWave_Suite.Base_Features.Log;
 using System.Reflection;
-using UltraWave_Suite.Measurement.MeasurementData;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 {

@@ -11,7 +11,7 @@ using System.Resources;
 using System.Drawing;
 
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Base_Classes.License;
+using CheckInstall.Base_Classes.License;
 using UltraWave_Suite.Measurement;
 using System.ComponentModel;
 using CursorSubTypes = UltraWave_Suite.DomainGraphs.DomainGraphBusinessLogic.CursorSubTypes;

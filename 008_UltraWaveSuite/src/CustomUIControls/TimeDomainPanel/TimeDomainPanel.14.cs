@@ -15,33 +15,10 @@ using Infragistics.Win.UltraWinExplorerBar;
 using Gigasoft.ProEssentials.Enums;
 using UltraWave_Suite.Base_Classes;
 using Npgsql;
-using PI_Controls;
-using UltraWave_Suite.Configuration;
-using UltraWave_Suite.Configure.GroupManager;
-using UltraWave_Suite.CustomUIControls.Miscellaneous;
-using UltraWave_Suite.CustomUIControls.MyExplorerBar;
-using UltraWave_Suite.CustomUIControls.StaticTrend;
 using UltraWave_Suite.CustomUIControls.StaticTrendPanel;
-using UltraWave_Suite.CustomUIControls.Toolbar;
-using UltraWave_Suite.CustomUIControls.TrendDialog;
-using UltraWave_Suite.CustomUIControls.ViewAlarmsPanel;
-using UltraWave_Suite.CustomUIControls.ViewIndicatorsPanel;
-using UltraWave_Suite.DatabaseProxy;
-using UltraWave_Suite.Fourier;
-using UltraWave_Suite.UltraTrend.DisplayPanel;
-using UltraWave_Suite.Plugins;
-using UltraWave_Suite.Plugins.Devices;
-using UltraWave_Suite.UltraTrend;
-using UltraWave_Suite.UltraTrend.TrendMenu;
-using UltraWave_Suite.Utility;
 using NAudio.Wave;
-using UltraWave_Suite.Generic_Data_Display.ToolbarBL;
-using UltraWave_Suite.Alarm.AlarmBusinessLogic;
-using UltraWave_Suite.TimeDomain;
-using UltraWave_Suite.SDT600a;
+using static UltraWave_Suite.Alarm.AlarmBusinessLogic;
 using USDT = SDT.SharedClasses.Datastream.Time;
-using WavFileUtil = Wav2Flac.WavFileUtil;
-using UltraWave_Suite.Generic_Data_Display;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 {

@@ -8,11 +8,9 @@ using System.Linq;
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
 using Gigasoft.ProEssentials.EventArg;
-using Gigasoft.ProEssentials.Api;
+using static Gigasoft.ProEssentials.Api;
 using System.Runtime.ConstrainedExecution;
-using PortController;
 using CrystalDecisions.Shared;
-using ControlGARRALIA;
 using WebserviceInterface;
 using Npgsql;
 using UltraWave_Suite.Base_Classes;
@@ -23,7 +21,6 @@ using NAudio;
 using NAudio.Wave;
 using UltraWave_Suite.Measurement;
 using System.ComponentModel.Design;
-using WavFilesControl;
 
 
 #region Sample player / Series Extraction

@@ -1,4 +1,3 @@
-using Automations;
 using Gigasoft.ProEssentials;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
@@ -533,7 +532,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 // Any failure is both shown to the user and written to the log, and the cursors
                 // stay where the failed step left them.
                 MessageBox.Show(ex.Message, _ResManager.GetString("String1", BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                UltraWave_Suite.Base_Classes.Log.Instance.LogMsg(ex.Message, UltraWave_Suite.Base_Classes.Log.Level.Error);
+                Log.Instance.LogMsg(ex.Message, Log.Level.Error);
             }
         }
         #endregion

@@ -7,9 +7,6 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Dialogs;
-using GARRALIA.SharedClassesWS;
-using UltraWave_Suite.CustomUIControls.AcquisitionPanel;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 {

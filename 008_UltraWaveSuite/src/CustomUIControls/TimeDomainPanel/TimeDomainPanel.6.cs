@@ -7,16 +7,14 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 using System.Linq;
 using System.Text;
-using Gigasoft.ProEssentials.Api;
+using static Gigasoft.ProEssentials.Api;
 using System.Windows.Forms;
 
 using GARRALIA.SharedClasses;
 using GARRALIA.SharedClasses.Entities;
 using UltraWave_Suite.Base_Classes;
 using System.Reflection;
-using UltraWave_Suite.Data_Management_Modules.Database_Management;
 using System.Numerics;
-using UltraWave_Suite.UI_Modules.Tree_Management;
 using System.IO.Ports;
 using GARRALIA2xxDriverInstallation.Shared;
 using GARRALIA2xxDriverInstallation;
@@ -24,9 +22,6 @@ using System.Reflection.Emit;
 using Infragistics.Win.UltraWinDock;
 using FSM.DotNetSSH;
 using static System.Collections.Specialized.BitVector32;
-using UltraWave_Suite.Adding_Components_Modules.Diagnostics;
-using UltraWave_Suite.UI_Modules.Tree_Management.Nodes;
-using Clearcove.Windows;
 using System.Security.Policy;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel

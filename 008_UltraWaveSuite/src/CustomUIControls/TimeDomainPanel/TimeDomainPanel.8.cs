@@ -9,26 +9,13 @@ using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Bearing;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.SharedEnums;
-using UltraWave_Suite.DataManager;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Preferences;
 using UltraWave_Suite.Properties;
-using UltraWave_Suite.VelocityCollector.Main;
-using UltraWave_Suite.Ultrasonic_Sensors;
 using Infragistics.Win.UltraWinEditors;
 using System.Resources;
-using UltraWave_Suite.Accelerometer;
 using Gigasoft.ProEssentials;
 using System.Data;
-using UltraWave_Suite.Base_Classes.ShowFilteredBearingGraphsBL;
-using UltraWave_Suite.PrecisionBalancing.Core.GraphPanel;
-using UltraWave_Suite.PrecisionBalancing.Core.BusinessLogic;
-using UltraWave_Suite.CalculationEngine.Main;
 using Npgsql;
-using Ultrawave.PrecisionBearing.BusinessLogic;
-using UltrawavePrecisionBearing.BusinessLogic;
-using Ultrawave.TriLogger;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 {

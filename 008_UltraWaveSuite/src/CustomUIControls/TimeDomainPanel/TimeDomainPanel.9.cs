@@ -365,10 +365,10 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                     else
                     {
                         //Calculate in g
-                        a_rms = MeasurementBusinessLogic.ConvertAccelerationValue(Sum);
-                        a_peak = MeasurementBusinessLogic.ConvertAccelerationValue(m_PeakMax);
+                        a_rms = MeasurementBusinessLogic.ConvertAccelerationValue(Sum, false);
+                        a_peak = MeasurementBusinessLogic.ConvertAccelerationValue(m_PeakMax, false);
                         v_rms = V_TestSum*9.81*1000;//mulitply by gravity and to convert in mm/s
-                        v_rms = MeasurementBusinessLogic.ConvertVelocityValue(v_rms);
+                        v_rms = MeasurementBusinessLogic.ConvertVelocityValue(v_rms, false);
                         UpdateIndicatorValues(a_rms, a_peak, CrestFactor(a_rms, a_peak), v_rms);
                     }
                     LoadTimeDomain(MyYData, MyXData, m_dynamicMeasurementNode);

@@ -13,24 +13,19 @@ using Gigasoft.ProEssentials.Enums;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.CustomUIControls.GraphSettings;
 using UltraWave_Suite.DomainGraphs;
-using UltraWave_Suite.Error_LogFile_Dump;
 using UltraWave_Suite.LiveTileView;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Reports.ReportBusinessLogic;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.TimeManagement;
 using static Gigasoft.ProEssentials.Pesgo;
 using static UltraWave_Suite.CustomUIControls.GraphSettings.GraphSetting;
 using static UltraWave_Suite.DomainGraphs.DomainGraphBusinessLogic;
-using static UltraWave_Suite.Reports.ReportBusinessLogic.ReportBusinessLogic;
+using static UltraWave_Suite.Reports.ReportBusinessLogic;
 using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
-using UltraWave_Suite.FreqDomainPanel;
-using UltraWave_Suite.Safety_And_Security;
 using UltraWave_Suite.Bearing;
 using FSM.DotNetSSH;
 using System.Text;
-using UltraWave_Suite.Audio;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 {
@@ -397,14 +392,14 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             m_unsavedModifiedTimeSignal = false;
             m_dynamicMeasurementNode = dynamicMeasurementNode;
 
-            if (Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+            if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
             {
                 if (m_dynamicMeasurementNode.CategoryDetail.BearingFaultFreqID != null)
                 {
                     m_bearing = BearingBusinessLogic.GetBearing(Convert.ToInt32(m_dynamicMeasurementNode.CategoryDetail.BearingFaultFreqID));
                 }
             }
-            if (Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+            if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
             {
                 foreach (var item in tsBearing.DropDownItems)
                 {
@@ -454,7 +449,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 
                 // Without the bearing database option, saved bearing cursors are not loaded and
                 // any left over from a previous measurement are cleared.
-                if (Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+                if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
                 {
                     m_GraphBearingCursor = domainGraph.GetGraphCursor(DomainGraphBusinessLogic.DomainGraphs.TimeDomain, CursorTypes.Bearing_TWF, Convert.ToInt32(m_WaveFile.CategoryID), Convert.ToInt32(m_WaveFile.MeasurementID));
                 }

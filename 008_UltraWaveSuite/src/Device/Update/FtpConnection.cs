@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Postgres;
+using UltraWave_Suite.Device.Synchronisation;
 
 
 using Starksoft.Aspen.Ftps;

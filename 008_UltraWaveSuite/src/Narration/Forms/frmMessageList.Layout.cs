@@ -14,7 +14,6 @@ namespace UltraWave_Suite.Narration.Forms
     using System.Windows.Forms;
     using UltraWave_Suite.Base_Classes;
     using UltraWave_Suite.Database;
-    using UltraWave_Suite.Enums;
     using UltraWave_Suite.Properties;
 
     /// <summary>

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using UltraWave_Suite.Views.Node;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.TimeManagement;
+using UltraWave_Suite.Node.ToDoList;
 using UltraWave_Suite.SurveyList;
 using UltraWave_Suite.Login;
 
@@ -141,7 +142,7 @@ namespace UltraWave_Suite.Node.Forms
             {
                 // Find the scheduled...
                 frmToDoList frm = new frmToDoList(_ToDoList.ToDoList.FindAll(delegate(ToDoListView t) { return t.MissedMeasurement == false; }),
-                                                    ToDoListBusinessLogic.TodoPeriods.Current_Day);
+                                                    TimeManagement.ToDoListBusinessLogic.TodoPeriods.Current_Day);
                 frm.ShowDialog();
             }
         }
@@ -172,7 +173,7 @@ namespace UltraWave_Suite.Node.Forms
             {
                 // Find the Missed...
                 frmToDoList frm = new frmToDoList(_ToDoList.ToDoList.FindAll(delegate(ToDoListView t) { return t.MissedMeasurement == true; }),
-                                                    ToDoListBusinessLogic.TodoPeriods.Missed_Measurement);
+                                                    TimeManagement.ToDoListBusinessLogic.TodoPeriods.Missed_Measurement);
                 frm.ShowDialog();
             }
 

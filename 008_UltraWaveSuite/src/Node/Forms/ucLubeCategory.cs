@@ -77,7 +77,7 @@ namespace UltraWave_Suite.Node.Forms
             ucReplenishment.DataSource = _replenishmentList;
             ucReplenishment.SelectedIndex = 0;
 
-            if (!Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+            if (!CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
             {
                 // The resource text holds literal backslash-n pairs, so they are replaced with
                 // real line breaks.
@@ -371,7 +371,7 @@ namespace UltraWave_Suite.Node.Forms
                 m_OnBearingChange?.Invoke(null);
 
                 //check if fault frequency is syncrhonized
-                if (Base_Classes.License.LicenseLogic.p_BearingDatabaseOption && LinkedBearingFaultFreqTxt.Tag != null && !Bearing.BearingBusinessLogic.IsBearingReferenceEquivalent(bearing.Reference, (LinkedBearingFaultFreqTxt.Tag as Bearing.Bearing).Reference))
+                if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption && LinkedBearingFaultFreqTxt.Tag != null && !Bearing.BearingBusinessLogic.IsBearingReferenceEquivalent(bearing.Reference, (LinkedBearingFaultFreqTxt.Tag as Bearing.Bearing).Reference))
                 {
                     SetBearingSyncError();
                 }
@@ -433,7 +433,7 @@ namespace UltraWave_Suite.Node.Forms
             }
             else if (Convert.ToInt16(e.Button.Tag) == 3)
             {
-                if (Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+                if (CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
                 {
                     LinkedBearingFaultFreqTxt.ResetText();
                     LinkedBearingFaultFreqTxt.Tag = null;
@@ -450,7 +450,7 @@ namespace UltraWave_Suite.Node.Forms
 
         private void SelectLinkedBearingFreq()
         {
-            if (!Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
+            if (!CheckInstall.Base_Classes.License.LicenseLogic.p_BearingDatabaseOption)
             {
                 MessageBox.Show(_ResManager.GetString("String118", Base_Classes.BLShared.CurrentUICulture).Replace("\\n", "\n") + Environment.NewLine + _ResManager.GetString("String119", Base_Classes.BLShared.CurrentUICulture).Replace("\\n", "\n"), _ResManager.GetString("String101", Base_Classes.BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
                 return;

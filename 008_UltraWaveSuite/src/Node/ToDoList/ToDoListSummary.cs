@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using UltraWave_Suite.Views.Node;
-using static UltraWave_Suite.Node.ToDoListBusinessLogic;
 
 namespace UltraWave_Suite.Node.ToDoList
 {
@@ -9,7 +8,7 @@ namespace UltraWave_Suite.Node.ToDoList
     /// Runs the today-plus-overdue to-do query on a background thread and keeps count of missed and
     /// scheduled items.
     /// </summary>
-    public class ToDoListSummary
+    public partial class ToDoListSummary
     {
         private BackgroundWorker _bgrndRetrieveToDoList = new BackgroundWorker();
         private List<ToDoListView> m_ToDoList = null;
@@ -71,7 +70,7 @@ namespace UltraWave_Suite.Node.ToDoList
 
         private void _bgrndRetrieveToDoList_DoWork(object sender, DoWorkEventArgs e)
         {
-            e.Result = ToDoListBusinessLogic.RetrieveToDoList(ToDoListBusinessLogic.TodoPeriods.Current_Day, true);
+            e.Result = TimeManagement.ToDoListBusinessLogic.RetrieveToDoList(TimeManagement.ToDoListBusinessLogic.TodoPeriods.Current_Day, true, null, null);
         }
 
         public int NbScheduled { get { return m_NbScheduled; } }

@@ -18,7 +18,6 @@ using UltraWave_Suite.Node;
 using UltraWave_Suite.Grease;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Lube;
-using UltraWave_Suite.Utility;
 using UltraWave_Suite.GreaseGun;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.SystemImage;
@@ -737,10 +736,10 @@ namespace UltraWave_Suite.Reports.AssetCondition
                 double? _Hihi = null;
                 double? _Hi = null;
                 _MeasurementManager.RetrieveLastMeasurementValue(_Alarm.TriggerField, out _Hihi, out _Hi);
-                if (_Alarm.TriggerField == UltraWave_Suite.Alarm.AlarmBusinessLogic.FieldsOnTrigger.RMS ||
+                if (_Alarm.TriggerField == UltraWave_Suite.Alarm.AlarmBusinessLogic.FieldsOnTrigger.USRMS ||
                     _Alarm.TriggerField == UltraWave_Suite.Alarm.AlarmBusinessLogic.FieldsOnTrigger.RMSAcceleration)
                 {
-                    if (_Alarm.TriggerField == UltraWave_Suite.Alarm.AlarmBusinessLogic.FieldsOnTrigger.RMS)
+                    if (_Alarm.TriggerField == UltraWave_Suite.Alarm.AlarmBusinessLogic.FieldsOnTrigger.USRMS)
                     {
                         _US = _ResManagerAlarmStrings.GetString("String10", BLShared.CurrentUICulture) + ": " + _Alarm.GetReportString(_Hihi, _Hi);
                     }
@@ -1610,7 +1609,7 @@ namespace UltraWave_Suite.Reports.AssetCondition
             
             _Report.SetParameterValue("Inspector", _Inspector);
             _Report.SetParameterValue("InspectorCertification", _Certification);
-            _Report.SetParameterValue("UAS3Serial", Base_Classes.License.LicenseLogic.p_LicenseNumber);
+            _Report.SetParameterValue("UAS3Serial", CheckInstall.Base_Classes.License.LicenseLogic.p_LicenseNumber);
 
             // The summary subreport gets its own title, String68.
             _Report.SetParameterValue("SummaryReportTitle", _ResManager.GetString("String68", BLShared.CurrentUICulture), _Report.Subreports[0].Name);
@@ -1647,7 +1646,7 @@ namespace UltraWave_Suite.Reports.AssetCondition
             }
             _Report.SetParameterValue("Inspector", _Inspector, _Report.Subreports[0].Name);
             _Report.SetParameterValue("InspectorCertification", _Certification, _Report.Subreports[0].Name);
-            _Report.SetParameterValue("UAS3Serial", Base_Classes.License.LicenseLogic.p_LicenseNumber, _Report.Subreports[0].Name);
+            _Report.SetParameterValue("UAS3Serial", CheckInstall.Base_Classes.License.LicenseLogic.p_LicenseNumber, _Report.Subreports[0].Name);
         }
 
         private void BackgroundPrepareData_DoWork(object sender, DoWorkEventArgs e)

@@ -6,8 +6,6 @@ using System.Linq;
 
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Persistency.Facade;
-using UltraWave_Suite.Persistency.Model.Entities;
 using UltraWave_Suite.Persistency.Model.Filters;
 
 

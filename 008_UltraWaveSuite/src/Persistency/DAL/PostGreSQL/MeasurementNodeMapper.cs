@@ -63,7 +63,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             MeasurementNode node = null;
 
             //Increment depth of call
-            Persistency.PersistenceFacade.GetInstance.CallDepth++;
+            Persistency.DAL.PersistenceFacade.GetInstance.CallDepth++;
 
             //Query to execute               -  measurement nodes only                                using TreeNodeTypes.Category.GetHashCode()
             string query = string.Format("select * from {0} where node_key={1} and active=true;", m_tableName, (int) NodeBusinessLogic.TreeNodeTypes.Category);
@@ -106,7 +106,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 // CallDepth was raised on entry. Reading deeper levels is not supported, so a
                 // facade configured with a LazynessLevel above the current depth makes this call
                 // fail after the rows have been read and cached.
-                if (Persistency.PersistenceFacade.GetInstance.CallDepth < PersistenceFacade.GetInstance.LazynessLevel)
+                if (Persistency.DAL.PersistenceFacade.GetInstance.CallDepth < PersistenceFacade.GetInstance.LazynessLevel)
                 {
                     throw new Exception("Get MeasurementNode with lazyness level >0 is not implemented.");
                 }
@@ -121,7 +121,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 if (dr != null) { dr.Close(); }
                 // The decrement sits in finally so CallDepth stays balanced even when the read or
                 // the lazyness check throws.
-                Persistency.PersistenceFacade.GetInstance.CallDepth--;
+                Persistency.DAL.PersistenceFacade.GetInstance.CallDepth--;
             }
             return nodesList;
         }
@@ -288,7 +288,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             bool whereIsSpecified = false;
 
             //Increment depth of call
-            Persistency.PersistenceFacade.GetInstance.CallDepth++;
+            Persistency.DAL.PersistenceFacade.GetInstance.CallDepth++;
 
             //Extract MeasurementNode entity from passed objec
             MeasurementNode mNodeEnt = entity as MeasurementNode;
@@ -429,7 +429,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
 
                 }
                 dr.Close();
-                if (Persistency.PersistenceFacade.GetInstance.CallDepth < PersistenceFacade.GetInstance.LazynessLevel)
+                if (Persistency.DAL.PersistenceFacade.GetInstance.CallDepth < PersistenceFacade.GetInstance.LazynessLevel)
                 {
                     throw new Exception("Get MeasurementNode with lazyness level >0 is not implemented.");
                 }
@@ -442,7 +442,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             finally
             {
                 if (dr != null) { dr.Close(); }
-                Persistency.PersistenceFacade.GetInstance.CallDepth--;
+                Persistency.DAL.PersistenceFacade.GetInstance.CallDepth--;
             }
             return nodesList;
         }
@@ -460,7 +460,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             bool exist = false;
 
             //Increment depth of call
-            Persistency.PersistenceFacade.GetInstance.CallDepth++;
+            Persistency.DAL.PersistenceFacade.GetInstance.CallDepth++;
 
             //Query stmnt to execute
             string query = string.Format("select node_id from {0} where uid='{1}';", m_tableName, uid);
@@ -472,7 +472,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 exist = dr.Read();
 
                 dr.Close();
-                if (Persistency.PersistenceFacade.GetInstance.CallDepth < PersistenceFacade.GetInstance.LazynessLevel)
+                if (Persistency.DAL.PersistenceFacade.GetInstance.CallDepth < PersistenceFacade.GetInstance.LazynessLevel)
                 {
                     throw new Exception("Get TreeNode with lazyness level >0 is not implemented.");
                 }
@@ -484,7 +484,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             finally
             {
                 if (dr != null) { dr.Close(); }
-                Persistency.PersistenceFacade.GetInstance.CallDepth--;
+                Persistency.DAL.PersistenceFacade.GetInstance.CallDepth--;
             }
 
             return exist;
@@ -501,7 +501,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             int RecNum = 0;
 
             //Increment depth of call
-            Persistency.PersistenceFacade.GetInstance.CallDepth++;
+            Persistency.DAL.PersistenceFacade.GetInstance.CallDepth++;
 
             //Query stmnt to execute
             string query = string.Format("select * from {0} where uid='{1}';", m_tableName, guid);
@@ -524,7 +524,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                     RecNum += 1;
                 }
                 dr.Close();
-                if (Persistency.PersistenceFacade.GetInstance.CallDepth < PersistenceFacade.GetInstance.LazynessLevel)
+                if (Persistency.DAL.PersistenceFacade.GetInstance.CallDepth < PersistenceFacade.GetInstance.LazynessLevel)
                 {
                     throw new Exception("Get MeasurementNode with lazyness level >0 is not implemented.");
                 }
@@ -537,7 +537,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             finally
             {
                 if (dr != null) { dr.Close(); }
-                Persistency.PersistenceFacade.GetInstance.CallDepth--;
+                Persistency.DAL.PersistenceFacade.GetInstance.CallDepth--;
             }
 
             // This check runs after the reader is closed. ent holds the last row read, so the

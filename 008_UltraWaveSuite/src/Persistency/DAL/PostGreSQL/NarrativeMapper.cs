@@ -42,7 +42,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             string retStr = String.Format("select * from {0} where active=true;", m_tableName);
             try
             {
-                iReader = m_dataAccess.ExecuteReader(retStr, isPostGreSQL: true);
+                iReader = m_dataAccess.ExecuteReader(retStr, true);
                 while (iReader.Read())
                 {
                     myObject = new Narrative();
@@ -250,7 +250,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
 
             try
             {
-                iReader = m_dataAccess.ExecuteReader(retStr, isPostGreSQL: true);
+                iReader = m_dataAccess.ExecuteReader(retStr, true);
                 while (iReader.Read())
                 {
                     myObject = new Narrative();
@@ -302,7 +302,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             string retStr = String.Format("select nar_id from {0} where uid='{1}';", m_tableName, uid);
             try
             {
-                iReader = m_dataAccess.ExecuteReader(retStr, isPostGreSQL: true);
+                iReader = m_dataAccess.ExecuteReader(retStr, true);
                 // One row is enough to decide existence; further rows with the same uid are not
                 // counted.
                 exist = iReader.Read();
@@ -335,7 +335,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             string retStr = String.Format("select * from {0} where uid='{1}';", m_tableName, guid);
             try
             {
-                iReader = m_dataAccess.ExecuteReader(retStr, isPostGreSQL: true);
+                iReader = m_dataAccess.ExecuteReader(retStr, true);
                 while (iReader.Read())
                 {
                     myObject = new Narrative();
@@ -408,7 +408,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 {
                     myQuery = "insert into {0} ( nar_message, uid, active, nar_order, nar_number, nar_is_device_message) values ('{1}','{2}',{3}, {4}, {5},{6});";
                     myQuery = String.Format(myQuery, m_tableName, myObject.m_message.Replace("'", "''"), myObject.m_guid, myObject.m_isActive, myObject.m_order, myObject.m_number, myObject.m_is_device_message);
-                    m_dataAccess.ExecuteNonQuery(myQuery, isPostGreSQL: true);
+                    m_dataAccess.ExecuteNonQuery(myQuery, false);
 
                     // Get inserted record
                     Narrative myRec = (Narrative)this.Get(myObject.m_guid);
@@ -433,7 +433,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                     // and nar_is_device_message keep the values stored at insert time.
                     myQuery = "update {0} set nar_message='{1}', active={2} where uid='{3}';";
                     myQuery = String.Format(myQuery, m_tableName, myObject.m_message.Replace("'", "''"), myObject.m_isActive, myObject.m_guid);
-                    m_dataAccess.ExecuteNonQuery(myQuery, isPostGreSQL: true);
+                    m_dataAccess.ExecuteNonQuery(myQuery, false);
 
                     // Backup value into cache list
                     if (cacheList.ContainsKey(myObject.m_guid.ToString()))
@@ -474,7 +474,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 try
                 {
                     myQuery = String.Format("delete from {0} where uid ='{1}'", m_tableName, myObject.m_guid);
-                    m_dataAccess.ExecuteNonQuery(myQuery, isPostGreSQL: true);
+                    m_dataAccess.ExecuteNonQuery(myQuery, false);
 
                     // Remove value from cache list
                     if (cacheList.ContainsKey(myObject.m_guid.ToString()))
@@ -490,7 +490,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 try
                 {
                     myQuery = String.Format("update {0} set active={1} where uid='{2}'", m_tableName, false, myObject.m_guid);
-                    m_dataAccess.ExecuteNonQuery(myQuery, isPostGreSQL: true);
+                    m_dataAccess.ExecuteNonQuery(myQuery, false);
 
                     // Remove value from cache list
                     if (cacheList.ContainsKey(myObject.m_guid.ToString()))
@@ -560,7 +560,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                           "WITH (OIDS=FALSE);" +
                           String.Format("ALTER TABLE {0} OWNER TO postgres;", m_tableName);
 
-                m_dataAccess.ExecuteNonQuery(createTable, isPostGreSQL: true);
+                m_dataAccess.ExecuteNonQuery(createTable, false);
             }
             catch (Exception ex)
             {
@@ -578,7 +578,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 dropTable = String.Format("DROP TABLE IF EXISTS {0};", m_tableName);
                 dropTable += String.Format("DROP SEQUENCE IF EXISTS {0};", m_sequenceName);
 
-                m_dataAccess.ExecuteNonQuery(dropTable, isPostGreSQL: true);
+                m_dataAccess.ExecuteNonQuery(dropTable, false);
             }
             catch (Exception ex)
             {

@@ -1,26 +1,23 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RentaZo.Common;
-using RentaZo.Database;
+using UltraWave_Suite.Database;
 using System.Data;
-using RentaZo.BackupRestore.Classes.SERIALIZATION;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTree;
 using SDT.SharedClasses;
 using System.Xml.Serialization;
-using RentaZo.Node;
-using RentaZo.Location;
-using RentaZo.Asset;
-using RentaZo.POM;
-using RentaZo.Sensor;
-using RentaZo.Measurement;
-using RentaZo.Operator;
+using UltraWave_Suite.Node;
+using UltraWave_Suite.Location;
+using UltraWave_Suite.Asset;
+using UltraWave_Suite.Sensor;
+using UltraWave_Suite.Measurement;
+using UltraWave_Suite.Operator;
 using SDT.SharedClasses.ICP;
-using RentaZo.Alarm;
+using UltraWave_Suite.Alarm;
 using System.Windows.Forms;
 
-namespace RentaZo.BackupRestore.UAS4
+namespace UltraWave_Suite.BackupRestore.UAS4
 {
     public class UAS4Data
     {
@@ -418,9 +415,9 @@ namespace RentaZo.BackupRestore.UAS4
                 // peak.
                 if (SensorsParameters340BusinessLogic.IsSensorUS(pmd.hardid))
                 {
-                    Alarm.Alarm _AlarmRMS = BuildDynamicAlarm(pmd, AlarmBusinessLogic.FieldsOnTrigger.USRMS, _ListAbs, _ListSafe, _ListRel);
-                    Alarm.Alarm _AlarmMaxRMS = BuildDynamicAlarm(pmd, AlarmBusinessLogic.FieldsOnTrigger.USMaxRMS, _ListAbs, _ListSafe, _ListRel);
-                    Alarm.Alarm _AlarmPeak = BuildDynamicAlarm(pmd, AlarmBusinessLogic.FieldsOnTrigger.USPeak, _ListAbs, _ListSafe, _ListRel);
+                    UltraWave_Suite.Alarm.Alarm _AlarmRMS = BuildDynamicAlarm(pmd, AlarmBusinessLogic.FieldsOnTrigger.USRMS, _ListAbs, _ListSafe, _ListRel);
+                    UltraWave_Suite.Alarm.Alarm _AlarmMaxRMS = BuildDynamicAlarm(pmd, AlarmBusinessLogic.FieldsOnTrigger.USMaxRMS, _ListAbs, _ListSafe, _ListRel);
+                    UltraWave_Suite.Alarm.Alarm _AlarmPeak = BuildDynamicAlarm(pmd, AlarmBusinessLogic.FieldsOnTrigger.USPeak, _ListAbs, _ListSafe, _ListRel);
 
                     if (_AlarmRMS != null)
                     {
@@ -444,9 +441,9 @@ namespace RentaZo.BackupRestore.UAS4
                 }
                 else
                 {
-                    Alarm.Alarm _AlarmRMS = BuildDynamicAlarm(pmd, AlarmBusinessLogic.FieldsOnTrigger.RMSSpeed, _ListAbs, _ListSafe, _ListRel);
-                    Alarm.Alarm _AlarmMaxRMS = BuildDynamicAlarm(pmd, AlarmBusinessLogic.FieldsOnTrigger.RMSAcceleration, _ListAbs, _ListSafe, _ListRel);
-                    Alarm.Alarm _AlarmPeak = BuildDynamicAlarm(pmd, AlarmBusinessLogic.FieldsOnTrigger.PeakAcceleration, _ListAbs, _ListSafe, _ListRel);
+                    UltraWave_Suite.Alarm.Alarm _AlarmRMS = BuildDynamicAlarm(pmd, AlarmBusinessLogic.FieldsOnTrigger.RMSSpeed, _ListAbs, _ListSafe, _ListRel);
+                    UltraWave_Suite.Alarm.Alarm _AlarmMaxRMS = BuildDynamicAlarm(pmd, AlarmBusinessLogic.FieldsOnTrigger.RMSAcceleration, _ListAbs, _ListSafe, _ListRel);
+                    UltraWave_Suite.Alarm.Alarm _AlarmPeak = BuildDynamicAlarm(pmd, AlarmBusinessLogic.FieldsOnTrigger.PeakAcceleration, _ListAbs, _ListSafe, _ListRel);
 
                     if (_AlarmRMS != null)
                     {
@@ -487,7 +484,7 @@ namespace RentaZo.BackupRestore.UAS4
                 List<AlarmStaticAbsolute> _ListAbs = _AlarmsStaticAbsolute.FindAll(a => a.GetPointOfMeasureStatic == pms.GetId);
                 List<AlarmStaticSafe> _ListSafe = _AlarmsStaticSafe.FindAll(a => a.GetPointOfMeasureStatic == pms.GetId);
                 List<AlarmStaticRelative> _ListRel = _AlarmsStaticRelative.FindAll(a => a.GetPointOfMeasureStatic == pms.GetId);
-                Alarm.Alarm _Alarm = null;
+                UltraWave_Suite.Alarm.Alarm _Alarm = null;
                 
                 // A static point with a sensor that is neither RPM nor temperature gets no alarm.
                 if (SensorsParameters340BusinessLogic.IsSensorRPM(pms.hardid))
@@ -504,9 +501,9 @@ namespace RentaZo.BackupRestore.UAS4
             }
             #endregion
         }
-        private Alarm.Alarm BuildDynamicAlarm(PointOfMeasureDynamic pmd, AlarmBusinessLogic.FieldsOnTrigger _Indicator, List<AlarmDynamicAbsolute> _ListAbs, List<AlarmDynamicSafe> _ListSafe, List<AlarmDynamicRelative> _ListRel)
+        private UltraWave_Suite.Alarm.Alarm BuildDynamicAlarm(PointOfMeasureDynamic pmd, AlarmBusinessLogic.FieldsOnTrigger _Indicator, List<AlarmDynamicAbsolute> _ListAbs, List<AlarmDynamicSafe> _ListSafe, List<AlarmDynamicRelative> _ListRel)
         {
-            Alarm.Alarm _Alarm = null;
+            UltraWave_Suite.Alarm.Alarm _Alarm = null;
 
             try
             {
@@ -544,7 +541,7 @@ namespace RentaZo.BackupRestore.UAS4
                 // created with neither.
                 if (ada != null || ads != null || adr != null)
                 {
-                    _Alarm = new Alarm.Alarm();
+                    _Alarm = new UltraWave_Suite.Alarm.Alarm();
                     _Alarm.TriggerField = _Indicator;
                     // The node id in the name keeps alarm names apart when two points share a name
                     // and indicator.
@@ -573,9 +570,9 @@ namespace RentaZo.BackupRestore.UAS4
                 throw new SDTException(ex.Message, "UAS4Data", "BuildDynamicAlarm()");
             }
         }
-        private Alarm.Alarm BuildStaticAlarm(PointOfMeasureStatic pms, AlarmBusinessLogic.FieldsOnTrigger _Indicator, List<AlarmStaticAbsolute> _ListAbs, List<AlarmStaticSafe> _ListSafe, List<AlarmStaticRelative> _ListRel)
+        private UltraWave_Suite.Alarm.Alarm BuildStaticAlarm(PointOfMeasureStatic pms, AlarmBusinessLogic.FieldsOnTrigger _Indicator, List<AlarmStaticAbsolute> _ListAbs, List<AlarmStaticSafe> _ListSafe, List<AlarmStaticRelative> _ListRel)
         {
-            Alarm.Alarm _Alarm = null;
+            UltraWave_Suite.Alarm.Alarm _Alarm = null;
 
             try
             {
@@ -596,12 +593,12 @@ namespace RentaZo.BackupRestore.UAS4
 
                 if (asa != null || ass != null || asr != null)
                 {
-                    _Alarm = new Alarm.Alarm();
+                    _Alarm = new UltraWave_Suite.Alarm.Alarm();
                     _Alarm.TriggerField = _Indicator;
                     _Alarm.AlarmName = pms.name +"_"+ _Indicator.ToString() +"_"+ pms.UAS3Node.NodeID;
                     _Alarm.NodeID = pms.UAS3Node.NodeID;
                     _Alarm.Template = false;
-                    string softid = SensorsParameters340BusinessLogic.GetSensorSoftId340(pms.hardid);
+                    string softid = SensorsParameters340BusinessLogic.GetSensorDefaultId(pms.hardid);
                     _Alarm.AlarmSensor = _SensorManager.RetrieveSensor(softid);
                     if (asa != null)
                     {
@@ -621,7 +618,7 @@ namespace RentaZo.BackupRestore.UAS4
                 throw new SDTException(ex.Message, "UAS4Data", "BuildStaticAlarm()");
             }
         }
-        private void CreateAbsoluteAlarm(Alarm.Alarm _Alarm, double? alert, double? warning, double? danger)
+        private void CreateAbsoluteAlarm(UltraWave_Suite.Alarm.Alarm _Alarm, double? alert, double? warning, double? danger)
         {
             AbsoluteLevel _alert = new AbsoluteLevel();
             // Receives the warning value in the alert parameter, because both builders pass

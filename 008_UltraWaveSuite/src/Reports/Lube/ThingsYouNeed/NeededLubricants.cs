@@ -3,7 +3,7 @@ namespace UltraWave_Suite.Reports.Lube.ThingsYouNeed
     /// <summary>
     /// Grease total for one type, already in the display unit; Name starts empty and Qty at zero.
     /// </summary>
-    public class NeededLubricants
+    public partial class NeededLubricants
     {
         #region Class Properties
 

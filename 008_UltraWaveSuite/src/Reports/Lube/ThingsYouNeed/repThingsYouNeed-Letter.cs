@@ -65,12 +65,8 @@ namespace UltraWave_Suite.Reports.Lube.ThingsYouNeed
         }
     }
 
-    public class NeededLubricants
+    public partial class NeededLubricants
     {
-        private double _Qty;
-
-        private string _Name = string.Empty;
-
         public NeededLubricants()
         {
 
@@ -79,18 +75,6 @@ namespace UltraWave_Suite.Reports.Lube.ThingsYouNeed
         public string DisplayValue
         {
             get { return this._Name + ": " + Convert.ToString(this._Qty) + " " + UltraWave_Suite.Sensor.SensorBusinessLogic.GreaseMeasureUnit();  }
-        }
-
-        public string Name
-        {
-            get { return this._Name; }
-            set { this._Name = value; }
-        }
-
-        public double Qty
-        {
-            get { return this._Qty; }
-            set { this._Qty = value; }
         }
     }
 
