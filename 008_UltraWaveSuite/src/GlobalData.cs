@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Text.Json;
 using System.Data.SqlTypes;
 using System.Drawing.Text;
 using System.Management;

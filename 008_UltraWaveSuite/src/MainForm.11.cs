@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Resources;
 using System.Text;
-using System.Text.Json;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win;
@@ -29,7 +28,6 @@ using UltraWave_Suite.Lube;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.SurveyList;
-using UltraWave_Suite.Views.Report;
 using UltraWave_Suite.Views.TreeView;
 using System.Xml.Serialization;
 

@@ -567,7 +567,7 @@ namespace UltraWave_Suite
                                 }
                                 else
                                 {
-                                    if (TgtNode.ChildNodeType == NodeBusinessLogic.ChildNodeTypes.Database)
+                                    if (TgtNode.ChildNodeType == NodeBusinessLogic.ChildNodeTypes.TreeNode)
                                     {
                                         if (SrcNode.TreeNodeType == NodeBusinessLogic.TreeNodeTypes.TreeNode)
                                         {

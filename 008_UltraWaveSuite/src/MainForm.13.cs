@@ -37,8 +37,6 @@ namespace UltraWave_Suite
         private Nullable<int> _ActiveNodeKey = null;
         private UltraWave_Suite.Navigation.Navigator _Navigator;
         private UltraGrid ugEventList;
-        internal Infragistics.Win.UltraWinTree.UltraTree utGARRALIA270;
-        internal Infragistics.Win.UltraWinTree.UltraTree utGARRALIA170;
         internal Infragistics.Win.UltraWinTree.UltraTree utMainTree;
 
 
@@ -698,8 +696,8 @@ namespace UltraWave_Suite
                             Node.Expanded = true;
                         if (Node.Text != ExNodeName)
                         {
-                            FillSurveyList(utGARRALIA270);
-                            FillSurveyList(utGARRALIA170);
+                            FillSurveyList(utSDT270);
+                            FillSurveyList(utSDT170);
                             UltraWave_Suite.Measurement.MeasurementBusinessLogic.RefreshMeasurementViewFullPath(NodeID);
                         }
                         // A node that is not active becomes the selection with a full load. An
@@ -740,8 +738,8 @@ namespace UltraWave_Suite
                         Node.Text = measurementview.NodeName;
                         if (Node.Text != ExNodeName)
                         {
-                            FillSurveyList(utGARRALIA270);
-                            FillSurveyList(utGARRALIA170);
+                            FillSurveyList(utSDT270);
+                            FillSurveyList(utSDT170);
                             UltraWave_Suite.Measurement.MeasurementBusinessLogic.RefreshMeasurementViewFullPath(NodeID);
                         }
                         // Unlike EditTreeNode, this selects the node and reloads only its

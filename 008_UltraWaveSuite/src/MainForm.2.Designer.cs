@@ -12,13 +12,6 @@ namespace UltraWave_Suite
     using System.Text;
 	using System.Collections.Generic;
 	
-	using GARRALIA.SharedClasses.Acquire;
-    using GARRALIA.SharedClasses.CMS;
-    using GARRALIA.SharedClasses.Remoting;
-    using GARRALIA.SharedClasses.SharewareTimer;
-    using GARRALIA.SharedClasses.System;
-    using GARRALIA.SharedClasses.Utilities;
-    using GARRALIA.SharedClasses.Comparison;
 
     using Npgsql;
 	using NpgsqlTypes;

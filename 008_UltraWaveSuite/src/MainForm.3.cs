@@ -28,9 +28,6 @@ using UltraWave_Suite.Node;
 using UltraWave_Suite.PostgreSQL;
 using UltraWave_Suite.Postgres;
 using UltraWave_Suite.Properties;
-using UltraWave_Suite.Views.Calculation;
-using UltraWave_Suite.Views.DataEntry;
-using UltraWave_Suite.Views.DataEntry.Cards;
 using UltraWave_Suite.Views.TreeView;
 
 namespace UltraWave_Suite

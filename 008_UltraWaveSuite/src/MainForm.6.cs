@@ -8,7 +8,6 @@ using System.Security.Cryptography;
 using System.Resources;
 using System.Linq;
 using System.Text;
-using System.Text.Json;
 using System.ServiceProcess;
 using System.Data.Common;
 using System.Runtime.Serialization.Json;
@@ -26,7 +25,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Shared.Serialization;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinListView;
 

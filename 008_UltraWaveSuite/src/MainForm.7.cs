@@ -14,7 +14,6 @@ using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 using Npgsql;
-using SDT.SharedClasses;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.GreaseGun;
 using UltraWave_Suite.Location;
@@ -308,7 +307,7 @@ namespace UltraWave_Suite
                 if (objCategoryNode != null)
                 {
                     // For SDT270 Survey only
-                    if (objCategoryNode.AssetOperationType == AssetOperationTypeEnum.AssetWork)
+                    if (objCategoryNode.AssetOperationType == NodeBusinessLogic.AssetOperationTypes.InOperation)
                     {
                         if (SensorBusinessLogic.ForbiddenSensorsFor270Survey.Contains(objCategoryNode.CategoryDetail.CategorySensor.SoftID))
                         {
@@ -338,7 +337,7 @@ namespace UltraWave_Suite
                     for (int i = 0; i < CategoryNodeList.Count; i++)
                     {
                         // For SDT270 Survey only
-                        if (CategoryNodeList[i].AssetOperationType == AssetOperationTypeEnum.AssetWork)
+                        if (CategoryNodeList[i].AssetOperationType == NodeBusinessLogic.AssetOperationTypes.InOperation)
                         {
                             if (SensorBusinessLogic.ForbiddenSensorsFor270Survey.Contains(CategoryNodeList[i].CategoryDetail.CategorySensor.SoftID))
                             {

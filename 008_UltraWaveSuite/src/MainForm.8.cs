@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Resources;
 
-using Infragistics.Win.AppStyling;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinGrid;
@@ -25,8 +24,6 @@ using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Login;
 using UltraWave_Suite.Views;
 using UltraWave_Suite.Views.Measurement;
-using UltraWave_Suite.Views.Event;
-using UltraWave_Suite.Views.SourceView;
 using UltraWave_Suite.Views.Alarm;
 using UltraWave_Suite.Views.TreeView;
 

@@ -16,9 +16,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTabbedMdi;
-using Infragistics.Win.UltraWinMaskedEdit;
 #if(SDT_2_4_4)
-using Infragistics.Win.UltraWinSchedule;
 #endif
 
 
@@ -34,8 +32,6 @@ using UltraWave_Suite.SurveyList;
 using Wav2Flac;
 using UltraWave_Suite.Base_Classes;
 using ZedGraph;
-using System.Text.Json.Serialization;
-using System.Text.Json;
 using System.Runtime.Serialization.Json;
 using NAudio.Wave.SampleProviders;
 using WebserviceInterface;
@@ -44,7 +40,6 @@ using NAudio.CoreAudioApi;
 using System.Net.NetworkInformation;
 
 using Npgsql;
-using Renci.SshNet;
 using static UltraWave_Suite.DomainGraphs.DomainGraphBusinessLogic;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTree;
@@ -587,7 +582,7 @@ namespace UltraWave_Suite
 
                         NodeBaseView nodeView = NodeBusinessLogic.TreeNodes[Convert.ToInt32((utMainTree.ActiveNode as UltraTreeNode).Key)] as NodeBaseView;
 
-                        if (nodeView.TreeNodeType == NodeBusinessLogic.TreeNodeTypes.Asset ||
+                        if (nodeView.TreeNodeType340 == NodeBusinessLogic.TreeNodeTypes340.Asset ||
                                 (nodeView.TreeNodeType == NodeBusinessLogic.TreeNodeTypes.TreeNode &&
                                 nodeView.ChildNodeType != NodeBusinessLogic.ChildNodeTypes.Category))
                         {

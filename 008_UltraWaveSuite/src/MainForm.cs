@@ -19,23 +19,12 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTabControl;
-using FSM.Server.rescuecommunicator;
-using GARRALIA.SharedClasses.CutomExceptions;
 using GARRALIA.SharedClasses.Enums;
-using GARRALIA.SharedClasses.Database;
-using GARRALIA.SharedClasses.ISeeFolderBase;
-using GARRALIA.SharedClasses.Forms;
-using GARRALIA.SharedClasses.Helper;
-using GARRALIA.SharedClasses.Serializer;
-using GARRALIA.SharedClasses.SystemImage;
-using GARRALIA.SharedClasses.PostgreSQLViewer;
-using HourMeter = GARRALIA.SharedClasses.GreaseAPI.HourMeter;
 using System.Runtime.CompilerServices;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.BackupRestore;
 using UltraWave_Suite.GreaseGun;
 using UltraWave_Suite.Reports;
-using Microsoft.VisualC;
 using System.Security.Principal;
 using System.ServiceProcess;
 using UltraWave_Suite.SystemConfig;
@@ -264,17 +253,17 @@ namespace UltraWave_Suite
 
 				// ArrangeMenus can run more than once, so the key upload item is added only when
 				// it is missing, never twice.
-				if (!toolStripMenuItemGARRALIADevice.DropDownItems.ContainsKey("Upload_key"))
+				if (!toolStripMenuItemSDTDevice.DropDownItems.ContainsKey("Upload_key"))
 				{
 					ToolStripMenuItem varUploadKey = new ToolStripMenuItem();
 					varUploadKey.Text = _ResManager.GetString("z_uploadkeytxt", BLShared.CurrentUICulture);
 					varUploadKey.Name = "Upload_key";
 					varUploadKey.Click += CreateGARRALIA270KeyUploadForm;
-					toolStripMenuItemGARRALIADevice.DropDownItems.Add(varUploadKey);
+					toolStripMenuItemSDTDevice.DropDownItems.Add(varUploadKey);
 				}
 
 				DeviceSurveysToolStripMenuItem.Visible = true;
-				toolStripMenuItemGARRALIADevice.Visible = true;
+				toolStripMenuItemSDTDevice.Visible = true;
 				updateFirmwareToolStripMenuItem.Visible = true;
 				mnuToDevice.Visible = true;
 				cntAddToDevice.Visible = true;
@@ -445,15 +434,15 @@ namespace UltraWave_Suite
 		{
 			if (BLShared.IsGARRALIA340DataFolder)
 			{
-				toolStripMenuItemGARRALIADevice.Text = _ResManager.GetString("toolStripMenuItemGARRALIA340", BLShared.CurrentUICulture);
-				uploadFromPCToGARRALIADeviceToolStripMenuItem.Text = _ResManager.GetString("uploadFromPCToGARRALIA340ToolStripMenuItem", BLShared.CurrentUICulture);
-				downloadFromGARRALIADeviceToPCToolStripMenuItem.Text = _ResManager.GetString("downloadFromGARRALIA340ToPCToolStripMenuItem", BLShared.CurrentUICulture);
+				toolStripMenuItemSDTDevice.Text = _ResManager.GetString("toolStripMenuItemGARRALIA340", BLShared.CurrentUICulture);
+				uploadFromPCToSDTDeviceToolStripMenuItem.Text = _ResManager.GetString("uploadFromPCToGARRALIA340ToolStripMenuItem", BLShared.CurrentUICulture);
+				downloadFromSDTDeviceToPCToolStripMenuItem.Text = _ResManager.GetString("downloadFromGARRALIA340ToPCToolStripMenuItem", BLShared.CurrentUICulture);
 				mnuToDevice.Text = _ResManager.GetString("mnuToDeviceGARRALIA340", BLShared.CurrentUICulture);
 				cntAddToDevice.Text = _ResManager.GetString("mnuToDeviceGARRALIA340", BLShared.CurrentUICulture);
 				DeviceSurveysToolStripMenuItem.Text = _ResManager.GetString("DeviceSurveysToolStripMenuItemGARRALIA340", BLShared.CurrentUICulture);
 				utabTopPane.Tabs["NTree"].ToolTipText = _ResManager.GetString("z_NavigationTreeToolTip340", BLShared.CurrentUICulture);
 				utabTopPane.Tabs["NTree"].Text = _ResManager.GetString("z_NavigationTree340", BLShared.CurrentUICulture);
-				utabTopPane.Tabs["GARRALIA270"].ToolTipText = _ResManager.GetString("z_WorkOrderToolTip340", BLShared.CurrentUICulture);
+				utabTopPane.Tabs["SDT270"].ToolTipText = _ResManager.GetString("z_WorkOrderToolTip340", BLShared.CurrentUICulture);
 				mnuTvNewAsset.Visible = true;
 				cntNewAsset.Visible = true;
 				mnuTvNewMeasurementPoint.Visible = true;
@@ -474,7 +463,7 @@ namespace UltraWave_Suite
 			}
 			else if (BLShared.IsOnGuardDataFolder)
 			{
-				toolStripMenuItemGARRALIADevice.Text = _ResManager.GetString("toolStripMenuItemSRL", BLShared.CurrentUICulture);
+				toolStripMenuItemSDTDevice.Text = _ResManager.GetString("toolStripMenuItemSRL", BLShared.CurrentUICulture);
 				utabTopPane.Tabs["NTree"].ToolTipText = _ResManager.GetString("z_NavigationTreeToolTipSRL", BLShared.CurrentUICulture);
 				utabTopPane.Tabs["NTree"].Text = _ResManager.GetString("z_NavigationTreeSRL", BLShared.CurrentUICulture);
 				mnuGenerateDemoData.Visible = false;
@@ -483,15 +472,15 @@ namespace UltraWave_Suite
 			}
 			else
 			{
-				toolStripMenuItemGARRALIADevice.Text = _ResManager.GetString("toolStripMenuItemGARRALIA270", BLShared.CurrentUICulture);
-				uploadFromPCToGARRALIADeviceToolStripMenuItem.Text = _ResManager.GetString("uploadFromPCToGARRALIA270ToolStripMenuItem", BLShared.CurrentUICulture);
-				downloadFromGARRALIADeviceToPCToolStripMenuItem.Text = _ResManager.GetString("downloadFromGARRALIA270ToPCToolStripMenuItem", BLShared.CurrentUICulture);
+				toolStripMenuItemSDTDevice.Text = _ResManager.GetString("toolStripMenuItemGARRALIA270", BLShared.CurrentUICulture);
+				uploadFromPCToSDTDeviceToolStripMenuItem.Text = _ResManager.GetString("uploadFromPCToGARRALIA270ToolStripMenuItem", BLShared.CurrentUICulture);
+				downloadFromSDTDeviceToPCToolStripMenuItem.Text = _ResManager.GetString("downloadFromGARRALIA270ToPCToolStripMenuItem", BLShared.CurrentUICulture);
 				mnuToDevice.Text = _ResManager.GetString("mnuToDeviceGARRALIA270", BLShared.CurrentUICulture);
 				cntAddToDevice.Text = _ResManager.GetString("mnuToDeviceGARRALIA270", BLShared.CurrentUICulture);
 				DeviceSurveysToolStripMenuItem.Text = _ResManager.GetString("DeviceSurveysToolStripMenuItemGARRALIA270", BLShared.CurrentUICulture);
 				utabTopPane.Tabs["NTree"].Text = _ResManager.GetString("z_NavigationTree2xx", BLShared.CurrentUICulture);
 				utabTopPane.Tabs["NTree"].ToolTipText = _ResManager.GetString("z_NavigationTreeToolTip2xx", BLShared.CurrentUICulture);
-				utabTopPane.Tabs["GARRALIA270"].ToolTipText = _ResManager.GetString("z_WorkOrderToolTip2xx", BLShared.CurrentUICulture);
+				utabTopPane.Tabs["SDT270"].ToolTipText = _ResManager.GetString("z_WorkOrderToolTip2xx", BLShared.CurrentUICulture);
 				mnuTvNewNode.Visible = true;
 				cntNewTreeNode.Visible = true;
 				mnuTvNewAsset.Visible = false;
@@ -511,7 +500,7 @@ namespace UltraWave_Suite
 
 			// Device tab and menus are hidden only for OnGuard folders; the Messages menu is shown
 			// only for 340 folders.
-			utabTopPane.Tabs["GARRALIA270"].Visible = !BLShared.IsOnGuardDataFolder;
+			utabTopPane.Tabs["SDT270"].Visible = !BLShared.IsOnGuardDataFolder;
 			mnuDevice.Visible = !BLShared.IsOnGuardDataFolder;
 			mnuListItem.Visible = !BLShared.IsOnGuardDataFolder;
 			surveysToolStripMenuItem.Visible = !BLShared.IsOnGuardDataFolder;

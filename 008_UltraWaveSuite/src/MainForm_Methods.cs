@@ -521,7 +521,7 @@ namespace UltraWave_Suite
                 {
                     if (WF.IsValid())
                     {
-                        if (GraphType == DomainGraphBusinessLogic.DomainGraphs.TimeDoamin)
+                        if (GraphType == DomainGraphBusinessLogic.DomainGraphs.TimeDomain)
                         {
                             frmDynamicTrending Trending = null;
                             // An existing time graph for the same category and measurement is

@@ -277,6 +277,8 @@ namespace Infragistics.Win.UltraWinEditors
         public event EventHandler SelectionChanged;
         public event EventHandler AfterCloseUp;
         public event CancelEventHandler BeforeDropDown;
+        /// <summary>Opens the list.</summary>
+        public new void DropDown() { DroppedDown = true; }
         public event EditorButtonEventHandler EditorButtonClick;
         void Changed()
         {

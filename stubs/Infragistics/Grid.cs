@@ -424,6 +424,12 @@ namespace Infragistics.Win.UltraWinGrid
             ParentCollection.RemoveRow(this); return true;
         }
         public void Refresh() => Host?.RowsChanged();
+        /// <summary>Shows the row's values again; FireInitializeRow raises the grid's InitializeRow for it first.</summary>
+        public void Refresh(RefreshRow action, bool recursive)
+        {
+            if (action == RefreshRow.FireInitializeRow) (Host as UltraGrid)?.FireInitializeRow(this);
+            Refresh();
+        }
         internal void OnCellChanged(UltraGridCell c) { if (IsFilterRow) ParentCollection.ApplyFilter(c); else Host?.RowsChanged(); }
         public override string ToString() => string.Join(" ", Cells.Where(c => !c.Column.Hidden).Select(c => c.Text));
     }
@@ -502,6 +508,8 @@ namespace Infragistics.Win.UltraWinGrid
     {
         public SelectedRowsCollection Rows { get; } = new SelectedRowsCollection();
     }
+
+    public enum RefreshRow { FireInitializeRow }
 
     internal interface IGridHost
     {
@@ -641,6 +649,7 @@ namespace Infragistics.Win.UltraWinGrid
             foreach (var r in rows) InitializeRow?.Invoke(this, new InitializeRowEventArgs(r));
             RowsChanged();
         }
+        internal void FireInitializeRow(UltraGridRow r) => InitializeRow?.Invoke(this, new InitializeRowEventArgs(r));
         void OnFiltered(ColumnFilter f) { Rows.Refilter(); AfterRowFilterChanged?.Invoke(this, new AfterRowFilterChangedEventArgs(f)); }
 
         public UltraGridRow ActiveRow

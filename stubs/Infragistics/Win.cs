@@ -192,11 +192,3 @@ namespace Infragistics.Win.UltraWinToolbars
     public enum FormDisplayStyle { Standard }
 }
 
-// Namespaces that the program names in using lines only.
-namespace Infragistics.Shared { internal static class NamespaceAnchor { } }
-namespace Infragistics.Shared.Serialization { internal static class NamespaceAnchor { } }
-namespace Infragistics.Documents.Excel { internal static class NamespaceAnchor { } }
-namespace Infragistics.Win.AppStyling { internal static class NamespaceAnchor { } }
-namespace Infragistics.Win.AppStyling.Runtime { internal static class NamespaceAnchor { } }
-namespace Infragistics.Win.UltraWinSchedule { internal static class NamespaceAnchor { } }
-namespace Infragistics.Win.UltraWinMaskedEdit { internal static class NamespaceAnchor { } }

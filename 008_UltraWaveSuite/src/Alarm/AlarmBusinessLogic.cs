@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.Alarm
 {

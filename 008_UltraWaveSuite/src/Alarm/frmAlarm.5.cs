@@ -13,7 +13,6 @@ using NpgsqlTypes;
 using UltraWave_Suite;
 using GARRALIA.SharedClasses;
 
-using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinTree;
 
 #endregion

@@ -10,6 +10,7 @@ using static UltraWave_Suite.Base_Classes.BLShared;
 using static UltraWave_Suite.PostgreSQL.Notification;
 using UltraWave_Suite.Postgres;
 using UltraWave_Suite.Properties;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.Alarm
 {

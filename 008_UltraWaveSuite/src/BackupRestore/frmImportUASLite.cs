@@ -141,7 +141,7 @@ namespace UltraWave_Suite.BackupRestore
                     // This checks the database itself, not only the list loaded when the form
                     // opened. If the schema exists, only a message is shown and the chain stops
                     // here.
-                    if (!_refManager.IsSchemaNameExists(_SchemaName))
+                    if (!new SysConfigBusinessLogic().IsSchemaNameExists(_SchemaName))
                     {
                         Process process = new System.Diagnostics.Process();
                         process.EnableRaisingEvents = true;

@@ -1,7 +1,8 @@
 using System;
 using System.Reflection;
 using WebserviceInterface;
-using SDT.SharedClasses;
+using GARRALIA.SharedClasses;
+using Enums = GARRALIA.SharedClasses.Enums;
 
 namespace UltraWave_Suite.Base_Classes
 {

@@ -74,7 +74,7 @@ namespace UltraWave_Suite.Database
                 throw new Exception(_ResManager.GetString("String1", BLShared.CurrentUICulture));
             }
             if (conn.ServerHost != null && !IsDBLocalhost(conn.ServerHost) && !LicenseLogic.p_SingleLicense
-                && !LicenseLogic.p_DealerLicense && !LicenseLogic.p_MasterLicense)
+                && !LicenseLogic.p_DealerLicence && !LicenseLogic.p_MasterLicense)
             {
                 //no network license --> overrule to localserver !!!
                 //save in file

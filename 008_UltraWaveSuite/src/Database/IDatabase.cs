@@ -21,7 +21,7 @@ namespace UltraWave_Suite.Database
         IDataParameter GetParameter();
         int SetParameter(IDbCommand Command, DbType DbType, string ParameterName, object ParameterValue);
         string FormatParameterName(string ParameterName);
-        string LastInsertID(string SequenceName);
+        string LastInsertID(string SequenceName = "");
 
         bool OpenConnection();
         bool CloseConnection();

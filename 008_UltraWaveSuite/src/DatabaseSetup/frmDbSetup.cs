@@ -185,6 +185,8 @@ namespace UltraWave_Suite.DatabaseSetup
                 return this._CurrentStatus;   
             }
         }
+        /// <summary>True once new database settings were applied.</summary>
+        public bool DBSettingsChanged { get; private set; }
         #endregion
         #region Public Methods
         /// <summary>
@@ -507,7 +509,7 @@ namespace UltraWave_Suite.DatabaseSetup
 
             // Only single, dealer and master licences may point to another host; every other
             // licence is fixed to localhost.
-            if (LicenseLogic.p_SingleLicense || LicenseLogic.p_DealerLicense || LicenseLogic.p_MasterLicense)
+            if (LicenseLogic.p_SingleLicense || LicenseLogic.p_DealerLicence || LicenseLogic.p_MasterLicense)
             {
                 this.txtServerHost.Enabled = true;
             }

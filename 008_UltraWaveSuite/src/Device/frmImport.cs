@@ -4,9 +4,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SDT.SharedClasses;
+using GARRALIA.SharedClasses;
 using System.IO;
-using SDT.SharedClasses.Helpers;
+using GARRALIA.SharedClasses.Helpers;
+using CheckInstall.Base_Classes.XML;
 using UltraWave_Suite;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.XML;
@@ -37,7 +38,7 @@ namespace UltraWave_Suite.Device
         private RadioButton btn_Custom;
         private Label lbl_SubProgress;
         private ProgressBar progressBar2;
-        private SDT2xxDriverInstallation.UIControls.SDT2xxDriverCheckPanel sdT2xxDriverCheckPanel1;
+        private GARRALIA2xxDriverInstallation.UIControls.GARRALIA2xxDriverCheckPanel sdT2xxDriverCheckPanel1;
 
         /// <summary>
         /// Folder that receives device.xml.
@@ -96,11 +97,11 @@ namespace UltraWave_Suite.Device
                 txt_ImportIP.Enabled = false;
                 if(BLShared.DeviceTypeConnected == BLShared.DeviceType.SDT340)
                 {
-                    txt_ImportIP.Text = Utils.GetDeviceIPAdresse( SDT.SharedClasses.Enums.DeviceFamilyType.SDT340);
+                    txt_ImportIP.Text = GARRALIA.SharedClasses.Helpers.Utils.GetDeviceIPAdresse(GARRALIA.SharedClasses.Enums.DeviceFamilyType.GARRALIA340);
                 }
                 else
                 {
-                    txt_ImportIP.Text = Utils.GetDeviceIPAdresse(SDT.SharedClasses.Enums.DeviceFamilyType.SDT270);
+                    txt_ImportIP.Text = GARRALIA.SharedClasses.Helpers.Utils.GetDeviceIPAdresse(GARRALIA.SharedClasses.Enums.DeviceFamilyType.GARRALIA270);
                 }
                 // The handlers are attached only after the default address text is set. The stored
                 // settings applied below do raise them: the text update refreshes CustomIpAddress
@@ -168,13 +169,13 @@ namespace UltraWave_Suite.Device
                 // yet.
                 if (BLShared.DeviceTypeConnected == default(BLShared.DeviceType))
                 {
-                    return Utils.GetDeviceIPAdresse( SDT.SharedClasses.Enums.DeviceFamilyType.unknown);
+                    return GARRALIA.SharedClasses.Helpers.Utils.GetDeviceIPAdresse(GARRALIA.SharedClasses.Enums.DeviceFamilyType.Unknown);
                 }
                 else if(BLShared.DeviceTypeConnected == BLShared.DeviceType.SDT340)
                 {
-                    return Utils.GetDeviceIPAdresse(SDT.SharedClasses.Enums.DeviceFamilyType.SDT340);
+                    return GARRALIA.SharedClasses.Helpers.Utils.GetDeviceIPAdresse(GARRALIA.SharedClasses.Enums.DeviceFamilyType.GARRALIA340);
                 }
-                return Utils.GetDeviceIPAdresse(SDT.SharedClasses.Enums.DeviceFamilyType.SDT270);
+                return GARRALIA.SharedClasses.Helpers.Utils.GetDeviceIPAdresse(GARRALIA.SharedClasses.Enums.DeviceFamilyType.GARRALIA270);
             }
             else
             {
@@ -317,11 +318,11 @@ namespace UltraWave_Suite.Device
                     // is recorded as mk2 here. Import refines this from the info file afterwards.
                     if (BLShared.IsSDT340DataFolder) // data folder sdt340
                     {
-                        if (sdT2xxDriverCheckPanel1.p_DeviceDetection.NetworkdeviceFamily == SDT.SharedClasses.Enums.DeviceFamilyType.SDT340) // connected device is sdt340
+                        if (sdT2xxDriverCheckPanel1.p_DeviceDetection.NetworkdeviceFamily == GARRALIA.SharedClasses.Enums.DeviceFamilyType.GARRALIA340) // connected device is sdt340
                         {
                             BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT340;
                         }
-                        else if (sdT2xxDriverCheckPanel1.p_DeviceDetection.NetworkdeviceFamily == SDT.SharedClasses.Enums.DeviceFamilyType.SDT270) // connected device is sdt270
+                        else if (sdT2xxDriverCheckPanel1.p_DeviceDetection.NetworkdeviceFamily == GARRALIA.SharedClasses.Enums.DeviceFamilyType.GARRALIA270) // connected device is sdt270
                         {
                             BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT270_mk2;
                         }
@@ -334,11 +335,11 @@ namespace UltraWave_Suite.Device
                     }
                     else if (BLShared.IsSDT270XxDataFolder) // data folder sdt270.mk1/2
                     {
-                        if (sdT2xxDriverCheckPanel1.p_DeviceDetection.NetworkdeviceFamily == SDT.SharedClasses.Enums.DeviceFamilyType.SDT270) // connected device is sdt270
+                        if (sdT2xxDriverCheckPanel1.p_DeviceDetection.NetworkdeviceFamily == GARRALIA.SharedClasses.Enums.DeviceFamilyType.GARRALIA270) // connected device is sdt270
                         {
                             BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT270_mk2;
                         }
-                        else if (sdT2xxDriverCheckPanel1.p_DeviceDetection.NetworkdeviceFamily == SDT.SharedClasses.Enums.DeviceFamilyType.SDT340) // connected device is sdt340
+                        else if (sdT2xxDriverCheckPanel1.p_DeviceDetection.NetworkdeviceFamily == GARRALIA.SharedClasses.Enums.DeviceFamilyType.GARRALIA340) // connected device is sdt340
                         {
                             BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT340;
                         }
@@ -354,21 +355,21 @@ namespace UltraWave_Suite.Device
                 {
                     // The response may be null. Only a Connected status goes on to model
                     // detection.
-                    SDT2xxDriverInstallation.Classes.ConnectionCheckResponse furtherAttemptResponse = sdT2xxDriverCheckPanel1.GetConnectionCheckResponse;
+                    GARRALIA2xxDriverInstallation.Classes.ConnectionCheckResponse furtherAttemptResponse = sdT2xxDriverCheckPanel1.GetConnectionCheckResponse;
                     //// Is the device responding to further usb connectivity commands
-                    if (furtherAttemptResponse != null && furtherAttemptResponse.ConnectionStatus == SDT2xxDriverInstallation.Enums.ConnectionStatus.Connected )
+                    if (furtherAttemptResponse != null && furtherAttemptResponse.ConnectionStatus == GARRALIA2xxDriverInstallation.Enums.ConnectionStatus.Connected )
                     {
                         if (BLShared.IsSDT340DataFolder) // data folder sdt340
                         {
-                            if (furtherAttemptResponse.IsSDT340DeviceConnected()) // connected device is sdt340
+                            if (furtherAttemptResponse.IsGARRALIA340DeviceConnected()) // connected device is sdt340
                             {
                                 BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT340;
                             }
-                            else if (furtherAttemptResponse.IsSDT270MK1DeviceConnected()) // connected device is sdt270 mk1
+                            else if (furtherAttemptResponse.IsGARRALIA270MK1DeviceConnected()) // connected device is sdt270 mk1
                             {
                                 BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT270_mk1;
                             }
-                            else if (furtherAttemptResponse.IsSDT270MK2DeviceConnected()) // connected device is sdt270 mk2
+                            else if (furtherAttemptResponse.IsGARRALIA270MK2DeviceConnected()) // connected device is sdt270 mk2
                             {
                                 BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT270_mk2;
                             }
@@ -381,15 +382,15 @@ namespace UltraWave_Suite.Device
                         } 
                         else if (BLShared.IsSDT270XxDataFolder) // data folder sdt270.mk1/2
                         {
-                            if (furtherAttemptResponse.IsSDT270MK1DeviceConnected()) // connected device is sdt270 mk1
+                            if (furtherAttemptResponse.IsGARRALIA270MK1DeviceConnected()) // connected device is sdt270 mk1
                             {
                                 BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT270_mk1;
                             }
-                            else if (furtherAttemptResponse.IsSDT270MK2DeviceConnected()) // connected device is sdt270 mk2
+                            else if (furtherAttemptResponse.IsGARRALIA270MK2DeviceConnected()) // connected device is sdt270 mk2
                             {
                                 BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT270_mk2;
                             }
-                            else if (furtherAttemptResponse.IsSDT340DeviceConnected()) // connected device is sdt340
+                            else if (furtherAttemptResponse.IsGARRALIA340DeviceConnected()) // connected device is sdt340
                             {
                                 BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT340;
                             }
@@ -434,11 +435,11 @@ namespace UltraWave_Suite.Device
                 //Set USB IP adress
                 if (BLShared.IsSDT340DataFolder)
                 {
-                    txt_ImportIP.Text = Utils.GetDeviceIPAdresse(SDT.SharedClasses.Enums.DeviceFamilyType.SDT340);
+                    txt_ImportIP.Text = GARRALIA.SharedClasses.Helpers.Utils.GetDeviceIPAdresse(GARRALIA.SharedClasses.Enums.DeviceFamilyType.GARRALIA340);
                 }
                 else
                 {
-                    txt_ImportIP.Text = Utils.GetDeviceIPAdresse(SDT.SharedClasses.Enums.DeviceFamilyType.SDT270);
+                    txt_ImportIP.Text = GARRALIA.SharedClasses.Helpers.Utils.GetDeviceIPAdresse(GARRALIA.SharedClasses.Enums.DeviceFamilyType.GARRALIA270);
                 }
                 return true;
             }
@@ -934,7 +935,7 @@ namespace UltraWave_Suite.Device
             this.btn_Custom = new RadioButton();
             this.lbl_SubProgress = new Label();
             this.progressBar2 = new ProgressBar();
-            this.sdT2xxDriverCheckPanel1 = new SDT2xxDriverInstallation.UIControls.SDT2xxDriverCheckPanel();
+            this.sdT2xxDriverCheckPanel1 = new GARRALIA2xxDriverInstallation.UIControls.GARRALIA2xxDriverCheckPanel();
             this.SuspendLayout();
             // 
             // progressBar1

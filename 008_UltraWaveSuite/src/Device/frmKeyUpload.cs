@@ -6,12 +6,13 @@ using System.Linq;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
-using GARRALIA.SharedClasses.Enums;
+using DeviceFamilyType = GARRALIA.SharedClasses.Enums.DeviceFamilyType;
 using GARRALIA.SharedClasses.Helpers;
 using GARRALIA2xxDriverInstallation.Enums;
 using GARRALIA2xxDriverInstallation.Classes;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.XML;
+using CheckInstall.Base_Classes.XML;
 using UltraWave_Suite.Exceptions;
 using UltraWave_Suite.Properties;
 
@@ -47,11 +48,11 @@ namespace UltraWave_Suite.Device
             // starts disabled because USB is preselected.
             if (BLShared.IsGARRALIA270XxDataFolder)
             {
-                txt_UploadIP.Text = Utils.GetDeviceIPAdresse(DeviceFamilyType.GARRALIA270);
+                txt_UploadIP.Text = GARRALIA.SharedClasses.Helpers.Utils.GetDeviceIPAdresse(DeviceFamilyType.GARRALIA270);
             }
             else
             {
-                txt_UploadIP.Text = Utils.GetDeviceIPAdresse(DeviceFamilyType.GARRALIA340);
+                txt_UploadIP.Text = GARRALIA.SharedClasses.Helpers.Utils.GetDeviceIPAdresse(DeviceFamilyType.GARRALIA340);
             }
             btn_USB.Checked = true;
             txt_UploadIP.Enabled = false;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace UltraWave_Suite.DomainGraphs
 {
-    public class FormFrequencyDomain : Form
+    public partial class FormFrequencyDomain : Form
     {
         CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel m_FrequencyDomainPanel;              
         public FormFrequencyDomain(LiveTileView.LiveTileViewForm liveTileViewForm)

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace UltraWave_Suite.DomainGraphs
 {
-    public class FormTimeDomain : Form
+    public partial class FormTimeDomain : Form
     {
         CustomUIControls.TimeDomainPanel.TimeDomainPanel m_TimeDomainPanel;              
         public FormTimeDomain(LiveTileView.LiveTileViewForm liveTileViewForm)

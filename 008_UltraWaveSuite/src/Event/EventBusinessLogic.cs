@@ -60,6 +60,8 @@ namespace UltraWave_Suite.Event
                 return false;
             try
             {
+                // Events are stored to the minute, so the check is made at that precision.
+                EventDateTime = new DateTime(EventDateTime.Year, EventDateTime.Month, EventDateTime.Day, EventDateTime.Hour, EventDateTime.Minute, 0);
                 EventDataAccess dataAccess = new EventDataAccess();
                 if (dataAccess.IsEventExists(NodeID.Value, EventDateTime))
                     return false;

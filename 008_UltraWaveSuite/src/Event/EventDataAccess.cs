@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Linq;
+using UltraWave_Suite.Base_Classes;
 
 
 namespace UltraWave_Suite.Event

@@ -63,7 +63,8 @@ namespace UltraWave_Suite.LiveTileView
 
             Text = "Live tile view";
             m_split.Dock = DockStyle.Fill;
-            m_split.SplitterDistance = 350;
+            // The matrix takes a third of the width once the form has its size.
+            Load += (sender, e) => m_split.SplitterDistance = Math.Max(m_split.Panel1MinSize, m_split.Width / 3);
             m_matrixPanel.Dock = DockStyle.Fill;
             m_split.Panel1.Controls.Add(m_matrixPanel);
             m_tabs.Dock = DockStyle.Fill;
@@ -99,8 +100,8 @@ namespace UltraWave_Suite.LiveTileView
         {
             if (line.MeasurementId == null || line.Measurement == null || line.Measurement.NodeID == null)
                 return string.Empty;
-            MeasurementBase measurement = new MeasurementBusinessLogic(line.Measurement).RetrieveLastMeasurement();
-            return measurement == null ? string.Empty : string.Format(BLShared.PCCulture, "{0:g}", measurement.MeasuredDateTime);
+            DateTime measured = new MeasurementBusinessLogic(line.Measurement).RetrieveMeasurementDateTime(line.MeasurementId.Value);
+            return measured == DateTime.MinValue ? string.Empty : string.Format(BLShared.PCCulture, "{0:g}", measured);
         }
 
         #region Loading

@@ -1,4 +1,3 @@
-using SDT;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.SystemImage;
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UltraWave_Suite.CustomUIControls;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.Measurement
 {

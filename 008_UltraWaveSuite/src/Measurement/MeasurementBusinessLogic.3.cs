@@ -11,7 +11,6 @@ using UltraWave_Suite.Measurement;
 
 using UltraWave_Suite.Base_Classes;
 
-using UltraWave_Suite.Views.DetailView;
 using UltraWave_Suite.Views.TreeView;
 
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using Npgsql;
-using SDT.SharedClasses;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Views.TreeView;
 using UltraWave_Suite.Views.Measurement;

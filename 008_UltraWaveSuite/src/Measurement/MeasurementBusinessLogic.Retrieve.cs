@@ -138,7 +138,7 @@ namespace UltraWave_Suite.Measurement
         /// Loads the reading cache when it is empty. A separate instance loads it, because loading
         /// walks the sensor groups and changes the instance's group and point ids.
         /// </summary>
-        private static void EnsureMeasurementCache()
+        internal static void EnsureMeasurementCache()
         {
             if (_Measurements == null)
                 new MeasurementBusinessLogic().RetrieveAllMeasurements();
@@ -233,7 +233,7 @@ namespace UltraWave_Suite.Measurement
         }
 
         /// <summary>The value of an alarm trigger field in a reading.</summary>
-        public static double? FieldValue(MeasurementBase Reading, AlarmBusinessLogic.FieldsOnTrigger Field)
+        private static double? FieldValue(MeasurementBase Reading, AlarmBusinessLogic.FieldsOnTrigger Field)
         {
             BasicMeasurement basic = Reading as BasicMeasurement;
             AcceleroStaticMeasurement accelero = Reading as AcceleroStaticMeasurement;

@@ -1,5 +1,4 @@
 using System;
-using SDT;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Base_Classes;
 

@@ -21,6 +21,7 @@ using UltraWave_Suite.Views.Alarm;
 using UltraWave_Suite.Views.Node;
 using UltraWave_Suite.Views.TreeView;
 using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.Node
 {

@@ -20,7 +20,6 @@ using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
 
 
-using System.Text.Json;
 
 
 

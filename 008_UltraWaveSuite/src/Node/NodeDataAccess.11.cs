@@ -4,7 +4,6 @@ using Npgsql;
 using System.Data;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.SystemImage;
-using UltraWave_Suite.Persistency.Criteria;
 using UltraWave_Suite.Persistency.DAL;
 using System.Data.SqlClient;
 using System.Data.OleDb;

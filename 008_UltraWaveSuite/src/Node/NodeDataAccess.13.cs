@@ -528,7 +528,7 @@ namespace UltraWave_Suite.Node
                 else if (oNodeType == NodeBusinessLogic.TreeNodeTypes.TreeNode)
                     return GetTreeNode(schema_code, NodeID);
                 else if (oNodeType == NodeBusinessLogic.TreeNodeTypes.Category)
-                    return GetCategory(schema_code, NodeID);
+                    return GetCategories(schema_code, new string[] { NodeID.ToString() }).FirstOrDefault();
                 else
                     return null;
             }

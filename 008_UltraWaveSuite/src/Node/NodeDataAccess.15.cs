@@ -10,7 +10,6 @@ using UltraWave_Suite.Grease;
 using UltraWave_Suite.Reports;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.SystemImage;
-using UltraWave_Suite.Views.EnvelopeConfig;
 using UltraWave_Suite.Views.TreeView;
 
 namespace UltraWave_Suite.Node

@@ -8,7 +8,6 @@ using UltraWave_Suite.Bearing;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Grease;
 using UltraWave_Suite.GreaseGun;
-using UltraWave_Suite.Views.Security;
 using System.Linq;
 using UltraWave_Suite.Persistency.DAL;
 using UltraWave_Suite.Views;

@@ -15,9 +15,7 @@ using UltraWave_Suite.Persistency;
 using UltraWave_Suite.Persistency.DAL;
 using UltraWave_Suite.Persistency.Model.Filters;
 using UltraWave_Suite.Event;
-using Starksoft.Aspen.Proficy.Historian;
 using UltraWave_Suite.SystemImage;
-using Starksoft.Aspen.Plant.PSemSpeedReading;
 using System.Drawing.Imaging;
 
 namespace UltraWave_Suite.Node
@@ -713,7 +711,7 @@ namespace UltraWave_Suite.Node
             // can be created there
             if (targetNode.TreeNodeType != NodeBusinessLogic.TreeNodeTypes.Category)
             {
-                if (targetNode.ChildNodeType != NodeBusinessLogic.TreeNodeTypes.TreeNode)
+                if (targetNode.ChildNodeType != NodeBusinessLogic.ChildNodeTypes.TreeNode)
                 {
                     MeasurementNode sourceNode = GetCategory(SourceNodeID, false);
                     // The parent is set on the loaded copy so that the name check runs against the

@@ -11,6 +11,7 @@ using UltraWave_Suite.Narration;
 using UltraWave_Suite.Persistency.DAL;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Views.Node;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.Node
 {

@@ -5,6 +5,7 @@ using UltraWave_Suite.Database;
 using UltraWave_Suite.Persistency.DAL;
 using System.Collections;
 using Npgsql;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.Node
 {

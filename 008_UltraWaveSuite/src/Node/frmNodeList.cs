@@ -1057,7 +1057,7 @@ namespace UltraWave_Suite.Node
                     // The copied tree is kept in a static field of frmConvertTreestructure, so it
                     // stays available to other forms after this dialog closes. Nothing is copied
                     // unless both a folder and a tree are selected.
-                    TreeStructure tree = NodeBusinessLogic.GetEntireDatabaseForExportToGARRALIA340(schema.SchemaCode, Convert.ToInt32(uvNodeList.ActiveItem.Key));
+                    TreeStructure tree = NodeBusinessLogic.GetEntireDatabaseForExportToSDT340(schema.SchemaCode, Convert.ToInt32(uvNodeList.ActiveItem.Key));
                     MessageBox.Show("Tree structure copied", "Copy", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     frmConvertTreestructure.m_TreeStructure = tree;
                 }

@@ -651,7 +651,7 @@ namespace UltraWave_Suite.Node
                            categorySampleRate, null, categoryFilter,
                            categoryEmissivity, categoryRecordtime, null, null, null, null,
                            categoryBearingRotatingSpeed, null, null, null, null, null, null, null, null,
-                           categoryBearingFaultFreqID);
+                           categoryBearingFaultFreqID, false, 0);
 
                 if (newCategory != null)
                 {
@@ -663,8 +663,7 @@ namespace UltraWave_Suite.Node
                     if (SensorBusinessLogic.FaultFrequencyBearingSensors.Contains(_Sensor.SoftID))
                     {
                         // Propagate Bearing FaultFrequency to inner measurenodes
-                        _NodeManager.PropagateCategoryBearingFaultFreq(_CategoryID, _ParentNodeID, categoryBearingFaultFreqID);
-                        _NodeManager.PropagateCategoryBearinRotatingSpeed(_CategoryID, _ParentNodeID, categoryBearingRotatingSpeed);
+                        _NodeManager.PropagateCategoryBearingFaultFreq(_CategoryID, _ParentNodeID, categoryBearingFaultFreqID, categoryBearingRotatingSpeed);
                     }
                     retVal = true;
                 }
@@ -734,13 +733,12 @@ namespace UltraWave_Suite.Node
                                         categoryIntervel, Convert.ToInt32(_CategoryOrder), categorySampleRate, null, categoryFilter,
                                         categoryEmissivity, categoryRecordtime, null, null, null, null,
                                         categoryBearingRotatingSpeed, null, null, null, null, null, null, null, null,
-                                        categoryBearingFaultFreqID))
+                                        categoryBearingFaultFreqID, false, 0))
             {
                 if (SensorBusinessLogic.FaultFrequencyBearingSensors.Contains(_Sensor.SoftID))
                 {
                     // Propagate Bearing FaultFrequency to inner measurenodes
-                    _NodeManager.PropagateCategoryBearingFaultFreq(_CategoryID, _ParentNodeID, categoryBearingFaultFreqID);
-                    _NodeManager.PropagateCategoryBearinRotatingSpeed(_CategoryID, _ParentNodeID, categoryBearingRotatingSpeed);
+                    _NodeManager.PropagateCategoryBearingFaultFreq(_CategoryID, _ParentNodeID, categoryBearingFaultFreqID, categoryBearingRotatingSpeed);
                 }
 
                 retVal = true;
@@ -1046,7 +1044,7 @@ namespace UltraWave_Suite.Node
                 case Sensor.Sensor.EnumHardId.ExtUS: stmKey = "newextSensorCableLemoBnc"; break;
                 case Sensor.Sensor.EnumHardId.RS2NL100:
                 case Sensor.Sensor.EnumHardId.RS2NL300:
-                case Sensor.Sensor.EnumHardId.RSN2NL500:
+                case Sensor.Sensor.EnumHardId.RS2NL500:
                 case Sensor.Sensor.EnumHardId.RS2NLC: stmKey = "extSensRS1Needle"; break;
                 case Sensor.Sensor.EnumHardId.RS2T: stmKey = "RS2T"; break;
                 case Sensor.Sensor.EnumHardId.LUBEsense1: stmKey = "extSensorLUBEsense1"; break;

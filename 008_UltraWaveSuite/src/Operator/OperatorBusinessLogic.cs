@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Windows.Forms;
-using FSM.Debugging;
 using System.Reflection;
 using System.Data.Common;
 using UltraWave_Suite.Base_Classes;

@@ -20,13 +20,12 @@ namespace UltraWave_Suite.ReadingsMatrix
             {
                 List<MatrixLine> result = new List<MatrixLine>();
                 AlarmBusinessLogic alarmBusinessLogic = new AlarmBusinessLogic(false);
+                MeasurementBusinessLogic.EnsureMeasurementCache();
                 foreach (MeasurementNode node in measurementNodes)
                 {
                     List<MatrixLine> lines = new List<MatrixLine>();
                     if (node.NodeID != null && node.CategoryDetail != null && node.CategoryDetail.CategorySensor != null)
                     {
-                        // Loads the reading cache on first use and refreshes this point's readings.
-                        MeasurementBusinessLogic.RefreshMeasurementViews(node.NodeID.Value);
                         lines = MeasurementBusinessLogic.MaximumMeasurementValue(node,
                             node.CategoryDetail.CategorySensor.SensorGroupType, node.CategoryDetail.CategorySensor.SensorGroupID, 1);
                     }

@@ -71,19 +71,19 @@ namespace GARRALIA2xxDriverInstallation.DeviceDetection
         public static bool? LastUSBUpdateAvailable { get; private set; }
         public static bool? LastNetworkUpdateAvailable { get; private set; }
 
-        private readonly Func<string> _Address;
+        private readonly Func<string> _NetworkAddress;
 
-        public DeviceDetection(Func<string> address)
+        public DeviceDetection(Func<string> networkAddress)
         {
-            _Address = address;
+            _NetworkAddress = networkAddress;
         }
 
-        /// <summary>The family found at the panel's current address.</summary>
+        /// <summary>The family found at the network address (the custom one when set).</summary>
         public DeviceFamilyType NetworkdeviceFamily
         {
             get
             {
-                XMLDeviceInfo info = ReadDeviceInfo(_Address());
+                XMLDeviceInfo info = ReadDeviceInfo(_NetworkAddress());
                 if (info == null) return DeviceFamilyType.Unknown;
                 return info is XMLDevice340Info ? DeviceFamilyType.GARRALIA340 : DeviceFamilyType.GARRALIA270;
             }
@@ -192,7 +192,7 @@ namespace GARRALIA2xxDriverInstallation.UIControls
 
         public GARRALIA2xxDriverCheckPanel()
         {
-            p_DeviceDetection = new DeviceDetection(() => Address);
+            p_DeviceDetection = new DeviceDetection(() => string.IsNullOrEmpty(CustomIpAddress) ? Utils.GetDeviceIPAdresse(DeviceFamilyType.Unknown) : CustomIpAddress);
             _Status.AutoSize = false;
             _Status.Dock = DockStyle.Fill;
             _Status.TextAlign = ContentAlignment.MiddleLeft;

@@ -6,6 +6,7 @@ using Npgsql;
 using UltraWave_Suite.Database;
 using static UltraWave_Suite.Database.DAShared;
 using System.Data.Odbc;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.SystemCommonData {
     /// <summary>

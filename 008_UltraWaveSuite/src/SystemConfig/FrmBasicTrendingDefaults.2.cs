@@ -13,9 +13,7 @@ using UltraWave_Suite.Base_Classes;
 
 // Third party control includes
 using Infragistics.Win.UltraWinTree;
-using Infragistics.Win.AppStyling;
 using Infragistics.Win;
-using Infragistics.Win.AppStyling.Runtime;
 using Infragistics.Win.Misc;
 
 //ProEssential chart

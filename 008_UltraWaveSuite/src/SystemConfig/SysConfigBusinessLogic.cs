@@ -658,6 +658,11 @@ namespace UltraWave_Suite.SystemConfig
             return Find(Settings, SysConfigTypes.StaticTrending_OverlayOne, (int)Setting);
         }
 
+        public string RetrieveGraphOverlaySetting(SysConfigTypes OverlayConfigType, StaticTrendingOverlaySettings Setting)
+        {
+            return Find(Cached(OverlayConfigType), OverlayConfigType, (int)Setting);
+        }
+
         public string RetrieveTimeDomainDefaultSetting(GraphDomainDefaults Setting)
         {
             return Find(Cached(SysConfigTypes.TimeDomain_Graph_Defaults), SysConfigTypes.TimeDomain_Graph_Defaults, (int)Setting);

@@ -1973,20 +1973,20 @@ namespace UltraWave_Suite.SystemConfig
                 // belongs to none of the three groups is left out of the result.
                 if (BLShared.IsSDT340DataFolder)
                 {
-                    lSchemaList.AddRange(LSchemaList.Where(s => s.SDT340Schema).OrderBy(x => x.SchemaText).ToList());
-                    lSchemaList.AddRange(LSchemaList.Where(s => s.SDT2XXSchema).OrderBy(x => x.SchemaText).ToList());
+                    lSchemaList.AddRange(LSchemaList.Where(s => s.GARRALIA340Schema).OrderBy(x => x.SchemaText).ToList());
+                    lSchemaList.AddRange(LSchemaList.Where(s => s.GARRALIA2XXSchema).OrderBy(x => x.SchemaText).ToList());
                     lSchemaList.AddRange(LSchemaList.Where(s => s.SRLSchema).OrderBy(x => x.SchemaText).ToList());
                 }
                 else if (BLShared.IsOnGuardDataFolder)
                 {
                     lSchemaList.AddRange(LSchemaList.Where(s => s.SRLSchema).OrderBy(x => x.SchemaText).ToList());
-                    lSchemaList.AddRange(LSchemaList.Where(s => s.SDT340Schema).OrderBy(x => x.SchemaText).ToList());
-                    lSchemaList.AddRange(LSchemaList.Where(s => s.SDT2XXSchema).OrderBy(x => x.SchemaText).ToList());
+                    lSchemaList.AddRange(LSchemaList.Where(s => s.GARRALIA340Schema).OrderBy(x => x.SchemaText).ToList());
+                    lSchemaList.AddRange(LSchemaList.Where(s => s.GARRALIA2XXSchema).OrderBy(x => x.SchemaText).ToList());
                 }
                 else
                 {
-                    lSchemaList.AddRange(LSchemaList.Where(s => s.SDT2XXSchema).OrderBy(x => x.SchemaText).ToList());
-                    lSchemaList.AddRange(LSchemaList.Where(s => s.SDT340Schema).OrderBy(x => x.SchemaText).ToList());
+                    lSchemaList.AddRange(LSchemaList.Where(s => s.GARRALIA2XXSchema).OrderBy(x => x.SchemaText).ToList());
+                    lSchemaList.AddRange(LSchemaList.Where(s => s.GARRALIA340Schema).OrderBy(x => x.SchemaText).ToList());
                     lSchemaList.AddRange(LSchemaList.Where(s => s.SRLSchema).OrderBy(x => x.SchemaText).ToList());
                 }
 

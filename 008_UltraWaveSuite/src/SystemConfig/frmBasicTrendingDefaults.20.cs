@@ -18,6 +18,8 @@ namespace UltraWave_Suite.SystemConfig
             FrequencyDomainPanel = 4,
             InitialBaseLinePanel = 5,
             ExportImagePanel = 6,
+            // the static trend's main graph, which the form starts on
+            SGMain = StaticTrendPanel,
         }
     }
 }

@@ -2,10 +2,7 @@ using System.Collections.Generic;
 using System;
 using System.Windows.Forms;
 using Npgsql;
-using SDT.SharedClasses;
 using Infragistics.Win.UltraWinGrid;
-using SDT.SharedClasses.AppConfiguration;
-using SDT.SharedClasses.StructuredMeasurement.Resources;
 
 namespace UltraWave_Suite.SystemConfig
 {

@@ -290,6 +290,13 @@ namespace UltraWave_Suite.SystemImage
             return _DataAccess.GetNodeImagesList(NodeID, IconTypes);
         }
 
+        /// <summary>The icons of the node among the links read beforehand for a whole tree.</summary>
+        public List<SysImage> GetNodeImageAttachWithNode(int NodeID, List<NodeImageRel> AllNodeImages)
+        {
+            List<string> ids = AllNodeImages.Where(l => l.NodeID == NodeID).Select(l => l.ImageID.ToString()).ToList();
+            return ids.Count == 0 ? new List<SysImage>() : RetrieveSystemImages(ids).Select(i => { i.NodeID = NodeID; return i; }).ToList();
+        }
+
         /// <summary>The icons attached to a node of another data folder.</summary>
         public List<SysImage> RetrieveScheamNodeImagesAttachWithNode(string schema_code, int NodeID)
         {

@@ -85,9 +85,10 @@ namespace UltraWave_Suite.SystemImage
                 images.InsertRange(0, new ImageBusinessLogic(ImageBusinessLogic.ImageTypes.DefaultImages).RetrieveImages());
             foreach (SysImage image in images)
             {
-                if (image.SystemImage == null)
+                Image picture = image.OriginalSystemImage ?? image.SystemImage;
+                if (picture == null)
                     continue;
-                imlImages.Images.Add(image.ImageID.ToString(), image.SystemImage);
+                imlImages.Images.Add(image.ImageID.ToString(), picture);
                 ListViewItem item = lvImages.Items.Add(image.ImageName, image.ImageID.ToString());
                 item.Tag = image;
             }

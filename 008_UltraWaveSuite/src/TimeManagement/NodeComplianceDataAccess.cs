@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
-using SDT;
 using Npgsql;
 
 using UltraWave_Suite.Measurement;
@@ -11,6 +10,7 @@ using UltraWave_Suite.Operator;
 using UltraWave_Suite.Event;
 using UltraWave_Suite.Narration;
 using UltraWave_Suite.Database;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.TimeManagement
 {

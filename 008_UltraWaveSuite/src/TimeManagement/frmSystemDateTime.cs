@@ -7,8 +7,6 @@ using UltraWave_Suite.Database;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Narration;
 using UltraWave_Suite.Views;
-using UltraWave_Suite.Views.DataView;
-using UltraWave_Suite.Views.MainView;
 using UltraWave_Suite.Views.TreeView;
 using Npgsql;
 

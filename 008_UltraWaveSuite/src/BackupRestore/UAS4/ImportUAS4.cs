@@ -8,6 +8,7 @@ namespace UltraWave_Suite.BackupRestore.UAS4
   using UltraWave_Suite.Node;
   using UltraWave_Suite.Logger;
   using UltraWave_Suite.SystemReference;
+  using UltraWave_Suite.Base_Classes;
 
   #endregion
 
@@ -143,7 +144,7 @@ namespace UltraWave_Suite.BackupRestore.UAS4
         // Rollback comes before logging and rethrowing, so nothing from a failed run stays in the
         // database.
         UltraWave_Suite.Database.DAShared.GetDatabase().RollBackTransaction();
-        ImportLogger.LogMsg(String.Format("Exception in ImportUAS4.Start() {0}", ex.Message), Logger.Log.Level.Error);
+        ImportLogger.LogMsg(String.Format("Exception in ImportUAS4.Start() {0}", ex.Message), Log.Level.Error);
         throw new SDTException(ex.Message, "ImportUAS4", "Start()");
       }
       finally

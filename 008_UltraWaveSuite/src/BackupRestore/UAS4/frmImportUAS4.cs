@@ -180,7 +180,7 @@ namespace UltraWave_Suite.BackupRestore.UAS4
             ucSchema.Rows.Band.ColHeadersVisible = false;
             // ValueMember is SchemaCode, the same key ValidSchema compares against and
             // CreateDataFolder uses to select the new schema.
-            ucSchema.Rows.Band.Columns["SDT340Schema"].Hidden = true;
+            ucSchema.Rows.Band.Columns["GARRALIA340Schema"].Hidden = true;
             ucSchema.ValueMember = "SchemaCode";
             ucSchema.DisplayMember = "SchemaText";
             if (m_SchemaList.Count > 0)

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
 using Infragistics.Win.UltraWinGrid;
-using SDT;
 using UltraWave_Suite.Base_Classes;
 using System.Reflection;
 using System.Runtime.InteropServices;

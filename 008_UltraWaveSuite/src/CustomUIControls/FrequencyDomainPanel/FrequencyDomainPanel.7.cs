@@ -2,7 +2,6 @@ using Gigasoft.ProEssentials;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinTabControl;
 using Npgsql;
-using Starksoft.Aspen.Ssh;
 using System;
 using System.Data;
 using System.Drawing;

@@ -426,14 +426,14 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 // name); otherwise MultiSubTitles is cleared so old bearing text does not remain.
                 if (m_bearing != null)
                 {
-                    pesgo1.PeString.MultiSubTitles[0] = "|" + Node.NodeBusinessLogic.RetrieveParentFullPath(Convert.ToInt32(dynamicMeasurementNode1.NodeID)) + "|";
+                    pesgo1.PeString.MultiSubTitles[0] = "|" + Node.NodeBusinessLogic.RetrieveParentFullPath(Convert.ToInt32(dynamicMeasurementNode1.NodeID), null) + "|";
                     pesgo1.PeString.MultiSubTitles[1] = "|" + _ResManager.GetString("String29", BLShared.CurrentUICulture) + " " + m_bearing.DisplayName + "|";
                     pesgo1.PeFont.SizeMultiSubTitleCntl = 1.12f;
                 }
                 else
                 {
                     pesgo1.PeString.MultiSubTitles.Clear();
-                    pesgo1.PeString.SubTitle = Node.NodeBusinessLogic.RetrieveParentFullPath(Convert.ToInt32(dynamicMeasurementNode1.NodeID));
+                    pesgo1.PeString.SubTitle = Node.NodeBusinessLogic.RetrieveParentFullPath(Convert.ToInt32(dynamicMeasurementNode1.NodeID), null);
                     pesgo1.PeFont.SizeTitleCntl = 1.12f;
                 }
 

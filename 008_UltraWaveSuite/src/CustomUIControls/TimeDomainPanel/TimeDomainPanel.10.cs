@@ -17,7 +17,6 @@ using UltraWave_Suite.LiveTileView;
 
 // Feature: Import from mda files
 //Feature : Wave file import
-using Starksoft.Aspen.Flac;
 using System.IO;
 using System.Reflection;
 

@@ -18,7 +18,6 @@ using Npgsql;
 using UltraWave_Suite.CustomUIControls.StaticTrendPanel;
 using NAudio.Wave;
 using static UltraWave_Suite.Alarm.AlarmBusinessLogic;
-using USDT = SDT.SharedClasses.Datastream.Time;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 {

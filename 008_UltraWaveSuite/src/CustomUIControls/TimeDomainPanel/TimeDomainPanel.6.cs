@@ -11,12 +11,10 @@ using static Gigasoft.ProEssentials.Api;
 using System.Windows.Forms;
 
 using GARRALIA.SharedClasses;
-using GARRALIA.SharedClasses.Entities;
 using UltraWave_Suite.Base_Classes;
 using System.Reflection;
 using System.Numerics;
 using System.IO.Ports;
-using GARRALIA2xxDriverInstallation.Shared;
 using GARRALIA2xxDriverInstallation;
 using System.Reflection.Emit;
 using Infragistics.Win.UltraWinDock;

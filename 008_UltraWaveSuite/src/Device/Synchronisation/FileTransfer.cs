@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
-using GARRALIA.SharedClasses.Helpers;
+using DeviceUtils = GARRALIA.SharedClasses.Helpers.Utils;
 
 namespace UltraWave_Suite.Device.Synchronisation.Base
 {
@@ -12,7 +12,7 @@ namespace UltraWave_Suite.Device.Synchronisation.Base
     /// <summary>
     /// The queued jobs of a TransferForm (copies to and from the instrument, commands), run on its
     /// worker thread. The instrument is reached at its address; what it holds lies in its folder
-    /// (Utils.GetDeviceFolder), so a remote path such as /home/predmain.db is that path inside the
+    /// (DeviceUtils.GetDeviceFolder), so a remote path such as /home/predmain.db is that path inside the
     /// folder, and the instrument answers when its folder is there. Commands are written to the
     /// instrument's command log (var/log/commands), which is what it runs.
     /// </summary>
@@ -100,7 +100,7 @@ namespace UltraWave_Suite.Device.Synchronisation.Base
 
         public bool FileExistsOnDevice(string fileName)
         {
-            return Connected() && File.Exists(Utils.GetDevicePath(_Host, fileName));
+            return Connected() && File.Exists(DeviceUtils.GetDevicePath(_Host, fileName));
         }
 
         public void SetTimeDate(DateTime datetime)
@@ -127,7 +127,7 @@ namespace UltraWave_Suite.Device.Synchronisation.Base
                 message = keyName.Length == 0 ? "Empty key" : "Could not connect to " + _Host;
                 return false;
             }
-            string path = Utils.GetDevicePath(_Host, "/etc/keys/" + string.Join("_", keyName.Split(Path.GetInvalidFileNameChars())) + ".key");
+            string path = DeviceUtils.GetDevicePath(_Host, "/etc/keys/" + string.Join("_", keyName.Split(Path.GetInvalidFileNameChars())) + ".key");
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, key);
             status = "OK";
@@ -144,7 +144,7 @@ namespace UltraWave_Suite.Device.Synchronisation.Base
                 resultCode = -1;
                 return;
             }
-            string path = Utils.GetDevicePath(_Host, "/home/key.sdtkey");
+            string path = DeviceUtils.GetDevicePath(_Host, "/home/key.sdtkey");
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllBytes(path, key);
             reply = "Key stored (" + key.Length + " bytes)";
@@ -207,11 +207,11 @@ namespace UltraWave_Suite.Device.Synchronisation.Base
             switch (task.Kind)
             {
                 case TaskKind.Download:
-                    return Copy(Utils.GetDevicePath(_Host, task.Remote), task.Local, task.Remote, task.Local);
+                    return Copy(DeviceUtils.GetDevicePath(_Host, task.Remote), task.Local, task.Remote, task.Local);
                 case TaskKind.Upload:
-                    return Copy(task.Local, Utils.GetDevicePath(_Host, task.Remote), task.Local, task.Remote);
+                    return Copy(task.Local, DeviceUtils.GetDevicePath(_Host, task.Remote), task.Local, task.Remote);
                 case TaskKind.Copy:
-                    return Copy(Utils.GetDevicePath(_Host, task.Local), Utils.GetDevicePath(_Host, task.Remote), task.Local, task.Remote);
+                    return Copy(DeviceUtils.GetDevicePath(_Host, task.Local), DeviceUtils.GetDevicePath(_Host, task.Remote), task.Local, task.Remote);
                 default:
                     RunCommand(task.Remote);
                     return true;
@@ -256,7 +256,7 @@ namespace UltraWave_Suite.Device.Synchronisation.Base
 
         private void RunCommand(string command)
         {
-            string log = Utils.GetDevicePath(_Host, "/var/log/commands");
+            string log = DeviceUtils.GetDevicePath(_Host, "/var/log/commands");
             Directory.CreateDirectory(Path.GetDirectoryName(log));
             File.AppendAllText(log, DateTime.Now.ToString("s") + " " + command + Environment.NewLine);
             Info("Command: " + command);
@@ -264,7 +264,7 @@ namespace UltraWave_Suite.Device.Synchronisation.Base
 
         private bool Connected()
         {
-            return !string.IsNullOrEmpty(_Host) && Directory.Exists(Utils.GetDeviceFolder(_Host));
+            return !string.IsNullOrEmpty(_Host) && Directory.Exists(DeviceUtils.GetDeviceFolder(_Host));
         }
 
         private void Info(string text)

@@ -133,7 +133,7 @@ namespace UltraWave_Suite.Device.Synchronisation
 				else this.WindowState = FormWindowState.Normal;
 			}
 
-			public TransferForm(string ipAddress, bool HideMode, FileTransfer.RenciFileTransferEvent renciFileTransfertEvent)
+			public TransferForm(string ipAddress, bool HideMode, FileTransfer.RenciFileTransferEvent renciFileTransfertEvent = null)
 			{
 				InitializeComponent();
 				this.m_silentMode = HideMode;

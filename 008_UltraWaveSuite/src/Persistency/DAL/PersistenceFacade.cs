@@ -105,6 +105,11 @@ namespace UltraWave_Suite.Persistency.DAL
 		public List<object> Get(object entity, object filterObj1, object filterObj2, string className) {
 			return m_persistantLayer.Get(entity, filterObj1, filterObj2, className);
 		}
+
+		/// <summary>As Get(entity, filterObj1, filterObj2, className), keeping only objects of type T.</summary>
+		public List<object> Get<T>(object entity, object filterObj1, object filterObj2, string className) {
+			return Get(entity, filterObj1, filterObj2, className).Where(o => o is T).ToList();
+		}
 		
         /// <summary>
         /// Returns one concrete object from the received type

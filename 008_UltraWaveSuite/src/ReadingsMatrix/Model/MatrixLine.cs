@@ -40,7 +40,7 @@ namespace UltraWave_Suite.ReadingsMatrix.Model
             }
         }
 
-        public IndicatorMatrix GetIndicator(AlarmBusinessLogic.FieldsOnTrigger triggerField)
+        private IndicatorMatrix GetIndicator(AlarmBusinessLogic.FieldsOnTrigger triggerField)
         {
             return Indicators.Find(indicator => indicator.IndicatorTriggerField == triggerField);
         }
@@ -55,25 +55,23 @@ namespace UltraWave_Suite.ReadingsMatrix.Model
             return indicator == null ? null : indicator.IndicatorValue;
         }
 
+        /// <summary>The highest alarm level the check gave one of the indicators; null when none has one.</summary>
+        public AlarmLevel GetAlarmLevel()
+        {
+            AlarmLevel worst = null;
+            foreach (IndicatorMatrix indicator in Indicators)
+            {
+                if (indicator.IndicatorAlarmLevel != null && (worst == null || indicator.IndicatorAlarmLevel.LevelID > worst.LevelID))
+                    worst = indicator.IndicatorAlarmLevel;
+            }
+            return worst;
+        }
+
         public void SetAlarmLevelOfIndicator(AlarmBusinessLogic.FieldsOnTrigger triggerField, AlarmLevel alarmLevel)
         {
             IndicatorMatrix indicator = GetIndicator(triggerField);
             if (indicator != null)
                 indicator.IndicatorAlarmLevel = alarmLevel;
-        }
-
-        /// <summary>
-        /// The highest alarm level reached by the indicators (null when none is set).
-        /// </summary>
-        public AlarmLevel GetAlarmLevel()
-        {
-            AlarmLevel result = null;
-            foreach (IndicatorMatrix indicator in Indicators)
-            {
-                if (indicator.IndicatorAlarmLevel != null && (result == null || indicator.IndicatorAlarmLevel.LevelID > result.LevelID))
-                    result = indicator.IndicatorAlarmLevel;
-            }
-            return result;
         }
     }
 }

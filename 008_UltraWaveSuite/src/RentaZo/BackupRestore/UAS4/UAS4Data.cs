@@ -5,7 +5,6 @@ using UltraWave_Suite.Database;
 using System.Data;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTree;
-using SDT.SharedClasses;
 using System.Xml.Serialization;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Location;
@@ -13,9 +12,9 @@ using UltraWave_Suite.Asset;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Operator;
-using SDT.SharedClasses.ICP;
 using UltraWave_Suite.Alarm;
 using System.Windows.Forms;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.BackupRestore.UAS4
 {

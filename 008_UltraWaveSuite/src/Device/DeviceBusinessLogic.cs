@@ -1,0 +1,184 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Database;
+using UltraWave_Suite.Measurement;
+using UltraWave_Suite.Node;
+
+namespace UltraWave_Suite.Device
+{
+    public delegate void ProgressValueDelegate(int value);
+    public delegate void ProgressStringDelegate(string text);
+    public delegate void HideSubProgressDelegate();
+    public delegate void SubProgressStringDelegate(string text, int maxValue);
+    public delegate void SubProgressValueDelegate(int value);
+
+    /// <summary>
+    /// Exchanges data with the instrument's database, a SQLite copy on this PC (SQLiteFileName)
+    /// that the caller fetches from or sends to the instrument. Import reads the readings of the
+    /// points the instrument knows (their tagid is the measurement node's guid) into the current
+    /// data folder; export writes the tree and the survey lists of the current data folder into it.
+    /// </summary>
+    public class DeviceBusinessLogic
+    {
+        public enum Modes { Import, Export }
+
+        private readonly Modes _Mode;
+        private readonly string _IPAddress;
+
+        public ProgressValueDelegate p_ProgressValueDelegate { get; set; }
+        public ProgressStringDelegate p_ProgressStringDelegate { get; set; }
+        public HideSubProgressDelegate p_HideSubProgressDelegate { get; set; }
+        public SubProgressStringDelegate p_SubProgressStringDelegate { get; set; }
+        public SubProgressValueDelegate p_SubProgressValueDelegate { get; set; }
+
+        /// <summary>True when readings were skipped (unknown point, failed save).</summary>
+        public bool ErrorsWarningsOccured { get; private set; }
+        /// <summary>What the last import or export did, one line each.</summary>
+        public string Statistics { get; private set; } = string.Empty;
+        /// <summary>The readings saved by the last import, by their new measurement id.</summary>
+        public Hashtable ImportList { get; } = new Hashtable();
+
+        public DeviceBusinessLogic(Modes mode, string ipAddress)
+        {
+            _Mode = mode;
+            _IPAddress = ipAddress;
+        }
+
+        public string SQLiteFileName
+        {
+            get { return Path.Combine(BLShared.GetUASFolder(), _Mode == Modes.Import ? "device_import.db" : "device_export.db"); }
+        }
+
+        private IDatabase OpenDeviceDatabase()
+        {
+            return new SQLite("Data Source=" + SQLiteFileName + ";Version=3;");
+        }
+
+        /// <summary>
+        /// Imports the readings of the instrument database into the current data folder. The
+        /// firmware and database versions are logged with the import.
+        /// </summary>
+        public bool Import(string firmwareVersion, string dbSubVersion)
+        {
+            Log.Instance.LogMsg("Device import from " + _IPAddress + ", firmware " + firmwareVersion + ", database " + dbSubVersion, Log.Level.Verbose);
+            if (!File.Exists(SQLiteFileName) || BLShared.CurrentDatabaseID == null)
+            {
+                return false;
+            }
+            ImportList.Clear();
+            ErrorsWarningsOccured = false;
+
+            Progress(10, "Reading measurement points");
+            List<MeasurementNode> nodes = new NodeBusinessLogic().RetrieveAllCategoriesForExportImportDevice(BLShared.CurrentDatabaseID.Value, false);
+            Operator.Operator currentOperator = new Operator.OperatorBusinessLogic().RetrieveDefaultOperator();
+
+            List<MeasurementBase> readings;
+            int unknownPoints = 0;
+            DAShared.RegisterDatabase(OpenDeviceDatabase(), true);
+            try
+            {
+                Progress(30, "Reading the device database");
+                List<UAS4ToUAS3MeasurementNode> map = new PointMap().Read(nodes, out unknownPoints);
+                readings = new ImportGARRALIA340UAS4Readings(map).GetMeasurement(currentOperator);
+            }
+            finally
+            {
+                DAShared.RegisterOriginalDatabase();
+            }
+
+            Progress(60, "Saving readings");
+            MeasurementBusinessLogic measurementManager = new MeasurementBusinessLogic();
+            int saved = 0, failed = 0;
+            p_SubProgressStringDelegate?.Invoke("Saving readings", Math.Max(1, readings.Count));
+            foreach (MeasurementBase reading in readings)
+            {
+                int? id = measurementManager.SaveMeasurementAndRetrieveLastID(reading, false, false);
+                if (id.HasValue)
+                {
+                    reading.MeasurementID = id.Value;
+                    ImportList[id.Value] = reading;
+                    saved++;
+                }
+                else
+                {
+                    failed++;
+                }
+                p_SubProgressValueDelegate?.Invoke(saved + failed);
+            }
+            p_HideSubProgressDelegate?.Invoke();
+
+            ErrorsWarningsOccured = failed > 0 || unknownPoints > 0;
+            Statistics = "\n\nReadings imported: " + saved +
+                (failed > 0 ? "\nReadings not saved: " + failed : string.Empty) +
+                (unknownPoints > 0 ? "\nPoints not in this data folder: " + unknownPoints : string.Empty);
+            Progress(100, "Import completed");
+            return true;
+        }
+
+        /// <summary>Writes the current data folder's tree and the given survey lists into the instrument database.</summary>
+        public bool Export(DatabaseNode currentDatabase, List<SurveyList.SurveyList> surveys, List<MeasurementBase> lastMeasurements)
+        {
+            if (!File.Exists(SQLiteFileName))
+            {
+                return false;
+            }
+            Progress(20, "Writing the device database");
+            DAShared.RegisterDatabase(OpenDeviceDatabase(), true);
+            try
+            {
+                new ExportSDT340().Export(currentDatabase, surveys, new List<Alarm.Alarm>(), new List<Alarm.RelativeValues>(), lastMeasurements ?? new List<MeasurementBase>());
+            }
+            finally
+            {
+                DAShared.RegisterOriginalDatabase();
+            }
+            Statistics = "\n\nSurvey lists exported: " + surveys.Count;
+            Progress(100, "Export completed");
+            return true;
+        }
+
+        private void Progress(int value, string text)
+        {
+            p_ProgressStringDelegate?.Invoke(text);
+            p_ProgressValueDelegate?.Invoke(value);
+        }
+
+        /// <summary>The instrument's points (dynamic and static) and the measurement nodes they were exported from.</summary>
+        private class PointMap : DataAccess
+        {
+            public List<UAS4ToUAS3MeasurementNode> Read(List<MeasurementNode> nodes, out int unknownPoints)
+            {
+                Dictionary<string, MeasurementNode> byGuid = new Dictionary<string, MeasurementNode>(StringComparer.OrdinalIgnoreCase);
+                foreach (MeasurementNode node in nodes)
+                {
+                    byGuid[node.m_guid.ToString()] = node;
+                }
+                List<UAS4ToUAS3MeasurementNode> map = new List<UAS4ToUAS3MeasurementNode>();
+                unknownPoints = 0;
+                foreach (string table in new[] { "pointofmeasuredynamic", "pointofmeasurestatic" })
+                {
+                    using (IDataReader reader = ExecuteReader("SELECT id, name, tagid FROM " + table + ";"))
+                    {
+                        while (reader.Read())
+                        {
+                            MeasurementNode node;
+                            if (byGuid.TryGetValue(reader["tagid"].ToString(), out node))
+                            {
+                                map.Add(new UAS4ToUAS3MeasurementNode { Id = Convert.ToInt32(reader["id"]), Name = reader["name"].ToString(), uuid = node.m_guid, UAS3MeasurementNode = node });
+                            }
+                            else
+                            {
+                                unknownPoints++;
+                            }
+                        }
+                    }
+                }
+                return map;
+            }
+        }
+    }
+}
