@@ -60,6 +60,9 @@ namespace UltraWave_Suite
             m_DelegatePopup = new DelegatePopupNew(ShowPopupNew);
             m_DelegatePopupNotification = new DelegatePopupNotification(ShowNotification);
             InitializeComponent();
+            _Navigator = new Navigation.Navigator(ultraPictureBox1);
+            _Navigator.MouseClick += Navigator_MouseClick;
+            _Navigator.SelectNode += SelectNode;
             SetDoubleBuffered(utMainTree);
             SetDoubleBuffered(ugMeasurementList);
         }

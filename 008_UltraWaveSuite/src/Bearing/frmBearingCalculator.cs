@@ -78,10 +78,10 @@ namespace UltraWave_Suite.Bearing
                 double cos_Angle = BD / PD * Math.Cos(Angle);
                 double xquadrad = cos_Angle * cos_Angle;
                 // With z = 9 and the ratio 0.2: BPFI = 4.5 × 1.2 = 5.4, BPFO = 4.5 × 0.8 = 3.6,
-                // BSF = 5 × (1 − 0.04) = 4.8, FTF = 0.8 / 2 = 0.4.
+                // BSF = 2.5 × (1 − 0.04) = 2.4, FTF = 0.8 / 2 = 0.4.
                 double BPFI = z / 2.0 * (1.0 + cos_Angle);
                 double BPFO = z / 2.0 * (1.0 - cos_Angle);
-                double BSF = PD / BD * (1.0 - xquadrad);
+                double BSF = PD / (2.0 * BD) * (1.0 - xquadrad);
                 double FTF = (1.0 - cos_Angle) / 2;
 
                 BPFILbl.Text = Convert.ToDouble(BPFI).ToString("0.00");

@@ -599,6 +599,11 @@ namespace UltraWave_Suite.Measurement
                     _velWaveOld = _wave;
                 }
             }
+            // The last full block counts too: the check in the loop only runs before a next sample.
+            if (timecnt == _SampleRate * 0.25 && Math.Sqrt(_wave_tmp / timecnt) > _maxRMS)
+            {
+                _maxRMS = Math.Sqrt(_wave_tmp / timecnt);
+            }
             str.Position = 0;
             // Divides by _NumberOfSamples rather than by the number of values read, so the two
             // must agree. The cast above throws if the count is null.

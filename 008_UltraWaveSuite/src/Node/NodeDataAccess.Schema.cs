@@ -146,14 +146,11 @@ namespace UltraWave_Suite.Node
 
         /// <summary>
         /// The bearing lubrication settings of a point. bearing_id is the column that
-        /// Modify_Bearing_2021_December later moves to bearing_lube_id.
+        /// Modify_Bearing_2021_December later moves to bearing_lube_id (and drops), also on a new table.
         /// </summary>
         private string Add_LubeBearing_data_2019May7()
         {
-            string sql = string.Empty;
-            if (!ColumnExist("tbl_mast_categorydetail", "bearing_lube_id"))
-                sql += "ALTER TABLE tbl_mast_categorydetail ADD COLUMN IF NOT EXISTS bearing_id integer;";
-            return sql +
+            return "ALTER TABLE tbl_mast_categorydetail ADD COLUMN IF NOT EXISTS bearing_id integer;" +
                 "ALTER TABLE tbl_mast_categorydetail ADD COLUMN IF NOT EXISTS max_grease_shot integer;" +
                 "ALTER TABLE tbl_mast_categorydetail ADD COLUMN IF NOT EXISTS bearing_rotating_speed double precision;" +
                 "ALTER TABLE tbl_mast_categorydetail ADD COLUMN IF NOT EXISTS replenishment integer;" +
