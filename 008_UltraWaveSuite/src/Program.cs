@@ -138,7 +138,8 @@ namespace UltraWave_Suite
                     MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
 
-                frmDbSetup setup = new frmDbSetup(true);
+                // without a connection the form can't list the schemas: it starts from the settings file and the default schema
+                frmDbSetup setup = new frmDbSetup(false);
                 setup.ShowDialog();
                 if (setup.CurrentStatus != BLShared.UIStatus.Completted)
                 {

@@ -92,6 +92,8 @@ namespace Infragistics.Win.UltraWinStatusBar
         readonly Timer timer = new Timer { Interval = 1000 };
         public UltraStatusBar()
         {
+            // one line high: the panels are stretched to the bar, so an auto-sized bar would keep any height it once had
+            AutoSize = false; Height = 28;
             Panels = new PanelsCollection(this);
             timer.Tick += (s, e) => Tick();
             ItemClicked += (s, e) =>

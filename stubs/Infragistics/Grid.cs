@@ -722,7 +722,7 @@ namespace Infragistics.Win.UltraWinGrid
                 filterLine = -1;
                 if (DisplayLayout.Override.FilterUIType == FilterUIType.FilterRow && cols.Count > 0)
                 {
-                    filterLine = view.Rows.Add(cols.Select(c => (object)Rows.FilterRow.Cells[c]?.Text).ToArray());
+                    filterLine = view.Rows.Add(cols.Select(c => c.DataType == typeof(bool) || typeof(Image).IsAssignableFrom(c.DataType) ? null : (object)Rows.FilterRow.Cells[c]?.Text).ToArray());
                     view.Rows[filterLine].DefaultCellStyle.BackColor = SystemColors.Info;
                     view.Rows[filterLine].ReadOnly = false; view.ReadOnly = false;
                     foreach (DataGridViewColumn gc in view.Columns) gc.ReadOnly = false;

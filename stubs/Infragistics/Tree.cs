@@ -273,6 +273,12 @@ namespace Infragistics.Win.UltraWinTree
             base.AfterCheck += (s, e) => { if (e.Node?.Tag is UltraTreeNode n && n.CheckedState != (e.Node.Checked ? CheckState.Checked : CheckState.Unchecked)) { n.SetCheckedFromView(e.Node.Checked); AfterCheck?.Invoke(this, new NodeEventArgs(n)); } };
             ItemDrag += (s, e) => SelectionDragStart?.Invoke(this, EventArgs.Empty);
             NodeMouseClick += (s, e) => { if (e.Button == MouseButtons.Right && e.Node?.Tag is UltraTreeNode n) SelectedNode = e.Node; };
+            // a node is active on mouse down (before the click the program handles), not only on mouse up
+            MouseDown += (s, e) =>
+            {
+                var hit = HitTest(e.Location);
+                if (e.Button == MouseButtons.Left && hit.Node?.Tag is UltraTreeNode && (hit.Location == TreeViewHitTestLocations.Label || hit.Location == TreeViewHitTestLocations.Image)) SelectedNode = hit.Node;
+            };
         }
 
         public new TreeNodesCollection Nodes { get; }

@@ -108,38 +108,12 @@ namespace UltraWave_Suite.Device
             try
             {
                 DeviceBusinessLogic deviceManager = new DeviceBusinessLogic(DeviceBusinessLogic.Modes.Export, txtIP.Text);
-                deviceManager.p_ProgressValueDelegate += v => Progress(v, lblProgress.Text);
-                deviceManager.p_ProgressStringDelegate += t => Progress(progressBar.Value, t);
-                string emulatorFile;
-                string remotePath = DeviceDatabasePath(out emulatorFile);
-
-                Progress(5, "Reading the device database");
-                if (BLShared.SDTDeviceEmulator)
+                string failure = ExportToDevice(deviceManager, surveys);
+                if (failure != null)
                 {
-                    File.Copy(Path.Combine(BLShared.GetDeviceEmulatorPath(), emulatorFile), deviceManager.SQLiteFileName, true);
-                }
-                else if (!Transfer(false, deviceManager.SQLiteFileName, remotePath))
-                {
-                    MessageBox.Show("The device database could not be read. Is the device powered on and connected?", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(failure, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-
-                DatabaseNode database = new NodeBusinessLogic().RetrieveDatabase(BLShared.CurrentDatabaseID.Value);
-                if (!deviceManager.Export(database, surveys, null))
-                {
-                    MessageBox.Show("The device database could not be written.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
-                }
-
-                Progress(90, "Writing the device database");
-                if (BLShared.SDTDeviceEmulator)
-                    File.Copy(deviceManager.SQLiteFileName, Path.Combine(BLShared.GetDeviceEmulatorPath(), emulatorFile), true);
-                else if (!Transfer(true, deviceManager.SQLiteFileName, remotePath))
-                {
-                    MessageBox.Show("The device database could not be sent to the device.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
-                }
-                Progress(100, "Transfer completed");
                 CurrentStatus = BLShared.UIStatus.Completted;
                 MessageBox.Show("The transfer is complete." + deviceManager.Statistics, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Close();
@@ -154,6 +128,36 @@ namespace UltraWave_Suite.Device
             {
                 Cursor = Cursors.Default;
             }
+        }
+
+        /// <summary>
+        /// Reads the instrument's database, writes the current data folder's tree and the surveys
+        /// into it and sends it back. Returns null when done, else what failed.
+        /// </summary>
+        private string ExportToDevice(DeviceBusinessLogic deviceManager, List<SurveyList.SurveyList> surveys)
+        {
+            deviceManager.p_ProgressValueDelegate += v => Progress(v, lblProgress.Text);
+            deviceManager.p_ProgressStringDelegate += t => Progress(progressBar.Value, t);
+            string emulatorFile;
+            string remotePath = DeviceDatabasePath(out emulatorFile);
+
+            Progress(5, "Reading the device database");
+            if (BLShared.SDTDeviceEmulator)
+                File.Copy(Path.Combine(BLShared.GetDeviceEmulatorPath(), emulatorFile), deviceManager.SQLiteFileName, true);
+            else if (!Transfer(false, deviceManager.SQLiteFileName, remotePath))
+                return "The device database could not be read. Is the device powered on and connected?";
+
+            DatabaseNode database = new NodeBusinessLogic().RetrieveDatabase(BLShared.CurrentDatabaseID.Value);
+            if (!deviceManager.Export(database, surveys, null))
+                return "The device database could not be written.";
+
+            Progress(90, "Writing the device database");
+            if (BLShared.SDTDeviceEmulator)
+                File.Copy(deviceManager.SQLiteFileName, Path.Combine(BLShared.GetDeviceEmulatorPath(), emulatorFile), true);
+            else if (!Transfer(true, deviceManager.SQLiteFileName, remotePath))
+                return "The device database could not be sent to the device.";
+            Progress(100, "Transfer completed");
+            return null;
         }
 
         private bool Transfer(bool Upload, string LocalFile, string RemoteFile)

@@ -99,11 +99,12 @@ namespace UltraWave_Suite.Login
             return _Database.Scalar("SELECT user_id FROM tbl_mast_usermaster WHERE active = true AND user_name = " + _Database.P("name") + ";", "name", UserName) != null;
         }
 
+        /// <summary>Saves a new user; the program's own user (LoginUserManager.CreateSystemUser) is stored as the system user.</summary>
         public bool SaveLoginUser(LoginUser CurrentUser)
         {
             object id = _Database.Scalar("INSERT INTO tbl_mast_usermaster (user_displayname, user_name, user_password, is_system, is_active, is_admin, has_read, has_write, is_remoteteam, uid) VALUES (" +
                 string.Join(", ", new[] { "dn", "name", "pwd", "sys", "act", "adm", "rd", "wr", "rt", "uid" }.Select(n => _Database.P(n))) + ") RETURNING user_id;",
-                "dn", CurrentUser.UserDisplayName, "name", CurrentUser.UserName, "pwd", CurrentUser.Password, "sys", CurrentUser.IsSystem,
+                "dn", CurrentUser.UserDisplayName, "name", CurrentUser.UserName, "pwd", CurrentUser.Password, "sys", CurrentUser.IsSystem || CurrentUser.UserName == LoginUserManager.System_UserName,
                 "act", CurrentUser.IsActive, "adm", CurrentUser.IsAdmin, "rd", CurrentUser.HasReadRights, "wr", CurrentUser.HasWriteRights,
                 "rt", CurrentUser.IsRemoteTeam, "uid", Guid.NewGuid());
             CurrentUser.UserID = Convert.ToInt32(id);
