@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
@@ -279,6 +280,10 @@ namespace UltraWave_Suite
         private void RefreshTree()
         {
             int? activeNodeID = utMainTree.ActiveNode != null ? (int?)Convert.ToInt32(utMainTree.ActiveNode.Key) : null;
+            // the node cache (current, workshop and rescue databases) is read again, as after an import
+            NodeBusinessLogic.IsRescueDBLoaded = false;
+            BLShared.WorkShopDatabaseID = null;
+            new NodeBusinessLogic().ReloadDefaultDatabase(false);
             DisplayDefaultDatabaseTree((List<GreaseGun.GreaseGun>)null);
             if (activeNodeID != null && utMainTree.GetNodeByKey(activeNodeID.ToString()) != null)
             {
@@ -930,7 +935,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                BackupRestore.frmEntDatabase frm = new BackupRestore.frmEntDatabase(BackupRestore.BacResBusinessLogic.OperationModes.Backup);
+                BackupRestore.frmEntDatabase frm = new BackupRestore.frmEntDatabase();
                 frm.ShowDialog(this);
             }
             catch (Exception ex)
@@ -1249,7 +1254,7 @@ namespace UltraWave_Suite
                 report.SetParameterValue("SurveyName", list.Text);
                 report.SetParameterValue("UserName", BLShared.CurrentUser.UserName);
                 report.SetParameterValue("PrintDate", string.Format(BLShared.PCCulture, "{0:d}", DateTime.Now));
-                report.SetParameterValue("Lubricants", string.Join(Environment.NewLine, neededBL.GetOverallLubeQtyPerLubeType(surveyID)));
+                report.SetParameterValue("Lubricants", string.Join(Environment.NewLine, neededBL.GetOverallLubeQtyPerLubeType(surveyID).Select(l => l.DisplayValue)));
                 Reports.frmReportViewer viewer = new Reports.frmReportViewer();
                 viewer.ReportViewer.ReportSource = report;
                 viewer.Show();

@@ -253,7 +253,7 @@ namespace Infragistics.Win.UltraWinEditors
             get => base.SelectedIndex >= 0 && base.SelectedIndex < Items.Count ? Items[base.SelectedIndex] : null;
             set => SelectedIndex = value == null ? -1 : Items.IndexOf(value);
         }
-        public new int SelectedIndex { get => base.SelectedIndex; set { base.SelectedIndex = value; } }
+        public new int SelectedIndex { get => base.SelectedIndex; set { if (value < Items.Count) { if (base.Items.Count != Items.Count) { int held = updating; updating = 0; Fill(); updating = held; } base.SelectedIndex = value; } } } // the list is filled first when held back by BeginUpdate; an index past the list (e.g. 0 on an empty list) changes nothing
         public object Value
         {
             get => SelectedItem != null ? SelectedItem.DataValue : (base.DropDownStyle == ComboBoxStyle.DropDownList || Text.Length == 0 ? null : Text);

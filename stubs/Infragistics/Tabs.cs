@@ -72,7 +72,7 @@ namespace Infragistics.Win.UltraWinTabControl
         internal UltraTabsCollection(UltraTabControl o) { owner = o; }
         public int Count => list.Count;
         public UltraTab this[int i] => list[i];
-        public UltraTab this[string key] => list.FirstOrDefault(t => t.Key == key);
+        public UltraTab this[string key] => list.FirstOrDefault(t => string.Equals(t.Key, key, StringComparison.OrdinalIgnoreCase));
         internal int IndexOf(UltraTab t) => list.IndexOf(t);
         public void AddRange(UltraTab[] tabs) { foreach (var t in tabs) { list.Add(t); owner.AddButton(t); } if (owner.SelectedTab == null) owner.SelectFirstVisible(); }
         public IEnumerator<UltraTab> GetEnumerator() => list.GetEnumerator();

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace UltraWaveSuite.Tests
 {
+    [Collection("Database")]
     public class BearingTests
     {
         class Tolerance : IEqualityComparer<double>

@@ -43,10 +43,16 @@ namespace UltraWave_Suite.Alarm
             return levels;
         }
 
-        /// <summary>The alarm levels (AlarmBusinessLogic.AlarmLevels ids) with their colours and icons.</summary>
-        public List<AlarmLevel> GetAlarmLevels()
+        /// <summary>The levels (AlarmBusinessLogic.AlarmLevels ids) with their colours and icons, Normal included.</summary>
+        public List<AlarmLevel> GetAllAlarmLevels()
         {
             return ReadLevels(string.Empty);
+        }
+
+        /// <summary>The alarm levels in order Alert, Warning, Danger, as the alarm form and the imports take them by index.</summary>
+        public List<AlarmLevel> GetAlarmLevels()
+        {
+            return ReadLevels(" WHERE L.al_id > " + _Database.P("normal"), "normal", (int)AlarmBusinessLogic.AlarmLevels.Normal);
         }
 
         public AlarmLevel GetAlarmLevel(int LevelID)
@@ -96,7 +102,7 @@ namespace UltraWave_Suite.Alarm
             }
             int[] ids = alarms.Select(a => a.AlarmID.Value).ToArray();
             Dictionary<int, Alarm> byID = alarms.ToDictionary(a => a.AlarmID.Value);
-            Dictionary<int, AlarmLevel> levels = WithAlarmLevel ? GetAlarmLevels().ToDictionary(l => l.LevelID.Value) : new Dictionary<int, AlarmLevel>();
+            Dictionary<int, AlarmLevel> levels = WithAlarmLevel ? GetAllAlarmLevels().ToDictionary(l => l.LevelID.Value) : new Dictionary<int, AlarmLevel>();
 
             using (IDataReader dr = _Database.Reader("SELECT aa_id, ah_id, level_id, th_value, valid_on FROM tbl_mast_absolutealarm WHERE ah_id = ANY(" + _Database.P("ids") + ") ORDER BY ah_id, level_id;", "ids", ids))
             {
@@ -210,18 +216,10 @@ namespace UltraWave_Suite.Alarm
             return ReadAlarms(" AND H.template = true AND H.soft_id = (SELECT soft_id FROM tbl_mast_categorydetail WHERE node_id = " + _Database.P("node") + ")", true, "node", CategoryID);
         }
 
-        /// <summary>Id, name, trigger and sensor of the template alarms.</summary>
+        /// <summary>The template alarms with their modes, so the list shows each display name with its thresholds.</summary>
         public List<AlarmBase> GetAlarmNameList()
         {
-            List<AlarmBase> list = new List<AlarmBase>();
-            using (IDataReader dr = _Database.Reader("SELECT " + HeaderColumns + " FROM tbl_mast_alarmheader H WHERE H.active = true AND H.template = true ORDER BY H.ah_name;"))
-            {
-                while (dr.Read())
-                {
-                    list.Add(ReadHeader(dr));
-                }
-            }
-            return list;
+            return ReadAlarms(" AND H.template = true", true).Cast<AlarmBase>().ToList();
         }
 
         /// <summary>True when another template alarm has the same name.</summary>
@@ -420,7 +418,19 @@ namespace UltraWave_Suite.Alarm
         {
             _Database.Run("INSERT INTO tbl_mast_alarminnode (ah_id, node_id) VALUES (" + _Database.P("id") + ", " + _Database.P("node") + ") ON CONFLICT (ah_id, node_id) DO NOTHING;",
                 "id", AlarmID, "node", CategoryID);
+            RefreshTreeAlarms(CategoryID);
             return true;
+        }
+
+        /// <summary>
+        /// The tree's view of the point keeps the alarms now stored for it, as the main window only
+        /// re-evaluates the level (NodeBusinessLogic.RefreshAlarm) after an attach or detach.
+        /// </summary>
+        private void RefreshTreeAlarms(int CategoryID)
+        {
+            Views.TreeView.CategoryView view = Node.NodeDataAccess.TreeNodes[CategoryID] as Views.TreeView.CategoryView;
+            if (view != null)
+                view.AttachedAlarms = GetAttachedAlarms(new string[] { CategoryID.ToString() }, true);
         }
 
         public bool AttachAlarm(string[] CategoryIDs, int AlarmID)
@@ -439,6 +449,7 @@ namespace UltraWave_Suite.Alarm
                 "DELETE FROM tbl_mast_relativevalues WHERE ah_id = " + _Database.P("id") + " AND node_id = " + _Database.P("node") + ";" +
                 "DELETE FROM tbl_mast_alarmheader WHERE ah_id = " + _Database.P("id") + " AND template = false AND node_id = " + _Database.P("node") + ";",
                 "id", AlarmID, "node", CategoryID);
+            RefreshTreeAlarms(CategoryID);
             return true;
         }
 
@@ -447,6 +458,7 @@ namespace UltraWave_Suite.Alarm
             _Database.Run("DELETE FROM tbl_mast_alarminnode WHERE node_id = " + _Database.P("node") + ";" +
                 "DELETE FROM tbl_mast_relativevalues WHERE node_id = " + _Database.P("node") + ";" +
                 "DELETE FROM tbl_mast_alarmheader WHERE template = false AND node_id = " + _Database.P("node") + ";", "node", CategoryID);
+            RefreshTreeAlarms(CategoryID);
             return true;
         }
 

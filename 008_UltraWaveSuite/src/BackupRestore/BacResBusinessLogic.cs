@@ -249,7 +249,8 @@ namespace UltraWave_Suite.BackupRestore
                 DatabaseNode demo = nodeManager.RetrieveDatabase(BLShared.DemoDatabaseName);
                 if (demo != null && demo.NodeID.HasValue)
                 {
-                    nodeManager.DeleteDatabase(demo.NodeID.Value);
+                    // the user has confirmed already (F12): no second question
+                    nodeManager.DeleteNode(demo.NodeID.Value);
                 }
                 UAS4.ImportUAS4 import = new UAS4.ImportUAS4(file, current => { });
                 import.Open();

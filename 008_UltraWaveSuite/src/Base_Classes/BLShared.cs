@@ -38,8 +38,9 @@ namespace UltraWave_Suite.Base_Classes
             NewEntry,
             EditEntry,
             DeleteEntry,
-            Add,
-            NewDataFolder
+            /// <summary>The survey-list data access classes' name for NewEntry.</summary>
+            Add = NewEntry,
+            NewDataFolder = 5
         }
 
         /// <summary>

@@ -91,12 +91,12 @@ namespace UltraWave_Suite.Device
             }
 
             Progress(60, "Saving readings");
-            MeasurementBusinessLogic measurementManager = new MeasurementBusinessLogic();
             int saved = 0, failed = 0;
             p_SubProgressStringDelegate?.Invoke("Saving readings", Math.Max(1, readings.Count));
             foreach (MeasurementBase reading in readings)
             {
-                int? id = measurementManager.SaveMeasurementAndRetrieveLastID(reading, false, false);
+                // The reading is saved as one of its point's sensor type.
+                int? id = new MeasurementBusinessLogic(reading.CategoryID.Value).SaveMeasurementAndRetrieveLastID(reading, false, false);
                 if (id.HasValue)
                 {
                     reading.MeasurementID = id.Value;
@@ -127,7 +127,13 @@ namespace UltraWave_Suite.Device
                 return false;
             }
             Progress(20, "Writing the device database");
-            DAShared.RegisterDatabase(OpenDeviceDatabase(), true);
+            IDatabase device = OpenDeviceDatabase();
+            // ExportSDT340 names the instrument's root location after the root of the session
+            // database (NodeBusinessLogic.RootName): the device copy holds it for the export.
+            RunOnDevice(device, "CREATE TABLE IF NOT EXISTS tbl_mast_nodes (node_id integer, node_name text, node_key integer, node_parentid integer); DELETE FROM tbl_mast_nodes;" +
+                "INSERT INTO tbl_mast_nodes VALUES (@id, @name, @key, 0);",
+                "@id", currentDatabase.NodeID, "@name", new NodeBusinessLogic().RootName(), "@key", (int)NodeBusinessLogic.TreeNodeTypes.Database);
+            DAShared.RegisterDatabase(device, true);
             try
             {
                 new ExportSDT340().Export(currentDatabase, surveys, new List<Alarm.Alarm>(), new List<Alarm.RelativeValues>(), lastMeasurements ?? new List<MeasurementBase>());
@@ -139,6 +145,26 @@ namespace UltraWave_Suite.Device
             Statistics = "\n\nSurvey lists exported: " + surveys.Count;
             Progress(100, "Export completed");
             return true;
+        }
+
+        /// <summary>Runs a statement on the instrument's database with @-named values.</summary>
+        private static void RunOnDevice(IDatabase device, string sql, params object[] nameValues)
+        {
+            using (IDbCommand command = device.GetCommand())
+            {
+                command.Connection = device.GetConnection();
+                command.CommandText = sql;
+                for (int i = 0; i + 1 < nameValues.Length; i += 2)
+                {
+                    IDataParameter parameter = device.GetParameter();
+                    parameter.ParameterName = (string)nameValues[i];
+                    parameter.Value = nameValues[i + 1] ?? DBNull.Value;
+                    command.Parameters.Add(parameter);
+                }
+                device.OpenConnection();
+                command.ExecuteNonQuery();
+                device.CloseConnection();
+            }
         }
 
         private void Progress(int value, string text)
@@ -161,6 +187,7 @@ namespace UltraWave_Suite.Device
                 unknownPoints = 0;
                 foreach (string table in new[] { "pointofmeasuredynamic", "pointofmeasurestatic" })
                 {
+                    List<int> unknown = new List<int>();
                     using (IDataReader reader = ExecuteReader("SELECT id, name, tagid FROM " + table + ";"))
                     {
                         while (reader.Read())
@@ -172,9 +199,18 @@ namespace UltraWave_Suite.Device
                             }
                             else
                             {
-                                unknownPoints++;
+                                unknown.Add(Convert.ToInt32(reader["id"]));
                             }
                         }
+                    }
+                    // The readings of points this data folder does not know are left out: they
+                    // are dropped from this PC's copy of the instrument's database.
+                    unknownPoints += unknown.Count;
+                    foreach (int id in unknown)
+                    {
+                        RunOnDevice(_Database, table == "pointofmeasurestatic"
+                            ? "DELETE FROM readingpointofmeasurestatic WHERE pointofmeasurestatic = @id;"
+                            : "DELETE FROM readingpointofmeasuredynparam WHERE pointofmeasuredynamic = @id;", "@id", id);
                     }
                 }
                 return map;

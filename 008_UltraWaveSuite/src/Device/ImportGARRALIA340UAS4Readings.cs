@@ -243,16 +243,8 @@ namespace UltraWave_Suite.Device
                         _Measurement.CategoryID = _MeasurementNode.NodeID;
                         _Measurement.Sensor = _MeasurementNode.CategoryDetail.CategorySensor;
                         _Measurement.MeasuredDateTime = Convert.ToDateTime(reader["readingdatetime"].ToString());
-                        // StaticReadingSQL does not select this column or the two calibration date
-                        // columns, so looking them up on the reader fails for any static row.
-                        _Measurement.SensorSerial = Convert.ToInt32(reader["sensorserialnumber"].ToString());
-                        _Measurement.InstrumentSerial = Convert.ToInt32(reader["deviceserialnumber"].ToString());
-
-                        if (reader["sensorlastcalibdate"].ToString() != string.Empty)
-                            _Measurement.SensorLCDateTime = Convert.ToDateTime(reader["sensorlastcalibdate"].ToString());
-
-                        if (reader["devicelastcalibdate"].ToString() != string.Empty)
-                            _Measurement.InstrumentLCDateTime = Convert.ToDateTime(reader["devicelastcalibdate"].ToString());
+                        // StaticReadingSQL selects no serial numbers or calibration dates: a static
+                        // reading keeps their defaults.
 
                         _Measurement.MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.Normal;
                         _Measurement.Operator = _Operator;

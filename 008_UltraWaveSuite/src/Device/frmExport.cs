@@ -147,7 +147,7 @@ namespace UltraWave_Suite.Device
             else if (!Transfer(false, deviceManager.SQLiteFileName, remotePath))
                 return "The device database could not be read. Is the device powered on and connected?";
 
-            DatabaseNode database = new NodeBusinessLogic().RetrieveDatabase(BLShared.CurrentDatabaseID.Value);
+            DatabaseNode database = new NodeBusinessLogic().RetrieveEntireDatabase(BLShared.CurrentDatabaseID.Value);
             if (!deviceManager.Export(database, surveys, null))
                 return "The device database could not be written.";
 

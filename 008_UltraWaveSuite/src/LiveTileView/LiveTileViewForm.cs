@@ -41,6 +41,8 @@ namespace UltraWave_Suite.LiveTileView
         private readonly TabPage m_tabFrequencyDomain = new TabPage("Frequency domain");
 
         private StaticMeasurementSelectedDelegate m_staticMeasurementSelected;
+        // The lube panels read lube statuses, so they get lubrication points only.
+        private StaticMeasurementSelectedDelegate m_lubeMeasurementSelected;
         private WavFileSelectedDelegate m_wavFileSelected;
         private WavFileCopySelectedDelegate m_wavFileCopySelected;
         private CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel m_frequencyDomainPanel;
@@ -74,8 +76,8 @@ namespace UltraWave_Suite.LiveTileView
 
             AddPanel(m_tabStatic, new CustomUIControls.StaticTrendPanel.StaticTrendPanel(ref m_staticMeasurementSelected, this, m_matrixPanel));
             AddPanel(m_tabCompliance, new CustomUIControls.CompliancePanel.CompliancePanel(ref m_staticMeasurementSelected, this));
-            AddPanel(m_tabLubeBaseLine, new CustomUIControls.LubeBaseLineTrendPanel.LubeBaseLineTrendPanel(ref m_staticMeasurementSelected, m_matrixPanel));
-            AddPanel(m_tabLubeStatus, new CustomUIControls.LubeStatusTrendPanel.LubeStatusTrendPanel(ref m_staticMeasurementSelected, m_matrixPanel));
+            AddPanel(m_tabLubeBaseLine, new CustomUIControls.LubeBaseLineTrendPanel.LubeBaseLineTrendPanel(ref m_lubeMeasurementSelected, m_matrixPanel));
+            AddPanel(m_tabLubeStatus, new CustomUIControls.LubeStatusTrendPanel.LubeStatusTrendPanel(ref m_lubeMeasurementSelected, m_matrixPanel));
             AddPanel(m_tabTimeDomain, new CustomUIControls.TimeDomainPanel.TimeDomainPanel(ref m_wavFileSelected, this));
             m_frequencyDomainPanel = new CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel(ref m_wavFileCopySelected, this);
             AddPanel(m_tabFrequencyDomain, m_frequencyDomainPanel);
@@ -145,9 +147,12 @@ namespace UltraWave_Suite.LiveTileView
             else
             {
                 StaticMeasurementNode = node;
+                bool lube = node.CategoryDetail != null && node.CategoryDetail.IsLubrication;
                 if (m_staticMeasurementSelected != null)
                     m_staticMeasurementSelected(node);
-                m_tabs.SelectedTab = node.CategoryDetail != null && node.CategoryDetail.IsLubrication ? m_tabLubeBaseLine : m_tabStatic;
+                if (m_lubeMeasurementSelected != null)
+                    m_lubeMeasurementSelected(lube ? node : null);
+                m_tabs.SelectedTab = lube ? m_tabLubeBaseLine : m_tabStatic;
             }
         }
 

@@ -391,7 +391,13 @@ namespace UltraWave_Suite.Measurement
         /// <summary>The views of the points under NodeID, without their readings.</summary>
         public static List<MeasurementView> RetrieveAllMeasurementViewsWithoutReadings(int NodeID)
         {
-            return new MeasurementBusinessLogic().GetAllMeasurementViews(new List<MeasurementBase>(), NodeID);
+            List<MeasurementView> views = new MeasurementBusinessLogic().GetAllMeasurementViews(new List<MeasurementBase>(), NodeID);
+            // The grid's rows get their readings from UpdateMeasurementViewReadings, which fills the cached views.
+            if (_MeasurementViews == null)
+                _MeasurementViews = new List<MeasurementView>();
+            _MeasurementViews.RemoveAll(cached => views.Exists(v => v.CategoryID == cached.CategoryID));
+            _MeasurementViews.AddRange(views);
+            return views;
         }
         #endregion
     }

@@ -241,7 +241,7 @@ namespace UltraWave_Suite.Measurement
             }
             if (WithAlarmLevel)
             {
-                look.Levels = new Alarm.AlarmDataAccess().GetAlarmLevels().ToDictionary(l => l.LevelID.Value);
+                look.Levels = new Alarm.AlarmDataAccess().GetAllAlarmLevels().ToDictionary(l => l.LevelID.Value);
             }
             List<T> list = new List<T>();
             DataTable rows = new DataTable();

@@ -245,7 +245,8 @@ namespace UltraWave_Suite.Sensor
                     SensorName = s.SensorName,
                     SensorGroupID = s.SensorGroupID,
                     SensorGroupName = g == null ? string.Empty : g.SensorGroupName,
-                    SensorGroupType = s.SensorGroupType
+                    SensorGroupType = s.SensorGroupType,
+                    SensorGroupUnit = g == null ? string.Empty : g.SensorGroupUnit
                 };
             }).OrderBy(v => v.SensorGroupID).ThenBy(v => v.SensorName).ToList();
         }

@@ -882,6 +882,8 @@ namespace UltraWave_Suite.SystemConfig
 
         public bool SetSessionSchema(string SchemaName)
         {
+            // the opened data folder (DAShared.SessionSchema), as frmNodeList and MainForm read it back
+            DAShared.ConnectionSettings.Schema = SchemaName;
             bool done = _DataAccess.SetSessionSchema(SchemaName);
             ClearCache();
             return done;

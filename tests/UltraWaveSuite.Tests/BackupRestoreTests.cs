@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CheckInstall.Base_Classes.License;
+using UltraWave_Suite.BackupRestore;
+using UltraWave_Suite.BackupRestore.UAS4;
+using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Database;
+using UltraWave_Suite.Node;
+using UltraWave_Suite.SystemConfig;
+using UltraWave_Suite.SystemReference;
+using Xunit;
+using static UltraWaveSuite.Tests.DataFolderTests;
+
+namespace UltraWaveSuite.Tests
+{
+    [Collection("Database")]
+    public class BackupRestoreTests
+    {
+        const string PointsSql = "SELECT node_name FROM {0}.tbl_mast_nodes WHERE node_key = 2 ORDER BY 1";
+
+        // Job 5 (trial): a data folder with a tree and readings is backed up (pg_dump of its schema), renamed,
+        // and the backup restored as frmEntDatabase does: the restored folder holds what the renamed one holds.
+        [Fact]
+        public void DataFolder_BackedUpAndRestoredUnderAnotherName_HoldsTheSameTreeAndReadings()
+        {
+            string initial = DAShared.SessionSchema, source = LicenseLogic.p_SerialNumber + "_htbackup", renamed = LicenseLogic.p_SerialNumber + "_htrenamed";
+            string file = Path.Combine(Path.GetTempPath(), "htbackup.backup");
+            var device = BLShared.DataFolderDeviceType;
+            var logic = new BacResBusinessLogic();
+            try
+            {
+                using (var form = new frmDatabase(BLShared.UIModes.NewDataFolder, initial))
+                {
+                    Call(form, "frmDatabase_Load");
+                    Find<Control>(form, "ucSchema").Text = "htbackup";
+                    Find<Control>(form, "txtDatabaseName").Text = "Plant B";
+                    Call(form, "cmdSave_Click");
+                }
+                new NodeBusinessLogic().LoadDefaultDatabase(null); // the tree caches, as the main window loads them
+                Assert.True(logic.RestoreDemodataTreeStructureBackup());
+                var before = Db.Counts(source);
+
+                Run(p => logic.CreateEntireDatabaseBackup(file, source, p, false));
+                Assert.True(new SysRefBusinessLogic().RenameSchema(source, renamed));
+                Assert.Equal(new List<string> { source }, logic.GetShemaListFromBackupFile(file, out string error));
+                new SysConfigBusinessLogic().ForceDropSchemaCascade(new List<string> { source });
+                Run(p => logic.RestoreSchemas(file, p, new List<string> { "uaslite_default" }));
+
+                Assert.Equal(before, Db.Counts(source));
+                Assert.Equal(before, Db.Counts(renamed));
+                Assert.Equal(12, Db.Readings(source));
+                Assert.Equal(Db.Strings(renamed, PointsSql), Db.Strings(source, PointsSql));
+            }
+            finally
+            {
+                BLShared.DataFolderDeviceType = device;
+                new SysConfigBusinessLogic().ForceDropSchemaCascade(new List<string> { source, renamed });
+                DAShared.ConnectionSettings.Schema = initial;
+                DAShared.SetSessionSchema(initial);
+                File.Delete(file);
+            }
+        }
+
+        // Job 6 (trial: Import UAS4): a UAS4 export (the shipped demo data) imports through frmImportUAS4 as a new
+        // data folder with its tree, points and readings; the session stays on the folder it was on.
+        [Fact]
+        public void ImportUAS4_MakesADataFolderWithTheTreePointsAndReadings()
+        {
+            string initial = DAShared.SessionSchema, schema = LicenseLogic.p_SerialNumber + "_htuasfour";
+            string file = Path.Combine(Path.GetTempPath(), "ht-uas4.xml");
+            using (Stream resource = typeof(BacResBusinessLogic).Assembly.GetManifestResourceStream("UltraWave_Suite.Properties.Data.DemoData.xml"))
+            using (FileStream output = File.Create(file))
+                resource.CopyTo(output);
+            try
+            {
+                new NodeBusinessLogic().LoadDefaultDatabase(null); // the tree caches, as the main window loads them
+                using (var form = new frmImportUAS4())
+                {
+                    form.Show();
+                    Find<Control>(form, "txtResFilePath").Text = file;
+                    Find<Control>(form, "SchemaTxt").Text = "htuasfour";
+                    Assert.True(Find<Control>(form, "cmdImport").Enabled);
+                    Call(form, "cmdImport_Click");
+                    Control done = Find<Control>(form, "CurrentPlantLabel");
+                    DateTime end = DateTime.Now.AddSeconds(120);
+                    while ((done.Text != "Data Imported" || DAShared.CurrentSchema != initial) && DateTime.Now < end)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    Assert.Equal("Data Imported", done.Text);
+                    form.Close();
+                }
+                Assert.Equal(initial, DAShared.SessionSchema);
+                Assert.True(new SysConfigBusinessLogic().IsSchemaValid(schema));
+                Assert.Equal(new[] { "Speed", "Temperature", "Temperature" }, Db.Strings(schema, PointsSql));
+                Assert.Equal(12, Db.Readings(schema));
+            }
+            finally
+            {
+                new SysConfigBusinessLogic().ForceDropSchemaCascade(schema);
+                DAShared.ConnectionSettings.Schema = initial;
+                DAShared.SetSessionSchema(initial);
+                File.Delete(file);
+            }
+        }
+
+        static void Run(Action<Process> start)
+        {
+            using (var process = new Process())
+            {
+                start(process);
+                process.WaitForExit();
+                Assert.Equal(0, process.ExitCode);
+            }
+        }
+    }
+}

@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CheckInstall.Base_Classes.License;
+using Infragistics.Win.UltraWinListView;
+using Npgsql;
+using UltraWave_Suite.BackupRestore;
+using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Database;
+using UltraWave_Suite.DatabaseSetup;
+using UltraWave_Suite.Node;
+using UltraWave_Suite.SystemConfig;
+using Xunit;
+
+namespace UltraWaveSuite.Tests
+{
+    [Collection("Database")]
+    public class DataFolderTests
+    {
+        // Job 2 (trial: New data folder): in the data folder list a folder is created with a tree (frmDatabase),
+        // renamed (frmSchema), selected (its trees are listed) and deleted.
+        [Fact]
+        public void DataFolder_IsCreatedRenamedSelectedAndDeleted()
+        {
+            string initial = DAShared.SessionSchema, created = LicenseLogic.p_SerialNumber + "_htnew", renamed = LicenseLogic.p_SerialNumber + "_htrenamed";
+            var device = BLShared.DataFolderDeviceType;
+            try
+            {
+                using (var list = new frmNodeList(NodeBusinessLogic.TreeNodeTypes.Database, null))
+                {
+                    Call(list, "frmNodeList_Load");
+                    var folders = Find<UltraListView>(list, "uvSchemaList");
+                    WhileModal<frmDatabase>(f => { Find<Control>(f, "ucSchema").Text = "htnew"; Find<Control>(f, "txtDatabaseName").Text = "Plant A"; Call(f, "cmdSave_Click"); },
+                        () => Call(list, "cmdCreateNewDataFolder_Click"));
+                    Assert.True(new SysConfigBusinessLogic().IsSchemaValid(created));
+                    Assert.True(folders.Items.Exists(created));
+
+                    Select(folders, created);
+                    WhileModal<frmSchema>(f => { Find<Control>(f, "txtFolderName").Text = "htrenamed"; Call(f, "cmdSave_Click"); }, () => Call(list, "cmdEditSchema_Click"));
+                    Assert.False(folders.Items.Exists(created));
+
+                    Select(folders, renamed);
+                    Assert.Equal(renamed, DAShared.CurrentSchema);
+                    Assert.Equal(new[] { "Plant A" }, Find<UltraListView>(list, "uvNodeList").Items.Select(i => i.Text).ToArray());
+
+                    Call(list, "cmdDeleteSchema_Click");
+                    Assert.False(new SysConfigBusinessLogic().IsSchemaNameExists(renamed));
+                    Assert.Equal(initial, DAShared.CurrentSchema);
+                    Assert.Equal(initial, DAShared.SessionSchema);
+                }
+            }
+            finally
+            {
+                BLShared.DataFolderDeviceType = device;
+                new SysConfigBusinessLogic().ForceDropSchemaCascade(new List<string> { created, renamed });
+                DAShared.ConnectionSettings.Schema = initial;
+                DAShared.SetSessionSchema(initial);
+            }
+        }
+
+        // Job 3 (F12, answered Yes): the demo data fill the Demo tree of the data folder with its points and
+        // readings; generating again replaces it rather than adding a second one.
+        [Fact]
+        public void GenerateDemoData_FillsTheDemoTreeOnce()
+        {
+            var logic = new BacResBusinessLogic();
+            try
+            {
+                new NodeBusinessLogic().LoadDefaultDatabase(null); // the tree caches, as the main window loads them
+                var old = new NodeBusinessLogic().RetrieveDatabase(BLShared.DemoDatabaseName);
+                if (old != null) new NodeBusinessLogic().DeleteNode(old.NodeID.Value);
+                long before = Db.Readings(DAShared.CurrentSchema); // other tests' readings
+                Assert.True(logic.RestoreDemodataTreeStructureBackup());
+                Assert.True(logic.RestoreDemodataTreeStructureBackup());
+                var demo = new NodeBusinessLogic().ReloadAndRetrieveDatabases().Where(d => d.NodeName == BLShared.DemoDatabaseName).ToList();
+                Assert.Single(demo);
+                Assert.Equal(new[] { "Temperature", "Temperature", "Speed" }.OrderBy(n => n), Db.Strings(DAShared.CurrentSchema,
+                    "WITH RECURSIVE t AS (SELECT node_id, node_name, node_key FROM {0}.tbl_mast_nodes WHERE node_id = " + demo[0].NodeID +
+                    " UNION ALL SELECT n.node_id, n.node_name, n.node_key FROM {0}.tbl_mast_nodes n JOIN t ON n.node_parentid = t.node_id) SELECT node_name FROM t WHERE node_key = 2 ORDER BY 1"));
+                Assert.Equal(before + 12, Db.Readings(DAShared.CurrentSchema));
+            }
+            finally
+            {
+                var demo = new NodeBusinessLogic().RetrieveDatabase(BLShared.DemoDatabaseName);
+                if (demo != null) new NodeBusinessLogic().DeleteNode(demo.NodeID.Value);
+            }
+        }
+
+        // Job 4 (trial: Database settings): the form shows the stored settings; Apply's steps (service, test
+        // connection, initialise) store them for the next start; a wrong password fails the test connection.
+        // The stored settings build a connection on the data folder's schema.
+        [Fact]
+        public void DatabaseSettings_TestConnectionAndStoreTheSettings()
+        {
+            string file = UltraWave_Suite.Base_Classes.XML.XMLAppConfig.m_FileName, saved = System.IO.File.ReadAllText(file);
+            var c = DAShared.ConnectionSettings;
+            var database = DAShared.GetDatabase();
+            try
+            {
+                using (var form = new frmDbSetup(true))
+                {
+                    Call(form, "frmDbSetup_Load");
+                    string host = Find<Control>(form, "txtServerHost").Text, port = Find<Control>(form, "mTxtServerPort").Text, db = Find<Control>(form, "txtDBName").Text,
+                        user = Find<Control>(form, "txtUserName").Text, password = Find<Control>(form, "txtPassword").Text;
+                    Assert.Equal(new[] { c.ServerHost, c.ServerPort, c.Database, c.UserName, c.Password }, new[] { host, port, db, user, password });
+
+                    Assert.True(DbSetupBusinessLogic.ValidateService(host));
+                    Assert.False(DbSetupBusinessLogic.ValidateServerConnection(host, port, db, user, password + "x", out string error));
+                    Assert.NotEqual(string.Empty, error);
+                    Assert.True(DbSetupBusinessLogic.ValidateServerConnection(host, port, db, user, password, out error));
+                    Assert.True(new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase, c.Provider, host, port, db, DAShared.DefaultSchemaName, user, password).InitializeDatabase(true));
+                }
+                DBConnection read = new DBConnection();
+                new UltraWave_Suite.Base_Classes.XML.XMLAppConfig().LoadDataBaseParameters(ref read);
+                Assert.Equal(new[] { c.Provider, c.ServerHost, c.ServerPort, c.Database, c.UserName, c.Password, DAShared.DefaultSchemaName },
+                    new[] { read.Provider, read.ServerHost, read.ServerPort, read.Database, read.UserName, read.Password, read.Schema });
+                using (var conn = new NpgsqlConnection(read.BuildConnectionString(DAShared.DefaultSchemaName)))
+                using (var cmd = new NpgsqlCommand("SELECT current_schema()", conn))
+                {
+                    conn.Open();
+                    Assert.Equal(DAShared.DefaultSchemaName, cmd.ExecuteScalar());
+                }
+            }
+            finally
+            {
+                System.IO.File.WriteAllText(file, saved);
+                // the program restarts after new settings; here the session's connection is put back
+                DAShared.CreateDatabase(c);
+                DAShared.RegisterDatabase(database, false);
+            }
+        }
+
+        internal static void Call(object target, string method)
+        {
+            try { target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, new object[] { null, EventArgs.Empty }); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        internal static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        static void Select(UltraListView list, string key)
+        {
+            list.SelectedItems.Clear();
+            list.SelectedItems.Add(list.Items[key]);
+        }
+
+        /// <summary>Runs open (which shows a T as a dialog) and acts in the dialog once it is shown.</summary>
+        static void WhileModal<T>(Action<T> act, Action open) where T : Form
+        {
+            Exception failure = null;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null) return;
+                    timer.Stop();
+                    try { act(dialog); } catch (Exception x) { failure = x; }
+                    if (dialog.Visible) dialog.Close();
+                };
+                timer.Start();
+                open();
+            }
+            if (failure != null) throw failure;
+        }
+    }
+
+    /// <summary>Reads a data folder's tables for the checks.</summary>
+    internal static class Db
+    {
+        static NpgsqlConnection Open()
+        {
+            var conn = new NpgsqlConnection(DAShared.ConnectionSettings.BuildConnectionString(DAShared.CurrentSchema));
+            conn.Open();
+            return conn;
+        }
+
+        public static List<string> Strings(string schema, string sql)
+        {
+            var result = new List<string>();
+            using (var conn = Open())
+            using (var cmd = new NpgsqlCommand(string.Format(sql, "\"" + schema + "\""), conn))
+            using (var reader = cmd.ExecuteReader())
+                while (reader.Read()) result.Add(Convert.ToString(reader[0]));
+            return result;
+        }
+
+        /// <summary>Row count of each table of the schema.</summary>
+        public static Dictionary<string, long> Counts(string schema)
+        {
+            var counts = new Dictionary<string, long>();
+            foreach (string table in Strings(schema, "SELECT table_name FROM information_schema.tables WHERE table_type = 'BASE TABLE' AND table_schema = '" + schema + "'"))
+                counts[table] = long.Parse(Strings(schema, "SELECT count(*) FROM {0}.\"" + table + "\"")[0]);
+            return counts;
+        }
+
+        public static long Readings(string schema) => Counts(schema).Where(t => UltraWave_Suite.Measurement.MeasurementDataAccess.TableNames.Contains(t.Key)).Sum(t => t.Value);
+    }
+}

@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using CheckInstall.Base_Classes.XML;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinGrid;
+using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Device;
+using UltraWave_Suite.Measurement;
+using UltraWave_Suite.Node;
+using UltraWave_Suite.Sensor;
+using UltraWave_Suite.SurveyList;
+using UltraWave_Suite.SystemImage;
+using UltraWave_Suite.UASUpdate;
+using Xunit;
+
+namespace UltraWaveSuite.Tests
+{
+    [Collection("Database")]
+    public class DeviceTests
+    {
+        // The tables of the instrument's database that the program writes and reads (their columns as its SQL names them).
+        static readonly string[] InstrumentTables =
+        {
+            "plant(name, client, tagid)", "location(shortname, description, sortorder, parent, plant, tagid)",
+            "asset(name, description, serialnumber, parent, assettype, assetmodel, sortorder)", "assetreadable(asset, location, tagid)",
+            "pointofmeasure(name, description, assetreadable, assetdatareadertype, assetsensor, sortorder, tagid)",
+            "pointofmeasurestatic(name, pointofmeasure, technique, assetsensormodel, sortorder, tagid, lastvaluedouble)",
+            "pointofmeasuredynamic(name, pointofmeasure, technique, assetsensormodel, sortorder, tagid)",
+            "pointofmeasuredynparam(name, magnitude, unit, pointofmeasuredynamic, sortorder, tagid, lastvaluedouble)",
+            "pointofmeasuredyncalcconstantlist(pointofmeasuredynamic, name, typecalcconstant, value)", "assetsensormodel(hardid)",
+            "survey(name, tagid, sortorder)", "survey_asset(survey, asset, parent, tagid)",
+            "readingpointofmeasurestatic(pointofmeasurestatic, valuedouble, readingdatetime, param1, sensorserialnumber, deviceserialnumber, sensorlastcalibdate, devicelastcalibdate)",
+            "readingpointofmeasuredynamic(readingdatetime, sensorserialnumber, deviceserialnumber, sensorlastcalibdate, devicelastcalibdate)",
+            "readingpointofmeasuredynparam(readingpointofmeasuredynamic, valuedouble, pointofmeasuredynparam, pointofmeasuredynamic)",
+            "readingwaveform(readingpointofmeasuredynamic, timelength, samplingrate, bitspersample)",
+        };
+
+        static object Call(object target, string method, params object[] args) =>
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+
+        static object Scalar(SQLiteConnection db, string sql)
+        {
+            using (var cmd = new SQLiteCommand(sql, db)) return cmd.ExecuteScalar();
+        }
+
+        // Job 29: a survey list of a temperature point exported through frmExport lands in the instrument's database (the
+        // folder of the stand-in at the address the device-connection setting names); a reading placed there is then
+        // downloaded through frmImport and imported as a reading of that point.
+        [Fact]
+        public void RouteExportedToTheInstrument_AndItsReadingImported()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "uws-device-" + Guid.NewGuid().ToString("N"));
+            string settings = File.Exists(XMLDeviceConnection.m_FileName) ? File.ReadAllText(XMLDeviceConnection.m_FileName) : null;
+            int? database = BLShared.CurrentDatabaseID;
+            Environment.SetEnvironmentVariable("UWS_DEVICE_ROOT", root);
+            try
+            {
+                new XMLDeviceConnection().StoreSDTDeviceIP(true, "127.0.0.1");
+                BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT340;
+                string instrument = Path.Combine(root, "127.0.0.1", "mnt", "media", "card", "records", "sdt280.db");
+                Directory.CreateDirectory(Path.GetDirectoryName(instrument));
+                using (var db = new SQLiteConnection("Data Source=" + instrument))
+                {
+                    db.Open();
+                    foreach (string table in InstrumentTables)
+                        Scalar(db, "CREATE TABLE " + table.Replace("(", "(id INTEGER PRIMARY KEY, "));
+                }
+
+                var nodes = new NodeBusinessLogic();
+                BLShared.CurrentDatabaseID = nodes.SaveAndRetrieveDatabase("DeviceDb" + Guid.NewGuid().ToString("N").Substring(0, 8), null).NodeID;
+                int fan = nodes.SaveAndRetrieveTreeNode(BLShared.CurrentDatabaseID.Value, "Fan", "", new List<SysImage>(), null, NodeBusinessLogic.TreeNodeTypes340.None, Guid.Empty).NodeID.Value;
+                int bearing = nodes.SaveAndRetrieveTreeNode(fan, "Bearing DE", "", new List<SysImage>(), null, NodeBusinessLogic.TreeNodeTypes340.None, Guid.Empty).NodeID.Value;
+                Sensor thermometer = new SensorBusinessLogic().RetrieveAllSensors().First(s => s.SensorGroupType == SensorBusinessLogic.SensorGroups.Tempreture);
+                MeasurementNode point = nodes.SaveAndRetrieveCategory("Temperature", bearing, thermometer.SoftID);
+                var surveys = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_SDT270);
+                SurveyList route = surveys.SaveAndRetriveSurveyList("Route A");
+                Assert.True(surveys.SaveSurveyListItem(route.SurverListID.Value, point.NodeID.Value, point.NodeName));
+
+                using (var frm = new frmExport())
+                {
+                    Assert.Null(Call(frm, "ExportToDevice", new DeviceBusinessLogic(DeviceBusinessLogic.Modes.Export, "127.0.0.1"), surveys.RetriveEntireSurveyList()));
+                }
+                long staticPoint;
+                using (var db = new SQLiteConnection("Data Source=" + instrument))
+                {
+                    db.Open();
+                    Assert.Equal("Route A", Scalar(db, "SELECT name FROM survey"));
+                    Assert.Equal("Fan", Scalar(db, "SELECT a.name FROM survey_asset s JOIN asset a ON a.id = s.asset"));
+                    staticPoint = (long)Scalar(db, "SELECT id FROM pointofmeasurestatic WHERE tagid = '" + point.m_guid + "'");
+                    Scalar(db, "INSERT INTO readingpointofmeasurestatic (pointofmeasurestatic, valuedouble, readingdatetime, param1, sensorserialnumber, deviceserialnumber) VALUES ("
+                        + staticPoint + ", 41.5, '2026-03-02 10:15:00', 0.95, 1234, 5678)");
+                    // a point made on the instrument, unknown to the data folder: its reading is skipped and reported
+                    Scalar(db, "INSERT INTO pointofmeasurestatic (name, tagid) VALUES ('New point', '" + Guid.NewGuid() + "')");
+                    Scalar(db, "INSERT INTO readingpointofmeasurestatic (pointofmeasurestatic, valuedouble, readingdatetime, param1) VALUES (last_insert_rowid(), 20, '2026-03-02 10:20:00', 0.95)");
+                }
+
+                using (var frm = new frmImport())
+                {
+                    var importer = new DeviceBusinessLogic(DeviceBusinessLogic.Modes.Import, "127.0.0.1");
+                    Assert.True((bool)Call(frm, "GetDeviceDatabase", importer));
+                    Assert.True(importer.Import("", ""));
+                    Assert.True(importer.ErrorsWarningsOccured);
+                    Assert.Contains("Points not in this data folder: 1", importer.Statistics);
+                }
+                MeasurementBase reading = Assert.Single(new MeasurementBusinessLogic(point.NodeID.Value).RetrieveMeasurements(false, false, false, false));
+                Assert.Equal((41.5, new DateTime(2026, 3, 2, 10, 15, 0)), (reading.MeasuredPrimeValue, reading.MeasuredDateTime));
+            }
+            finally
+            {
+                BLShared.CurrentDatabaseID = database;
+                BLShared.DeviceTypeConnected = BLShared.DeviceType.unknown;
+                Environment.SetEnvironmentVariable("UWS_DEVICE_ROOT", null);
+                if (settings != null) File.WriteAllText(XMLDeviceConnection.m_FileName, settings); else File.Delete(XMLDeviceConnection.m_FileName);
+                Directory.Delete(root, true);
+            }
+        }
+        // Job 30: check for updates lists the program updates that the extranet stand-in offers above the running version.
+        [Fact]
+        public void CheckForUpdates_ListsTheNewerProgramUpdates()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "uws-update-" + Guid.NewGuid().ToString("N"));
+            int version = Convert.ToInt32(typeof(UpdateForm).Assembly.GetName().Version.ToString().Replace(".", ""));
+            Directory.CreateDirectory(Path.Combine(root, "SU"));
+            foreach (int v in new[] { version, version + 1 })
+                File.WriteAllText(Path.Combine(root, "SU", "SU_" + v + ".exe"), "setup");
+            Environment.SetEnvironmentVariable("UWS_UPDATE_ROOT", root);
+            try
+            {
+                UpdateForm frm = UpdateForm.GetInstance(null);
+                var info = frm.Controls.OfType<UltraLabel>().Single();
+                for (DateTime end = DateTime.Now.AddSeconds(20); info.Text.StartsWith("Looking") && DateTime.Now < end; )
+                    System.Windows.Forms.Application.DoEvents();
+                Assert.Equal("Choose the update to download and install.", info.Text);
+                var offered = ((System.Collections.IList)frm.Controls.OfType<UltraGrid>().Single().DataSource).Cast<object>();
+                Assert.Equal(new object[] { "SU_" + (version + 1) + ".exe" }, offered.Select(o => o.GetType().GetProperty("File").GetValue(o)));
+                frm.Close();
+                Assert.Null(UpdateForm.p_Instance);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("UWS_UPDATE_ROOT", null);
+                Directory.Delete(root, true);
+            }
+        }
+    }
+}

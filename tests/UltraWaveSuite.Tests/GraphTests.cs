@@ -1,0 +1,253 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using UltraWave_Suite.Basic_Trending;
+using UltraWave_Suite.Measurement;
+using UltraWave_Suite.Node;
+using Gigasoft.ProEssentials;
+using Infragistics.Win.UltraWinTree;
+using UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel;
+using UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel;
+using UltraWave_Suite.CustomUIControls.StaticTrendPanel;
+using UltraWave_Suite.LiveTileView;
+using UltraWave_Suite.Operator;
+using UltraWave_Suite.ReadingsMatrix;
+using System.IO;
+using Gigasoft.ProEssentials.Enums;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinEditors;
+using UltraWave_Suite.Sensor;
+using UltraWave_Suite.SystemConfig;
+using UltraWave_Suite.TimeManagement;
+using Xunit;
+using static UltraWave_Suite.Lube.LubeAlarmBusinessLogic;
+using ZedGraph;
+
+namespace UltraWaveSuite.Tests
+{
+    [Collection("Database")]
+    public class GraphTests : PointTests
+    {
+        // Job 14: the basic trending window of a point (as the main window opens it) draws its readings over their dates.
+        [Fact]
+        public void StaticTrend_ShowsTheReadingsOverTime()
+        {
+            int point = Point("0x020A").NodeID.Value;
+            Readings(point, 1, 15, 8);
+            using (var frm = new frmStaticTrending(point))
+            {
+                frm.Show();
+                var pane = frm.Controls.OfType<ZedGraphControl>().Single().GraphPane;
+                CurveItem rms = Assert.Single(pane.CurveList);
+                Assert.Equal("RMS", rms.Label.Text);
+                Assert.Equal(new[] { (1, 21.0), (8, 28.0), (15, 35.0) },
+                    Enumerable.Range(0, rms.Points.Count).Select(i => (DateTime.FromOADate(rms.Points[i].X).Day, rms.Points[i].Y)));
+            }
+        }
+
+        // Job 16: a vibration reading saved with its wave file (a 250 Hz sine, kept as FLAC) is read back from the database
+        // and FFTMeasurement.BuildFFT, as the frequency-domain panel calls it, peaks at 250 Hz.
+        [Fact]
+        public void SavedWave_BuildFFT_PeaksAtTheSineFrequency()
+        {
+            MeasurementNode point = Point("0x0E01");
+            const int rate = 8000;
+            short[] samples = Enumerable.Range(0, rate).Select(i => (short)Math.Round(8000 * Math.Sin(2 * Math.PI * 250 * i / rate))).ToArray();
+            var reading = new AcceleroDynamicMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor, MeasuredDateTime = new DateTime(2026, 4, 2),
+                MeasuredPrimeValue = 1, MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered,
+                AttachedWaveFile = new WaveFile(WaveFileTests.WriteWav(samples, rate), point.NodeID.Value) };
+            var readings = new MeasurementBusinessLogic(point);
+            Assert.True(readings.SaveMeasurement(reading));
+
+            WaveFile wave = readings.RetrieveMeasurementWaveFile(reading.MeasurementID.Value);
+            var fft = new FFTMeasurement();
+            fft.BuildFFT(wave.WaveFileStream, true, 0, true);
+            int peak = Array.IndexOf(fft.DataDouble, fft.DataDouble.Max());
+            Assert.Equal(250, peak * fft.Pointsec, 1);
+        }
+
+        static T Find<T>(Control c) => c.Controls.OfType<T>().Concat(c.Controls.Cast<Control>().SelectMany(x => new[] { Find<T>(x) }).Where(x => x != null)).FirstOrDefault();
+
+        /// <summary>The live tile view of the points as MainForm.LoadMatrix opens it, the first point shown.</summary>
+        static LiveTileViewForm LiveTiles(params MeasurementNode[] points)
+        {
+            var nodes = points.ToList();
+            var frm = new LiveTileViewForm(ReadingsMatrixBusinessLogic.GetMatrixLinesWithAlarmLevels(nodes), nodes, new UltraTree(), null, false);
+            frm.Show();
+            frm.LoadDynamic(points[0].NodeID, null, nodes.Count);
+            return frm;
+        }
+
+        // Job 17: in the live tile view of a LUBEsense point the lube status panel shows the share of each status of the
+        // final readings, and the baseline panel the initial reading apart from the final ones.
+        [Fact]
+        public void LubePoint_StatusAndBaselinePanels()
+        {
+            MeasurementNode point = Point("0x0222");
+            var readings = new MeasurementBusinessLogic(point);
+            var statuses = new[] { LubeAlarmStatus.initial_reading, LubeAlarmStatus.lubrication_success, LubeAlarmStatus.overLubricated, LubeAlarmStatus.lubrication_success };
+            for (int i = 0; i < statuses.Length; i++)
+                Assert.True(readings.SaveMeasurement(new BasicMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor, MeasuredDateTime = new DateTime(2026, 4, 1 + i),
+                    MeasuredPrimeValue = 30 - i, NbGreaseShot = 2, LubeAlarmStatus = (int)statuses[i], Operator = new OperatorBusinessLogic().RetrieveDefaultOperator() }));
+            MeasurementBusinessLogic.RefreshMeasurementViews(point.NodeID.Value);
+
+            LiveTileViewForm frm = LiveTiles(point);
+            try
+            {
+                var status = MeasurementTests.Get<Pepco>(Find<LubeStatusTrendPanel>(frm), "Pepco1");
+                Assert.Equal(new[] { ("Good", 66.7), ("Over-lubricated", 33.3) }, Enumerable.Range(0, status.PeData.Points)
+                    .Where(i => status.PeData.X[0, i] > 0).Select(i => (status.PeString.PointLabels[i], Math.Round(status.PeData.X[0, i], 1))));
+                var baseline = MeasurementTests.Get<Pesgo>(Find<LubeBaseLineTrendPanel>(frm), "pesgo1");
+                Assert.Equal(30, baseline.PeData.Y[0, 0]);
+                Assert.Equal(new[] { 29f, 28f, 27f }, Enumerable.Range(0, 3).Select(i => baseline.PeData.Y[1, i]));
+            }
+            finally
+            {
+                frm.StopThreadAndClose();
+            }
+        }
+
+        // Job 19: the live tile view lists the latest reading of each point and shows the trend of the selected one; the
+        // RPM point to link is picked from the tree (frmSelectRPMMeasurementPoint), the other points hidden.
+        [Fact]
+        public void LiveTileView_ShowsLatestReadingsAndTrend_PicksTheRPMPoint()
+        {
+            MeasurementNode point = Point("0x020A");
+            Readings(point.NodeID.Value, 1, 3, 2);
+            var nodes = new NodeBusinessLogic();
+            int rpm = nodes.SaveAndRetrieveCategory("Speed", point.ParentID.Value, "0x0802").NodeID.Value;
+            var tiles = new[] { point, nodes.RetrieveCategory(rpm) };
+            Assert.Equal(new double?[] { 23, null }, ReadingsMatrixBusinessLogic.GetMatrixLinesWithAlarmLevels(tiles.ToList())
+                .Select(line => line.GetValueOfIndicator(UltraWave_Suite.Alarm.AlarmBusinessLogic.FieldsOnTrigger.USRMS)));
+
+            LiveTileViewForm frm = LiveTiles(tiles);
+            try
+            {
+                var trend = MeasurementTests.Get<Pesgo>(Find<StaticTrendPanel>(frm), "pesgo1");
+                Assert.Equal(new[] { 21f, 22f, 23f }, Enumerable.Range(0, trend.PeData.Points).Select(i => trend.PeData.Y[0, i]));
+            }
+            finally
+            {
+                frm.StopThreadAndClose();
+            }
+
+            var tree = new UltraTree();
+            UltraTreeNode asset = tree.Nodes.Add(point.ParentID.ToString(), "Pump");
+            asset.Nodes.Add(point.NodeID.ToString(), "Bearing");
+            asset.Nodes.Add(rpm.ToString(), "Speed");
+            using (var select = new frmSelectRPMMeasurementPoint())
+            {
+                select.SetTree(tree, point.NodeID, point.ParentID);
+                Assert.Equal(rpm, select.SelectedRPMNodeId());
+            }
+        }
+
+        /// <summary>Runs the test with the settings of these kinds as they were stored before, and stores them back after.</summary>
+        static void KeepingSettings(Action test, params SysConfigBusinessLogic.SysConfigTypes[] types)
+        {
+            var config = new SysConfigBusinessLogic();
+            var before = types.SelectMany(t => config.RetrieveSettings(t)).ToList();
+            try { test(); }
+            finally { config.UpdateSystemSettings(before); config.ClearCache(); }
+        }
+
+        static void Check(UltraOptionSet options, object tag) => options.CheckedItem = options.Items.Cast<ValueListItem>().Single(i => Equals(i.Tag, tag));
+
+        // Job 18: graph settings saved through frmGraphSettings (the two most recent readings, PNG export to a file of
+        // 640 x 480 pixels) are read back from PostgreSQL; the trend panel then shows the two newest readings and its
+        // chart exports to that file.
+        [Fact]
+        public void GraphSettings_SavedThenUsedByTheTrendAndItsExport()
+        {
+            MeasurementNode point = Point("0x020A");
+            Readings(point.NodeID.Value, 1, 3, 2);
+            string file = Path.Combine(Path.GetTempPath(), "uws-trend-" + Guid.NewGuid().ToString("N") + ".png");
+            KeepingSettings(() =>
+            {
+                var settings = new frmGraphSettings();
+                settings.Show();
+                MeasurementTests.Get<RadioButton>(settings, "optMostRecent").Checked = true;
+                MeasurementTests.Get<UltraNumericEditor>(settings, "txtMostResNumber").Value = 2;
+                Check(MeasurementTests.Get<UltraOptionSet>(settings, "ultraOptionExportType"), ExportTypeDef.Png);
+                Check(MeasurementTests.Get<UltraOptionSet>(settings, "ultraOptionExportDest"), ExportDestDef.ToFileNoPrompt);
+                MeasurementTests.Get<TextBox>(settings, "ExportImageFilePath").Text = file;
+                MeasurementTests.Get<UltraNumericEditor>(settings, "unExportImageWidth").Value = 640;
+                MeasurementTests.Get<UltraNumericEditor>(settings, "unExportImageHeight").Value = 480;
+                MeasurementTests.Call(settings, "cmdSaveMain_Click", null, EventArgs.Empty);
+
+                var config = new SysConfigBusinessLogic();
+                config.ClearCache();
+                Assert.Equal("2", config.RetrieveStaticTrendingDefaultSetting(SysConfigBusinessLogic.StaticTrendingDefaults.MeasureLimit_Recent));
+                Assert.Equal(file, config.RetrieveExportImageDefaultSetting(SysConfigBusinessLogic.ExportGraphDefaults.ExportFileDef));
+
+                LiveTileViewForm frm = LiveTiles(point);
+                try
+                {
+                    var trend = MeasurementTests.Get<Pesgo>(Find<StaticTrendPanel>(frm), "pesgo1");
+                    Assert.Equal(new[] { (2, 22f), (3, 23f) }, Enumerable.Range(0, trend.PeData.Points)
+                        .Select(i => (DateTime.FromOADate(trend.PeData.X[0, i]).Day, trend.PeData.Y[0, i])).OrderBy(p => p.Day));
+                    MeasurementTests.Call(trend, "ExportImage");
+                    using (var image = System.Drawing.Image.FromFile(file))
+                        Assert.Equal((640, 480), (image.Width, image.Height));
+                }
+                finally
+                {
+                    frm.StopThreadAndClose();
+                }
+            }, SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.SysConfigTypes.Export_Graph_Defaults);
+        }
+
+        // Job 18: the temperature unit saved through frmDefaultSettings is read back from PostgreSQL, and readings are
+        // then shown in it (100 °C as 212 °F).
+        [Fact]
+        public void DefaultSettings_TemperatureUnitSavedAndUsed()
+        {
+            KeepingSettings(() =>
+            {
+                var settings = new frmDefaultSettings();
+                settings.Show();
+                MeasurementTests.Get<UltraComboEditor>(settings, "cmbTempUnits").Value = (int)SensorBusinessLogic.TemparetureUnits.Fahrenheit;
+                MeasurementTests.Call(settings, "cmdSave_Click", null, EventArgs.Empty);
+                new SysConfigBusinessLogic().ClearCache();
+                Assert.Equal(212, MeasurementBusinessLogic.ConvertTemperatureValue(100, false), 6);
+            }, SysConfigBusinessLogic.SysConfigTypes.Default_Settings);
+        }
+
+        // Job 17: the compliance panel of a point whose interval compliance was activated shows the share of its readings
+        // taken on schedule: a weekly point read again after 20 days is unacceptable, the rest of the pie is the gap.
+        [Fact]
+        public void CompliancePanel_ShowsTheIntervalCompliance()
+        {
+            MeasurementNode point = Point("0x020A");
+            var nodes = new NodeBusinessLogic();
+            point = nodes.RetrieveCategory(nodes.SaveAndRetrieveCategory("Weekly", point.ParentID.Value, "0x0201", 1, NodeBusinessLogic.CategoryIntervels.Week,
+                null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, false, 0).NodeID.Value);
+            var compliance = new IntervalComplianceBusinessLogic();
+            var done = new System.Threading.ManualResetEventSlim();
+            compliance.OnDelegateComplianceDataEnd = sender => done.Set();
+            compliance.ActivateIntervalCompliance(new System.Collections.Generic.List<string> { point.NodeID.ToString() });
+            for (var until = DateTime.Now.AddSeconds(30); !done.IsSet && DateTime.Now < until; )
+                Application.DoEvents();  // its end is reported on the UI thread
+            Assert.True(done.IsSet);
+            var readings = new MeasurementBusinessLogic(point);
+            foreach (DateTime day in new[] { DateTime.Now.AddDays(-20), DateTime.Now })
+                Assert.True(readings.SaveMeasurement(new BasicMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor, MeasuredDateTime = day,
+                    MeasuredPrimeValue = 20, MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered, Operator = new OperatorBusinessLogic().RetrieveDefaultOperator() }));
+            MeasurementBusinessLogic.RefreshMeasurementViews(point.NodeID.Value);
+
+            LiveTileViewForm frm = LiveTiles(point);
+            try
+            {
+                var pie = MeasurementTests.Get<Pepco>(Find<UltraWave_Suite.CustomUIControls.CompliancePanel.CompliancePanel>(frm), "Pepco1");
+                // the activation (100), the late reading (1) and the coming one, not yet due (100): their geometric mean
+                Assert.Equal(Math.Pow(100 * 1 * 100, 1.0 / 3), pie.PeData.X[0, 0], 3);
+                Assert.Equal(100, pie.PeData.X[0, 0] + pie.PeData.X[0, 1], 3);
+                Assert.StartsWith("Interval compliance: unacceptable", pie.PeString.SubTitle);
+            }
+            finally
+            {
+                frm.StopThreadAndClose();
+            }
+        }
+    }
+}

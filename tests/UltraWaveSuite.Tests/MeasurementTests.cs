@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Measurement;
+using UltraWave_Suite.MeasurementParameter;
+using UltraWave_Suite.Node;
+using UltraWave_Suite.Reports;
+using UltraWave_Suite.SystemImage;
+using Xunit;
+
+namespace UltraWaveSuite.Tests
+{
+    /// <summary>
+    /// Measurement points in new data folders opened as the current one, their tree and readings loaded as the start
+    /// loads them; after each test the folders are deleted and the previous data folder is loaded again.
+    /// </summary>
+    public abstract class PointTests : IDisposable
+    {
+        readonly int? previous = BLShared.CurrentDatabaseID;
+        readonly List<int> folders = new List<int>();
+
+        protected MeasurementNode Point(string softId)
+        {
+            var nodes = new NodeBusinessLogic();
+            int db = nodes.SaveAndRetrieveDatabase("MesDb" + Guid.NewGuid().ToString("N").Substring(0, 8), null).NodeID.Value;
+            folders.Add(db);
+            BLShared.CurrentDatabaseID = db;
+            nodes.ReloadDefaultDatabase(true);
+            int asset = nodes.SaveAndRetrieveTreeNode(db, "Pump", "", new List<SysImage>(), null, NodeBusinessLogic.TreeNodeTypes340.Asset, Guid.Empty).NodeID.Value;
+            return nodes.RetrieveCategory(nodes.SaveAndRetrieveCategory("Bearing", asset, softId).NodeID.Value);
+        }
+
+        /// <summary>Readings saved and the point's reading list refreshed, as frmMeasurement does.</summary>
+        protected static void Readings(int point, params int[] days)
+        {
+            var readings = new MeasurementBusinessLogic(point);
+            foreach (int day in days)
+                Assert.True(readings.SaveMeasurement(new DateTime(2026, 3, day, 10, 0, 0), 20 + day, false, true, null));
+            MeasurementBusinessLogic.RefreshMeasurementViews(point);
+        }
+
+        public void Dispose()
+        {
+            folders.ForEach(db => new NodeBusinessLogic().DeleteNode(db));
+            BLShared.CurrentDatabaseID = previous;
+            new NodeBusinessLogic().ReloadDefaultDatabase(true);
+        }
+    }
+
+    [Collection("Database")]
+    public class MeasurementTests : PointTests
+    {
+        internal static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        internal static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+
+        static void Save(frmMeasurement frm, DateTime date, double rms, double peak)
+        {
+            frm.Show();
+            Get<dynamic>(frm, "dtpMeasureDate").Value = date;
+            Get<dynamic>(frm, "txtVal1").Value = rms;
+            Get<dynamic>(frm, "txtVal3").Value = peak;
+            Call(frm, "cmdSave_Click", null, EventArgs.Empty);
+            Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+        }
+
+        // Job 11: a reading typed in frmMeasurement is stored with its crest factor, edited there, marked and unmarked as
+        // the point's reference, and deleted.
+        [Fact]
+        public void Reading_AddedEditedMarkedAndDeleted()
+        {
+            MeasurementNode point = Point("0x020A");
+            int id = point.NodeID.Value;
+            using (var frm = new frmMeasurement(BLShared.UIModes.NewEntry, point)) Save(frm, new DateTime(2026, 3, 1, 10, 0, 0), 20, 32);
+
+            var readings = new MeasurementBusinessLogic(id);
+            var saved = (BasicMeasurement)Assert.Single(readings.RetrieveMeasurements(true, true, false, false));
+            Assert.Equal((20.0, 32.0, 3.98), (saved.MeasuredPrimeValue.Value, saved.RealPeakValue.Value, saved.CrestFactor.Value));
+
+            using (var frm = new frmMeasurement(BLShared.UIModes.EditEntry, point, saved.MeasurementID.Value)) Save(frm, saved.MeasuredDateTime, 26, 32);
+            Assert.Equal(26.0, readings.RetrieveMeasurement(saved.MeasurementID.Value).MeasuredPrimeValue);
+
+            Assert.True(readings.SaveMeasurementReference(saved.MeasurementID.Value, "0x020A"));
+            MeasureRef reference = Assert.Single(readings.ReferencedMeasurements());
+            Assert.Equal((saved.MeasurementID, 26.0), (reference.MeasureId, reference.ReferenceValue.Value));
+            Assert.True(readings.DeleteMeasurementReference(saved.MeasurementID.Value));
+            Assert.Empty(readings.ReferencedMeasurements());
+
+            Assert.True(readings.DeleteMeasurementWithoutConfirmation(saved.MeasurementID.Value, id));
+            Assert.Empty(readings.RetrieveMeasurements(true, true, false, false));
+        }
+
+        static void MostRecent(int count)
+        {
+            using (var frm = new frmMesParameter340(0))
+            {
+                frm.Show();
+                Get<dynamic>(frm, "uoptMesOptions").CheckedIndex = 1;
+                Get<dynamic>(frm, "txtMostRecent").Value = count;
+                Call(frm, "cmdSave_Click", null, EventArgs.Empty);
+                Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+            }
+        }
+
+        // Jobs 11 and 12: with frmMesParameter340 set to the two most recent readings, the main grid's list of the asset
+        // (its rows filled as the grid initialises them) shows those two, newest first; the measurement details report lists all.
+        [Fact]
+        public void MeasurementList_FollowsTheParameters_DetailsReportListsAll()
+        {
+            MeasurementNode point = Point("0x0211");  // a sensor the SDT340 form lists
+            int id = point.NodeID.Value;
+            Readings(id, 1, 3, 2);
+            var parameters = new MesParaBusinessLogic();
+            MeasurementParameter before = parameters.RetrieveMeasurementParameter();
+            MostRecent(2);
+            try
+            {
+                var view = Assert.Single(MeasurementBusinessLogic.RetrieveAllMeasurementViewsWithoutReadings(point.ParentID.Value));
+                Assert.Equal(id, view.CategoryID);
+                MeasurementBusinessLogic.UpdateMeasurementViewReadings(id);
+                Assert.Equal(new[] { "23", "22" }, view.BasicFullMeasureViewList.Select(r => r.MeasuredPrimeValue));
+            }
+            finally
+            {
+                parameters.SaveMeasurementParameter(before);
+            }
+            var report = MeasureDetailsBusinessLogic.GetMeasurementList(new List<string> { id.ToString() }, " order by mes_datetime desc");
+            Assert.Equal(new[] { "23", "22", "21" }, report.Select(r => r.PrimeValue));
+        }
+
+        // Job 11: archiving by date (the work frmArchiveMeasurement's button starts) removes the readings before the date,
+        // with their reference, and keeps the later ones; the chosen date is kept for the next time.
+        [Fact]
+        public void Archive_RemovesReadingsBeforeTheDate()
+        {
+            int id = Point("0x020A").NodeID.Value;
+            var readings = new MeasurementBusinessLogic(id);
+            foreach (int day in new[] { 1, 5 })
+                Assert.True(readings.SaveMeasurement(new DateTime(2000, 1, day), 20, false, true, null));
+            int old = readings.RetrieveMeasurements(false, false, false, false).Single(m => m.MeasuredDateTime.Day == 1).MeasurementID.Value;
+            readings.SaveMeasurementReference(old, "0x020A");
+            var parameters = new MesParaBusinessLogic();
+            MeasurementParameter before = parameters.RetrieveArchiveMeasurementParameter();
+            try
+            {
+                using (var frm = new frmArchiveMeasurement())
+                {
+                    frm.Show();
+                    Get<RadioButton>(frm, "KeepAfterDateBtn").Checked = true;
+                    Get<dynamic>(frm, "dtpFromDate").Value = new DateTime(2000, 1, 3);
+                    Call(frm, "backgroundWorker1_DoWork", null, null);
+                    parameters.SaveArchiveMeasurementParameter(Get<MesParaBusinessLogic.ArchiveMeasurementLimits>(frm, "_ArchiveMeasurementLimits"), Get<string>(frm, "_ArchiveMeasurementLimit"));
+                }
+                Assert.Equal(5, Assert.Single(readings.RetrieveMeasurements(false, false, false, false)).MeasuredDateTime.Day);
+                Assert.Empty(readings.ReferencedMeasurements());
+                var kept = parameters.RetrieveArchiveMeasurementParameter();
+                Assert.Equal((MesParaBusinessLogic.ArchiveMeasurementLimits.KeepAfterDate, new DateTime(2000, 1, 3)), (kept.ArchiveMeasureLimitType, kept.ArchiveFromDate));
+            }
+            finally
+            {
+                parameters.SaveArchiveMeasurementParameter(before.ArchiveMeasureLimitType, before.ArchiveMeasureLimit);
+            }
+        }
+    }
+}

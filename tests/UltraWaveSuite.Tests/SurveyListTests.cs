@@ -1,0 +1,59 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.SurveyList;
+using Xunit;
+using Types = UltraWave_Suite.SurveyList.SurveyListBusinessLogic.SurveyListTypes;
+
+namespace UltraWaveSuite.Tests
+{
+    [Collection("Database")]
+    public class SurveyListTests : PointTests
+    {
+        // Job 21: a survey list made in frmSurveyList gets points through frmSurveyLists, is renamed and reordered in
+        // frmSurveyList and read back in that order; deleted, it is gone.
+        [Fact]
+        public void SurveyList_MadeFilledOrderedAndDeleted()
+        {
+            int[] points = Enumerable.Range(0, 3).Select(i => Point("0x020A").NodeID.Value).ToArray();
+            string name = "Round " + points[0];
+            int listId;
+            using (var frm = new frmSurveyList(Types.Survey_SDT270))
+            {
+                frm.Controls.OfType<TextBox>().Single().Text = name;
+                AlarmTests.Run(frm, "cmdOK_Click");
+                Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+                listId = frm.LastSavedListID.Value;
+            }
+
+            using (var frm = new frmSurveyLists(Types.Survey_SDT270, points.Select(p => p.ToString()).ToArray()))
+            {
+                var lists = frm.Controls.OfType<ListBox>().Single();
+                lists.SelectedItem = lists.Items.Cast<SurveyList>().Single(l => l.SurverListID == listId);
+                AlarmTests.Run(frm, "cmdOK_Click");
+                Assert.Equal(name, frm.SelectedSurvey);
+            }
+
+            var bl = new SurveyListBusinessLogic(Types.Survey_SDT270);
+            Func<int?[]> order = () => bl.RetrieveSurveyListItems(listId).OrderBy(i => i.ListItemOrder).Select(i => i.TreeNodeID).ToArray();
+            Assert.Equal(points.Cast<int?>(), order());
+
+            using (var frm = new frmSurveyList(Types.Survey_SDT270, BLShared.UIModes.EditEntry, listId))
+            {
+                frm.Show();
+                frm.Controls.OfType<TextBox>().Single().Text = name + " east";
+                frm.Controls.OfType<ListBox>().Single().SelectedIndex = 2;
+                frm.Controls.OfType<Button>().Single(b => b.Text == "Up").PerformClick();
+                AlarmTests.Run(frm, "cmdOK_Click");
+                Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+            }
+            Assert.Equal(name + " east", bl.RetrieveSurveyList(listId).SurverListName);
+            Assert.Equal(new int?[] { points[0], points[2], points[1] }, order());
+
+            // what DeleteSurveyList runs once the user confirms
+            Assert.True(new SurveyList270DataAccess().DeleteSurveyList(listId));
+            Assert.DoesNotContain(bl.RetrieveSurveyLists(), l => l.SurverListID == listId);
+        }
+    }
+}

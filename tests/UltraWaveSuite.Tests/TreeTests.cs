@@ -1,0 +1,231 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Login;
+using UltraWave_Suite.Node;
+using Xunit;
+
+namespace UltraWaveSuite.Tests
+{
+    [Collection("Database")]
+    public class TreeTests
+    {
+        readonly NodeBusinessLogic bl = new NodeBusinessLogic();
+        static readonly System.Collections.Generic.List<UltraWave_Suite.SystemImage.SysImage> Icons = new System.Collections.Generic.List<UltraWave_Suite.SystemImage.SysImage>();
+
+        public TreeTests()
+        {
+            // as MainForm's start does before the tree is shown
+            if (BLShared.CurrentUser == null)
+                BLShared.CurrentUser = LoginUserManager.RetrieveLoginUser(LoginUserManager.System_UserName, LoginUserManager.System_UserPwd);
+        }
+
+        static void Call(object form, string method)
+        {
+            form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        static void Set(object form, string control, object value)
+        {
+            var c = ((System.Windows.Forms.Control)form).Controls.Find(control, true)[0];
+            c.GetType().GetProperty(control.StartsWith("txtNode") || control.StartsWith("txtCategoryName") ? "Text" : "Value").SetValue(c, value);
+        }
+
+        // the tree dialog as MainForm.CreateNewNode / edit run it: load, type the name, save
+        static int SaveNode(frmTreeNode frm, string name)
+        {
+            using (frm)
+            {
+                Call(frm, "frmTreeNode_Load");
+                Set(frm, "txtNodeName", name);
+                Call(frm, "cmdSave_Click");
+                Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+                return frm.TreeNodeID.Value;
+            }
+        }
+
+        static int New(int parent, NodeBusinessLogic.TreeNodeTypes340 type, string name)
+        {
+            return SaveNode(new frmTreeNode(BLShared.UIModes.NewEntry, parent, type), name);
+        }
+
+        // the tree of the start (trial: the demo database; without one, a database of its own) and in it a branch
+        // Site -> Plant -> Pump (asset) -> DE, NDE (points, each with an ultrasound category), Plant2
+        void BuildTree(Action<int> run)
+        {
+            int? own = null;
+            bl.LoadDefaultDatabase(null);
+            if (BLShared.CurrentDatabaseID == null)
+            {
+                own = BLShared.CurrentDatabaseID = bl.SaveAndRetrieveDatabase("TreeTests", null).NodeID;
+                bl.LoadDefaultDatabase(null);
+            }
+            int site = bl.SaveTreeNode(BLShared.CurrentDatabaseID.Value, "TreeTests" + Guid.NewGuid().ToString("N").Substring(0, 6), "", Icons, null, NodeBusinessLogic.TreeNodeTypes340.None, Guid.Empty).Value;
+            try
+            {
+                int plant = bl.SaveTreeNode(site, "Plant", "", Icons, null, NodeBusinessLogic.TreeNodeTypes340.Location, Guid.Empty).Value;
+                int pump = bl.SaveTreeNode(plant, "Pump", "", Icons, null, NodeBusinessLogic.TreeNodeTypes340.Asset, Guid.Empty).Value;
+                foreach (string point in new[] { "DE", "NDE" })
+                    bl.SaveAndRetrieveCategory("US", bl.SaveTreeNode(pump, point, "", Icons, null, NodeBusinessLogic.TreeNodeTypes340.PointOfMeasure, Guid.Empty).Value, "0x0201");
+                bl.SaveTreeNode(site, "Plant2", "", Icons, null, NodeBusinessLogic.TreeNodeTypes340.Location, Guid.Empty);
+                bl.FillNodeList(site);
+                run(site);
+            }
+            finally
+            {
+                bl.DeleteNode(site);
+                if (own != null)
+                {
+                    bl.DeleteNode(own.Value);
+                    BLShared.CurrentDatabaseID = null;
+                }
+            }
+        }
+
+        static string Shape(NodeBase n)
+        {
+            return n.NodeName + (n.ChildNodes.Count == 0 ? "" : "(" + string.Join(",", n.ChildNodes.Select(Shape)) + ")");
+        }
+
+        // Job 7: database -> node -> asset -> measurement point with its category, made and edited through the tree dialog,
+        // reads back with order and parents.
+        [Fact]
+        public void NodeAssetAndPoint_ReadBackWithOrderAndParents()
+        {
+            BuildTree(site =>
+            {
+                int plant = New(site, NodeBusinessLogic.TreeNodeTypes340.None, "Hall");
+                int asset = New(plant, NodeBusinessLogic.TreeNodeTypes340.Asset, "Fan");
+                int point1 = New(asset, NodeBusinessLogic.TreeNodeTypes340.PointOfMeasure, "Bearing DE");
+                int point2 = New(asset, NodeBusinessLogic.TreeNodeTypes340.PointOfMeasure, "Bearing NDE");
+                Assert.Equal(point2, SaveNode(new frmTreeNode(BLShared.UIModes.EditEntry, asset, point2), "Bearing NDE2"));
+                var category = bl.SaveAndRetrieveCategory("Ultrasound", point1, "0x0201");
+
+                var p = bl.RetrieveEntireNode(site).ChildNodes.Single(n => n.NodeID == plant);
+                Assert.Equal(new object[] { site, "Hall" }, new object[] { p.ParentID, p.NodeName });
+                var a = p.ChildNodes.Single();
+                Assert.Equal(new object[] { asset, plant, NodeBusinessLogic.TreeNodeTypes340.Asset }, new object[] { a.NodeID, a.ParentID, a.TreeNodeType340 });
+                Assert.Equal(new[] { "Bearing DE", "Bearing NDE2" }, a.ChildNodes.Select(c => c.NodeName));
+                Assert.True(a.ChildNodes[0].NodeOrder < a.ChildNodes[1].NodeOrder);
+                Assert.All(a.ChildNodes, c => Assert.Equal(asset, c.ParentID));
+                var cat = (MeasurementNode)a.ChildNodes[0].ChildNodes.Single();
+                Assert.Equal(new object[] { category.NodeID, point1, "0x0201" }, new object[] { cat.NodeID, cat.ParentID, cat.CategoryDetail.CategorySensor.SoftID });
+            });
+        }
+
+        // Job 8: a measurement category made and edited through its dialog (sensor, dynamic mode, interval) reads back;
+        // the interval menu sets the interval of several categories at once.
+        [Fact]
+        public void Category_NewAndEditThroughTheForm_AndIntervalMenu()
+        {
+            BuildTree(site =>
+            {
+                int plant = bl.RetrieveEntireNode(site).ChildNodes[0].NodeID.Value;
+                var points = bl.RetrieveEntireNode(bl.RetrieveEntireNode(plant).ChildNodes[0].NodeID.Value).ChildNodes;
+                int de = points[0].NodeID.Value, id;
+                using (var frm = new frmCategory(BLShared.UIModes.NewEntry, de))
+                {
+                    Call(frm, "frmCategory_Load");
+                    Set(frm, "ucSensorList", "0x0208");
+                    Set(frm, "ucMode", (int)frmCategory.MeasurementMode.Dynamic);
+                    Set(frm, "txtInterval", 7);
+                    Set(frm, "cmbIntervelType", (int)NodeBusinessLogic.CategoryIntervels.Day);
+                    Call(frm, "cmdSave_Click");
+                    Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+                    id = frm.MeasurementNodeID.Value;
+                }
+                using (var frm = new frmCategory(BLShared.UIModes.EditEntry, de, id))
+                {
+                    Call(frm, "frmCategory_Load");
+                    Set(frm, "txtInterval", 2);
+                    Set(frm, "cmbIntervelType", (int)NodeBusinessLogic.CategoryIntervels.Week);
+                    Call(frm, "cmdSave_Click");
+                    Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+                }
+                var cat = bl.RetrieveCategory(id);
+                Assert.Equal(new object[] { "Contact probe(DY-Ht)", de, "0x0308", 2, NodeBusinessLogic.CategoryIntervels.Week },
+                    new object[] { cat.NodeName, cat.ParentID, cat.CategoryDetail.CategorySensor.SoftID, cat.CategoryDetail.CategoryIntervel, cat.CategoryDetail.IntervelType });
+
+                // the interval menu (frmCategoryIntervel) on both points' categories
+                int us = bl.RetrieveEntireNode(points[1].NodeID.Value).ChildNodes[0].NodeID.Value;
+                Assert.True(bl.UpdateCategoryIntervels(1, NodeBusinessLogic.CategoryIntervels.Month, new System.Collections.Generic.List<string> { id.ToString(), us.ToString() }));
+                Assert.All(new[] { id, us }, c => Assert.Equal(new object[] { 1, NodeBusinessLogic.CategoryIntervels.Month },
+                    new object[] { bl.RetrieveCategory(c).CategoryDetail.CategoryIntervel, bl.RetrieveCategory(c).CategoryDetail.IntervelType }));
+            });
+        }
+
+        // Job 9: copy/paste of a subtree keeps its children; a name taken gets a new one; a node can't go under a point
+        // that holds categories; cut and drag move the node; copy all (DataTransfer) copies it too; delete takes the subtree.
+        [Fact]
+        public void CopyCutPasteDelete_KeepTheSubtree()
+        {
+            BuildTree(site =>
+            {
+                var ids = bl.RetrieveEntireNode(site).ChildNodes.Select(n => n.NodeID.Value).ToArray();
+                int plant = ids[0], plant2 = ids[1];
+                int pump = bl.RetrieveEntireNode(plant).ChildNodes[0].NodeID.Value;
+                int de = bl.RetrieveEntireNode(pump).ChildNodes[0].NodeID.Value;
+
+                Assert.True(bl.PasteNode(pump, plant2, NodeBusinessLogic.CopyTypes.Copy, NodeBusinessLogic.PasteTypes.Default, false));
+                Assert.True(bl.PasteNode(pump, plant2, NodeBusinessLogic.CopyTypes.Copy, NodeBusinessLogic.PasteTypes.Default, false));
+                Assert.Equal("Plant2(Pump(DE(US),NDE(US)),Pump (1)(DE(US),NDE(US)))", Shape(bl.RetrieveEntireNode(plant2)));
+                Assert.Equal("Plant(Pump(DE(US),NDE(US)))", Shape(bl.RetrieveEntireNode(plant)));
+
+                Assert.False(bl.PasteNode(plant2, de, NodeBusinessLogic.CopyTypes.Copy, NodeBusinessLogic.PasteTypes.Default, false));
+                Assert.Equal("DE(US)", Shape(bl.RetrieveEntireNode(de)));
+
+                var copies = bl.RetrieveEntireNode(plant2).ChildNodes;
+                Assert.True(bl.PasteNode(copies[1].NodeID.Value, plant, NodeBusinessLogic.CopyTypes.Cut, NodeBusinessLogic.PasteTypes.Default, false));
+                Assert.Equal(plant, bl.RetrieveNode(copies[1].NodeID.Value).ParentID);
+                Assert.Equal("Plant2(Pump(DE(US),NDE(US)))", Shape(bl.RetrieveEntireNode(plant2)));
+
+                // copy all, as MainForm.cntCopyAll_Click / Paste run it
+                DataTransfer.Instance.Clean();
+                DataTransfer.Instance.PrepareDataForPaste(pump, 3, NodeBusinessLogic.TreeNodeTypes.Category, NodeBusinessLogic.CopyTypes.Copy, true);
+                Assert.True(DataTransfer.Instance.IsValidPaste(2, plant2));
+                DataTransfer.Instance.Paste(plant2, BLShared.CurrentDatabaseID.Value, true);
+                DataTransfer.Instance.Clean();
+                Assert.Equal("Plant2(Pump(DE(US),NDE(US)),Pump (1)(DE(US),NDE(US)))", Shape(bl.RetrieveEntireNode(plant2)));
+
+                var doomed = bl.RetrieveEntireNode(plant2).ChildNodes[0];
+                var below = bl.RetrieveNodeIDs(doomed.NodeID.Value);
+                Assert.Equal(5, below.Count);
+                Assert.True(bl.DeleteNode(doomed.NodeID.Value));
+                Assert.All(below, id => Assert.Null(bl.RetrieveNode(int.Parse(id))));
+            });
+        }
+
+        // Job 10: an asset sent to the workshop goes, with its children, under the workshop database of the main tree,
+        // marked, its way back kept; sent in operation it goes back; redundancy (backup) marks the whole asset.
+        // The BL calls are the ones MainForm's menus run after their Yes/No question, then the tree is refreshed.
+        [Fact]
+        public void AssetStatus_WorkshopAndBackInOperation_Redundancy()
+        {
+            BuildTree(site =>
+            {
+                int plant = bl.RetrieveEntireNode(site).ChildNodes[0].NodeID.Value;
+                int pump = bl.RetrieveEntireNode(plant).ChildNodes[0].NodeID.Value;
+                using (var main = new UltraWave_Suite.MainForm())
+                {
+                    var tree = (Infragistics.Win.UltraWinTree.UltraTree)main.Controls.Find("utMainTree", true)[0];
+                    Func<string> parentShown = () => { main.GetType().GetMethod("RefreshTree", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null); return tree.GetNodeByKey(pump.ToString())?.Parent?.Key; };
+                    Assert.Equal(plant.ToString(), parentShown());
+
+                    Assert.True(bl.SendToWorkshop(pump));
+                    Assert.Equal(BLShared.WorkShopDatabaseID.ToString(), parentShown());
+                    Assert.Equal(plant, bl.GetAssetStatusOriginalParentID(pump));
+                    Assert.All(bl.RetrieveNodeIDs(pump), id => Assert.Equal(NodeBusinessLogic.AssetOperationTypes.Workshop, bl.RetrieveNode(int.Parse(id)).AssetOperationType));
+
+                    Assert.True(bl.SendToOperation(pump, plant));
+                    Assert.Equal(plant.ToString(), parentShown());
+                    Assert.Null(bl.GetAssetStatusOriginalParentID(pump));
+                    Assert.Equal("Pump(DE(US),NDE(US))", Shape(bl.RetrieveEntireNode(pump)));
+                }
+
+                Assert.True(bl.SetAssetStatus(pump, NodeBusinessLogic.AssetOperationTypes.Backup));
+                Assert.All(bl.RetrieveNodeIDs(pump), id => Assert.Equal(NodeBusinessLogic.AssetOperationTypes.Backup, bl.RetrieveNode(int.Parse(id)).AssetOperationType));
+            });
+        }
+    }
+}
