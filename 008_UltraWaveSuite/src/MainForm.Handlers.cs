@@ -174,15 +174,6 @@ namespace UltraWave_Suite
             }
             // The data folder's current (trial: demo), rescue and workshop databases and their nodes.
             new NodeBusinessLogic().LoadDefaultDatabase(null);
-            // Trial mode shows the Demo data folder: on the first start it is made from the demo
-            // data shipped with the program (as F12 does).
-            if (BLShared.CurrentDatabaseID == null && BLShared.IsTrialMode && new BackupRestore.BacResBusinessLogic().RestoreDemodataTreeStructureBackup())
-            {
-                SysConfigBusinessLogic demoConfig = new SysConfigBusinessLogic();
-                demoConfig.UpdateSystemSetting(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.Default_Settings, SysConfigBusinessLogic.DefaultSettings.DemoDataInitDate, SystemDateTime.Now.ToString("dd/MMM/yyyy")));
-                demoConfig.ReloadDefaultSettings();
-                new NodeBusinessLogic().LoadDefaultDatabase(null);
-            }
             SetDeviceMenu();
             SetPanelDataFolderInfo();
             if (BLShared.CurrentDatabaseID != null && !_ExpandedList.Contains(BLShared.CurrentDatabaseID.ToString()))

@@ -118,6 +118,46 @@ namespace UltraWaveSuite.Tests
                 Directory.Delete(root, true);
             }
         }
+        // Job 29, update tools: the device check answers only when the instrument (its stand-in folder at the stored
+        // address) is there, and a file it holds is downloaded through the program's FTP connection.
+        [Fact]
+        public void UpdateTools_SeeTheInstrumentAndDownloadItsFile()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "uws-tools-" + Guid.NewGuid().ToString("N"));
+            string local = Path.Combine(root, "copy.db");
+            string settings = File.Exists(XMLDeviceConnection.m_FileName) ? File.ReadAllText(XMLDeviceConnection.m_FileName) : null;
+            Environment.SetEnvironmentVariable("UWS_DEVICE_ROOT", root);
+            try
+            {
+                new XMLDeviceConnection().StoreSDTDeviceIP(false, "127.0.0.1");
+                var connection = new XMLDeviceConnection();
+                Assert.True(connection.LoadSDTDeviceIP());
+                string host = connection.CustomIP;
+                Type device = typeof(frmExport).Assembly.GetType("UltraWave_Suite.Device.Update.DeviceConnection");
+                Func<bool> wait = () => (bool)device.GetMethod("WaitForDevice").Invoke(null, new object[] { 1, host, "root" });
+                Directory.CreateDirectory(root);
+                Assert.False(wait());
+                string records = Path.Combine(root, host, "mnt", "media", "card", "records");
+                Directory.CreateDirectory(records);
+                File.WriteAllBytes(Path.Combine(records, "sdt280.db"), Enumerable.Range(0, 70000).Select(i => (byte)i).ToArray());
+                Assert.True(wait());
+
+                var progress = new List<int>();
+                object ftp = Activator.CreateInstance(typeof(frmExport).Assembly.GetType("UltraWave_Suite.Device.Update.FtpConnection"), BindingFlags.Public | BindingFlags.Instance, null,
+                    new object[] { new UltraWave_Suite.Device.Synchronisation.DelegateUpdateProgressBar(progress.Add), new UltraWave_Suite.Device.Synchronisation.DelegateSetupProgressBar((a, b, c) => { }) }, null);
+                ftp.GetType().GetMethod("SetupFTPParameters", new[] { typeof(string), typeof(string), typeof(string) }).Invoke(ftp, new object[] { host, "root", "root" });
+                ftp.GetType().GetMethod("DownloadFile").Invoke(ftp, new object[] { "mnt/media/card/records", local, "sdt280.db" });
+                Assert.True((bool)ftp.GetType().GetProperty("p_Success").GetValue(ftp));
+                Assert.Equal(File.ReadAllBytes(Path.Combine(records, "sdt280.db")), File.ReadAllBytes(local));
+                Assert.Equal(100, progress.Last());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("UWS_DEVICE_ROOT", null);
+                if (settings != null) File.WriteAllText(XMLDeviceConnection.m_FileName, settings); else File.Delete(XMLDeviceConnection.m_FileName);
+                if (Directory.Exists(root)) Directory.Delete(root, true);
+            }
+        }
         // Job 30: check for updates lists the program updates that the extranet stand-in offers above the running version.
         [Fact]
         public void CheckForUpdates_ListsTheNewerProgramUpdates()

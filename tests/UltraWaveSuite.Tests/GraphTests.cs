@@ -66,6 +66,39 @@ namespace UltraWaveSuite.Tests
             Assert.Equal(250, peak * fft.Pointsec, 1);
         }
 
+        // Job 15: Play on the time-domain panel of a point whose reading has a wave plays its samples through the output
+        // (no sound card here: the stand-in output) and ends with the output's stop event, the panel back at Play.
+        [Fact]
+        public void TimeDomain_PlaysTheReadingToItsEnd()
+        {
+            MeasurementNode point = Point("0x0E01");
+            short[] samples = Enumerable.Range(0, 4000).Select(i => (short)(4000 * Math.Sin(i / 4.0))).ToArray();
+            Assert.True(new MeasurementBusinessLogic(point).SaveMeasurement(new AcceleroDynamicMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor,
+                MeasuredDateTime = new DateTime(2026, 4, 3), MeasuredPrimeValue = 1, MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered, Operator = new OperatorBusinessLogic().RetrieveDefaultOperator(),
+                AttachedWaveFile = new WaveFile(WaveFileTests.WriteWav(samples, 8000), point.NodeID.Value) }));
+            MeasurementBusinessLogic.RefreshMeasurementViews(point.NodeID.Value);
+
+            LiveTileViewForm frm = LiveTiles(point);
+            try
+            {
+                var panel = Find<UltraWave_Suite.CustomUIControls.TimeDomainPanel.TimeDomainPanel>(frm);
+                var chart = MeasurementTests.Get<System.Threading.Thread>(panel, "m_CreateChartThread");
+                while (chart.IsAlive) Application.DoEvents();
+                Application.DoEvents();
+                MeasurementTests.Call(panel, "tsbtn_Play_Click", null, EventArgs.Empty);
+                Assert.True(MeasurementTests.Get<bool>(panel, "isPlayingSong"));
+                for (var until = DateTime.Now.AddSeconds(10); MeasurementTests.Get<bool>(panel, "isPlayingSong") && DateTime.Now < until; )
+                    Application.DoEvents();  // the stop event arrives on the UI thread
+                Assert.False(MeasurementTests.Get<bool>(panel, "isPlayingSong"));
+                Assert.Equal(samples.Length, MeasurementTests.Get<double>(panel, "nbSamplesPlayed"));
+                Assert.Equal("      Play", MeasurementTests.Get<Pesgo>(panel, "pesgo1").PeAnnotation.Table.Text[0, 0]);
+            }
+            finally
+            {
+                frm.StopThreadAndClose();
+            }
+        }
+
         static T Find<T>(Control c) => c.Controls.OfType<T>().Concat(c.Controls.Cast<Control>().SelectMany(x => new[] { Find<T>(x) }).Where(x => x != null)).FirstOrDefault();
 
         /// <summary>The live tile view of the points as MainForm.LoadMatrix opens it, the first point shown.</summary>

@@ -258,6 +258,8 @@ namespace UltraWave_Suite.BackupRestore
                 if (!import.ValidateXML) return false;
                 import.Start(Path.GetTempPath());
                 Statistics = "Demo data: " + import.NbEntities + " nodes";
+                // the tree caches (in trial mode the current database is the demo one) as the start loads them
+                nodeManager.LoadDefaultDatabase(null);
                 return true;
             }
             finally

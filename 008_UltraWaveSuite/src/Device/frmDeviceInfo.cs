@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.XML;
 using CheckInstall.Base_Classes.XML;
-using CheckInstall.Base_Classes.XML;
 using UltraWave_Suite.Device.Update;
 using UltraWave_Suite.Properties;
 

@@ -11,7 +11,6 @@ using CheckInstall.Base_Classes.XML;
 using UltraWave_Suite;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.XML;
-using CheckInstall.Base_Classes.XML;
 
 namespace UltraWave_Suite.Device
 {
