@@ -86,20 +86,19 @@ namespace CheckInstall
         /// </summary>
         public void ViewLog()
         {
-            string text;
+            string[] lines;
             lock (m_lock)
             {
-                text = File.Exists(m_fileName) ? File.ReadAllText(m_fileName) : string.Empty;
+                lines = File.Exists(m_fileName) ? File.ReadAllLines(m_fileName) : new string[0];
             }
             using (Form form = new Form())
             {
-                TextBox box = new TextBox();
-                box.Multiline = true;
-                box.ReadOnly = true;
-                box.WordWrap = false;
-                box.ScrollBars = ScrollBars.Both;
+                // One line an item: Mono's TextBox takes minutes to lay out a log of a few hundred KB.
+                ListBox box = new ListBox();
+                box.HorizontalScrollbar = true;
+                box.IntegralHeight = false;
                 box.Dock = DockStyle.Fill;
-                box.Text = text;
+                box.Items.AddRange(lines);
                 form.Text = "Log: " + m_fileName;
                 form.Size = new Size(900, 600);
                 form.StartPosition = FormStartPosition.CenterScreen;

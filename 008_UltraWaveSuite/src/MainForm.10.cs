@@ -581,8 +581,8 @@ namespace UltraWave_Suite
     
     private void cntMeasure_Opening(object sender, System.ComponentModel.CancelEventArgs e)
     {
-      // Rows of that kind get no context menu at all.
-      if (OneSelectedMeasureIsNotMeasure())
+      // Rows of that kind get no context menu at all, nor does a category row (it has no reading).
+      if (OneSelectedMeasureIsNotMeasure() || !ugMeasurementList.ActiveRow.HasParent())
       {
         e.Cancel = true;
         return;

@@ -205,18 +205,14 @@ namespace UltraWave_Suite
 
         private void ShowPopupNew(string Title, string Text, string LinkText, Image Picture, PopupTypes Type)
         {
+            // The link of the notice (NotificationAlert_LinkClicked) opens the window of its type.
             _PopupType = Type;
-            if (Type == PopupTypes.UASupdate)
-            {
-                // The notifier pop-up: a click on its text asks to open the update window.
-                ShowPopUp(Title, Text + Environment.NewLine + LinkText);
-                return;
-            }
-            string message = Text + (string.IsNullOrEmpty(LinkText) ? string.Empty : Environment.NewLine + Environment.NewLine + LinkText + "?");
-            if (MessageBox.Show(this, message, Title, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
-            {
-                OpenPopup(Type);
-            }
+            UltraDesktopAlertShowWindowInfo info = new UltraDesktopAlertShowWindowInfo();
+            info.Caption = Title;
+            info.Text = Text;
+            info.FooterText = LinkText;
+            info.Image = Picture;
+            notificationAlert.Show(info);
         }
 
         private void OpenPopup(PopupTypes Type)
@@ -651,11 +647,11 @@ namespace UltraWave_Suite
 
         #region Grids
 
-        /// <summary>A point's row gets its readings when it is shown without them.</summary>
+        /// <summary>A point's row gets its readings when it is shown (before its child rows are made from them).</summary>
         private void ugMeasurementList_InitializeRow(object sender, InitializeRowEventArgs e)
         {
             Views.Measurement.MeasurementView view = e.Row.ListObject as Views.Measurement.MeasurementView;
-            if (view != null && view.CategoryID != null && e.Row.Band.Index == 0 && !e.Row.HasChild())
+            if (view != null && view.CategoryID != null && e.Row.Band.Index == 0)
             {
                 MeasurementBusinessLogic.UpdateMeasurementViewReadings(view.CategoryID.Value);
             }
@@ -807,13 +803,20 @@ namespace UltraWave_Suite
             Log.Instance.LogMsg("To-do list check started.", Log.Level.Verbose);
         }
 
-        /// <summary>The to-do counts go to the data folder panel (its Tag holds the missed count).</summary>
+        /// <summary>
+        /// The to-do counts go to the data folder panel (its Tag holds the missed count); when
+        /// there is something to do a notice opens the to-do list.
+        /// </summary>
         private void TodoSummaryListEnd(Node.ToDoList.ToDoListSummary sender)
         {
             BeginInvoke(new MethodInvoker(() =>
             {
                 usStateBar.Panels["kDataFolder"].Tag = sender.NbMissed;
                 usStateBar.Panels["kDataFolder"].ToolTipText = string.Format("To do: {0} scheduled, {1} missed", sender.NbScheduled, sender.NbMissed);
+                if (sender.NbScheduled + sender.NbMissed > 0)
+                {
+                    ShowPopupNew(mnuToDoList.Text, usStateBar.Panels["kDataFolder"].ToolTipText, mnuToDoList.Text, null, PopupTypes.TodoList);
+                }
             }));
         }
 
@@ -979,16 +982,16 @@ namespace UltraWave_Suite
 
         private void exportTreeStructureXMLMenuItem_Click(object sender, EventArgs e)
         {
-            ExportXML("exportTreeStructureXMLMenuItem_Click(object sender, EventArgs e)");
+            ExportXML(false, "exportTreeStructureXMLMenuItem_Click(object sender, EventArgs e)");
         }
 
         private void exportTreeStructureReadingsXMLMenuItem_Click(object sender, EventArgs e)
         {
-            ExportXML("exportTreeStructureReadingsXMLMenuItem_Click(object sender, EventArgs e)");
+            ExportXML(true, "exportTreeStructureReadingsXMLMenuItem_Click(object sender, EventArgs e)");
         }
 
-        /// <summary>The XML export form: the tree of a data folder with the readings of a period.</summary>
-        private void ExportXML(string Caller)
+        /// <summary>The tree of the current data folder (with its readings when asked) to the XML file the user picks.</summary>
+        private void ExportXML(bool WithMeasurements, string Caller)
         {
             try
             {
@@ -996,8 +999,16 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                BackupRestore.frmMeasurements frm = new BackupRestore.frmMeasurements(BackupRestore.BacResBusinessLogic.OperationModes.Backup);
-                frm.ShowDialog(this);
+                using (SaveFileDialog dialog = new SaveFileDialog())
+                {
+                    dialog.DefaultExt = "xml";
+                    dialog.Filter = "XML File|*.xml";
+                    if (dialog.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    new BackupRestore.BacResBusinessLogic().CreateXMLTreeStructureBackup(BLShared.CurrentDatabaseID.Value, dialog.FileName, WithMeasurements);
+                }
             }
             catch (Exception ex)
             {
@@ -1138,7 +1149,7 @@ namespace UltraWave_Suite
                     row.NodeID = item.NodeID ?? 0;
                     row.NodePath = item.NodeID != null ? NodeBusinessLogic.RetrieveFullPath(item.NodeID.Value, true) : string.Empty;
                     row.EventDateTime = item.EventDateTime;
-                    row.EventDescription = item.EventDescriptionToDisplay;
+                    row.EventDescription = item.EventDescription;
                     rows.Add(row);
                 }
                 CrystalDecisions.CrystalReports.Engine.ReportClass report = new CrystalDecisions.CrystalReports.Engine.ReportClass();
@@ -1173,14 +1184,15 @@ namespace UltraWave_Suite
                 {
                     pointIDs.Add(point.LubeMeasurementId);
                 }
-                List<string> statuses = new List<string>();
-                foreach (int status in Enum.GetValues(typeof(Lube.LubeAlarmBusinessLogic.LubeAlarmStatus)))
+                // the lube statuses and the paper size as the consumption by period report takes them
+                CrystalDecisions.CrystalReports.Engine.ReportClass report = new Reports.Lube.ConsumptionComparison.repLubeConsumptionComparison();
+                if ((SysConfigBusinessLogic.PaperSizes)Convert.ToInt32(new SysConfigBusinessLogic().RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.ReportPaperSize)) == SysConfigBusinessLogic.PaperSizes.Letter)
                 {
-                    statuses.Add(status.ToString());
+                    report = new Reports.Lube.ConsumptionComparison.repLubeConsumptionComparison_Letter();
                 }
-                Reports.Lube.ConsumptionComparison.repLubeConsumptionComparison report = new Reports.Lube.ConsumptionComparison.repLubeConsumptionComparison();
-                report.SetDataSource(comparisonBL.GetLubeConsumptionComparisonByPeriod(string.Empty, rootIDs, string.Join(",", pointIDs), string.Join(",", statuses)));
+                report.SetDataSource(comparisonBL.GetLubeConsumptionComparisonByPeriod(string.Empty, rootIDs, string.Join(",", pointIDs), Lube.LubeAlarmBusinessLogic.GetLubeAlarmLevelsForReport()));
                 report.SetParameterValue("CompanyName", "GARRALIA");
+                report.SetParameterValue("DbName", new ResourceManager("UltraWave_Suite.Reports.ReportStrings", Assembly.GetExecutingAssembly()).GetString("String22", BLShared.CurrentUICulture) + new NodeBusinessLogic().RetrieveDatabase(BLShared.CurrentDatabaseID.Value).NodeName);
                 report.SetParameterValue("reptitle", lubeConsumptionComparisonToolStripMenuItem.Text);
                 report.SetParameterValue("UserName", BLShared.CurrentUser.UserName);
                 report.SetParameterValue("PrintDate", string.Format(BLShared.PCCulture, "{0:d}", DateTime.Now));
@@ -1202,7 +1214,8 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                new Reports.AssetCondition.frmReportAsset(this, utMainTree).ShowDialog(this);
+                // the one asset condition report window; it shows itself, owned by the main window
+                Reports.AssetCondition.frmReportAsset.GetInstance(this, utMainTree).Activate();
             }
             catch (Exception ex)
             {
@@ -1210,7 +1223,10 @@ namespace UltraWave_Suite
             }
         }
 
-        /// <summary>The report short cut: the asset condition report of the selected node with its settings.</summary>
+        /// <summary>
+        /// The report short cut: the asset condition report window (its settings dialog is only
+        /// kept from there, which reads and stores the report settings).
+        /// </summary>
         private void ReportShortCut1ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
@@ -1219,7 +1235,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                new Reports.AssetCondition.frmReportAssetSetting().ShowDialog(this);
+                Reports.AssetCondition.frmReportAsset.GetInstance(this, utMainTree).Activate();
             }
             catch (Exception ex)
             {
@@ -1239,7 +1255,11 @@ namespace UltraWave_Suite
                 UltraTreeNode list = _ActiveSurveyList.ActiveNode.Level == 0 ? _ActiveSurveyList.ActiveNode : _ActiveSurveyList.ActiveNode.Parent;
                 int surveyID = Convert.ToInt32(list.Key);
                 Reports.Lube.ThingsYouNeed.GreaseNeededBusinessLogic neededBL = new Reports.Lube.ThingsYouNeed.GreaseNeededBusinessLogic();
-                Reports.Lube.ThingsYouNeed.NeededToolsReport report = new Reports.Lube.ThingsYouNeed.NeededToolsReport();
+                CrystalDecisions.CrystalReports.Engine.ReportClass report = new Reports.Lube.ThingsYouNeed.NeededToolsReport();
+                if ((SysConfigBusinessLogic.PaperSizes)Convert.ToInt32(new SysConfigBusinessLogic().RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.ReportPaperSize)) == SysConfigBusinessLogic.PaperSizes.Letter)
+                {
+                    report = new Reports.Lube.ThingsYouNeed.ThingsNeededCrystalRep();
+                }
                 report.SetDataSource(neededBL.GetOverallLubeGreaseGun(surveyID));
                 report.SetParameterValue("CompanyName", "GARRALIA");
                 report.SetParameterValue("SurveyName", list.Text);

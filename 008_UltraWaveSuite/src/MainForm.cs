@@ -339,6 +339,7 @@ namespace UltraWave_Suite
 					BLShared.UILanguages selectedLanguage = (BLShared.UILanguages)Convert.ToInt32(language.Tag);
 
 					BLShared.CurrentCulture = new CultureInfo(BLShared.LanguageNames[selectedLanguage.GetHashCode()]);
+					BLShared.SaveStartConfiguration();
 					// The new culture only takes effect after a restart, so the form closes and
 					// the process restarts instead of re-translating open controls.
 					StopApplication(restart: true);

@@ -40,19 +40,35 @@ namespace CrystalDecisions.CrystalReports.Engine
             }
         }
 
-        /// <summary>A list of objects becomes one table with a column for each public property and field.</summary>
+        /// <summary>
+        /// A list of objects becomes one table with a column for each public property and field; a member that
+        /// is itself a list of objects becomes a table of its own, named after the member (the rows of all items).
+        /// </summary>
         public void SetDataSource(IEnumerable items)
         {
             Tables.Clear();
-            Type itemType = items.GetType().GetInterfaces().Concat(new[] { items.GetType() })
-                .Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>))
-                .Select(i => i.GetGenericArguments()[0]).FirstOrDefault()
+            Type itemType = ItemType(items.GetType())
                 ?? items.Cast<object>().Where(o => o != null).Select(o => o.GetType()).FirstOrDefault()
                 ?? typeof(object);
-            DataTable table = new DataTable(itemType.Name);
+            AddTable(items.Cast<object>(), itemType, itemType.Name);
+        }
+
+        /// <summary>The T of a type that is an IEnumerable&lt;T&gt;; null for other types.</summary>
+        private static Type ItemType(Type type)
+        {
+            return type.GetInterfaces().Concat(new[] { type })
+                .Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>))
+                .Select(i => i.GetGenericArguments()[0]).FirstOrDefault();
+        }
+
+        private void AddTable(IEnumerable<object> items, Type itemType, string name)
+        {
+            DataTable table = new DataTable(name);
             var members = itemType.GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0)
                 .Select(p => (p.Name, Type: p.PropertyType, Get: (Func<object, object>)(o => p.GetValue(o, null))))
                 .Concat(itemType.GetFields().Select(f => (f.Name, Type: f.FieldType, Get: (Func<object, object>)f.GetValue))).ToArray();
+            var lists = members.Where(m => m.Type != typeof(string) && ItemType(m.Type) is Type t && !t.IsPrimitive && t != typeof(string)).ToArray();
+            members = members.Except(lists).ToArray();
             foreach (var m in members)
             {
                 table.Columns.Add(m.Name, Nullable.GetUnderlyingType(m.Type) ?? m.Type);
@@ -62,6 +78,10 @@ namespace CrystalDecisions.CrystalReports.Engine
                 table.Rows.Add(members.Select(m => item == null ? DBNull.Value : m.Get(item) ?? DBNull.Value).ToArray());
             }
             Tables.Add(table);
+            foreach (var list in lists)
+            {
+                AddTable(items.Where(i => i != null).SelectMany(i => ((IEnumerable)list.Get(i) ?? new object[0]).Cast<object>()).ToList(), ItemType(list.Type), list.Name);
+            }
         }
 
         public void SetParameterValue(string name, object value)

@@ -125,6 +125,57 @@ namespace Infragistics.Win.Misc
         public DefaultableBoolean UseFlatMode { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
         public event DesktopAlertLinkClickedHandler DesktopAlertLinkClicked;
+
+        /// <summary>
+        /// Shows the note in a small window at the screen's bottom right (above the ones still open), not taking
+        /// the focus: caption, text and the footer as a link; the link raises DesktopAlertLinkClicked and closes
+        /// it. Unless AutoClose is False it closes by itself after 5 s.
+        /// </summary>
+        public void Show(UltraDesktopAlertShowWindowInfo info)
+        {
+            var window = new DesktopAlertWindow { Text = info.Caption, ControlBox = CloseButtonVisible != DefaultableBoolean.False };
+            var text = new Label { Text = info.Text, Dock = DockStyle.Fill, Padding = new Padding(4) };
+            var link = new LinkLabel { Text = info.FooterText, Dock = DockStyle.Bottom, Height = 24, Padding = new Padding(4), Visible = !string.IsNullOrEmpty(info.FooterText) };
+            link.LinkClicked += (s, e) => { window.Close(); DesktopAlertLinkClicked?.Invoke(this, new DesktopAlertLinkClickedEventArgs()); };
+            window.Controls.Add(text);
+            window.Controls.Add(link);
+            if (info.Image != null) window.Controls.Add(new PictureBox { Image = info.Image, Dock = DockStyle.Left, Width = info.Image.Width + 8, SizeMode = PictureBoxSizeMode.CenterImage });
+            Rectangle area = Screen.PrimaryScreen.WorkingArea;
+            window.Location = new Point(area.Right - window.Width, area.Bottom - window.Height * (windows.Count + 1));
+            windows.Add(window);
+            window.FormClosed += (s, e) => windows.Remove(window);
+            if (AutoClose != DefaultableBoolean.False)
+            {
+                var timer = new Timer { Interval = 5000 };
+                timer.Tick += (s, e) => window.Close();
+                window.FormClosed += (s, e) => timer.Dispose();
+                timer.Start();
+            }
+            window.Show();
+        }
+        readonly System.Collections.Generic.List<Form> windows = new System.Collections.Generic.List<Form>();
+
+        class DesktopAlertWindow : Form
+        {
+            public DesktopAlertWindow()
+            {
+                FormBorderStyle = FormBorderStyle.FixedToolWindow;
+                StartPosition = FormStartPosition.Manual;
+                ShowInTaskbar = false;
+                TopMost = true;
+                Size = new Size(320, 130);
+            }
+            protected override bool ShowWithoutActivation => true;
+        }
+    }
+
+    /// <summary>What an alert window shows.</summary>
+    public class UltraDesktopAlertShowWindowInfo
+    {
+        public string Caption { get; set; }
+        public string Text { get; set; }
+        public string FooterText { get; set; }
+        public Image Image { get; set; }
     }
 
     /// <summary>Lays the children of its container out left to right, wrapping.</summary>

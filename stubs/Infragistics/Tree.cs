@@ -403,7 +403,7 @@ namespace Infragistics.Win.UltraWinTree
                 foreach (var n in c)
                 {
                     w.Write(n.Key ?? ""); w.Write(n.Text ?? ""); w.Write(n.Visible); w.Write(n.Expanded); w.Write(n.Enabled);
-                    w.Write(n.Tag is IConvertible cv ? Type.GetTypeCode(cv.GetType()).ToString() : ""); w.Write(n.Tag is IConvertible ? Convert.ToString(n.Tag, System.Globalization.CultureInfo.InvariantCulture) : "");
+                    w.Write(n.Tag is Enum ? "E" + n.Tag.GetType().AssemblyQualifiedName : n.Tag is IConvertible cv ? Type.GetTypeCode(cv.GetType()).ToString() : ""); w.Write(n.Tag is IConvertible ? Convert.ToString(n.Tag, System.Globalization.CultureInfo.InvariantCulture) : "");
                     var a = n.Override.NodeAppearance; w.Write(a.ForeColor.ToArgb()); w.Write(a.BackColor.ToArgb()); w.Write((int)a.FontData.Bold); w.Write((int)a.FontData.Italic);
                     SaveImages(n.LeftImages); SaveImages(n.RightImages);
                     Save(n.Nodes);
@@ -431,7 +431,8 @@ namespace Infragistics.Win.UltraWinTree
                         var n = new UltraTreeNode(NullIfEmpty(r.ReadString()), r.ReadString());
                         bool vis = r.ReadBoolean(), exp = r.ReadBoolean(); n.Enabled = r.ReadBoolean();
                         string tc = r.ReadString(), tv = r.ReadString();
-                        if (tc.Length > 0) n.Tag = Convert.ChangeType(tv, (TypeCode)Enum.Parse(typeof(TypeCode), tc), System.Globalization.CultureInfo.InvariantCulture);
+                        if (tc.StartsWith("E")) n.Tag = Enum.Parse(Type.GetType(tc.Substring(1)), tv);
+                        else if (tc.Length > 0) n.Tag = Convert.ChangeType(tv, (TypeCode)Enum.Parse(typeof(TypeCode), tc), System.Globalization.CultureInfo.InvariantCulture);
                         var a = n.Override.NodeAppearance; int fc = r.ReadInt32(), bc = r.ReadInt32();
                         if (fc != 0) a.ForeColor = Color.FromArgb(fc); if (bc != 0) a.BackColor = Color.FromArgb(bc);
                         a.FontData.Bold = (DefaultableBoolean)r.ReadInt32(); a.FontData.Italic = (DefaultableBoolean)r.ReadInt32();

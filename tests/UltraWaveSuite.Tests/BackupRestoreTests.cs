@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -104,6 +105,47 @@ namespace UltraWaveSuite.Tests
             }
             finally
             {
+                new SysConfigBusinessLogic().ForceDropSchemaCascade(schema);
+                DAShared.ConnectionSettings.Schema = initial;
+                DAShared.SetSessionSchema(initial);
+                File.Delete(file);
+            }
+        }
+
+        // Job 6 (trial: Export tree structure measurement data XML, Import XML): the current data folder's tree with
+        // its readings is written to an XML file and the file restored as a new database node with the same tree and readings.
+        [Fact]
+        public void TreeStructureXML_ExportedWithReadingsAndImported_MakesASecondTreeWithTheReadings()
+        {
+            string initial = DAShared.SessionSchema, schema = LicenseLogic.p_SerialNumber + "_htxml";
+            string file = Path.Combine(Path.GetTempPath(), "ht-tree.xml");
+            const string TreeSql = "WITH RECURSIVE t AS (SELECT node_id, node_name FROM {0}.tbl_mast_nodes WHERE node_name = 'Demo' AND node_parentid = -1"
+                + " UNION ALL SELECT n.node_id, n.node_name FROM {0}.tbl_mast_nodes n JOIN t ON n.node_parentid = t.node_id) SELECT node_name FROM t";
+            var device = BLShared.DataFolderDeviceType;
+            var logic = new BacResBusinessLogic();
+            try
+            {
+                using (var form = new frmDatabase(BLShared.UIModes.NewDataFolder, initial))
+                {
+                    Call(form, "frmDatabase_Load");
+                    Find<Control>(form, "ucSchema").Text = "htxml";
+                    Find<Control>(form, "txtDatabaseName").Text = "Plant X";
+                    Call(form, "cmdSave_Click");
+                }
+                new NodeBusinessLogic().LoadDefaultDatabase(null);
+                Assert.True(logic.RestoreDemodataTreeStructureBackup());
+                var names = Db.Strings(schema, TreeSql);
+                Assert.Contains("Speed", names);
+
+                Assert.True(logic.CreateXMLTreeStructureBackup(BLShared.CurrentDatabaseID.Value, file, true));
+                Assert.True(logic.RestoreMeasurementsBackup(file));
+
+                Assert.Equal(names.Concat(names).OrderBy(n => n), Db.Strings(schema, TreeSql).OrderBy(n => n));
+                Assert.Equal(24, Db.Readings(schema));
+            }
+            finally
+            {
+                BLShared.DataFolderDeviceType = device;
                 new SysConfigBusinessLogic().ForceDropSchemaCascade(schema);
                 DAShared.ConnectionSettings.Schema = initial;
                 DAShared.SetSessionSchema(initial);

@@ -186,5 +186,114 @@ namespace UltraWaveSuite.Tests
                 Directory.Delete(root, true);
             }
         }
+
+        // Job 29, SDT270: the route goes out through frmExport into the instrument's database (the program's own tables, ids
+        // kept); a reading the instrument takes on that point comes back through frmImport as a reading of the point, and a
+        // second download does not store it twice.
+        [Fact]
+        public void SDT270_RouteExported_AndItsReadingImportedOnce()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "uws-device270-" + Guid.NewGuid().ToString("N"));
+            string settings = File.Exists(XMLDeviceConnection.m_FileName) ? File.ReadAllText(XMLDeviceConnection.m_FileName) : null;
+            int? database = BLShared.CurrentDatabaseID;
+            Environment.SetEnvironmentVariable("UWS_DEVICE_ROOT", root);
+            try
+            {
+                new XMLDeviceConnection().StoreSDTDeviceIP(true, "127.0.0.1");
+                BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT270_mk2;
+                string instrument = Path.Combine(root, "127.0.0.1", "home", "predmain_sdt270_mk2.db");
+                Directory.CreateDirectory(Path.GetDirectoryName(instrument));
+                using (var db = new SQLiteConnection("Data Source=" + instrument))
+                {
+                    db.Open();
+                    Scalar(db, "CREATE TABLE tbl_mast_nodes (node_id INTEGER PRIMARY KEY, node_name, node_key, node_parentid, node_order, tagid, node_type_340)");
+                    Scalar(db, "CREATE TABLE tbl_mast_categorydetail (det_id INTEGER PRIMARY KEY, node_id, cat_intervel, intervel_type, soft_id, emissivity, filter_mk1, mixer_mk1, filter_mk2, mixer_mk2, recordtime, samplerate, sensivity, volume, grease_id, "
+                        + "max_grease_qty, max_grease_shot, bearing_lube_id, bearing_rotating_speed, replenishment, nb_shot_step1, nb_shot_step2, nb_shot_other_step, churning_time, greasegun_id, bearing_ff_id, open_end, lube_save_signal_mode)");
+                    Scalar(db, "CREATE TABLE tbl_mast_lists (lst_id INTEGER PRIMARY KEY, lst_name, df_id, lst_order)");
+                    Scalar(db, "CREATE TABLE tbl_mast_listnodes (ln_id INTEGER PRIMARY KEY, lst_id, node_id, ln_order)");
+                    Scalar(db, "CREATE TABLE tbl_tran_measur_tempbasic (mes_id INTEGER PRIMARY KEY, node_id, mes_datetime, mes_rms, mes_emissivity, mes_sensor_serial, mes_instrument_serial)");
+                }
+
+                var nodes = new NodeBusinessLogic();
+                BLShared.CurrentDatabaseID = nodes.SaveAndRetrieveDatabase("Device270" + Guid.NewGuid().ToString("N").Substring(0, 8), null).NodeID;
+                int fan = nodes.SaveAndRetrieveTreeNode(BLShared.CurrentDatabaseID.Value, "Fan", "", new List<SysImage>(), null, NodeBusinessLogic.TreeNodeTypes340.None, Guid.Empty).NodeID.Value;
+                Sensor thermometer = new SensorBusinessLogic().RetrieveAllSensors().First(s => s.SensorGroupType == SensorBusinessLogic.SensorGroups.Tempreture);
+                MeasurementNode point = nodes.SaveAndRetrieveCategory("Temperature", fan, thermometer.SoftID);
+                var surveys = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_SDT270);
+                SurveyList route = surveys.SaveAndRetriveSurveyList("Route 270");
+                Assert.True(surveys.SaveSurveyListItem(route.SurverListID.Value, point.NodeID.Value, point.NodeName));
+
+                using (var frm = new frmExport())
+                    Assert.Null(Call(frm, "ExportToDevice", new DeviceBusinessLogic(DeviceBusinessLogic.Modes.Export, "127.0.0.1"), surveys.RetriveEntireSurveyList()));
+                using (var db = new SQLiteConnection("Data Source=" + instrument))
+                {
+                    db.Open();
+                    Assert.Equal("Route 270", Scalar(db, "SELECT lst_name FROM tbl_mast_lists"));
+                    Assert.Equal((long)point.NodeID.Value, Scalar(db, "SELECT node_id FROM tbl_mast_listnodes"));
+                    Assert.Equal(thermometer.SoftID, Scalar(db, "SELECT soft_id FROM tbl_mast_categorydetail WHERE node_id = " + point.NodeID));
+                    Scalar(db, "INSERT INTO tbl_tran_measur_tempbasic (node_id, mes_datetime, mes_rms, mes_instrument_serial) VALUES (" + point.NodeID + ", '2026-03-02 10:15:00', 41.5, 5678)");
+                }
+
+                for (int download = 1; download <= 2; download++)
+                    using (var frm = new frmImport())
+                    {
+                        var importer = new DeviceBusinessLogic(DeviceBusinessLogic.Modes.Import, "127.0.0.1");
+                        Assert.True((bool)Call(frm, "GetDeviceDatabase", importer));
+                        Assert.True(importer.Import("", ""));
+                        Assert.Contains(download == 1 ? "Readings imported: 1" : "Readings already on this PC: 1", importer.Statistics);
+                    }
+                MeasurementBase reading = Assert.Single(new MeasurementBusinessLogic(point.NodeID.Value).RetrieveMeasurements(false, false, false, false));
+                Assert.Equal((41.5, new DateTime(2026, 3, 2, 10, 15, 0), (int?)5678), (reading.MeasuredPrimeValue, reading.MeasuredDateTime, reading.InstrumentSerial));
+            }
+            finally
+            {
+                BLShared.CurrentDatabaseID = database;
+                BLShared.DeviceTypeConnected = BLShared.DeviceType.unknown;
+                Environment.SetEnvironmentVariable("UWS_DEVICE_ROOT", null);
+                if (settings != null) File.WriteAllText(XMLDeviceConnection.m_FileName, settings); else File.Delete(XMLDeviceConnection.m_FileName);
+                Directory.Delete(root, true);
+            }
+        }
+
+        // Job 29, SDT170: the route (its points are the nodes that hold the measurement points) goes to the instrument's folder
+        // as the upload does; a reading the instrument takes at a route point is downloaded to that point's measurement point.
+        [Fact]
+        public void SDT170_RouteUploaded_AndItsReadingDownloaded()
+        {
+            int? database = BLShared.CurrentDatabaseID;
+            string folder = UltraWave_Suite.SurveyList.SDT170Log.SDT170Device.Folder;
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "serial.txt"), "1234");
+                var nodes = new NodeBusinessLogic();
+                BLShared.CurrentDatabaseID = nodes.SaveAndRetrieveDatabase("Device170" + Guid.NewGuid().ToString("N").Substring(0, 8), null).NodeID;
+                int pump = nodes.SaveAndRetrieveTreeNode(BLShared.CurrentDatabaseID.Value, "Pump", "", new List<SysImage>(), null, NodeBusinessLogic.TreeNodeTypes340.None, Guid.Empty).NodeID.Value;
+                Sensor probe = new SensorBusinessLogic().RetrieveAllSensors().First(s => s.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic);
+                MeasurementNode point = nodes.SaveAndRetrieveCategory("Ultrasound", pump, probe.SoftID);
+                var surveys = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_SDT170);
+                SurveyList route = surveys.SaveAndRetriveSurveyList("Route 170");
+                Assert.True(surveys.SaveSurveyListItem(route.SurverListID.Value, pump, "Pump"));
+
+                UltraWave_Suite.SurveyList.SDT170Log.SDT170Device.WriteRoutes(surveys.RetriveEntireSurveyList());
+                Assert.Contains("<TreeNodeID>" + pump + "</TreeNodeID>", File.ReadAllText(Path.Combine(folder, "routes.xml")));
+
+                var taken = new List<UltraWave_Suite.SurveyList.SDT170Log.SDT170Device.Reading>
+                    { new UltraWave_Suite.SurveyList.SDT170Log.SDT170Device.Reading { TreeNodeID = pump, MeasuredDateTime = new DateTime(2026, 3, 3, 9, 0, 0), Value = 32.5 } };
+                using (var stream = File.Create(Path.Combine(folder, "readings.xml")))
+                    new System.Xml.Serialization.XmlSerializer(taken.GetType()).Serialize(stream, taken);
+                int skipped;
+                Assert.Equal(1, UltraWave_Suite.SurveyList.SDT170Log.SDT170Device.SaveReadings(UltraWave_Suite.SurveyList.SDT170Log.SDT170Device.ReadReadings(),
+                    UltraWave_Suite.SurveyList.SDT170Log.SDT170Device.ReadSerial(), out skipped));
+                Assert.Equal(0, skipped);
+                MeasurementBase reading = Assert.Single(new MeasurementBusinessLogic(point.NodeID.Value).RetrieveMeasurements(false, false, false, false));
+                Assert.Equal((32.5, new DateTime(2026, 3, 3, 9, 0, 0), (int?)1234), (reading.MeasuredPrimeValue, reading.MeasuredDateTime, reading.InstrumentSerial));
+            }
+            finally
+            {
+                BLShared.CurrentDatabaseID = database;
+                foreach (string file in new[] { "serial.txt", "routes.xml", "readings.xml" })
+                    File.Delete(Path.Combine(folder, file));
+            }
+        }
     }
 }

@@ -28,6 +28,21 @@ namespace UltraWaveSuite.Tests
     [Collection("Database")]
     public class GraphTests : PointTests
     {
+        // Job 15: the main window's Refresh closes the open time-domain graphs with RemoveAllTimeDomainGraphs, which loops until
+        // the list is empty; a graph the user closed leaves the list (and stops being the quick view), so the loop ends.
+        [Fact]
+        public void ClosedTimeDomainGraph_LeavesTheGraphList()
+        {
+            var graph = new UltraWave_Suite.DomainGraphs.frmDynamicTrending(UltraWave_Suite.DomainGraphs.DynamicMode.TimeDomain, null,
+                UltraWave_Suite.DomainGraphs.frmDynamicTrending.DisplayMode.QuickView, UltraWave_Suite.DomainGraphs.frmDynamicTrending.SpecialFFTFunction.None);
+            Type graphs = graph.GetType().Assembly.GetType("UltraWave_Suite.DomainGraphs.DomainGraph");
+            graphs.GetMethod("AddTimeDomainGraph", new[] { graph.GetType() }).Invoke(null, new object[] { graph });
+            graphs.GetField("QuickView").SetValue(null, graph);
+            MeasurementTests.Call(graph, "frmDynamicTrending_FormClosed", null, new FormClosedEventArgs(CloseReason.UserClosing));
+            Assert.DoesNotContain(graph, (System.Collections.Generic.List<UltraWave_Suite.DomainGraphs.frmDynamicTrending>)graphs.GetProperty("TimeDomainList").GetValue(null));
+            Assert.Null(graphs.GetField("QuickView").GetValue(null));
+        }
+
         // Job 14: the basic trending window of a point (as the main window opens it) draws its readings over their dates.
         [Fact]
         public void StaticTrend_ShowsTheReadingsOverTime()

@@ -66,6 +66,21 @@ namespace UltraWaveSuite.Tests
             Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
         }
 
+        // Job 12: the main window's measurement list binds a point's row without readings; the row reads them as it is
+        // shown (InitializeRow), so they stand under it as its child rows.
+        [Fact]
+        public void MainForm_MeasurementList_ShowsThePointsReadingsUnderItsRow()
+        {
+            MeasurementNode point = Point("0x020A");
+            Readings(point.NodeID.Value, 1, 2, 3);
+            using (var main = new UltraWave_Suite.MainForm())
+            {
+                var grid = Get<Infragistics.Win.UltraWinGrid.UltraGrid>(main, "ugMeasurementList");
+                grid.SetDataBinding(MeasurementBusinessLogic.RetrieveAllMeasurementViewsWithoutReadings(point.NodeID.Value), null, true);
+                Assert.Equal(3, grid.Rows[0].ChildBands.Sum(b => b.Rows.Count));
+            }
+        }
+
         // Job 11: a reading typed in frmMeasurement is stored with its crest factor, edited there, marked and unmarked as
         // the point's reference, and deleted.
         [Fact]
@@ -162,6 +177,22 @@ namespace UltraWaveSuite.Tests
             {
                 parameters.SaveArchiveMeasurementParameter(before.ArchiveMeasureLimitType, before.ArchiveMeasureLimit);
             }
+        }
+
+        // Job 9 (copy all, then paste): the pasted point's readings come with their operator and list in the main grid.
+        [Fact]
+        public void CopyAll_PastedReadingsListWithTheirOperator()
+        {
+            var point = Point("0x0903");
+            Readings(point.NodeID.Value, 1, 2);
+            int db = BLShared.CurrentDatabaseID.Value;
+            DataTransfer.Instance.Clean();
+            DataTransfer.Instance.PrepareDataForPaste(point.ParentID.Value, 2, NodeBusinessLogic.TreeNodeTypes.TreeNode, NodeBusinessLogic.CopyTypes.Copy, true);
+            DataTransfer.Instance.Paste(db, db, true);
+            DataTransfer.Instance.Clean();
+            var copy = new NodeBusinessLogic().RetrieveEntireNode(db).ChildNodes[1].ChildNodes[0];
+            MeasurementBusinessLogic.RefreshMeasurementViews(copy.NodeID.Value);
+            Assert.All(new MeasurementBusinessLogic(copy.NodeID.Value).RetrieveMeasurements(false, true, false, false), m => Assert.NotNull(m.Operator));
         }
     }
 }

@@ -144,6 +144,7 @@ namespace UltraWaveSuite.Tests
                 foreach (int id in new[] { dbId, nodes.RetrieveTreeNode(category.ParentID.Value).ParentID.Value, category.ParentID.Value, category.NodeID.Value })
                 {
                     var node = new Infragistics.Win.UltraWinTree.UltraTreeNode(id.ToString(), nodes.RetrieveNode(id).NodeName);
+                    node.Tag = parent == null ? NodeBusinessLogic.TreeNodeTypes.Database : NodeBusinessLogic.TreeNodeTypes.TreeNode;
                     (parent == null ? tree.Nodes : parent.Nodes).Add(node);
                     parent = node;
                 }

@@ -227,5 +227,111 @@ namespace UltraWaveSuite.Tests
                 Assert.All(bl.RetrieveNodeIDs(pump), id => Assert.Equal(NodeBusinessLogic.AssetOperationTypes.Backup, bl.RetrieveNode(int.Parse(id)).AssetOperationType));
             });
         }
+
+        // Job 8 (340 data folder): in a data folder made for the GARRALIA 340 (frmDatabase), the tree's category menu
+        // opens frmCategory340; a category made there (sensor, sample rate, interval) and edited reads back.
+        [Fact]
+        public void Category340_NewAndEditInA340DataFolder()
+        {
+            string initial = UltraWave_Suite.Database.DAShared.SessionSchema, folder = CheckInstall.Base_Classes.License.LicenseLogic.p_SerialNumber + "_bits340";
+            var device = BLShared.DataFolderDeviceType;
+            int? database = BLShared.CurrentDatabaseID;
+            try
+            {
+                using (var frm = new frmDatabase(BLShared.UIModes.NewDataFolder, initial))
+                {
+                    frm.Show();
+                    ((System.Windows.Forms.Control)frm.Controls.Find("ucSchema", true)[0]).Text = "bits340";
+                    ((System.Windows.Forms.Control)frm.Controls.Find("txtDatabaseName", true)[0]).Text = "Plant 340";
+                    ((System.Windows.Forms.RadioButton)frm.Controls.Find("GARRALIA340Btn", true)[0]).Checked = true;
+                    Call(frm, "cmdSave_Click");
+                }
+                Assert.True(BLShared.IsGARRALIA340DataFolder);
+                Assert.Equal(folder, UltraWave_Suite.Database.DAShared.CurrentSchema);
+                BLShared.CurrentDatabaseID = bl.RetrieveDatabase("Plant 340").NodeID;
+                int point = bl.SaveTreeNode(bl.SaveTreeNode(BLShared.CurrentDatabaseID.Value, "Fan", "", Icons, null, NodeBusinessLogic.TreeNodeTypes340.Asset, Guid.Empty).Value,
+                    "Bearing", "", Icons, null, NodeBusinessLogic.TreeNodeTypes340.PointOfMeasure, Guid.Empty).Value, id;
+                using (var frm = new frmCategory340(BLShared.UIModes.NewEntry, point))
+                {
+                    Call(frm, "frmCategory_Load");
+                    Set(frm, "ucSensorList", "0x27");
+                    Set(frm, "txtInterval", 3);
+                    Set(frm, "cmbIntervelType", (int)NodeBusinessLogic.CategoryIntervels.Day);
+                    Call(frm, "cmdSave_Click");
+                    Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+                    id = frm.MeasurementNodeID.Value;
+                }
+                using (var frm = new frmCategory340(BLShared.UIModes.EditEntry, point, id))
+                {
+                    Call(frm, "frmCategory_Load");
+                    Set(frm, "txtInterval", 2);
+                    Set(frm, "cmbIntervelType", (int)NodeBusinessLogic.CategoryIntervels.Week);
+                    Call(frm, "cmdSave_Click");
+                    Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+                }
+                var cat = bl.RetrieveCategory(id);
+                Assert.Equal(new object[] { "FlexID2(Ht-32k)", point, "0x0320", 32000, 2, NodeBusinessLogic.CategoryIntervels.Week },
+                    new object[] { cat.NodeName, cat.ParentID, cat.CategoryDetail.CategorySensor.SoftID, cat.CategoryDetail.Samplerate, cat.CategoryDetail.CategoryIntervel, cat.CategoryDetail.IntervelType });
+            }
+            finally
+            {
+                BLShared.DataFolderDeviceType = device;
+                BLShared.CurrentDatabaseID = database;
+                new UltraWave_Suite.SystemConfig.SysConfigBusinessLogic().ForceDropSchemaCascade(new System.Collections.Generic.List<string> { folder });
+                UltraWave_Suite.Database.DAShared.ConnectionSettings.Schema = initial;
+                UltraWave_Suite.Database.DAShared.SetSessionSchema(initial);
+            }
+        }
+
+        // Job 9: expand all / collapse all open and close the whole branch of the active node, and refresh keeps what is
+        // open; refresh reads the tree again (a node saved meanwhile shows) with the same active node; the list menu's
+        // expand / collapse do the same on the survey list of the active tab.
+        [Fact]
+        public void ExpandCollapseAll_AndRefresh()
+        {
+            BuildTree(site =>
+            {
+                var surveys = new UltraWave_Suite.SurveyList.SurveyListBusinessLogic(UltraWave_Suite.SurveyList.SurveyListBusinessLogic.SurveyListTypes.Survey_SDT270);
+                int list = surveys.SaveAndRetriveSurveyList("Round" + site).SurverListID.Value;
+                try
+                {
+                    using (var main = new UltraWave_Suite.MainForm())
+                    {
+                        var tree = (Infragistics.Win.UltraWinTree.UltraTree)main.Controls.Find("utMainTree", true)[0];
+                        Func<Infragistics.Win.UltraWinTree.UltraTreeNode, bool, bool> all = null;
+                        all = (n, open) => n.Nodes.Count == 0 || (n.Expanded == open && n.Nodes.All(c => all(c, open)));
+                        Call(main, "refreshToolStripMenuItem1_Click");
+                        tree.ActiveNode = tree.GetNodeByKey(site.ToString());
+                        Call(main, "mnuExpandAll_Click");
+                        Call(main, "refreshToolStripMenuItem1_Click");
+                        Assert.True(all(tree.GetNodeByKey(site.ToString()), true));
+                        Call(main, "mnuCollapseAll_Click");
+                        Assert.True(all(tree.ActiveNode, false));
+
+                        int hall = bl.SaveTreeNode(site, "Hall", "", Icons, null, NodeBusinessLogic.TreeNodeTypes340.Location, Guid.Empty).Value;
+                        Call(main, "refreshToolStripMenuItem1_Click");
+                        Assert.Equal(site.ToString(), tree.GetNodeByKey(hall.ToString()).Parent.Key);
+                        Assert.Equal(site.ToString(), tree.ActiveNode.Key);
+
+                        var points = bl.RetrieveNodeIDs(site).Where(id => bl.RetrieveNode(int.Parse(id)).TreeNodeType340 == NodeBusinessLogic.TreeNodeTypes340.PointOfMeasure).ToArray();
+                        Assert.True(surveys.SaveSurveyListItemsForSurvey270(list, points));
+                        var rounds = main.GetType().GetField("utSDT270", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                        main.FillSurveyListGARRALIA270();
+                        // as the SDT270 tab sets it (utabTopPane_ActiveTabChanged)
+                        main.GetType().GetField("_ActiveSurveyList", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, rounds);
+                        Call(main, "ExpandList");
+                        var round = ((Infragistics.Win.UltraWinTree.UltraTree)rounds).GetNodeByKey(list.ToString());
+                        Assert.Equal(2, round.Nodes.Count);
+                        Assert.True(all(round, true));
+                        Call(main, "CollapseList");
+                        Assert.True(all(round, false));
+                    }
+                }
+                finally
+                {
+                    new UltraWave_Suite.SurveyList.SurveyList270DataAccess().DeleteSurveyList(list);
+                }
+            });
+        }
     }
 }

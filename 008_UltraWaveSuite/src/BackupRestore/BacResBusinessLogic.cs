@@ -306,7 +306,23 @@ namespace UltraWave_Suite.BackupRestore
             return true;
         }
 
-        /// <summary>Saves the readings of an XML backup again (to the points they were read from).</summary>
+        /// <summary>The tree of a database node (with all its readings when asked), to an XML file.</summary>
+        public bool CreateXMLTreeStructureBackup(int databaseID, string filePath, bool withMeasurements)
+        {
+            TreeStructure tree = new NodeBusinessLogic().RetrieveEntireDatabaseForBackup(databaseID, true, withMeasurements);
+            if (tree == null) return false;
+            using (StreamWriter writer = new StreamWriter(filePath))
+            {
+                new XmlSerializer(typeof(XMLData)).Serialize(writer, new XMLData { TreeStructure = tree });
+            }
+            Statistics = "Nodes saved: " + (tree.TreeNodeList.Count + tree.CategoryList.Count);
+            return true;
+        }
+
+        /// <summary>
+        /// Restores an XML backup: a tree (XMLData.TreeStructure) as a new database node with the
+        /// readings it holds; readings alone are saved again to the points they were read from.
+        /// </summary>
         public bool RestoreMeasurementsBackup(string filePath)
         {
             XMLData data;
@@ -326,6 +342,10 @@ namespace UltraWave_Suite.BackupRestore
             readings.AddRange(list.RPMMeasurements);
             readings.AddRange(list.TempretureMeasurements);
             readings.AddRange(list.MassFlowMeasurements);
+            if (data.TreeStructure?.DatabaseNode != null)
+            {
+                return RestoreTreeStructure(data.TreeStructure, readings.Count);
+            }
 
             MeasurementBusinessLogic manager = new MeasurementBusinessLogic();
             int saved = 0, failed = 0;
@@ -335,6 +355,21 @@ namespace UltraWave_Suite.BackupRestore
             }
             Statistics = "Readings restored: " + saved + (failed > 0 ? "\nReadings not restored: " + failed : string.Empty);
             return failed == 0;
+        }
+
+        /// <summary>The file holds the tree as flat lists: each node goes under the node its ParentID names.</summary>
+        private bool RestoreTreeStructure(TreeStructure tree, int readingCount)
+        {
+            List<NodeBase> nodes = new List<NodeBase> { tree.DatabaseNode };
+            nodes.AddRange(tree.TreeNodeList);
+            nodes.AddRange(tree.CategoryList);
+            foreach (NodeBase node in nodes)
+            {
+                nodes.Find(parent => parent.NodeID == node.ParentID)?.ChildNodes.Add(node);
+            }
+            bool restored = new NodeBusinessLogic().RestoreDatabaseBackup(tree.DatabaseNode, false, true, tree.Measurements, new Base_Classes.Statistics());
+            Statistics = "Nodes restored: " + (nodes.Count - 1) + "\nReadings restored: " + readingCount;
+            return restored;
         }
 
         private static bool Add(MeasureList list, SensorBusinessLogic.SensorGroups group, MeasurementBase m)

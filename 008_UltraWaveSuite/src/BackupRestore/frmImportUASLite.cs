@@ -48,8 +48,8 @@ namespace UltraWave_Suite.BackupRestore
 
             // The raw dump and its rewritten copy both live in %TEMP%. The copy is the one that
             // gets restored.
-            _DumpFileOrg = Environment.ExpandEnvironmentVariables("%TEMP%") + "\\uaslite_org.sql";
-            _DumpFile = Environment.ExpandEnvironmentVariables("%TEMP%") + "\\uaslite.sql";
+            _DumpFileOrg = Path.Combine(Path.GetTempPath(), "uaslite_org.sql");
+            _DumpFile = Path.Combine(Path.GetTempPath(), "uaslite.sql");
             
             this.StartPosition = FormStartPosition.CenterScreen;
             cmdImport.Enabled = false;
@@ -424,10 +424,15 @@ namespace UltraWave_Suite.BackupRestore
                     using (var TargetStream = new StreamWriter(_DumpFile))
                     {
                         int counter = 0;
+                        bool rows = false;
                         while (!SourceStream.EndOfStream)
                         {
                             var line = SourceStream.ReadLine();
-                            TargetStream.WriteLine(this.ReplaceLine(line, counter++));
+                            // Only the tables are restored: ConvertUASLite copies the rows from
+                            // uaslite_default afterwards, so the COPY blocks of the dump are left out.
+                            if (line.StartsWith("COPY ")) rows = true;
+                            else if (!rows) TargetStream.WriteLine(this.ReplaceLine(line, counter++));
+                            else if (line == "\\.") rows = false;
                         }
                     }
                 }

@@ -70,8 +70,8 @@ namespace UltraWave_Suite.Database
 
         public string FormatParameterName(string ParameterName)
         {
-            // Parameter names take a "?" prefix, so "Speed" becomes "?Speed".
-            return "?" + ParameterName;
+            // Parameter names take an "@" prefix, so "Speed" becomes "@Speed".
+            return "@" + ParameterName;
         }
 
         /// <summary>

@@ -11,8 +11,8 @@ namespace UltraWave_Suite
 {
     /// <summary>
     /// Tools / Import DataManager data: imports the readings of an instrument database saved by
-    /// DataManager (SDT340 database file) into the current data folder, the same way a download
-    /// from the device does (DeviceBusinessLogic.Import). IsChanged tells the caller to reload.
+    /// DataManager (SDT270 database file; the menu is one of the 2xx data folders) into the current
+    /// data folder, the same way a download from the device does (DeviceBusinessLogic.Import). IsChanged tells the caller to reload.
     /// </summary>
     public class frmImportDMData : Form
     {

@@ -30,6 +30,12 @@ namespace UltraWave_Suite.DomainGraphs
         private void frmDynamicTrending_FormClosed(object sender, FormClosedEventArgs e)
         {
             sp.Stop();
+            // a closed graph leaves the lists (RemoveAll... closes listed graphs until none is left)
+            DomainGraph.RemoveTimeDomainGraph(this);
+            DomainGraph.RemoveFrequencyDomainGraph(this);
+            DomainGraph.RemoveVibrationVelocityGraph(this);
+            if (DomainGraph.QuickView == this)
+                DomainGraph.QuickView = null;
         }
 
         /// <summary>

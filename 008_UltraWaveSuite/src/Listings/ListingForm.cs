@@ -57,7 +57,7 @@ namespace UltraWave_Suite.Listings
         private void cmdReport_Click(object sender, EventArgs e)
         {
             DatabaseNode database = BLShared.CurrentDatabaseID.HasValue ? new NodeBusinessLogic().RetrieveDatabase(BLShared.CurrentDatabaseID.Value) : null;
-            ReportDocument report = new ReportDocument();
+            ReportClass report = new ReportClass();
             report.SetDataSource(_Rows);
             report.SetParameterValue("CompanyName", "GARRALIA");
             report.SetParameterValue("reptitle", Text);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,7 +29,19 @@ namespace UltraWave_Suite.Listings
                     HeaderID = alarm.AlarmID.Value.ToString(),
                     AlarmName = alarm.AlarmName,
                     SensorName = alarm.AlarmSensor != null ? alarm.AlarmSensor.ToString() : string.Empty,
+                    CompareWith = alarm.TriggerField.ToString(),
                 };
+                // the levels of each mode the alarm has
+                if (alarm.AbsoluteModeAlarm != null)
+                    row.AbsoluteLevels = alarm.AbsoluteModeAlarm.AbsoluteLevels
+                        .Select(l => new AlarmLevels { HeaderID = row.HeaderID, AlarmLevel = l.AbsoluteAlarmLevel?.LevelName, AlarmColor = l.AbsoluteAlarmLevel?.LevelColor?.ColorName, ValueRange = Convert.ToString(l.ThresholdValue), ValidOn = l.ValidOn.ToString() })
+                        .ToList();
+                if (alarm.SafeModeAlarm != null)
+                    row.SafeLevels.Add(new AlarmLevels { HeaderID = row.HeaderID, ValueRange = alarm.SafeModeAlarm.LowerLimit + " - " + alarm.SafeModeAlarm.UpperLimit });
+                if (alarm.RelativeModeAlarm != null)
+                    row.RelativeLevels = alarm.RelativeModeAlarm.RelativeLevels
+                        .Select(l => new AlarmLevels { HeaderID = row.HeaderID, AlarmLevel = l.LevelType.ToString(), ValueRange = l.WarningDifference + " / " + l.DangerDifference, RelativeMode = alarm.RelativeModeAlarm.Mode.ToString() })
+                        .ToList();
                 row.AttachedNodes = alarmManager.RetrieveAttachedNodes(alarm.AlarmID.Value)
                     .Where(n => n.NodeID.HasValue)
                     .Select(n => new AttachedNodes { HeaderID = row.HeaderID, NodeID = n.NodeID.Value, NodeName = nodeManager.RetrieveNodeFullPath(n.NodeID.Value, false), CategoryName = n.NodeName })

@@ -13,7 +13,8 @@ namespace UltraWave_Suite.Listings
 
         protected override IList RetrieveRows()
         {
-            return ToDoListBusinessLogic.RetrieveToDoList(ToDoListBusinessLogic.TodoPeriods.Missed_Measurement, false);
+            // as the to-do list reads them (on the system date, frmSystemDateTime)
+            return TimeManagement.ToDoListBusinessLogic.RetrieveToDoList(TimeManagement.ToDoListBusinessLogic.TodoPeriods.Missed_Measurement, false, null, null);
         }
     }
 }

@@ -129,7 +129,8 @@ namespace UltraWave_Suite.LiveTileView
 
         private void ShowMeasurementNode(MeasurementNode node, int? measurementId)
         {
-            if (node == null || m_closing)
+            // a closed view clears its matrix selection while it is disposed
+            if (node == null || m_closing || Disposing)
                 return;
             if (node.IsExtended)
             {

@@ -165,7 +165,9 @@ namespace UltraWave_Suite.Measurement
                 m.Sensor = sensor;
             }
             int? opID = DbParams.ToInt(dr["op_id"]);
-            if (look.WithOperator && opID.HasValue)
+            // A reading always keeps its operator: the copy of readings (DataTransfer) reads them
+            // without operator details and still saves and maps their operators.
+            if (opID.HasValue)
             {
                 Operator.Operator op;
                 if (!look.Operators.TryGetValue(opID.Value, out op))

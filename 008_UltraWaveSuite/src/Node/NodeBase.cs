@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using UltraWave_Suite.Persistency.Model;
 
 namespace UltraWave_Suite.Node
@@ -138,6 +139,7 @@ namespace UltraWave_Suite.Node
             set { _AssetOriginalPathId = value; }
         }
 
+        [XmlIgnore]
         public List<NodeBase> ChildNodes
         {
             get { return _ChildNodes; }
@@ -147,6 +149,7 @@ namespace UltraWave_Suite.Node
         /// <summary>
         /// The parent object, where a structure is built in memory (import, device export).
         /// </summary>
+        [XmlIgnore]
         public NodeBase ParentNode
         {
             get { return _ParentNode; }

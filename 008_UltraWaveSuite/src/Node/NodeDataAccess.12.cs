@@ -378,8 +378,8 @@ namespace UltraWave_Suite.Node
                 CopyUASLiteTable(cmdHeader, _SchemaName, "tbl_mast_funwindows", null, null);
                 CopyUASLiteTable(cmdHeader, _SchemaName, "tbl_mast_greasegun", "seq_greasegun", "greasegun_id");
                 CopyUASLiteTable(cmdHeader, _SchemaName, "tbl_mast_measurepara", "seq_measurepara", "para_id");
-                CopyUASLiteTable(cmdHeader, _SchemaName, "tbl_mast_nodeimages", "seq_nodeimages", "ni_id");
                 CopyUASLiteTable(cmdHeader, _SchemaName, "tbl_mast_sysimages", "seq_sysimages", "img_id");
+                CopyUASLiteTable(cmdHeader, _SchemaName, "tbl_mast_nodeimages", "seq_nodeimages", "ni_id");
                 CopyUASLiteTable(cmdHeader, _SchemaName, "tbl_mast_sysconfig", null, null);
                 CopyUASLiteTable(cmdHeader, _SchemaName, "tbl_mast_sensortypes", "seq_sensortypes", "st_id");
                 CopyUASLiteTable(cmdHeader, _SchemaName, "tbl_mast_sensors", "seq_sensors", "sen_id");

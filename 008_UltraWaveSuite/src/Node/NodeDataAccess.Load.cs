@@ -414,6 +414,14 @@ namespace UltraWave_Suite.Node
                 MeasurementDataAccess measurements = new MeasurementDataAccess();
                 data.Measurements.UltrasoundBasicMeasurements = measurements.GetUltrasoundBasicMeasurements(categoryIDs, true, true, false, string.Empty);
                 data.Measurements.AccelerometerStaticMeasurements = measurements.GetAcceleroStaticMeasurements(categoryIDs, true, true, false, string.Empty);
+                data.Measurements.AccelerometerDynamicMeasurements = measurements.GetAcceleroDynamicMeasurements(categoryIDs, true, true, false, true, true, string.Empty);
+                data.Measurements.UltrasoundExtendedMeasurements = measurements.GetUltrasoundExtendedMeasurements(categoryIDs, true, true, false, true, true, string.Empty);
+                data.Measurements.AcousticBasicMeasurements = measurements.GetAcousticBasicMeasurements(categoryIDs, true, true, false, string.Empty);
+                data.Measurements.AcousticExtendedMeasurements = measurements.GetAcousticExtendedMeasurements(categoryIDs, true, true, false, true, true, string.Empty);
+                data.Measurements.HumidityMeasurements = measurements.GetHumidityMeasurements(categoryIDs, true, true, false, string.Empty);
+                data.Measurements.RPMMeasurements = measurements.GetRPMMeasurements(categoryIDs, true, true, false, string.Empty);
+                data.Measurements.TempretureMeasurements = measurements.GetTemperatureMeasurements(categoryIDs, true, true, false, string.Empty);
+                data.Measurements.MassFlowMeasurements = measurements.GetMFLMeasurements(categoryIDs, true, true, false, string.Empty);
             }
             return data;
         }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using System.Collections.Generic;
+using System.Linq;
 using UltraWave_Suite.Node.Forms;
 using System.ComponentModel;
 using UltraWave_Suite.Base_Classes;
@@ -245,7 +246,12 @@ namespace UltraWave_Suite.Node
             LoginUserManager loginManager = new LoginUserManager();
             List<String> userOwnedSensors = new List<String>();
 
-            sensorList = _SensorManager.RetrieveSensorViews();
+            // The data folder holds a sensor for each configuration (SoftID). Each sensor head
+            // (HardID) is listed once, as its extended sensor where it has one; the sample rate
+            // and filter then pick the configuration.
+            sensorList = _SensorManager.RetrieveSensorViews().GroupBy(sv => sv.HardID)
+                .Select(g => g.FirstOrDefault(sv => sv.SensorGroupType == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Extended
+                    || sv.SensorGroupType == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Accelerometer_Extended) ?? g.First()).ToList();
 
             // HardID is stored as hex text. The LUBEsense1 entry gets "/RS2T" appended to its
             // display name.
@@ -398,7 +404,7 @@ namespace UltraWave_Suite.Node
             cmdCopySettings.Visible = false;
             cmdPasteSettings.Visible = false;
 
-            this._Sensor = this._SensorManager.RetrieveSensorByHardId(Convert.ToString(ucSensorList.Value));
+            this._Sensor = this._SensorManager.RetrieveSensor(Convert.ToString(this.ucSensorList.SelectedRow.Cells["SoftID"].Value));
             string sensorName = this.ucSensorList.SelectedRow.Cells["SensorName"].Value.ToString();
 
             if (_Sensor != null)

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Node;
 using UltraWave_Suite.SurveyList.SDT170Log;
 
 namespace UltraWave_Suite.SurveyList
@@ -57,20 +55,10 @@ namespace UltraWave_Suite.SurveyList
 
         private void cmdDownload_Click(object sender, EventArgs e)
         {
-            int saved = 0, skipped = 0;
-            int serial;
-            int? instSerial = int.TryParse(_Serial, out serial) ? serial : (int?)null;
-            NodeBusinessLogic nodeManager = new NodeBusinessLogic();
+            int skipped;
             try
             {
-                foreach (SDT170Device.Reading reading in _Readings)
-                {
-                    MeasurementNode category = nodeManager.RetrieveCategory(reading.TreeNodeID);
-                    if (category != null && new MeasurementBusinessLogic(category).SaveMeasurement(reading.MeasuredDateTime, reading.Value, false, false, instSerial))
-                        saved++;
-                    else
-                        skipped++;
-                }
+                int saved = SDT170Device.SaveReadings(_Readings, _Serial, out skipped);
                 SDT170Device.ClearReadings();
                 CurrentStatus = BLShared.UIStatus.Completted;
                 MessageBox.Show("Readings saved: " + saved + (skipped > 0 ? "\nReadings of unknown points: " + skipped : string.Empty), Text, MessageBoxButtons.OK, MessageBoxIcon.Information);

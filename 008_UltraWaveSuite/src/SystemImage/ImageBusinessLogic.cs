@@ -20,8 +20,8 @@ namespace UltraWave_Suite.SystemImage
         public enum ImageTypes
         {
             DefaultImages = 0,
-            NodeImage = 1,
-            NavigationImage = 2,
+            NavigationImage = 1,
+            NodeImage = 2,
             ImageManager = 3,
         }
 

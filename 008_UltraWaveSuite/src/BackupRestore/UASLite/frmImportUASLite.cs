@@ -83,8 +83,8 @@ namespace UltraWave_Suite.BackupRestore.UASLite
 
             // Both files have fixed names under %TEMP%. _DumpFileOrg receives the template export,
             // and _DumpFile receives the renamed copy that gets restored.
-            _DumpFileOrg = System.Environment.ExpandEnvironmentVariables("%TEMP%") + @"\uaslite_org.sql";
-            _DumpFile = System.Environment.ExpandEnvironmentVariables("%TEMP%") + @"\uaslite.sql";
+            _DumpFileOrg = Path.Combine(Path.GetTempPath(), "uaslite_org.sql");
+            _DumpFile = Path.Combine(Path.GetTempPath(), "uaslite.sql");
             this.StartPosition = FormStartPosition.CenterScreen;
 
             cmdImport.Enabled = false;
@@ -512,10 +512,15 @@ namespace UltraWave_Suite.BackupRestore.UASLite
                     using (StreamWriter sw = new StreamWriter(this._DumpFile))
                     {
                         int lineNumber = 0;
+                        bool rows = false;
                         while (!sr.EndOfStream)
                         {
                             string strLine = sr.ReadLine();
-                            sw.WriteLine(ReplaceLine(strLine, lineNumber++));
+                            // Only the tables are restored: ConvertUASLite copies the rows from
+                            // uaslite_default afterwards, so the COPY blocks of the dump are left out.
+                            if (strLine.StartsWith("COPY ")) rows = true;
+                            else if (!rows) sw.WriteLine(ReplaceLine(strLine, lineNumber++));
+                            else if (strLine == "\\.") rows = false;
                         }
                     }
                 }            

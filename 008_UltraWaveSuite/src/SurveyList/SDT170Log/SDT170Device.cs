@@ -9,6 +9,8 @@ using System.Linq;
 using System.Xml.Serialization;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
+using UltraWave_Suite.Measurement;
+using UltraWave_Suite.Node;
 
 namespace UltraWave_Suite.SurveyList.SDT170Log
 {
@@ -75,6 +77,28 @@ namespace UltraWave_Suite.SurveyList.SDT170Log
                 return new List<Reading>();
             using (FileStream stream = File.OpenRead(file))
                 return (List<Reading>)new XmlSerializer(typeof(List<Reading>)).Deserialize(stream);
+        }
+
+        /// <summary>
+        /// Saves the readings to their points: a reading of a route point (the node that holds
+        /// the measurement points) goes to its first measurement point. A reading already stored
+        /// is not stored twice. Returns the number saved; skipped counts those of unknown points.
+        /// </summary>
+        public static int SaveReadings(List<Reading> Readings, string Serial, out int Skipped)
+        {
+            int saved = 0, serial;
+            int? instSerial = int.TryParse(Serial, out serial) ? serial : (int?)null;
+            NodeBusinessLogic nodeManager = new NodeBusinessLogic();
+            Skipped = 0;
+            foreach (Reading reading in Readings)
+            {
+                MeasurementNode category = nodeManager.RetrieveCategory(reading.TreeNodeID) ?? nodeManager.RetrieveAllCategories(reading.TreeNodeID).FirstOrDefault();
+                if (category != null && new MeasurementBusinessLogic(category).SaveMeasurement(reading.MeasuredDateTime, reading.Value, false, false, instSerial))
+                    saved++;
+                else
+                    Skipped++;
+            }
+            return saved;
         }
 
         /// <summary>Empties the instrument's reading memory once the readings are on the PC.</summary>
