@@ -574,6 +574,8 @@ namespace UltraWave_Suite
                   SurveyList.SurveyListBusinessLogic.SurveyListTypes.Survey_SDT170);
             }
 
+            // On a list item the items go to the item's list.
+            UltraTreeNode _list = _ActiveSurveyList.ActiveNode.Level == 0 ? _ActiveSurveyList.ActiveNode : _ActiveSurveyList.ActiveNode.Parent;
             bool _isSuccessful = false;
             // _isSuccessful is overwritten on each pass, so the refresh and the clearing below
             // depend only on the result of the last pasted item. With an empty source list the
@@ -583,7 +585,7 @@ namespace UltraWave_Suite
                _isSuccessful =
                    _node.PasteSurveyListItem(
                    _SourceListItemIDs[_index],
-                   Convert.ToInt32(_ActiveSurveyList.ActiveNode.Key),
+                   Convert.ToInt32(_list.Key),
                    _CopyType);
             }
 
