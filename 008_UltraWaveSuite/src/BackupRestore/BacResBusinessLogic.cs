@@ -85,10 +85,13 @@ namespace UltraWave_Suite.BackupRestore
 
         #region Backup / restore of data folders
 
-        /// <summary>Backs up one schema (all when schemaName is empty) of the program's database; the process's Exited event reports the end.</summary>
+        /// <summary>
+        /// Backs up one schema (all when schemaName is empty) of the program's database; the process's Exited event reports the end.
+        /// A plain script holds the tables only: it is the UAS Lite template, whose rows ConvertUASLite copies afterwards.
+        /// </summary>
         public void CreateEntireDatabaseBackup(string filePath, string schemaName, Process process, bool plainScript)
         {
-            string arguments = (plainScript ? "-F p" : "-F c") + " -f " + Quote(filePath);
+            string arguments = (plainScript ? "-F p -s" : "-F c") + " -f " + Quote(filePath);
             if (!string.IsNullOrEmpty(schemaName)) arguments += " -n " + Quote(schemaName);
             Start(process, "pg_dump", arguments, true);
         }

@@ -424,15 +424,10 @@ namespace UltraWave_Suite.BackupRestore
                     using (var TargetStream = new StreamWriter(_DumpFile))
                     {
                         int counter = 0;
-                        bool rows = false;
                         while (!SourceStream.EndOfStream)
                         {
                             var line = SourceStream.ReadLine();
-                            // Only the tables are restored: ConvertUASLite copies the rows from
-                            // uaslite_default afterwards, so the COPY blocks of the dump are left out.
-                            if (line.StartsWith("COPY ")) rows = true;
-                            else if (!rows) TargetStream.WriteLine(this.ReplaceLine(line, counter++));
-                            else if (line == "\\.") rows = false;
+                            TargetStream.WriteLine(this.ReplaceLine(line, counter++));
                         }
                     }
                 }

@@ -512,15 +512,10 @@ namespace UltraWave_Suite.BackupRestore.UASLite
                     using (StreamWriter sw = new StreamWriter(this._DumpFile))
                     {
                         int lineNumber = 0;
-                        bool rows = false;
                         while (!sr.EndOfStream)
                         {
                             string strLine = sr.ReadLine();
-                            // Only the tables are restored: ConvertUASLite copies the rows from
-                            // uaslite_default afterwards, so the COPY blocks of the dump are left out.
-                            if (strLine.StartsWith("COPY ")) rows = true;
-                            else if (!rows) sw.WriteLine(ReplaceLine(strLine, lineNumber++));
-                            else if (strLine == "\\.") rows = false;
+                            sw.WriteLine(ReplaceLine(strLine, lineNumber++));
                         }
                     }
                 }            
