@@ -1155,11 +1155,7 @@ namespace UltraWave_Suite
                 CrystalDecisions.CrystalReports.Engine.ReportClass report = new CrystalDecisions.CrystalReports.Engine.ReportClass();
                 report.SetDataSource(rows);
                 report.SetParameterValue("reptitle", eventsToolStripMenuItem.Text);
-                report.SetParameterValue("UserName", BLShared.CurrentUser.UserName);
-                report.SetParameterValue("PrintDate", string.Format(BLShared.PCCulture, "{0:d}", DateTime.Now));
-                Reports.frmReportViewer viewer = new Reports.frmReportViewer();
-                viewer.ReportViewer.ReportSource = report;
-                viewer.Show();
+                Reports.frmReportViewer.ShowReport(report);
             }
             catch (Exception ex)
             {
@@ -1194,11 +1190,7 @@ namespace UltraWave_Suite
                 report.SetParameterValue("CompanyName", "GARRALIA");
                 report.SetParameterValue("DbName", new ResourceManager("UltraWave_Suite.Reports.ReportStrings", Assembly.GetExecutingAssembly()).GetString("String22", BLShared.CurrentUICulture) + new NodeBusinessLogic().RetrieveDatabase(BLShared.CurrentDatabaseID.Value).NodeName);
                 report.SetParameterValue("reptitle", lubeConsumptionComparisonToolStripMenuItem.Text);
-                report.SetParameterValue("UserName", BLShared.CurrentUser.UserName);
-                report.SetParameterValue("PrintDate", string.Format(BLShared.PCCulture, "{0:d}", DateTime.Now));
-                Reports.frmReportViewer viewer = new Reports.frmReportViewer();
-                viewer.ReportViewer.ReportSource = report;
-                viewer.Show();
+                Reports.frmReportViewer.ShowReport(report);
             }
             catch (Exception ex)
             {
@@ -1229,18 +1221,7 @@ namespace UltraWave_Suite
         /// </summary>
         private void ReportShortCut1ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            try
-            {
-                if (!ReportsAvailable())
-                {
-                    return;
-                }
-                Reports.AssetCondition.frmReportAsset.GetInstance(this, utMainTree).Activate();
-            }
-            catch (Exception ex)
-            {
-                DisplayException(ex, "ReportShortCut1ToolStripMenuItem_Click(object sender, EventArgs e)");
-            }
+            assetConditionReportToolStripMenuItem_Click(sender, e);
         }
 
         /// <summary>What the route of the selected survey list needs: lubricants and grease guns.</summary>
@@ -1263,12 +1244,8 @@ namespace UltraWave_Suite
                 report.SetDataSource(neededBL.GetOverallLubeGreaseGun(surveyID));
                 report.SetParameterValue("CompanyName", "GARRALIA");
                 report.SetParameterValue("SurveyName", list.Text);
-                report.SetParameterValue("UserName", BLShared.CurrentUser.UserName);
-                report.SetParameterValue("PrintDate", string.Format(BLShared.PCCulture, "{0:d}", DateTime.Now));
                 report.SetParameterValue("Lubricants", string.Join(Environment.NewLine, neededBL.GetOverallLubeQtyPerLubeType(surveyID).Select(l => l.DisplayValue)));
-                Reports.frmReportViewer viewer = new Reports.frmReportViewer();
-                viewer.ReportViewer.ReportSource = report;
-                viewer.Show();
+                Reports.frmReportViewer.ShowReport(report);
             }
             catch (Exception ex)
             {

@@ -62,11 +62,7 @@ namespace UltraWave_Suite.Listings
             report.SetParameterValue("CompanyName", "GARRALIA");
             report.SetParameterValue("reptitle", Text);
             report.SetParameterValue("dbname", database != null ? database.NodeName : string.Empty);
-            report.SetParameterValue("UserName", BLShared.CurrentUser != null ? BLShared.CurrentUser.UserName : string.Empty);
-            report.SetParameterValue("PrintDate", string.Format(BLShared.PCCulture, "{0:d}", DateTime.Now));
-            frmReportViewer viewer = new frmReportViewer();
-            viewer.ReportViewer.ReportSource = report;
-            viewer.Show();
+            frmReportViewer.ShowReport(report);
         }
     }
 }

@@ -41,6 +41,16 @@ namespace UltraWave_Suite.Reports
 			this.FormClosing+=new FormClosingEventHandler(FrmReportViewer_FormClosing);
 		}
 
+		/// <summary>Shows a report in a new viewer, with the user and the print date it names.</summary>
+		public static void ShowReport(ReportClass report)
+		{
+			report.SetParameterValue("UserName", BLShared.CurrentUser != null ? BLShared.CurrentUser.UserName : string.Empty);
+			report.SetParameterValue("PrintDate", string.Format(BLShared.PCCulture, "{0:d}", DateTime.Now));
+			frmReportViewer viewer = new frmReportViewer();
+			viewer.ReportViewer.ReportSource = report;
+			viewer.Show();
+		}
+
 		private void FrmReportViewer_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			OnReportClosing?.Invoke();
