@@ -45,7 +45,7 @@ namespace UltraWaveSuite.Tests
                 saved.BearingID = manager.SaveUserBearing(saved);
             }
 
-            string file = Path.Combine(Path.GetTempPath(), "uws-tests", "bearings.csv");
+            string file = Path.Combine(Path.GetTempPath(), "uws-bearings-" + Guid.NewGuid().ToString("N") + ".csv");
             using (var export = new frmBearingExport())
             {
                 export.Show();
