@@ -748,7 +748,7 @@ namespace Infragistics.Win.UltraWinGrid
             }
             if (r.HasChild()) gr.HeaderCell.Value = r.Expanded ? "-" : "+";
             shown.Add(r);
-            if (r.Expanded) foreach (var cb in r.ChildBands) foreach (var ch in cb.Rows) AddRow(ch, cols, depth + 1);
+            if (r.Expanded) foreach (var cb in r.ChildBands) foreach (var ch in cb.Rows) AddRow(ch, cb.Band.Columns.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition).ToList(), depth + 1);
         }
         UltraGridRow RowAt(int i) => i >= 0 && i < shown.Count ? shown[i] : null;
         internal void ShowRow(UltraGridRow row)

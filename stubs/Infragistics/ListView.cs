@@ -330,7 +330,7 @@ namespace Infragistics.Win.UltraWinListView
         ListViewItem MakeView(UltraListViewItem i)
         {
             var lvi = new ListViewItem(i.Text) { Tag = i, Checked = i.CheckState == CheckState.Checked, Selected = SelectedItems.Contains(i), Group = i.Group?.View };
-            foreach (var s in i.SubItems) lvi.SubItems.Add(s?.Text ?? "");
+            foreach (var c in SubItemColumns.OrderBy(c => c.VisiblePositionInDetailsView < 0 ? int.MaxValue : c.VisiblePositionInDetailsView)) lvi.SubItems.Add(c.Index < i.SubItems.Count ? i.SubItems[c.Index]?.Text ?? "" : "");
             if (!i.Appearance.ForeColor.IsEmpty) lvi.ForeColor = i.Appearance.ForeColor;
             if (!i.Appearance.BackColor.IsEmpty) lvi.BackColor = i.Appearance.BackColor;
             if (!i.Appearance.FontData.IsDefault) lvi.Font = i.Appearance.FontData.ToFont(Font);
