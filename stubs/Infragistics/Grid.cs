@@ -737,7 +737,7 @@ namespace Infragistics.Win.UltraWinGrid
         void AddRow(UltraGridRow r, List<UltraGridColumn> cols, int depth)
         {
             if (r.Hidden || r.Band.Hidden) return;
-            var values = cols.Select(c => { var cell = r.Cells[c.Key]; return cell == null ? null : cell.Value is DBNull ? null : cell.Value; }).ToArray();
+            var values = cols.Take(view.Columns.Count).Select(c => { var cell = r.Cells[c.Key]; return cell == null ? null : cell.Value is DBNull ? null : cell.Value; }).ToArray();
             int i = view.Rows.Add(values);
             var gr = view.Rows[i];
             if (depth > 0) { gr.DefaultCellStyle.BackColor = Color.FromArgb(240, 244, 250); gr.DefaultCellStyle.Padding = new Padding(depth * 12, 0, 0, 0); }
