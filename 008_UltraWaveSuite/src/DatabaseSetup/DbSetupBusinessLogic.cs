@@ -122,9 +122,9 @@ namespace UltraWave_Suite.DatabaseSetup
 
                         if (_DataAccess.InitializeDatabaseNeeded())
                         {
-                            // Settings are stored only if object creation succeeds; otherwise the
-                            // result is false.
-                            if (_DataAccess.CreateDatabaseObjects())
+                            // Settings are stored only if object creation and the version steps
+                            // succeed; otherwise the result is false.
+                            if (InitializeAndUpdateDatabase())
                             {
                                 retval = ApplySettings();
                             }
