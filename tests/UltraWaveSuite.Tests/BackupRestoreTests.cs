@@ -25,8 +25,9 @@ namespace UltraWaveSuite.Tests
     {
         const string PointsSql = "SELECT node_name FROM {0}.tbl_mast_nodes WHERE node_key = 2 ORDER BY 1";
 
-        // Job 5 (trial): a data folder with a tree and readings is backed up (pg_dump of its schema), renamed,
-        // and the backup restored as frmEntDatabase does: the restored folder holds what the renamed one holds.
+        // Job 5 (trial): a data folder with a tree and readings is backed up through frmEntDatabase (pg_dump of its
+        // schema; the dialog waits for the tool and the program goes on), renamed, and the backup restored as
+        // frmEntDatabase does: the restored folder holds what the renamed one holds.
         [Fact]
         public void DataFolder_BackedUpAndRestoredUnderAnotherName_HoldsTheSameTreeAndReadings()
         {
@@ -47,7 +48,15 @@ namespace UltraWaveSuite.Tests
                 Assert.True(logic.RestoreDemodataTreeStructureBackup());
                 var before = Db.Counts(source);
 
-                Run(p => logic.CreateEntireDatabaseBackup(file, source, p, false));
+                using (var form = new frmEntDatabase()) // Database › Backup: the data folder shown is the session's
+                {
+                    form.Show();
+                    Find<Control>(form, "txtBackupFilePath").Text = file;
+                    Call(form, "cmdBackup_Click");
+                    for (DateTime end = DateTime.Now.AddSeconds(60); form.Visible && DateTime.Now < end; Thread.Sleep(20))
+                        Application.DoEvents();
+                    Assert.Equal(BLShared.UIStatus.Completted, form.GetCurrentStatus);
+                }
                 Assert.True(new SysRefBusinessLogic().RenameSchema(source, renamed));
                 Assert.Equal(new List<string> { source }, logic.GetShemaListFromBackupFile(file, out string error));
                 new SysConfigBusinessLogic().ForceDropSchemaCascade(new List<string> { source });

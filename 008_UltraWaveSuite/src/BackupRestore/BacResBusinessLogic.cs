@@ -86,19 +86,20 @@ namespace UltraWave_Suite.BackupRestore
         #region Backup / restore of data folders
 
         /// <summary>
-        /// Backs up one schema (all when schemaName is empty) of the program's database; the process's Exited event reports the end.
+        /// Backs up one schema (all when schemaName is empty) of the program's database; returns when the tool has ended
+        /// (the process's Exited event reports how).
         /// A plain script holds the tables only: it is the UAS Lite template, whose rows ConvertUASLite copies afterwards.
         /// </summary>
         public void CreateEntireDatabaseBackup(string filePath, string schemaName, Process process, bool plainScript)
         {
-            string arguments = (plainScript ? "-F p -s" : "-F c") + " -f " + Quote(filePath);
-            if (!string.IsNullOrEmpty(schemaName)) arguments += " -n " + Quote(schemaName);
-            Start(process, "pg_dump", arguments, true);
+            CreateEntireDatabaseBackupAsync(filePath, schemaName, process, CancellationToken.None, plainScript).Wait();
         }
 
         public Task CreateEntireDatabaseBackupAsync(string filePath, string schemaName, Process process, CancellationToken token, bool plainScript)
         {
-            CreateEntireDatabaseBackup(filePath, schemaName, process, plainScript);
+            string arguments = (plainScript ? "-F p -s" : "-F c") + " -f " + Quote(filePath);
+            if (!string.IsNullOrEmpty(schemaName)) arguments += " -n " + Quote(schemaName);
+            Start(process, "pg_dump", arguments, true);
             return WaitAsync(process, token);
         }
 
@@ -109,13 +110,14 @@ namespace UltraWave_Suite.BackupRestore
                 Start(process, "psql", "-v ON_ERROR_STOP=1 -q -f " + Quote(filePath), true);
             else
                 Start(process, "pg_restore", "--no-owner " + Quote(filePath), true);
+            process.WaitForExit();
         }
 
         /// <summary>
         /// Restores the schemas of an archive, but those listed: their entries (the schema itself
         /// included) are left out of the archive's table of contents handed to pg_restore.
         /// </summary>
-        public void RestoreSchemas(string filePath, Process process, List<string> excludeSchemas)
+        public Task RestoreSchemasAsync(string filePath, Process process, CancellationToken token, List<string> excludeSchemas)
         {
             string arguments = "--no-owner";
             if (excludeSchemas != null && excludeSchemas.Count > 0)
@@ -132,6 +134,7 @@ namespace UltraWave_Suite.BackupRestore
                 process.Exited += (s, e) => File.Delete(listFile);
             }
             Start(process, "pg_restore", arguments + " " + Quote(filePath), true);
+            return WaitAsync(process, token);
         }
 
         private static List<string> ReadTableOfContents(string filePath)
@@ -152,10 +155,10 @@ namespace UltraWave_Suite.BackupRestore
             return lines;
         }
 
-        public Task RestoreSchemasAsync(string filePath, Process process, CancellationToken token, List<string> excludeSchemas)
+        /// <summary>Restores the schemas of an archive, but those listed; returns when the tool has ended.</summary>
+        public void RestoreSchemas(string filePath, Process process, List<string> excludeSchemas)
         {
-            RestoreSchemas(filePath, process, excludeSchemas);
-            return WaitAsync(process, token);
+            RestoreSchemasAsync(filePath, process, CancellationToken.None, excludeSchemas).Wait();
         }
 
         private static bool IsPlainScript(string filePath)
