@@ -46,6 +46,12 @@ namespace UltraWave_Suite
 
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
+                // Without a handler Mono ends the message loops on an exception out of an event handler (its
+                // Environment.UserInteractive is false); the error dialog shows and the program goes on, as on Windows.
+                Application.ThreadException += (sender, e) =>
+                {
+                    if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort) Application.Exit();
+                };
                 SetLanguage();
 
                 _Splash = new SplashLogger();
