@@ -147,6 +147,10 @@ namespace UltraWave_Suite.Measurement
         /// <summary>The readings of the current point, newest first (from the reading cache).</summary>
         private List<MeasurementBase> ReadingsNewestFirst()
         {
+            // While CreateNodeList builds the node list the point is not in it yet, and a cache
+            // built from it now would stay without readings: the point's own readings are read.
+            if (_Measurements == null && !NodeBusinessLogic.TreeNodes.ContainsKey(_CategoryID))
+                return RetrieveMeasurements(false, false, false, false).OrderByDescending(m => m.MeasuredDateTime).ToList();
             EnsureMeasurementCache();
             return _Measurements.Where(m => m.CategoryID == _CategoryID).OrderByDescending(m => m.MeasuredDateTime).ToList();
         }

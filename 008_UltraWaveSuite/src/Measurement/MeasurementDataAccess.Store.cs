@@ -451,9 +451,11 @@ namespace UltraWave_Suite.Measurement
         public int? SaveSpecialMeasurement(Views.TreeView.CategoryView CategoryView, DateTime MeasureDateTime, MeasurementBusinessLogic.MeasurementStatusFlag Flag)
         {
             SensorBusinessLogic.SensorGroups group = CategoryView.CategorySensor.SensorGroupType;
-            return DbParams.ToInt(_Database.Scalar("INSERT INTO " + GetTableName(group) + " (node_id, mes_datetime, sen_id, mes_flag, uid) VALUES (" +
-                _Database.P("node") + ", " + _Database.P("date") + ", " + _Database.P("sen") + ", " + _Database.P("flag") + ", " + _Database.P("uid") + ") RETURNING mes_id;",
-                "node", CategoryView.NodeID, "date", MeasureDateTime, "sen", CategoryView.CategorySensor.SensorID, "flag", (short)Flag, "uid", Guid.NewGuid()));
+            // the operator a new reading gets in the reading dialogs (operator 1)
+            return DbParams.ToInt(_Database.Scalar("INSERT INTO " + GetTableName(group) + " (node_id, mes_datetime, sen_id, op_id, mes_flag, uid) VALUES (" +
+                _Database.P("node") + ", " + _Database.P("date") + ", " + _Database.P("sen") + ", " + _Database.P("op") + ", " + _Database.P("flag") + ", " + _Database.P("uid") + ") RETURNING mes_id;",
+                "node", CategoryView.NodeID, "date", MeasureDateTime, "sen", CategoryView.CategorySensor.SensorID, "op", new Operator.OperatorDataAccess().GetOperator(1)?.OperatorID,
+                "flag", (short)Flag, "uid", Guid.NewGuid()));
         }
 
         /// <summary>

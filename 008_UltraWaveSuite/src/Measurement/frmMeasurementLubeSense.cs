@@ -22,12 +22,13 @@ namespace UltraWave_Suite.Measurement
         private readonly int? _MeasurementID;
         private readonly MeasurementBusinessLogic _MeasurementManager;
         private MeasurementBusinessLogic.MeasurementStatusFlag _MeasurementStatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered;
-        private Operator.Operator _Operator;
+        // operator 1 for a new reading, as frmMeasurement gives it; an edited reading keeps its own
+        private Operator.Operator _Operator = new Operator.OperatorBusinessLogic().RetrieveOperator(1);
 
         private readonly UltraDateTimeEditor dtpMeasureDate = new UltraDateTimeEditor();
-        private readonly UltraNumericEditor txtRMS = new UltraNumericEditor();
-        private readonly UltraNumericEditor txtMaxRMS = new UltraNumericEditor();
-        private readonly UltraNumericEditor txtPeak = new UltraNumericEditor();
+        private readonly UltraNumericEditor txtRMS = new UltraNumericEditor { NumericType = NumericType.Double };
+        private readonly UltraNumericEditor txtMaxRMS = new UltraNumericEditor { NumericType = NumericType.Double };
+        private readonly UltraNumericEditor txtPeak = new UltraNumericEditor { NumericType = NumericType.Double };
         private readonly UltraNumericEditor txtGreaseShots = new UltraNumericEditor();
         private readonly UltraComboEditor cboStatus = new UltraComboEditor();
         private readonly UltraButton cmdOK = new UltraButton();
