@@ -179,6 +179,26 @@ namespace UltraWaveSuite.Tests
             }
         }
 
+        // A new reading saved in the LUBEsense reading dialog (RMS with decimals) gets an operator: the data folder opens
+        // again and lists it.
+        [Fact]
+        public void LubeSenseReading_SavedInItsDialog_TheFolderOpensAndListsIt()
+        {
+            MeasurementNode point = Point(BLShared.IsGARRALIA270XxDataFolder ? "0x0222" : "0x0322");
+            using (var frm = new frmMeasurementLubeSense(BLShared.UIModes.NewEntry, point))
+            {
+                frm.Show();
+                Get<dynamic>(frm, "txtRMS").Value = 28.5;
+                Call(frm, "cmdOK_Click", null, EventArgs.Empty);
+                Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+            }
+            new NodeBusinessLogic().ReloadDefaultDatabase(true);
+            var view = Assert.Single(MeasurementBusinessLogic.RetrieveAllMeasurementViewsWithoutReadings(point.ParentID.Value));
+            MeasurementBusinessLogic.UpdateMeasurementViewReadings(point.NodeID.Value);
+            var reading = Assert.Single(view.LubeStaticFullMeasureViewList);
+            Assert.Equal(("28.5", "Default"), (reading.MeasuredPrimeValue, reading.OperatorName));
+        }
+
         // Job 9 (copy all, then paste): the pasted point's readings come with their operator and list in the main grid.
         [Fact]
         public void CopyAll_PastedReadingsListWithTheirOperator()

@@ -4,6 +4,9 @@ using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.DatabaseSetup;
+using UltraWave_Suite.Lube;
+using UltraWave_Suite.Measurement;
+using UltraWave_Suite.Node;
 using UltraWave_Suite.SystemConfig;
 using Xunit;
 
@@ -33,6 +36,35 @@ namespace UltraWaveSuite.Tests
 
             Assert.True(DbSetupBusinessLogic.NewVersionUpdates(false));
             Assert.Equal(BLShared.LatestVersion, (int)BLShared.CurrentVersion);
+        }
+
+        // A data folder that already holds readings (a LUBEsense point's among them), opened as a second start opens it:
+        // the reading cache empty, the node list built again; the point's readings are there.
+        [Fact]
+        public void Start_OpensADataFolderThatHoldsReadings_TheReadingsAreThere()
+        {
+            int? oldDb = BLShared.CurrentDatabaseID;
+            var oldDevice = BLShared.DataFolderDeviceType;
+            var nodes = new NodeBusinessLogic();
+            try
+            {
+                // the folder the start opens in trial mode
+                var old = nodes.RetrieveDatabase(BLShared.DemoDatabaseName);
+                if (old != null) nodes.DeleteNode(old.NodeID.Value);
+                MeasurementNode point = ReportTests.BuildLubePoint(BLShared.DemoDatabaseName, (4, 2, LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_successf));
+                MeasurementBusinessLogic.ResetMeasurementViews();
+                NodeBusinessLogic.IsRescueDBLoaded = false;
+                nodes.LoadDefaultDatabase(null);
+                Assert.Equal(4, ((BasicMeasurement)new MeasurementBusinessLogic(point).RetrieveLastMeasurement()).NbGreaseShot);
+            }
+            finally
+            {
+                var demo = nodes.RetrieveDatabase(BLShared.DemoDatabaseName);
+                if (demo != null) nodes.DeleteNode(demo.NodeID.Value);
+                BLShared.CurrentDatabaseID = oldDb;
+                BLShared.DataFolderDeviceType = oldDevice;
+                nodes.ReloadDefaultDatabase(true);
+            }
         }
 
         // A to-do notice shows as MainForm's desktop alert (no message box); its link opens the to-do list and closes the alert.

@@ -80,6 +80,37 @@ namespace UltraWaveSuite.Tests
             }
         }
 
+        // With interval compliance on and the system date a whole 7-day interval past the point's next reading date, the
+        // background check stores a "not collected" reading; the data folder opens again and lists it with its operator.
+        [Fact]
+        public void IntervalCompliance_NotCollectedReading_TheFolderOpensAndListsIt()
+        {
+            DateTime day = new DateTime(2031, 5, 5);
+            MeasurementNode point = Point("0x020A");
+            int id = point.NodeID.Value;
+            Assert.True(new NodeBusinessLogic().UpdateCategoryIntervels(7, NodeBusinessLogic.CategoryIntervels.Day, new List<string> { id.ToString() }));
+            var compliance = new IntervalComplianceBusinessLogic();
+            compliance.ActivateIntervalCompliance(new List<string> { id.ToString() });
+            WaitFor(() => !compliance.IsBusy());
+            try
+            {
+                SystemDateTime.UseDebugSystemDateTime = true;
+                SystemDateTime.SetSystemDateTime(day);
+                AlarmTests.Reading(id, 20, day);
+                SystemDateTime.SetSystemDateTime(day.AddDays(20));
+                compliance.Start(IntervalComplianceBusinessLogic.ComplianceMode.Calculate);
+                WaitFor(() => !compliance.IsBusy());
+            }
+            finally
+            {
+                SystemDateTime.UseDebugSystemDateTime = false;
+            }
+            new NodeBusinessLogic().ReloadDefaultDatabase(true);
+            var view = Assert.Single(UltraWave_Suite.Measurement.MeasurementBusinessLogic.RetrieveAllMeasurementViewsWithoutReadings(point.ParentID.Value));
+            UltraWave_Suite.Measurement.MeasurementBusinessLogic.UpdateMeasurementViewReadings(id);
+            Assert.Equal(new[] { "Default", "Default" }, view.BasicFullMeasureViewList.Select(r => r.OperatorName));
+        }
+
         // Interval compliance, activated as frmNodeComplianceSettings activates it (scored 100): the first reading only
         // starts the count; a reading 3 days after its 7-day schedule scores (1 - 3/7) * 100.
         [Fact]
