@@ -427,6 +427,7 @@ namespace Gigasoft.ProEssentials
                 case ManualScaleControl.MinMax:
                 case ManualScaleControl.MinAndMax: minX = c.ManualMinX; maxX = c.ManualMaxX; break;
                 case ManualScaleControl.Max: maxX = c.ManualMaxX; break;
+                default: c.ManualMinX = minX; c.ManualMaxX = maxX; break;  // without a manual scale they answer the X range drawn
             }
             switch (c.ManualScaleControlY)
             {

@@ -114,6 +114,37 @@ namespace UltraWaveSuite.Tests
             }
         }
 
+        // Job 16: the time-domain panel's frequency (acceleration) button opens the frequency-domain panel of the live
+        // tile view on the reading's wave (a 1000 Hz sine); its spectrum peaks at 1000 Hz.
+        [Fact]
+        public void TimeDomain_FrequencyButton_ShowsTheSpectrum()
+        {
+            MeasurementNode point = Point("0x0E01");
+            short[] samples = Enumerable.Range(0, 8000).Select(i => (short)Math.Round(8000 * Math.Sin(2 * Math.PI * 1000 * i / 8000.0))).ToArray();
+            Assert.True(new MeasurementBusinessLogic(point).SaveMeasurement(new AcceleroDynamicMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor,
+                MeasuredDateTime = new DateTime(2026, 4, 4), MeasuredPrimeValue = 1, MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered, Operator = new OperatorBusinessLogic().RetrieveDefaultOperator(),
+                AttachedWaveFile = new WaveFile(WaveFileTests.WriteWav(samples, 8000), point.NodeID.Value) }));
+            MeasurementBusinessLogic.RefreshMeasurementViews(point.NodeID.Value);
+
+            LiveTileViewForm frm = LiveTiles(point);
+            try
+            {
+                var time = Find<UltraWave_Suite.CustomUIControls.TimeDomainPanel.TimeDomainPanel>(frm);
+                while (MeasurementTests.Get<System.Threading.Thread>(time, "m_CreateChartThread").IsAlive) Application.DoEvents();
+                MeasurementTests.Call(time, "tsbtn_FreqDomainAccelerationFromTimeDomain_Click", null, EventArgs.Empty);
+                var frequency = Find<UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel>(frm);
+                while (MeasurementTests.Get<System.Threading.Thread>(frequency, "m_ChartThread").IsAlive) Application.DoEvents();
+                Application.DoEvents();
+                var spectrum = MeasurementTests.Get<Pesgo>(frequency, "pesgo1").PeData;
+                int peak = Enumerable.Range(0, spectrum.Points).OrderByDescending(i => spectrum.Y[0, i]).First();
+                Assert.Equal(1000, spectrum.X[0, peak], 0);
+            }
+            finally
+            {
+                frm.StopThreadAndClose();
+            }
+        }
+
         static T Find<T>(Control c) => c.Controls.OfType<T>().Concat(c.Controls.Cast<Control>().SelectMany(x => new[] { Find<T>(x) }).Where(x => x != null)).FirstOrDefault();
 
         /// <summary>The live tile view of the points as MainForm.LoadMatrix opens it, the first point shown.</summary>
@@ -199,11 +230,13 @@ namespace UltraWaveSuite.Tests
             finally { config.UpdateSystemSettings(before); config.ClearCache(); }
         }
 
-        static void Check(UltraOptionSet options, object tag) => options.CheckedItem = options.Items.Cast<ValueListItem>().Single(i => Equals(i.Tag, tag));
+        /// <summary>Checks the option the user sees as this item (its DataValue), and names the option checked.</summary>
+        static void Check(UltraOptionSet options, string item) => options.CheckedItem = options.Items.Cast<ValueListItem>().Single(i => Equals(i.DataValue, item));
+        static object Checked(Form form, string options) => MeasurementTests.Get<UltraOptionSet>(form, options).CheckedItem.DataValue;
 
         // Job 18: graph settings saved through frmGraphSettings (the two most recent readings, PNG export to a file of
-        // 640 x 480 pixels) are read back from PostgreSQL; the trend panel then shows the two newest readings and its
-        // chart exports to that file.
+        // 640 x 480 pixels) are read back from PostgreSQL and shown again when the dialog is reopened; the trend panel
+        // then shows the two newest readings and its chart exports a PNG image to that file.
         [Fact]
         public void GraphSettings_SavedThenUsedByTheTrendAndItsExport()
         {
@@ -216,8 +249,8 @@ namespace UltraWaveSuite.Tests
                 settings.Show();
                 MeasurementTests.Get<RadioButton>(settings, "optMostRecent").Checked = true;
                 MeasurementTests.Get<UltraNumericEditor>(settings, "txtMostResNumber").Value = 2;
-                Check(MeasurementTests.Get<UltraOptionSet>(settings, "ultraOptionExportType"), ExportTypeDef.Png);
-                Check(MeasurementTests.Get<UltraOptionSet>(settings, "ultraOptionExportDest"), ExportDestDef.ToFileNoPrompt);
+                Check(MeasurementTests.Get<UltraOptionSet>(settings, "ultraOptionExportType"), "PNG");
+                Check(MeasurementTests.Get<UltraOptionSet>(settings, "ultraOptionExportDest"), "File");
                 MeasurementTests.Get<TextBox>(settings, "ExportImageFilePath").Text = file;
                 MeasurementTests.Get<UltraNumericEditor>(settings, "unExportImageWidth").Value = 640;
                 MeasurementTests.Get<UltraNumericEditor>(settings, "unExportImageHeight").Value = 480;
@@ -227,6 +260,11 @@ namespace UltraWaveSuite.Tests
                 config.ClearCache();
                 Assert.Equal("2", config.RetrieveStaticTrendingDefaultSetting(SysConfigBusinessLogic.StaticTrendingDefaults.MeasureLimit_Recent));
                 Assert.Equal(file, config.RetrieveExportImageDefaultSetting(SysConfigBusinessLogic.ExportGraphDefaults.ExportFileDef));
+                using (var reopened = new frmGraphSettings())
+                {
+                    reopened.Show();
+                    Assert.Equal(("PNG", "File"), (Checked(reopened, "ultraOptionExportType"), Checked(reopened, "ultraOptionExportDest")));
+                }
 
                 LiveTileViewForm frm = LiveTiles(point);
                 try
@@ -236,7 +274,7 @@ namespace UltraWaveSuite.Tests
                         .Select(i => (DateTime.FromOADate(trend.PeData.X[0, i]).Day, trend.PeData.Y[0, i])).OrderBy(p => p.Day));
                     MeasurementTests.Call(trend, "ExportImage");
                     using (var image = System.Drawing.Image.FromFile(file))
-                        Assert.Equal((640, 480), (image.Width, image.Height));
+                        Assert.Equal((640, 480, System.Drawing.Imaging.ImageFormat.Png), (image.Width, image.Height, image.RawFormat));
                 }
                 finally
                 {

@@ -100,27 +100,27 @@ namespace UltraWave_Suite.SystemConfig
 				// the wrong format.
 				switch (selectedElement)
 				{
-					case ExportTypeDef.Emf:
+					case ExportTypeDef.EMF:
 						this.ultraOptionExportType.CheckedIndex = 0;
 						break;
 
-					case ExportTypeDef.Bmp:
+					case ExportTypeDef.MetaFile:
 						this.ultraOptionExportType.CheckedIndex = 1;
 						break;
 
-					case ExportTypeDef.Jpeg:
+					case ExportTypeDef.BMP:
 						this.ultraOptionExportType.CheckedIndex = 2;
 						break;
 
-					case ExportTypeDef.Tiff:
+					case ExportTypeDef.Jpeg:
 						this.ultraOptionExportType.CheckedIndex = 3;
 						break;
 
-					case ExportTypeDef.Png:
+					case ExportTypeDef.PNG:
 						this.ultraOptionExportType.CheckedIndex = 4;
 						break;
 
-					case ExportTypeDef.MetaFile:
+					case ExportTypeDef.TextFile:
 						this.ultraOptionExportType.CheckedIndex = 5;
 						break;
 
@@ -148,18 +148,18 @@ namespace UltraWave_Suite.SystemConfig
 			if (Enum.TryParse(value, true, out selectedElement))
 			{
 				// These indexes must follow the item order of ultraOptionExportDest. Anything else
-				// falls back to index 0, File.
+				// falls back to index 0, the clipboard.
 				switch (selectedElement)
 				{
-					case ExportDestDef.File:
+					case ExportDestDef.Clipboard:
 						this.ultraOptionExportDest.CheckedIndex = 0;
 						break;
 						
-					case ExportDestDef.Clipboard:
+					case ExportDestDef.ToFile:
 						this.ultraOptionExportDest.CheckedIndex = 1;
 						break;
 
-					case ExportDestDef.Email:
+					case ExportDestDef.Printer:
 						this.ultraOptionExportDest.CheckedIndex = 2;
 						break;
 

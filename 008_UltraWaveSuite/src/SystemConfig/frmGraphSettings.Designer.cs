@@ -220,16 +220,16 @@ namespace UltraWave_Suite.SystemConfig
 
         private void InitExportGraphSettings()
         {
-            ultraOptionExportType.Items[0].Tag = Gigasoft.ProEssentials.Enums.ExportTypeDef.Clipboard;
-            ultraOptionExportType.Items[1].Tag = Gigasoft.ProEssentials.Enums.ExportTypeDef.Bitmap;
-            ultraOptionExportType.Items[2].Tag = Gigasoft.ProEssentials.Enums.ExportTypeDef.JpegColor;
-            ultraOptionExportType.Items[3].Tag = Gigasoft.ProEssentials.Enums.ExportTypeDef.Png;
-            ultraOptionExportType.Items[4].Tag = Gigasoft.ProEssentials.Enums.ExportTypeDef.Metafile;
-            ultraOptionExportType.Items[5].Tag = Gigasoft.ProEssentials.Enums.ExportTypeDef.EnhancedMetafile;
+            ultraOptionExportType.Items[0].Tag = Gigasoft.ProEssentials.Enums.ExportTypeDef.EMF;
+            ultraOptionExportType.Items[1].Tag = Gigasoft.ProEssentials.Enums.ExportTypeDef.MetaFile;
+            ultraOptionExportType.Items[2].Tag = Gigasoft.ProEssentials.Enums.ExportTypeDef.BMP;
+            ultraOptionExportType.Items[3].Tag = Gigasoft.ProEssentials.Enums.ExportTypeDef.Jpeg;
+            ultraOptionExportType.Items[4].Tag = Gigasoft.ProEssentials.Enums.ExportTypeDef.PNG;
+            ultraOptionExportType.Items[5].Tag = Gigasoft.ProEssentials.Enums.ExportTypeDef.TextFile;
 
             ultraOptionExportDest.Items[0].Tag = Gigasoft.ProEssentials.Enums.ExportDestDef.Clipboard;
             ultraOptionExportDest.Items[1].Tag = Gigasoft.ProEssentials.Enums.ExportDestDef.ToFile;
-            ultraOptionExportDest.Items[2].Tag = Gigasoft.ProEssentials.Enums.ExportDestDef.ToFileNoPrompt;
+            ultraOptionExportDest.Items[2].Tag = Gigasoft.ProEssentials.Enums.ExportDestDef.Printer;
 
             ultraOptionExportUnit.Items[0].Tag = Gigasoft.ProEssentials.Enums.ExportSizeDef.Default;
             ultraOptionExportUnit.Items[1].Tag = Gigasoft.ProEssentials.Enums.ExportSizeDef.PrinterPage;

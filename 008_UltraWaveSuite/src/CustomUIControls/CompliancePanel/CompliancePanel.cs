@@ -269,10 +269,10 @@ namespace UltraWave_Suite.CustomUIControls.CompliancePanel
                             // date, with no separator added here.
                             expiredMessage += _ResManager.GetString("String3", BLShared.CurrentUICulture);
                         }
-                        else
+                        else if (_settings.ResetDate != null)
                         {
-                            // Reached only when ActivateDate is null, so this message shows the
-                            // ResetDate instead.
+                            // Reached only when ActivateDate is null and a reset is stored, so this
+                            // message shows the ResetDate instead.
                             expiredMessage = string.Format(_ResManager.GetString("String1", BLShared.CurrentUICulture), Convert.ToDateTime(_settings.ResetDate).ToLongDateString()) + Environment.NewLine;
                         }
                         _StatusLabel.Text = expiredMessage;

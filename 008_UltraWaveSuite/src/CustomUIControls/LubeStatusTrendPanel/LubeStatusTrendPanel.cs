@@ -42,6 +42,7 @@ namespace UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel
             // delegates are immutable, so without ref this handler would never be invoked.
             staticMeasurementSelectedDelegate += LoadStaticTrend;
             matrixPanel.m_RefreshStaticTrendCurves += RefreshGraph;
+            this.Pepco1.MouseDoubleClick += Pepco1_MouseDoubleClick;
         }
 
        
@@ -61,6 +62,21 @@ namespace UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel
              frm.GetCurrentStatus == BLShared.UIStatus.ModifyInProgress)           
             {
                 SystemConfig.frmGraphSettings.SetGraphExportSettings(ref Pepco1); 
+            }
+        }
+
+        /// <summary>
+        /// Opens the basic trending defaults from the chart, as the other trend panels open their graph settings.
+        /// </summary>
+        private void Pepco1_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            if (!Login.LoginUserManager.AllowToProceed(BLShared.CurrentUser, Login.LoginUserManager.UserRights.Write, true)) return;
+
+            frmBasicTrendingDefaults frm = new frmBasicTrendingDefaults();
+            frm.m_ApplySettings += ApplyGraphSetting;
+            if (frm.ShowDialog() == DialogResult.OK)
+            {
+                ApplyGraphSetting(frm);
             }
         }
 
