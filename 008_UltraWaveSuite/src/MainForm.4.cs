@@ -263,20 +263,22 @@ namespace UltraWave_Suite
 
             if (_ActiveSurveyList.ActiveNode == null) return;
 
+            // On a list item the item's list is edited.
+            UltraTreeNode _list = _ActiveSurveyList.ActiveNode.Level == 0 ? _ActiveSurveyList.ActiveNode : _ActiveSurveyList.ActiveNode.Parent;
             SurveyList.frmSurveyList frmSurvey = null;
             if (_ActiveSurveyList.Tag.ToString() == "SDT270")
             {
                frmSurvey = new SurveyList.frmSurveyList(
                    SurveyList.SurveyListBusinessLogic.SurveyListTypes.Survey_SDT270,
                    Base_Classes.BLShared.UIModes.EditEntry,
-                   Convert.ToInt32(_ActiveSurveyList.ActiveNode.Key));
+                   Convert.ToInt32(_list.Key));
             }
             else if (_ActiveSurveyList.Tag.ToString() == "SDT170")
             {
                frmSurvey = new SurveyList.frmSurveyList(
                    SurveyList.SurveyListBusinessLogic.SurveyListTypes.Survey_SDT170,
                    Base_Classes.BLShared.UIModes.EditEntry,
-                   Convert.ToInt32(_ActiveSurveyList.ActiveNode.Key));
+                   Convert.ToInt32(_list.Key));
             }
 
             frmSurvey.ShowDialog();
@@ -285,7 +287,7 @@ namespace UltraWave_Suite
             {
                FillSurveyList(_ActiveSurveyList);
                LoadAndCreate_AddToListMeanu();
-               _NotificationManager.SendPGNotification(UltraWave_Suite.PostgreSQL.Notification.NotificationTypes.EditSurvey, _ActiveSurveyList.ActiveNode.Text);
+               _NotificationManager.SendPGNotification(UltraWave_Suite.PostgreSQL.Notification.NotificationTypes.EditSurvey, frmSurvey.LastSavedListName);
             }
             frmSurvey.Dispose();
          }

@@ -53,6 +53,7 @@ namespace UltraWave_Suite
         private int lastDangerSelected = -1;
         private bool treeKeyDown = false;
         private PopupTypes _PopupType = PopupTypes.none;
+        private Node.ToDoList.ToDoListSummary _ToDoListSummary;
 
         public MainForm()
         {
@@ -232,7 +233,7 @@ namespace UltraWave_Suite
                     mnuDatabaseSettings_Click(this, EventArgs.Empty);
                     break;
                 case PopupTypes.TodoList:
-                    mnuToDoList_Click(this, EventArgs.Empty);
+                    new Node.Forms.frmToDoListSummary(_ToDoListSummary).ShowDialog(this);
                     break;
             }
         }
@@ -805,12 +806,13 @@ namespace UltraWave_Suite
 
         /// <summary>
         /// The to-do counts go to the data folder panel (its Tag holds the missed count); when
-        /// there is something to do a notice opens the to-do list.
+        /// there is something to do a notice opens the to-do summary.
         /// </summary>
         private void TodoSummaryListEnd(Node.ToDoList.ToDoListSummary sender)
         {
             BeginInvoke(new MethodInvoker(() =>
             {
+                _ToDoListSummary = sender;
                 usStateBar.Panels["kDataFolder"].Tag = sender.NbMissed;
                 usStateBar.Panels["kDataFolder"].ToolTipText = string.Format("To do: {0} scheduled, {1} missed", sender.NbScheduled, sender.NbMissed);
                 if (sender.NbScheduled + sender.NbMissed > 0)

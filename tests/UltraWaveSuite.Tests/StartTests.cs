@@ -1,6 +1,3 @@
-using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.DatabaseSetup;
@@ -33,38 +30,6 @@ namespace UltraWaveSuite.Tests
 
             Assert.True(DbSetupBusinessLogic.NewVersionUpdates(false));
             Assert.Equal(BLShared.LatestVersion, (int)BLShared.CurrentVersion);
-        }
-
-        // A to-do notice shows as MainForm's desktop alert (no message box); its link opens the to-do list and closes the alert.
-        [Fact]
-        public void Notice_TodoList_LinkOpensTheToDoList()
-        {
-            if (BLShared.CurrentUser == null)
-                BLShared.CurrentUser = UltraWave_Suite.Login.LoginUserManager.RetrieveLoginUser(UltraWave_Suite.Login.LoginUserManager.System_UserName, UltraWave_Suite.Login.LoginUserManager.System_UserPwd);
-            using (var main = new UltraWave_Suite.MainForm())
-            {
-                ReportTests.Call(main, "ShowPopupNew", "GARRALIA message", "Measurements are due", "Click here to open the to-do list", null, UltraWave_Suite.MainForm.PopupTypes.TodoList);
-                Form alert = Application.OpenForms.Cast<Form>().Single(f => f.Text == "GARRALIA message");
-                LinkLabel link = alert.Controls.OfType<LinkLabel>().Single();
-                Assert.Equal("Click here to open the to-do list", link.Text);
-
-                bool opened = false;
-                using (var timer = new Timer { Interval = 50 })
-                {
-                    timer.Tick += (s, e) =>
-                    {
-                        Form todo = Application.OpenForms.OfType<UltraWave_Suite.Node.frmToDoList>().FirstOrDefault(f => f.Visible);
-                        if (todo == null) return;
-                        timer.Stop();
-                        opened = true;
-                        todo.Close();
-                    };
-                    timer.Start();
-                    typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
-                }
-                Assert.True(opened);
-                Assert.DoesNotContain(alert, Application.OpenForms.Cast<Form>());
-            }
         }
     }
 }

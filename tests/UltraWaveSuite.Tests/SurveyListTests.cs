@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
@@ -39,14 +40,36 @@ namespace UltraWaveSuite.Tests
             Func<int?[]> order = () => bl.RetrieveSurveyListItems(listId).OrderBy(i => i.ListItemOrder).Select(i => i.TreeNodeID).ToArray();
             Assert.Equal(points.Cast<int?>(), order());
 
-            using (var frm = new frmSurveyList(Types.Survey_SDT270, BLShared.UIModes.EditEntry, listId))
+            // edited from a list item of MainForm's survey list (its context menu's List edit); any other window that
+            // shows (an error) is noted and closed
+            var others = new List<string>();
+            if (BLShared.CurrentUser == null)
+                BLShared.CurrentUser = UltraWave_Suite.Login.LoginUserManager.RetrieveLoginUser(UltraWave_Suite.Login.LoginUserManager.System_UserName, UltraWave_Suite.Login.LoginUserManager.System_UserPwd);
+            using (var main = new UltraWave_Suite.MainForm())
+            using (var timer = new Timer { Interval = 50 })
             {
-                frm.Show();
-                frm.Controls.OfType<TextBox>().Single().Text = name + " east";
-                frm.Controls.OfType<ListBox>().Single().SelectedIndex = 2;
-                frm.Controls.OfType<Button>().Single(b => b.Text == "Up").PerformClick();
-                AlarmTests.Run(frm, "cmdOK_Click");
-                Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+                var tabs = AlarmTests.Get<Infragistics.Win.UltraWinTabControl.UltraTabControl>(main, "utabTopPane");
+                tabs.SelectedTab = tabs.Tabs["SDT270"];
+                var tree = AlarmTests.Get<Infragistics.Win.UltraWinTree.UltraTree>(main, "utSDT270");
+                main.FillSurveyList(tree);
+                tree.ActiveNode = tree.GetNodeByKey(listId.ToString()).Nodes[0];
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form frm in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != main).ToList())
+                        try
+                        {
+                            if (!(frm is frmSurveyList)) throw new Exception(frm.Text);
+                            frm.Controls.OfType<TextBox>().Single().Text = name + " east";
+                            frm.Controls.OfType<ListBox>().Single().SelectedIndex = 2;
+                            frm.Controls.OfType<Button>().Single(b => b.Text == "Up").PerformClick();
+                            AlarmTests.Run(frm, "cmdOK_Click");
+                        }
+                        catch (Exception x) { others.Add(x.Message); frm.Close(); }
+                };
+                timer.Start();
+                AlarmTests.Run(main, "cntListEdit_Click");
+                Assert.Empty(others);
+                Assert.Equal(name + " east", tree.GetNodeByKey(listId.ToString()).Text);
             }
             Assert.Equal(name + " east", bl.RetrieveSurveyList(listId).SurverListName);
             Assert.Equal(new int?[] { points[0], points[2], points[1] }, order());

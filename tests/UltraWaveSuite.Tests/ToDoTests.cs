@@ -63,11 +63,28 @@ namespace UltraWaveSuite.Tests
                 Assert.DoesNotContain(recent, summary.ToDoList.Select(t => t.CategoryID));
                 Assert.Equal((missed.Count, scheduled.Count), (summary.NbMissed, summary.NbScheduled));
 
-                using (var frm = new UltraWave_Suite.Node.Forms.frmToDoListSummary(summary))
+                // MainForm gets the summary as its scheduler hands it on; the link of the notice it raises shows the summary
+                Form shown = null;
+                using (var main = new UltraWave_Suite.MainForm())
+                using (var timer = new Timer { Interval = 50 })
                 {
-                    frm.Show();
-                    Assert.True(AlarmTests.Get<Control>(frm, "btnSchowMissed").Enabled);
+                    var handle = main.Handle;
+                    ReportTests.Call(main, "TodoSummaryListEnd", summary);
+                    Form alert = null;
+                    WaitFor(() => (alert = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == AlarmTests.Get<ToolStripMenuItem>(main, "mnuToDoList").Text)) != null);
+                    timer.Tick += (s, e) =>
+                    {
+                        shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f != alert);
+                        if (shown == null) return;
+                        timer.Stop();
+                        shown.Close();
+                    };
+                    timer.Start();
+                    LinkLabel link = alert.Controls.OfType<LinkLabel>().Single();
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
                 }
+                Assert.IsType<UltraWave_Suite.Node.Forms.frmToDoListSummary>(shown);
+                Assert.True(AlarmTests.Get<Control>(shown, "btnSchowMissed").Enabled);
                 using (var frm = new frmToDoList(summary.ToDoList.FindAll(t => t.MissedMeasurement), UltraWave_Suite.TimeManagement.ToDoListBusinessLogic.TodoPeriods.Missed_Measurement))
                 {
                     var items = AlarmTests.Get<UltraListView>(frm, "ulvCategoryAlarms").Items.Cast<UltraListViewItem>().ToList();

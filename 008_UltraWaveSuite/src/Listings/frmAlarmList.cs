@@ -28,7 +28,7 @@ namespace UltraWave_Suite.Listings
                 {
                     HeaderID = alarm.AlarmID.Value.ToString(),
                     AlarmName = alarm.AlarmName,
-                    SensorName = alarm.AlarmSensor != null ? alarm.AlarmSensor.ToString() : string.Empty,
+                    SensorName = alarm.AlarmSensor != null ? alarm.AlarmSensor.SensorName : string.Empty,
                     CompareWith = alarm.TriggerField.ToString(),
                 };
                 // the levels of each mode the alarm has

@@ -145,6 +145,7 @@ namespace UltraWave_Suite.Reports
                                 // CurrentCulture. The two may differ, so a row can mix formats.
                                 detail.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", basicMeasurements[j].MeasuredDateTime);
                                 detail.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", basicMeasurements[j].MeasuredDateTime);
+                                detail.MeasurementDateTime = basicMeasurements[j].MeasuredDateTime;
                                 if (basicMeasurements[j].SensorSerial.HasValue)
                                 {
                                     detail.SensorSerial = basicMeasurements[j].SensorSerial.ToString();
@@ -224,6 +225,7 @@ namespace UltraWave_Suite.Reports
 
                                 detail.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", extendedMeasurements[j].MeasuredDateTime);
                                 detail.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", extendedMeasurements[j].MeasuredDateTime);
+                                detail.MeasurementDateTime = extendedMeasurements[j].MeasuredDateTime;
                                 if (extendedMeasurements[j].SensorSerial.HasValue)
                                 {
                                     detail.SensorSerial = extendedMeasurements[j].SensorSerial.ToString();
@@ -303,6 +305,7 @@ namespace UltraWave_Suite.Reports
                                 }
                                 detail.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", acceleroStaticMeasurements[j].MeasuredDateTime);
                                 detail.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", acceleroStaticMeasurements[j].MeasuredDateTime);
+                                detail.MeasurementDateTime = acceleroStaticMeasurements[j].MeasuredDateTime;
                                 if (acceleroStaticMeasurements[j].SensorSerial.HasValue)
                                 {
                                     detail.SensorSerial = acceleroStaticMeasurements[j].SensorSerial.ToString();
@@ -373,6 +376,7 @@ namespace UltraWave_Suite.Reports
                                 }
                                 detail.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", acceleroDynamicMeasurements[j].MeasuredDateTime);
                                 detail.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", acceleroDynamicMeasurements[j].MeasuredDateTime);
+                                detail.MeasurementDateTime = acceleroDynamicMeasurements[j].MeasuredDateTime;
                                 if (acceleroDynamicMeasurements[j].SensorSerial.HasValue)
                                 {
                                     detail.SensorSerial = acceleroDynamicMeasurements[j].SensorSerial.ToString();
@@ -426,6 +430,7 @@ namespace UltraWave_Suite.Reports
 
                                 detail.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", acousticMeasurements[j].MeasuredDateTime);
                                 detail.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", acousticMeasurements[j].MeasuredDateTime);
+                                detail.MeasurementDateTime = acousticMeasurements[j].MeasuredDateTime;
                                 if (acousticMeasurements[j].SensorSerial.HasValue)
                                 {
                                     detail.SensorSerial = acousticMeasurements[j].SensorSerial.ToString();
@@ -487,6 +492,7 @@ namespace UltraWave_Suite.Reports
 
                                 detail.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", humidityMeasurements[j].MeasuredDateTime);
                                 detail.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", humidityMeasurements[j].MeasuredDateTime);
+                                detail.MeasurementDateTime = humidityMeasurements[j].MeasuredDateTime;
                                 if (humidityMeasurements[j].SensorSerial.HasValue)
                                 {
                                     detail.SensorSerial = humidityMeasurements[j].SensorSerial.ToString();
@@ -552,6 +558,7 @@ namespace UltraWave_Suite.Reports
 
                                 detail.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", temperatureMeasurements[j].MeasuredDateTime);
                                 detail.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", temperatureMeasurements[j].MeasuredDateTime);
+                                detail.MeasurementDateTime = temperatureMeasurements[j].MeasuredDateTime;
                                 if (temperatureMeasurements[j].SensorSerial.HasValue)
                                 {
                                     detail.SensorSerial = temperatureMeasurements[j].SensorSerial.ToString();
@@ -608,6 +615,7 @@ namespace UltraWave_Suite.Reports
 
                                 detail.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", Measurements[j].MeasuredDateTime);
                                 detail.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", Measurements[j].MeasuredDateTime);
+                                detail.MeasurementDateTime = Measurements[j].MeasuredDateTime;
                                 if (Measurements[j].SensorSerial.HasValue)
                                 {
                                     detail.SensorSerial = Measurements[j].SensorSerial.ToString();
@@ -660,6 +668,7 @@ namespace UltraWave_Suite.Reports
 
                                 detail.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", massFlowMeasurements[j].MeasuredDateTime);
                                 detail.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", massFlowMeasurements[j].MeasuredDateTime);
+                                detail.MeasurementDateTime = massFlowMeasurements[j].MeasuredDateTime;
                                 if (massFlowMeasurements[j].SensorSerial.HasValue)
                                 {
                                     detail.SensorSerial = massFlowMeasurements[j].SensorSerial.ToString();

@@ -47,7 +47,6 @@ namespace UltraWave_Suite.Reports
             if (chkDateRange.Checked)
             {
                 DateTime from = dtpFrom.DateTime.Date, to = dtpTo.DateTime.Date.AddDays(1);
-                // the list sets MeasureDate (the PC's short date), not MeasurementDateTime
                 rows = rows.Where(r => DateTime.Parse(r.MeasureDate, BLShared.PCCulture) >= from && DateTime.Parse(r.MeasureDate, BLShared.PCCulture) < to).ToList();
             }
             return rows;
