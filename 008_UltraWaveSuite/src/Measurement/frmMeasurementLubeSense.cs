@@ -65,7 +65,8 @@ namespace UltraWave_Suite.Measurement
             dtpMeasureDate.DateTime = DateTime.Now;
             cboStatus.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
                         foreach (LubeAlarmBusinessLogic.LubeAlarmStatus status in Enum.GetValues(typeof(LubeAlarmBusinessLogic.LubeAlarmStatus)))
-                cboStatus.Items.Add(status);
+                if (LubeAlarmBusinessLogic.GetLubeAlarmLevelName(status) != string.Empty)
+                    cboStatus.Items.Add(status, LubeAlarmBusinessLogic.GetLubeAlarmLevelName(status));
             
             cmdOK.Text = "OK";
             cmdOK.SetBounds(190, 215, 75, 25);
