@@ -44,7 +44,7 @@ namespace UltraWaveSuite.Tests
             return tree;
         }
 
-        // Job 20: an absolute alarm made in frmAlarm shows in the alarm list, is attached to a point through frmAlarm; each
+        // An absolute alarm made in frmAlarm shows in the alarm list, is attached to a point through frmAlarm; each
         // new reading gets the level it passes, with its colour, and frmCategoryAlarm lists the point on alarm; detached, no level.
         [Fact]
         public void AbsoluteAlarm_MadeAttachedAndEvaluated()

@@ -25,7 +25,7 @@ namespace UltraWaveSuite.Tests
     {
         const string PointsSql = "SELECT node_name FROM {0}.tbl_mast_nodes WHERE node_key = 2 ORDER BY 1";
 
-        // Job 5 (trial): a data folder with a tree and readings is backed up (pg_dump of its schema), renamed,
+        // Behind the trial check: a data folder with a tree and readings is backed up (pg_dump of its schema), renamed,
         // and the backup restored as frmEntDatabase does: the restored folder holds what the renamed one holds.
         [Fact]
         public void DataFolder_BackedUpAndRestoredUnderAnotherName_HoldsTheSameTreeAndReadings()
@@ -68,7 +68,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 6 (trial: Import UAS4): a UAS4 export (the shipped demo data) imports through frmImportUAS4 as a new
+        // Import UAS4 (behind the trial check): a UAS4 export (the shipped demo data) imports through frmImportUAS4 as a new
         // data folder with its tree, points and readings; the session stays on the folder it was on.
         [Fact]
         public void ImportUAS4_MakesADataFolderWithTheTreePointsAndReadings()
@@ -112,7 +112,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 6 (trial: Export tree structure measurement data XML, Import XML): the current data folder's tree with
+        // Export tree structure measurement data XML, Import XML (behind the trial check): the current data folder's tree with
         // its readings is written to an XML file and the file restored as a new database node with the same tree and readings.
         [Fact]
         public void TreeStructureXML_ExportedWithReadingsAndImported_MakesASecondTreeWithTheReadings()

@@ -16,7 +16,7 @@ namespace UltraWaveSuite.Tests
             public int GetHashCode(double x) => 0;
         }
 
-        // Job 23: the bearing calculator gives the textbook fault orders of a bearing's geometry, and the bearing puts
+        // The bearing calculator gives the textbook fault orders of a bearing's geometry, and the bearing puts
         // them at the shaft speed in the frequency-domain graph (Hz, or CPM when that is the frequency unit).
         [Fact]
         public void BearingCalculator_GivesTheTextbookFaultFrequencies()

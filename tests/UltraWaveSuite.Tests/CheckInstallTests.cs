@@ -18,7 +18,7 @@ namespace UltraWaveSuite.Tests
     {
         private static readonly string Folder = Path.Combine(Path.GetTempPath(), "CheckInstallTests");
 
-        // Job 31: the old server's data is backed up with pg_dump and restored on the new server.
+        // The old server's data is backed up with pg_dump and restored on the new server.
         [Fact]
         public void Install_MovesTheOldServersDataToTheNewServer()
         {

@@ -16,7 +16,7 @@ namespace UltraWaveSuite.Tests
             public string Formula { get; set; }
         }
 
-        // Job 32 (part 002): an XYZ series names the table columns that give its X, Y and Z values.
+        // Part 002: an XYZ series names the table columns that give its X, Y and Z values.
         [Fact]
         public void XYZSeriesDataAppearance_MapsColumnsToAxes()
         {
@@ -31,7 +31,7 @@ namespace UltraWaveSuite.Tests
             Assert.Equal("Infragistics.UltraChart.Data.Series", typeof(XYZSeriesDataAppearance).Assembly.GetName().Name);
         }
 
-        // Job 32 (part 005): a formula builder's handlers cancel functions and operands through the event args; the
+        // Part 005: a formula builder's handlers cancel functions and operands through the event args; the
         // part's assembly carries its AssemblyRef constants.
         [Fact]
         public void FormulaBuilderEventArgs_LetHandlersCancel()

@@ -19,7 +19,7 @@ namespace UltraWaveSuite.Tests
     [Collection("Database")]
     public class DataFolderTests
     {
-        // Job 2 (trial: New data folder): in the data folder list a folder is created with a tree (frmDatabase),
+        // New data folder (behind the trial check): in the data folder list a folder is created with a tree (frmDatabase),
         // renamed (frmSchema), selected (its trees are listed) and deleted.
         [Fact]
         public void DataFolder_IsCreatedRenamedSelectedAndDeleted()
@@ -60,7 +60,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 3 (F12, answered Yes): the demo data fill the Demo tree of the data folder with its points and
+        // F12, answered Yes: the demo data fill the Demo tree of the data folder with its points and
         // readings; generating again replaces it rather than adding a second one.
         [Fact]
         public void GenerateDemoData_FillsTheDemoTreeOnce()
@@ -88,7 +88,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 4 (trial: Database settings): the form shows the stored settings; Apply's steps (service, test
+        // Database settings (behind the trial check): the form shows the stored settings; Apply's steps (service, test
         // connection, initialise) store them for the next start; a wrong password fails the test connection.
         // The stored settings build a connection on the data folder's schema.
         [Fact]

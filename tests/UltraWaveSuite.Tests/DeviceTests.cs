@@ -47,7 +47,7 @@ namespace UltraWaveSuite.Tests
             using (var cmd = new SQLiteCommand(sql, db)) return cmd.ExecuteScalar();
         }
 
-        // Job 29: a survey list of a temperature point exported through frmExport lands in the instrument's database (the
+        // A survey list of a temperature point exported through frmExport lands in the instrument's database (the
         // folder of the stand-in at the address the device-connection setting names); a reading placed there is then
         // downloaded through frmImport and imported as a reading of that point.
         [Fact]
@@ -118,7 +118,7 @@ namespace UltraWaveSuite.Tests
                 Directory.Delete(root, true);
             }
         }
-        // Job 29, update tools: the device check answers only when the instrument (its stand-in folder at the stored
+        // Update tools: the device check answers only when the instrument (its stand-in folder at the stored
         // address) is there, and a file it holds is downloaded through the program's FTP connection.
         [Fact]
         public void UpdateTools_SeeTheInstrumentAndDownloadItsFile()
@@ -158,7 +158,7 @@ namespace UltraWaveSuite.Tests
                 if (Directory.Exists(root)) Directory.Delete(root, true);
             }
         }
-        // Job 30: check for updates lists the program updates that the extranet stand-in offers above the running version.
+        // Check for updates lists the program updates that the extranet stand-in offers above the running version.
         [Fact]
         public void CheckForUpdates_ListsTheNewerProgramUpdates()
         {
@@ -187,7 +187,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 29, SDT270: the route goes out through frmExport into the instrument's database (the program's own tables, ids
+        // SDT270: the route goes out through frmExport into the instrument's database (the program's own tables, ids
         // kept); a reading the instrument takes on that point comes back through frmImport as a reading of the point, and a
         // second download does not store it twice.
         [Fact]
@@ -255,7 +255,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 29, SDT170: the route (its points are the nodes that hold the measurement points) goes to the instrument's folder
+        // SDT170: the route (its points are the nodes that hold the measurement points) goes to the instrument's folder
         // as the upload does; a reading the instrument takes at a route point is downloaded to that point's measurement point.
         [Fact]
         public void SDT170_RouteUploaded_AndItsReadingDownloaded()

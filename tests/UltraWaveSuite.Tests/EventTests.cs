@@ -18,7 +18,7 @@ namespace UltraWaveSuite.Tests
     {
         static void Ok(Form frm) => frm.GetType().GetMethod("cmdOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
 
-        // Job 27: a message added to a new folder (as frmMessageList adds them) is picked in frmEvent for a node; the event
+        // A message added to a new folder (as frmMessageList adds them) is picked in frmEvent for a node; the event
         // is listed for the node with its folder and message, edited through frmEvent, and deleted.
         [Fact]
         public void EventOfNode_PickedFromAFolder_IsListedAndEdited()
@@ -57,7 +57,7 @@ namespace UltraWaveSuite.Tests
             Assert.True(events.DeleteEvent(saved.EventID.Value));
             Assert.Empty(events.RetrieveEventViews(node));
         }
-        // Job 27: an automatic event (send to workshop…) gets the default message's text, is written once per node and
+        // An automatic event (send to workshop…) gets the default message's text, is written once per node and
         // minute, and frmEvent shows it read only; the default message folder can't be deleted.
         [Fact]
         public void AutomaticEvent_OncePerMinute_ReadOnly()

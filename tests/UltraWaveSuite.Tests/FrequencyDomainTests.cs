@@ -7,7 +7,7 @@ namespace UltraWaveSuite.Tests
 {
     public class FrequencyDomainTests
     {
-        // Job 16: the spectrum that FFTMeasurement.BuildFFT hands to the frequency-domain panel, of samples windowed
+        // The spectrum that FFTMeasurement.BuildFFT hands to the frequency-domain panel, of samples windowed
         // with the settings' window: the peak lies at the sine's frequency (bin spacing SampleRate / samples), and its
         // height over the window's mean (the panel's coherent gain, Make_CPG_and_ENBW_Coef) is the sine's amplitude.
         [Theory]

@@ -28,7 +28,7 @@ namespace UltraWaveSuite.Tests
     [Collection("Database")]
     public class GraphTests : PointTests
     {
-        // Job 15: the main window's Refresh closes the open time-domain graphs with RemoveAllTimeDomainGraphs, which loops until
+        // The main window's Refresh closes the open time-domain graphs with RemoveAllTimeDomainGraphs, which loops until
         // the list is empty; a graph the user closed leaves the list (and stops being the quick view), so the loop ends.
         [Fact]
         public void ClosedTimeDomainGraph_LeavesTheGraphList()
@@ -43,7 +43,7 @@ namespace UltraWaveSuite.Tests
             Assert.Null(graphs.GetField("QuickView").GetValue(null));
         }
 
-        // Job 14: the basic trending window of a point (as the main window opens it) draws its readings over their dates.
+        // The basic trending window of a point (as the main window opens it) draws its readings over their dates.
         [Fact]
         public void StaticTrend_ShowsTheReadingsOverTime()
         {
@@ -60,7 +60,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 16: a vibration reading saved with its wave file (a 250 Hz sine, kept as FLAC) is read back from the database
+        // A vibration reading saved with its wave file (a 250 Hz sine, kept as FLAC) is read back from the database
         // and FFTMeasurement.BuildFFT, as the frequency-domain panel calls it, peaks at 250 Hz.
         [Fact]
         public void SavedWave_BuildFFT_PeaksAtTheSineFrequency()
@@ -81,7 +81,7 @@ namespace UltraWaveSuite.Tests
             Assert.Equal(250, peak * fft.Pointsec, 1);
         }
 
-        // Job 15: Play on the time-domain panel of a point whose reading has a wave plays its samples through the output
+        // Play on the time-domain panel of a point whose reading has a wave plays its samples through the output
         // (no sound card here: the stand-in output) and ends with the output's stop event, the panel back at Play.
         [Fact]
         public void TimeDomain_PlaysTheReadingToItsEnd()
@@ -126,7 +126,7 @@ namespace UltraWaveSuite.Tests
             return frm;
         }
 
-        // Job 17: in the live tile view of a LUBEsense point the lube status panel shows the share of each status of the
+        // In the live tile view of a LUBEsense point the lube status panel shows the share of each status of the
         // final readings, and the baseline panel the initial reading apart from the final ones.
         [Fact]
         public void LubePoint_StatusAndBaselinePanels()
@@ -155,7 +155,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 19: the live tile view lists the latest reading of each point and shows the trend of the selected one; the
+        // The live tile view lists the latest reading of each point and shows the trend of the selected one; the
         // RPM point to link is picked from the tree (frmSelectRPMMeasurementPoint), the other points hidden.
         [Fact]
         public void LiveTileView_ShowsLatestReadingsAndTrend_PicksTheRPMPoint()
@@ -201,7 +201,7 @@ namespace UltraWaveSuite.Tests
 
         static void Check(UltraOptionSet options, object tag) => options.CheckedItem = options.Items.Cast<ValueListItem>().Single(i => Equals(i.Tag, tag));
 
-        // Job 18: graph settings saved through frmGraphSettings (the two most recent readings, PNG export to a file of
+        // Graph settings saved through frmGraphSettings (the two most recent readings, PNG export to a file of
         // 640 x 480 pixels) are read back from PostgreSQL; the trend panel then shows the two newest readings and its
         // chart exports to that file.
         [Fact]
@@ -245,7 +245,7 @@ namespace UltraWaveSuite.Tests
             }, SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.SysConfigTypes.Export_Graph_Defaults);
         }
 
-        // Job 18: the temperature unit saved through frmDefaultSettings is read back from PostgreSQL, and readings are
+        // The temperature unit saved through frmDefaultSettings is read back from PostgreSQL, and readings are
         // then shown in it (100 °C as 212 °F).
         [Fact]
         public void DefaultSettings_TemperatureUnitSavedAndUsed()
@@ -261,7 +261,7 @@ namespace UltraWaveSuite.Tests
             }, SysConfigBusinessLogic.SysConfigTypes.Default_Settings);
         }
 
-        // Job 17: the compliance panel of a point whose interval compliance was activated shows the share of its readings
+        // The compliance panel of a point whose interval compliance was activated shows the share of its readings
         // taken on schedule: a weekly point read again after 20 days is unacceptable, the rest of the pie is the gap.
         [Fact]
         public void CompliancePanel_ShowsTheIntervalCompliance()

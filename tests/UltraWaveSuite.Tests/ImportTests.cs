@@ -25,7 +25,7 @@ namespace UltraWaveSuite.Tests
     [Collection("Database")]
     public class ImportTests
     {
-        // Job 6 (trial: convert tree structure): a LUBExpert tree copied from the data folder list (cmdCopyTreestructure)
+        // Convert tree structure (behind the trial check): a LUBExpert tree copied from the data folder list (cmdCopyTreestructure)
         // is pasted through frmConvertTreestructure: its points get the 340's sensor settings, a point of a sensor the 340
         // has not is left out, and the tree lands as a new database node of the data folder.
         [Fact]
@@ -65,7 +65,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 6 (trial: import UAS Lite): the UAS Lite data folder (schema uaslite_default on the same server, its
+        // Import UAS Lite (behind the trial check): the UAS Lite data folder (schema uaslite_default on the same server, its
         // root folder named UASLite) is dumped, restored under the chosen name and converted by frmImportUASLite.
         [Fact]
         public void ImportUASLite_MakesADataFolderWithTheTreeAndReadings()
@@ -129,7 +129,7 @@ namespace UltraWaveSuite.Tests
             }
         }
     
-        // Job 6 (trial: import DataManager, a menu of the 2xx data folders): a DataManager database (the SDT270's SQLite
+        // Import DataManager (behind the trial check; a menu of the 2xx data folders): a DataManager database (the SDT270's SQLite
         // database: the program's tables, each point's tagid its measurement node's guid) holding readings of a point of the
         // open data folder and of a point the folder has not; frmImportDMData's import (the file copied to the import copy,
         // then read) saves the known point's readings.

@@ -27,7 +27,7 @@ namespace UltraWaveSuite.Tests
             Assert.True(done());
         }
 
-        // Job 23: a user bearing added in the bearing dialog, exported in inch to a text file and imported again
+        // A user bearing added in the bearing dialog, exported in inch to a text file and imported again
         // from it (columns mapped by the user) reads back with the same reference and sizes.
         [Fact]
         public void Bearing_SavedExportedAndImported_ReadsBackTheSame()
@@ -89,7 +89,7 @@ namespace UltraWaveSuite.Tests
             manager.DeleteBearing(back);
         }
 
-        // Job 24: a grease type and a grease gun added through their dialogs are in the data folder's lists (the gun
+        // A grease type and a grease gun added through their dialogs are in the data folder's lists (the gun
         // with its half-stroke amount, after the guns there were); the same grease type is not added twice.
         [Fact]
         public void GreaseAndGreaseGun_AddedThroughTheirDialogs()
@@ -118,7 +118,7 @@ namespace UltraWaveSuite.Tests
             Assert.True(new UltraWave_Suite.GreaseGun.GreaseGunBusinessLogic().IsGreaseGunExist("HTG"));
         }
 
-        // Job 24: lube alarms: a status gives its level (the final "f" readings like their base status), a safety
+        // Lube alarms: a status gives its level (the final "f" readings like their base status), a safety
         // risk or defective line raises any status to Danger, a reading without alarm meaning gets no level, and the
         // report takes the final statuses only.
         [Fact]

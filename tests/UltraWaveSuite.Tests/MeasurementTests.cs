@@ -66,7 +66,7 @@ namespace UltraWaveSuite.Tests
             Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
         }
 
-        // Job 12: the main window's measurement list binds a point's row without readings; the row reads them as it is
+        // The main window's measurement list binds a point's row without readings; the row reads them as it is
         // shown (InitializeRow), so they stand under it as its child rows.
         [Fact]
         public void MainForm_MeasurementList_ShowsThePointsReadingsUnderItsRow()
@@ -81,7 +81,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 11: a reading typed in frmMeasurement is stored with its crest factor, edited there, marked and unmarked as
+        // A reading typed in frmMeasurement is stored with its crest factor, edited there, marked and unmarked as
         // the point's reference, and deleted.
         [Fact]
         public void Reading_AddedEditedMarkedAndDeleted()
@@ -119,7 +119,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Jobs 11 and 12: with frmMesParameter340 set to the two most recent readings, the main grid's list of the asset
+        // With frmMesParameter340 set to the two most recent readings, the main grid's list of the asset
         // (its rows filled as the grid initialises them) shows those two, newest first; the measurement details report lists all.
         [Fact]
         public void MeasurementList_FollowsTheParameters_DetailsReportListsAll()
@@ -145,7 +145,7 @@ namespace UltraWaveSuite.Tests
             Assert.Equal(new[] { "23", "22", "21" }, report.Select(r => r.PrimeValue));
         }
 
-        // Job 11: archiving by date (the work frmArchiveMeasurement's button starts) removes the readings before the date,
+        // Archiving by date (the work frmArchiveMeasurement's button starts) removes the readings before the date,
         // with their reference, and keeps the later ones; the chosen date is kept for the next time.
         [Fact]
         public void Archive_RemovesReadingsBeforeTheDate()
@@ -179,7 +179,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 9 (copy all, then paste): the pasted point's readings come with their operator and list in the main grid.
+        // Copy all, then paste: the pasted point's readings come with their operator and list in the main grid.
         [Fact]
         public void CopyAll_PastedReadingsListWithTheirOperator()
         {

@@ -27,7 +27,7 @@ using Xunit;
 
 namespace UltraWaveSuite.Tests
 {
-    /// <summary>Job 26: the listing and lube reports, through the forms and business logic their menus use.</summary>
+    /// <summary>The listing and lube reports, through the forms and business logic their menus use.</summary>
     [Collection("Database")]
     public class ReportListTests : PointTests
     {

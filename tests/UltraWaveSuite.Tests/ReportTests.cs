@@ -82,7 +82,7 @@ namespace UltraWaveSuite.Tests
             return category;
         }
 
-        // Job 26: the lube consumption report for a period sums the grease shots (times the gun's half stroke)
+        // The lube consumption report for a period sums the grease shots (times the gun's half stroke)
         // of the readings in that period, per grease; readings before the period and non-final ones stay out.
         [Fact]
         public void LubeConsumptionPeriod_SumsTheGreaseShotsOfThePeriod()
@@ -123,7 +123,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 25: the asset condition report holds the checked asset's measurement point, its category with the
+        // The asset condition report holds the checked asset's measurement point, its category with the
         // lubricant, grease gun and lube alarm state of the last reading, and the readings newest first.
         [Fact]
         public void AssetConditionReport_HoldsThePointsLastReadingsAndAlarmStates()

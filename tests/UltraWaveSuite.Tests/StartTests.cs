@@ -12,7 +12,7 @@ namespace UltraWaveSuite.Tests
     [Collection("Database")]
     public class StartTests
     {
-        // Job 1: the start reads the settings, connects, creates the data folder's schema at the program's version.
+        // The start reads the settings, connects, creates the data folder's schema at the program's version.
         [Fact]
         public void Start_CreatesTheDefaultDataFolderAtTheCurrentVersion()
         {

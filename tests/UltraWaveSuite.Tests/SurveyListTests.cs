@@ -11,7 +11,7 @@ namespace UltraWaveSuite.Tests
     [Collection("Database")]
     public class SurveyListTests : PointTests
     {
-        // Job 21: a survey list made in frmSurveyList gets points through frmSurveyLists, is renamed and reordered in
+        // A survey list made in frmSurveyList gets points through frmSurveyLists, is renamed and reordered in
         // frmSurveyList and read back in that order; deleted, it is gone.
         [Fact]
         public void SurveyList_MadeFilledOrderedAndDeleted()

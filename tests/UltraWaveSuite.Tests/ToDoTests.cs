@@ -20,7 +20,7 @@ namespace UltraWaveSuite.Tests
             Assert.True(done());
         }
 
-        // Job 22: with the system date set ahead in frmSystemDateTime, the background check of frmTimeManagement finds the
+        // With the system date set ahead in frmSystemDateTime, the background check of frmTimeManagement finds the
         // point whose 7-day interval has passed (missed) and the one due today (scheduled); frmToDoListSummary counts them
         // and frmToDoList names the missed point.
         [Fact]

@@ -88,7 +88,7 @@ namespace UltraWaveSuite.Tests
             return n.NodeName + (n.ChildNodes.Count == 0 ? "" : "(" + string.Join(",", n.ChildNodes.Select(Shape)) + ")");
         }
 
-        // Job 7: database -> node -> asset -> measurement point with its category, made and edited through the tree dialog,
+        // Database -> node -> asset -> measurement point with its category, made and edited through the tree dialog,
         // reads back with order and parents.
         [Fact]
         public void NodeAssetAndPoint_ReadBackWithOrderAndParents()
@@ -114,7 +114,7 @@ namespace UltraWaveSuite.Tests
             });
         }
 
-        // Job 8: a measurement category made and edited through its dialog (sensor, dynamic mode, interval) reads back;
+        // A measurement category made and edited through its dialog (sensor, dynamic mode, interval) reads back;
         // the interval menu sets the interval of several categories at once.
         [Fact]
         public void Category_NewAndEditThroughTheForm_AndIntervalMenu()
@@ -155,7 +155,7 @@ namespace UltraWaveSuite.Tests
             });
         }
 
-        // Job 9: copy/paste of a subtree keeps its children; a name taken gets a new one; a node can't go under a point
+        // Copy/paste of a subtree keeps its children; a name taken gets a new one; a node can't go under a point
         // that holds categories; cut and drag move the node; copy all (DataTransfer) copies it too; delete takes the subtree.
         [Fact]
         public void CopyCutPasteDelete_KeepTheSubtree()
@@ -196,7 +196,7 @@ namespace UltraWaveSuite.Tests
             });
         }
 
-        // Job 10: an asset sent to the workshop goes, with its children, under the workshop database of the main tree,
+        // An asset sent to the workshop goes, with its children, under the workshop database of the main tree,
         // marked, its way back kept; sent in operation it goes back; redundancy (backup) marks the whole asset.
         // The BL calls are the ones MainForm's menus run after their Yes/No question, then the tree is refreshed.
         [Fact]
@@ -228,7 +228,7 @@ namespace UltraWaveSuite.Tests
             });
         }
 
-        // Job 8 (340 data folder): in a data folder made for the GARRALIA 340 (frmDatabase), the tree's category menu
+        // In a data folder made for the GARRALIA 340 (frmDatabase), the tree's category menu
         // opens frmCategory340; a category made there (sensor, sample rate, interval) and edited reads back.
         [Fact]
         public void Category340_NewAndEditInA340DataFolder()
@@ -283,7 +283,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 9: expand all / collapse all open and close the whole branch of the active node, and refresh keeps what is
+        // Expand all / collapse all open and close the whole branch of the active node, and refresh keeps what is
         // open; refresh reads the tree again (a node saved meanwhile shows) with the same active node; the list menu's
         // expand / collapse do the same on the survey list of the active tab.
         [Fact]

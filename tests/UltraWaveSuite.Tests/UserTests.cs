@@ -13,7 +13,7 @@ namespace UltraWaveSuite.Tests
     [Collection("Database")]
     public class UserTests
     {
-        // Job 28: a login user added as frmUsersList adds it logs in and gets the rights it was given (read only, then write
+        // A login user added as frmUsersList adds it logs in and gets the rights it was given (read only, then write
         // and admin after an edit); the users list shows it but not the program's system user.
         [Fact]
         public void LoginUser_RightsAllowAndRefuse()
@@ -44,7 +44,7 @@ namespace UltraWaveSuite.Tests
                 Assert.DoesNotContain(LoginUserManager.System_UserName, listed);
             }
         }
-        // Job 28: an operator attached to a data folder is listed for it while active; saving the name of a deactivated
+        // An operator attached to a data folder is listed for it while active; saving the name of a deactivated
         // operator again reactivates that operator rather than adding a second one.
         [Fact]
         public void Operator_DeactivatedAndReactivatedUnderItsId()
@@ -65,7 +65,7 @@ namespace UltraWaveSuite.Tests
             Assert.Contains(id, operators.RetrieveAttachedOperators(db, true).Select(o => o.OperatorID));
         }
 
-        // Job 28: an image added in frmImages (node icons) is listed there and offered after the default icons when a node
+        // An image added in frmImages (node icons) is listed there and offered after the default icons when a node
         // icon is picked; a node saved with it as icon and with a navigation picture (as frmTreeNode saves them) reads
         // back with each in its place when the tree is read.
         [Fact]
@@ -104,7 +104,7 @@ namespace UltraWaveSuite.Tests
             Assert.Equal(nav.ImageID, read.NavigationImage.ImageID);
         }
 
-        // Job 28: the UI language menu offers the languages (not EnglishKMUS) with the current one checked; the one chosen
+        // The UI language menu offers the languages (not EnglishKMUS) with the current one checked; the one chosen
         // is stored in the settings file (what UILanguage_Click runs after its Yes) and the next start sets it
         // (Program.SetLanguage).
         [Fact]
@@ -140,7 +140,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 28: Ctrl+L in the main window shows the log file, line by line, in a window of its own.
+        // Ctrl+L in the main window shows the log file, line by line, in a window of its own.
         [Fact]
         public void ViewLog_CtrlLShowsTheLogFile()
         {

@@ -42,7 +42,7 @@ namespace UltraWaveSuite.Tests
             return reader;
         }
 
-        // Job 13: a reading's wave file is kept as FLAC (16 bit at a FLAC rate) or raw PCM, and read back sample for sample.
+        // A reading's wave file is kept as FLAC (16 bit at a FLAC rate) or raw PCM, and read back sample for sample.
         [Theory]
         [InlineData(8000, true)]
         [InlineData(11025, false)]
@@ -66,7 +66,7 @@ namespace UltraWaveSuite.Tests
             Assert.True(loaded.IsValid());
         }
 
-        // Job 13: FLAC data cut short in the database is refused with the program's exception, not shown as a partial wave.
+        // FLAC data cut short in the database is refused with the program's exception, not shown as a partial wave.
         [Fact]
         public void WaveFile_TruncatedFlac_IsRefused()
         {
@@ -76,7 +76,7 @@ namespace UltraWaveSuite.Tests
             Assert.Throws<GARRALIAException>(() => new WaveFile(StoredRow(wave, true, cut)));
         }
 
-        // Job 15: the indicators of an ultrasound reading (dBµV): overall RMS, peak, and the highest RMS of its quarter seconds.
+        // The indicators of an ultrasound reading (dBµV): overall RMS, peak, and the highest RMS of its quarter seconds.
         [Fact]
         public void CalcIndicators_Ultrasound_GivesRmsPeakAndMaxRmsInDecibel()
         {

@@ -59,7 +59,7 @@ namespace UltraWave_Suite.Base_Classes
 
         /// <summary>
         /// The value is stored with the data folder (DatabaseDeviceType), so existing numbers keep
-        /// their meaning. The GARRALIA names are the same devices as the SDT names.
+        /// their meaning.
         /// </summary>
         public enum DeviceType
         {

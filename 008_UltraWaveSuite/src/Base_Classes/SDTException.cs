@@ -3,15 +3,13 @@ using System;
 namespace UltraWave_Suite.Base_Classes
 {
     /// <summary>
-    /// Like GARRALIAException: the logged text adds module and function names, but the
-    /// exception's Message holds only ErrorMessage.
+    /// GARRALIAException under the name that some of the program's callers use.
     /// </summary>
-    public class SDTException : Exception
+    public class SDTException : GARRALIAException
     {
         public SDTException(string ErrorMessage, string ModuleName, string FunctionName)
-            : base(ErrorMessage)
+            : base(ErrorMessage, ModuleName, FunctionName)
         {
-            Log.Instance.LogMsg(ErrorMessage + ": Module Name - " + ModuleName + " : FunctionName - " + FunctionName, Log.Level.Error);
         }
     }
 }

@@ -6,7 +6,7 @@ using CheckInstall.Base_Classes.XML;
 
 namespace GARRALIA.SharedClasses.Enums
 {
-    /// <summary>The instrument families; the SDT names are the same families under the older name.</summary>
+    /// <summary>The instrument families.</summary>
     public enum DeviceFamilyType
     {
         Unknown = 0,

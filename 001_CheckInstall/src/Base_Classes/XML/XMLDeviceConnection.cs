@@ -28,7 +28,7 @@ namespace CheckInstall.Base_Classes.XML
         // GARRALIA170 com port
         private string m_devConGARRALIA170_ComPort = "GARRALIA170ComPort";
 
-        // SDT/GARRALIA device: USB or network mode, and the network address
+        // The device: USB or network mode, and the network address
         private string m_devConUSBMode = "DeviceUSBMode";
         private string m_devConCustomIP = "DeviceCustomIP";
 
