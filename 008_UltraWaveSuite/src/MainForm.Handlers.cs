@@ -424,10 +424,6 @@ namespace UltraWave_Suite
                 {
                     DeleteTreeNode(sender, e);
                 }
-                else if (e.KeyCode == Keys.F5)
-                {
-                    RefreshTree();
-                }
                 else if (e.KeyCode == Keys.Escape)
                 {
                     CancelCutPaste();

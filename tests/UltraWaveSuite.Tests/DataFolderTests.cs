@@ -77,8 +77,8 @@ namespace UltraWaveSuite.Tests
                 var demo = new NodeBusinessLogic().ReloadAndRetrieveDatabases().Where(d => d.NodeName == BLShared.DemoDatabaseName).ToList();
                 Assert.Single(demo);
                 Assert.Equal(new[] { "Temperature", "Temperature", "Speed" }.OrderBy(n => n), Db.Strings(DAShared.CurrentSchema,
-                    "WITH RECURSIVE t AS (SELECT node_id, node_name, node_key FROM {0}.tbl_mast_nodes WHERE node_id = " + demo[0].NodeID +
-                    " UNION ALL SELECT n.node_id, n.node_name, n.node_key FROM {0}.tbl_mast_nodes n JOIN t ON n.node_parentid = t.node_id) SELECT node_name FROM t WHERE node_key = 2 ORDER BY 1"));
+                    "WITH RECURSIVE t AS (SELECT node_id, node_name, node_key FROM {0}.tbl_mast_nodes WHERE node_id = @p0" +
+                    " UNION ALL SELECT n.node_id, n.node_name, n.node_key FROM {0}.tbl_mast_nodes n JOIN t ON n.node_parentid = t.node_id) SELECT node_name FROM t WHERE node_key = 2 ORDER BY 1", demo[0].NodeID.Value));
                 Assert.Equal(before + 12, Db.Readings(DAShared.CurrentSchema));
             }
             finally
@@ -177,13 +177,16 @@ namespace UltraWaveSuite.Tests
             return conn;
         }
 
-        public static List<string> Strings(string schema, string sql)
+        public static List<string> Strings(string schema, string sql, params object[] values)
         {
             var result = new List<string>();
             using (var conn = Open())
             using (var cmd = new NpgsqlCommand(string.Format(sql, "\"" + schema + "\""), conn))
-            using (var reader = cmd.ExecuteReader())
-                while (reader.Read()) result.Add(Convert.ToString(reader[0]));
+            {
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("p" + i, values[i]);
+                using (var reader = cmd.ExecuteReader())
+                    while (reader.Read()) result.Add(Convert.ToString(reader[0]));
+            }
             return result;
         }
 
@@ -191,7 +194,7 @@ namespace UltraWaveSuite.Tests
         public static Dictionary<string, long> Counts(string schema)
         {
             var counts = new Dictionary<string, long>();
-            foreach (string table in Strings(schema, "SELECT table_name FROM information_schema.tables WHERE table_type = 'BASE TABLE' AND table_schema = '" + schema + "'"))
+            foreach (string table in Strings(schema, "SELECT table_name FROM information_schema.tables WHERE table_type = 'BASE TABLE' AND table_schema = @p0", schema))
                 counts[table] = long.Parse(Strings(schema, "SELECT count(*) FROM {0}.\"" + table + "\"")[0]);
             return counts;
         }

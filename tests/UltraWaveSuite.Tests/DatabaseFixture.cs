@@ -27,7 +27,6 @@ namespace UltraWaveSuite.Tests
             File.WriteAllText(settings, "<UltraWaveAnalysisConfiguration><DatabaseParameters><Provider>PostGreSQL</Provider>"
                 + "<ServerHost>localhost</ServerHost><ServerPort>5432</ServerPort><UserName>postgres</UserName><Password>" + password
                 + "</Password><Database>" + DatabaseName + "</Database><Schema></Schema><SslMode>Disable</SslMode></DatabaseParameters></UltraWaveAnalysisConfiguration>");
-            Environment.SetEnvironmentVariable("UWS_APPCONFIG", settings);
             UltraWave_Suite.Base_Classes.XML.XMLAppConfig.m_FileName = settings;
 
             // as Program.Main does

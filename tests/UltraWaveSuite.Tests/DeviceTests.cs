@@ -42,9 +42,13 @@ namespace UltraWaveSuite.Tests
         static object Call(object target, string method, params object[] args) =>
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
 
-        static object Scalar(SQLiteConnection db, string sql)
+        static object Scalar(SQLiteConnection db, string sql, params object[] values)
         {
-            using (var cmd = new SQLiteCommand(sql, db)) return cmd.ExecuteScalar();
+            using (var cmd = new SQLiteCommand(sql, db))
+            {
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                return cmd.ExecuteScalar();
+            }
         }
 
         // A survey list of a temperature point exported through frmExport lands in the instrument's database (the
@@ -90,11 +94,11 @@ namespace UltraWaveSuite.Tests
                     db.Open();
                     Assert.Equal("Route A", Scalar(db, "SELECT name FROM survey"));
                     Assert.Equal("Fan", Scalar(db, "SELECT a.name FROM survey_asset s JOIN asset a ON a.id = s.asset"));
-                    staticPoint = (long)Scalar(db, "SELECT id FROM pointofmeasurestatic WHERE tagid = '" + point.m_guid + "'");
+                    staticPoint = (long)Scalar(db, "SELECT id FROM pointofmeasurestatic WHERE tagid = @p0", point.m_guid.ToString());
                     Scalar(db, "INSERT INTO readingpointofmeasurestatic (pointofmeasurestatic, valuedouble, readingdatetime, param1, sensorserialnumber, deviceserialnumber) VALUES ("
-                        + staticPoint + ", 41.5, '2026-03-02 10:15:00', 0.95, 1234, 5678)");
+                        + "@p0, 41.5, '2026-03-02 10:15:00', 0.95, 1234, 5678)", staticPoint);
                     // a point made on the instrument, unknown to the data folder: its reading is skipped and reported
-                    Scalar(db, "INSERT INTO pointofmeasurestatic (name, tagid) VALUES ('New point', '" + Guid.NewGuid() + "')");
+                    Scalar(db, "INSERT INTO pointofmeasurestatic (name, tagid) VALUES ('New point', @p0)", Guid.NewGuid().ToString());
                     Scalar(db, "INSERT INTO readingpointofmeasurestatic (pointofmeasurestatic, valuedouble, readingdatetime, param1) VALUES (last_insert_rowid(), 20, '2026-03-02 10:20:00', 0.95)");
                 }
 
@@ -230,8 +234,8 @@ namespace UltraWaveSuite.Tests
                     db.Open();
                     Assert.Equal("Route 270", Scalar(db, "SELECT lst_name FROM tbl_mast_lists"));
                     Assert.Equal((long)point.NodeID.Value, Scalar(db, "SELECT node_id FROM tbl_mast_listnodes"));
-                    Assert.Equal(thermometer.SoftID, Scalar(db, "SELECT soft_id FROM tbl_mast_categorydetail WHERE node_id = " + point.NodeID));
-                    Scalar(db, "INSERT INTO tbl_tran_measur_tempbasic (node_id, mes_datetime, mes_rms, mes_instrument_serial) VALUES (" + point.NodeID + ", '2026-03-02 10:15:00', 41.5, 5678)");
+                    Assert.Equal(thermometer.SoftID, Scalar(db, "SELECT soft_id FROM tbl_mast_categorydetail WHERE node_id = @p0", point.NodeID.Value));
+                    Scalar(db, "INSERT INTO tbl_tran_measur_tempbasic (node_id, mes_datetime, mes_rms, mes_instrument_serial) VALUES (@p0, '2026-03-02 10:15:00', 41.5, 5678)", point.NodeID.Value);
                 }
 
                 for (int download = 1; download <= 2; download++)

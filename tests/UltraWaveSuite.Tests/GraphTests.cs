@@ -261,6 +261,31 @@ namespace UltraWaveSuite.Tests
             }, SysConfigBusinessLogic.SysConfigTypes.Default_Settings);
         }
 
+        // The proxy typed on the proxy tab of frmDefaultSettings is saved with the default settings, read back by
+        // ProxySetting (the update connection's proxy) and shown, editable, when the form is opened again.
+        [Fact]
+        public void DefaultSettings_ProxySavedAndReadBack()
+        {
+            KeepingSettings(() =>
+            {
+                var settings = new frmDefaultSettings();
+                settings.Show();
+                MeasurementTests.Get<UltraCheckEditor>(settings, "ucApplyProxySettings").Checked = true;
+                MeasurementTests.Get<UltraTextEditor>(settings, "txtAddress").Text = "proxy.example";
+                MeasurementTests.Get<UltraNumericEditor>(settings, "txtPort").Value = 3128;
+                MeasurementTests.Get<UltraCheckEditor>(settings, "ucEnableProxyAuth").Checked = false;
+                MeasurementTests.Call(settings, "cmdSave_Click", null, EventArgs.Empty);
+                ProxySetting proxy = new SysConfigBusinessLogic().ProxySetting;
+                Assert.Equal((true, "proxy.example", "3128", false), (proxy.ProxySettingsEnabled, proxy.Address, proxy.Port, proxy.AuthenticationEnabled));
+                using (var again = new frmDefaultSettings())
+                {
+                    again.Show();
+                    Assert.True(MeasurementTests.Get<Infragistics.Win.Misc.UltraGroupBox>(again, "ugProxySettings").Enabled);
+                    Assert.Equal("proxy.example", MeasurementTests.Get<UltraTextEditor>(again, "txtAddress").Text);
+                }
+            }, SysConfigBusinessLogic.SysConfigTypes.Default_Settings);
+        }
+
         // The compliance panel of a point whose interval compliance was activated shows the share of its readings
         // taken on schedule: a weekly point read again after 20 days is unacceptable, the rest of the pie is the gap.
         [Fact]

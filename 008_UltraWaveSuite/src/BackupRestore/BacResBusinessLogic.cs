@@ -18,7 +18,7 @@ namespace UltraWave_Suite.BackupRestore
 {
     /// <summary>
     /// Backup and restore of data folders (PostgreSQL schemas) with the server's own tools
-    /// (pg_dump, pg_restore, psql, found beside each other on the PATH or in PGBIN), and the XML
+    /// (pg_dump, pg_restore, psql, found on the PATH), and the XML
     /// backup of the readings of measurement points.
     /// A backup is a custom-format archive, or a plain SQL script when asked (the UAS Lite import
     /// renames the schema in it before restoring it with psql).
@@ -197,7 +197,7 @@ namespace UltraWave_Suite.BackupRestore
         private static string ToolPath(string tool)
         {
             string exe = Path.DirectorySeparatorChar == '\\' ? tool + ".exe" : tool;
-            string folders = Environment.GetEnvironmentVariable("PGBIN") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH");
+            string folders = Environment.GetEnvironmentVariable("PATH") ?? string.Empty;
             foreach (string folder in folders.Split(new[] { Path.PathSeparator }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string candidate = Path.Combine(folder.Trim('"'), exe);

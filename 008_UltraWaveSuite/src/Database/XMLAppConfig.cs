@@ -8,8 +8,8 @@ namespace UltraWave_Suite.Base_Classes.XML
     /// <summary>
     /// The program's settings file: the database connection (provider, host, port, user, password,
     /// database, schema, test timeout) and the UI language. It lives beside the other settings
-    /// files in the public documents folder (outside Windows in the user's application data); the
-    /// environment variable UWS_APPCONFIG names another file. A missing file is written with the defaults that frmDbSetup shows.
+    /// files in the public documents folder (outside Windows in the user's application data).
+    /// A missing file is written with the defaults that frmDbSetup shows.
     /// </summary>
     public class XMLAppConfig : CheckInstall.Base_Classes.XML.XML
     {
@@ -39,11 +39,9 @@ namespace UltraWave_Suite.Base_Classes.XML
         private static string _CompanyLabel = "GARRALIA";
 
         /// <summary>
-        /// The settings file; UWS_APPCONFIG overrides the default place.
+        /// The settings file.
         /// </summary>
-        public static string m_FileName = !String.IsNullOrEmpty(Environment.GetEnvironmentVariable("UWS_APPCONFIG"))
-            ? Environment.GetEnvironmentVariable("UWS_APPCONFIG")
-            : Path.DirectorySeparatorChar == '\\'
+        public static string m_FileName = Path.DirectorySeparatorChar == '\\'
                 ? CheckInstall.Base_Classes.BLShared.GetAllUsersPublicFolder() + "\\Documents\\" + _CompanyLabel + "\\UAS\\appConfig.xml"
                 // no public documents folder outside Windows: the user's application data
                 : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), _CompanyLabel, "UAS", "appConfig.xml");

@@ -57,7 +57,14 @@ namespace UltraWave_Suite.SystemConfig
             TimeDomainPreview = 17,
             FFTPreview = 18,
             ShowIntervalComplianceKPI = 19,
-            DatabaseRootID = 20
+            DatabaseRootID = 20,
+            ProxyEnabled = 21,
+            ProxyAddress = 22,
+            ProxyPort = 23,
+            ProxyAuthentication = 24,
+            ProxyUserName = 25,
+            ProxyPassword = 26,
+            ProxyDomain = 27
         }
 
         public enum StaticTrendingDefaults
@@ -507,6 +514,11 @@ namespace UltraWave_Suite.SystemConfig
                         case DefaultSettings.DatabaseID:
                         case DefaultSettings.DatabaseIconID:
                         case DefaultSettings.DemoDataInitDate:
+                        case DefaultSettings.ProxyAddress:
+                        case DefaultSettings.ProxyPort:
+                        case DefaultSettings.ProxyUserName:
+                        case DefaultSettings.ProxyPassword:
+                        case DefaultSettings.ProxyDomain:
                         case DefaultSettings.DatabaseRootID: return string.Empty;
                         default: return "0";
                     }
@@ -760,29 +772,21 @@ namespace UltraWave_Suite.SystemConfig
         }
 
         /// <summary>
-        /// The proxy for internet requests, from the http_proxy environment setting
-        /// (http://user:password@host:port); disabled when none is set.
+        /// The proxy for internet requests, as the proxy tab of frmDefaultSettings stores it with the
+        /// default settings.
         /// </summary>
         public ProxySetting ProxySetting
         {
             get
             {
                 ProxySetting proxy = new ProxySetting();
-                string text = Environment.GetEnvironmentVariable("http_proxy") ?? Environment.GetEnvironmentVariable("HTTP_PROXY");
-                Uri uri;
-                if (!String.IsNullOrEmpty(text) && Uri.TryCreate(text, UriKind.Absolute, out uri))
-                {
-                    proxy.ProxySettingsEnabled = true;
-                    proxy.Address = uri.Host;
-                    proxy.Port = uri.Port.ToString();
-                    if (uri.UserInfo != string.Empty)
-                    {
-                        string[] user = Uri.UnescapeDataString(uri.UserInfo).Split(new[] { ':' }, 2);
-                        proxy.AuthenticationEnabled = true;
-                        proxy.UserName = user[0];
-                        proxy.Password = user.Length > 1 ? user[1] : string.Empty;
-                    }
-                }
+                proxy.ProxySettingsEnabled = RetrieveDefaultSetting(DefaultSettings.ProxyEnabled) == "1";
+                proxy.Address = RetrieveDefaultSetting(DefaultSettings.ProxyAddress);
+                proxy.Port = RetrieveDefaultSetting(DefaultSettings.ProxyPort);
+                proxy.AuthenticationEnabled = RetrieveDefaultSetting(DefaultSettings.ProxyAuthentication) == "1";
+                proxy.UserName = RetrieveDefaultSetting(DefaultSettings.ProxyUserName);
+                proxy.Password = RetrieveDefaultSetting(DefaultSettings.ProxyPassword);
+                proxy.Domain = RetrieveDefaultSetting(DefaultSettings.ProxyDomain);
                 return proxy;
             }
         }

@@ -20,7 +20,7 @@ namespace UltraWave_Suite.SystemConfig
 {
     /// <summary>
     /// Default settings: default data folder and its icon, FFT window and time-domain points,
-    /// units, device ports, report paper, sensors shown, proxy (read from the environment), tree
+    /// units, device ports, report paper, sensors shown, proxy, tree
     /// look, lubricants and grease guns. Save stores them (SysConfigBusinessLogic, device
     /// connection file, layout settings). Greases and grease guns are stored as they are edited.
     /// </summary>
@@ -204,7 +204,7 @@ namespace UltraWave_Suite.SystemConfig
             checkBoxLubexpertMode.Checked = _ConfigManager.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.LUBExpertMode) == "1";
             FillSensors();
 
-            // Proxy: taken from the environment (http_proxy), so shown read-only.
+            // Proxy
             ProxySetting proxy = _ConfigManager.ProxySetting;
             ucApplyProxySettings.Checked = proxy.ProxySettingsEnabled;
             ucEnableProxyAuth.Checked = proxy.AuthenticationEnabled;
@@ -213,8 +213,6 @@ namespace UltraWave_Suite.SystemConfig
             txtUserName.Text = proxy.UserName;
             txtPassword.Text = proxy.Password;
             txtDomain.Text = proxy.Domain;
-            ucApplyProxySettings.Enabled = false;
-            ugProxySettings.Enabled = false;
 
             // Tree view
             NodeConnectorStyle style = BLShared.LayoutSettings != null ? BLShared.LayoutSettings.ConnectorStyle : NodeConnectorStyle.Default;
@@ -463,7 +461,7 @@ namespace UltraWave_Suite.SystemConfig
 
         private void ucApplyProxySettings_CheckedChanged(object sender, EventArgs e)
         {
-            ugProxySettings.Enabled = false;
+            ugProxySettings.Enabled = ucApplyProxySettings.Checked;
         }
 
         private void ucEnableProxyAuth_CheckedChanged(object sender, EventArgs e)
@@ -672,6 +670,13 @@ namespace UltraWave_Suite.SystemConfig
                 new SysConfig(type, SysConfigBusinessLogic.DefaultSettings.BearingUnit, Convert.ToString(cmbBearingUnits.Value)),
                 new SysConfig(type, SysConfigBusinessLogic.DefaultSettings.ReportPaperSize, Convert.ToString(cmbPaperSize.Value)),
                 new SysConfig(type, SysConfigBusinessLogic.DefaultSettings.LUBExpertMode, checkBoxLubexpertMode.Checked ? "1" : "0"),
+                new SysConfig(type, SysConfigBusinessLogic.DefaultSettings.ProxyEnabled, ucApplyProxySettings.Checked ? "1" : "0"),
+                new SysConfig(type, SysConfigBusinessLogic.DefaultSettings.ProxyAddress, txtAddress.Text.Trim()),
+                new SysConfig(type, SysConfigBusinessLogic.DefaultSettings.ProxyPort, Convert.ToString(txtPort.Value)),
+                new SysConfig(type, SysConfigBusinessLogic.DefaultSettings.ProxyAuthentication, ucEnableProxyAuth.Checked ? "1" : "0"),
+                new SysConfig(type, SysConfigBusinessLogic.DefaultSettings.ProxyUserName, txtUserName.Text.Trim()),
+                new SysConfig(type, SysConfigBusinessLogic.DefaultSettings.ProxyPassword, txtPassword.Text),
+                new SysConfig(type, SysConfigBusinessLogic.DefaultSettings.ProxyDomain, txtDomain.Text.Trim()),
             };
             _ConfigManager.UpdateSystemSettings(settings);
 
