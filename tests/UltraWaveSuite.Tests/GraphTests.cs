@@ -28,7 +28,7 @@ namespace UltraWaveSuite.Tests
     [Collection("Database")]
     public class GraphTests : PointTests
     {
-        // Job 15: the main window's Refresh closes the open time-domain graphs with RemoveAllTimeDomainGraphs, which loops until
+        // The main window's Refresh closes the open time-domain graphs with RemoveAllTimeDomainGraphs, which loops until
         // the list is empty; a graph the user closed leaves the list (and stops being the quick view), so the loop ends.
         [Fact]
         public void ClosedTimeDomainGraph_LeavesTheGraphList()
@@ -43,7 +43,7 @@ namespace UltraWaveSuite.Tests
             Assert.Null(graphs.GetField("QuickView").GetValue(null));
         }
 
-        // Job 14: the basic trending window of a point (as the main window opens it) draws its readings over their dates.
+        // The basic trending window of a point (as the main window opens it) draws its readings over their dates.
         [Fact]
         public void StaticTrend_ShowsTheReadingsOverTime()
         {
@@ -60,7 +60,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 16: a vibration reading saved with its wave file (a 250 Hz sine, kept as FLAC) is read back from the database
+        // A vibration reading saved with its wave file (a 250 Hz sine, kept as FLAC) is read back from the database
         // and FFTMeasurement.BuildFFT, as the frequency-domain panel calls it, peaks at 250 Hz.
         [Fact]
         public void SavedWave_BuildFFT_PeaksAtTheSineFrequency()
@@ -81,7 +81,7 @@ namespace UltraWaveSuite.Tests
             Assert.Equal(250, peak * fft.Pointsec, 1);
         }
 
-        // Job 15: Play on the time-domain panel of a point whose reading has a wave plays its samples through the output
+        // Play on the time-domain panel of a point whose reading has a wave plays its samples through the output
         // (no sound card here: the stand-in output) and ends with the output's stop event, the panel back at Play.
         [Fact]
         public void TimeDomain_PlaysTheReadingToItsEnd()
@@ -114,7 +114,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 16: the time-domain panel's frequency (acceleration) button opens the frequency-domain panel of the live
+        // The time-domain panel's frequency (acceleration) button opens the frequency-domain panel of the live
         // tile view on the reading's wave (a 1000 Hz sine); its spectrum peaks at 1000 Hz.
         [Fact]
         public void TimeDomain_FrequencyButton_ShowsTheSpectrum()
@@ -157,7 +157,7 @@ namespace UltraWaveSuite.Tests
             return frm;
         }
 
-        // Job 17: in the live tile view of a LUBEsense point the lube status panel shows the share of each status of the
+        // In the live tile view of a LUBEsense point the lube status panel shows the share of each status of the
         // final readings, and the baseline panel the initial reading apart from the final ones.
         [Fact]
         public void LubePoint_StatusAndBaselinePanels()
@@ -186,7 +186,7 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Job 19: the live tile view lists the latest reading of each point and shows the trend of the selected one; the
+        // The live tile view lists the latest reading of each point and shows the trend of the selected one; the
         // RPM point to link is picked from the tree (frmSelectRPMMeasurementPoint), the other points hidden.
         [Fact]
         public void LiveTileView_ShowsLatestReadingsAndTrend_PicksTheRPMPoint()
@@ -234,7 +234,7 @@ namespace UltraWaveSuite.Tests
         static void Check(UltraOptionSet options, string item) => options.CheckedItem = options.Items.Cast<ValueListItem>().Single(i => Equals(i.DataValue, item));
         static object Checked(Form form, string options) => MeasurementTests.Get<UltraOptionSet>(form, options).CheckedItem.DataValue;
 
-        // Job 18: graph settings saved through frmGraphSettings (the two most recent readings, PNG export to a file of
+        // Graph settings saved through frmGraphSettings (the two most recent readings, PNG export to a file of
         // 640 x 480 pixels) are read back from PostgreSQL and shown again when the dialog is reopened; the trend panel
         // then shows the two newest readings and its chart exports a PNG image to that file.
         [Fact]
@@ -283,7 +283,7 @@ namespace UltraWaveSuite.Tests
             }, SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.SysConfigTypes.Export_Graph_Defaults);
         }
 
-        // Job 18: the temperature unit saved through frmDefaultSettings is read back from PostgreSQL, and readings are
+        // The temperature unit saved through frmDefaultSettings is read back from PostgreSQL, and readings are
         // then shown in it (100 °C as 212 °F).
         [Fact]
         public void DefaultSettings_TemperatureUnitSavedAndUsed()
@@ -299,7 +299,32 @@ namespace UltraWaveSuite.Tests
             }, SysConfigBusinessLogic.SysConfigTypes.Default_Settings);
         }
 
-        // Job 17: the compliance panel of a point whose interval compliance was activated shows the share of its readings
+        // The proxy typed on the proxy tab of frmDefaultSettings is saved with the default settings, read back by
+        // ProxySetting (the update connection's proxy) and shown, editable, when the form is opened again.
+        [Fact]
+        public void DefaultSettings_ProxySavedAndReadBack()
+        {
+            KeepingSettings(() =>
+            {
+                var settings = new frmDefaultSettings();
+                settings.Show();
+                MeasurementTests.Get<UltraCheckEditor>(settings, "ucApplyProxySettings").Checked = true;
+                MeasurementTests.Get<UltraTextEditor>(settings, "txtAddress").Text = "proxy.example";
+                MeasurementTests.Get<UltraNumericEditor>(settings, "txtPort").Value = 3128;
+                MeasurementTests.Get<UltraCheckEditor>(settings, "ucEnableProxyAuth").Checked = false;
+                MeasurementTests.Call(settings, "cmdSave_Click", null, EventArgs.Empty);
+                ProxySetting proxy = new SysConfigBusinessLogic().ProxySetting;
+                Assert.Equal((true, "proxy.example", "3128", false), (proxy.ProxySettingsEnabled, proxy.Address, proxy.Port, proxy.AuthenticationEnabled));
+                using (var again = new frmDefaultSettings())
+                {
+                    again.Show();
+                    Assert.True(MeasurementTests.Get<Infragistics.Win.Misc.UltraGroupBox>(again, "ugProxySettings").Enabled);
+                    Assert.Equal("proxy.example", MeasurementTests.Get<UltraTextEditor>(again, "txtAddress").Text);
+                }
+            }, SysConfigBusinessLogic.SysConfigTypes.Default_Settings);
+        }
+
+        // The compliance panel of a point whose interval compliance was activated shows the share of its readings
         // taken on schedule: a weekly point read again after 20 days is unacceptable, the rest of the pie is the gap.
         [Fact]
         public void CompliancePanel_ShowsTheIntervalCompliance()
