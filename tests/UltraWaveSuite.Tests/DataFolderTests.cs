@@ -32,9 +32,10 @@ namespace UltraWaveSuite.Tests
                 {
                     Call(list, "frmNodeList_Load");
                     var folders = Find<UltraListView>(list, "uvSchemaList");
-                    WhileModal<frmDatabase>(f => { Find<Control>(f, "ucSchema").Text = "htnew"; Find<Control>(f, "txtDatabaseName").Text = "Plant A"; Call(f, "cmdSave_Click"); },
-                        () => Call(list, "cmdCreateNewDataFolder_Click"));
+                    WhileModal<frmDatabase>(f => { Find<Control>(f, "ucSchema").Text = "htnew"; Find<Control>(f, "txtDatabaseName").Text = "Plant A";
+                        Find<RadioButton>(f, "GARRALIA340Btn").Checked = true; Call(f, "cmdSave_Click"); }, () => Call(list, "cmdCreateNewDataFolder_Click"));
                     Assert.True(new SysConfigBusinessLogic().IsSchemaValid(created));
+                    Assert.Equal(BLShared.DeviceType.GARRALIA340, new SysConfigBusinessLogic().GetDataFolderDeviceType(created));
                     Assert.True(folders.Items.Exists(created));
 
                     Select(folders, created);

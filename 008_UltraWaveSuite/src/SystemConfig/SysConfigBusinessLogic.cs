@@ -380,6 +380,12 @@ namespace UltraWave_Suite.SystemConfig
                         // written once the root node exists (Insert_DatabaseRootID_March2025)
                         continue;
                     }
+                    if (type == SysConfigTypes.Default_Settings && key == (int)DefaultSettings.DatabaseDeviceType && BLShared.DataFolderDeviceType != BLShared.DeviceType.unknown)
+                    {
+                        // the device type chosen for the new data folder (frmDatabase, frmImportUAS4)
+                        settings.Add(new SysConfig(configID++, (int)type, key, BLShared.DataFolderDeviceType.GetHashCode().ToString()));
+                        continue;
+                    }
                     settings.Add(new SysConfig(configID++, (int)type, key, DefaultValue(type, key)));
                 }
             }
