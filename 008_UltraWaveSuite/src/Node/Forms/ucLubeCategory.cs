@@ -703,11 +703,11 @@ namespace UltraWave_Suite.Node.Forms
         /// The designer wires this to cbAcquisitionTime.Validating, not to txtAcquisitionTime.
         /// Cancelling keeps focus on the combo, and the value is then forced up to the minimum.
         /// Convert.ToInt32 of an empty value is 0, so an empty editor fails whenever the minimum is
-        /// above 0.
+        /// above 0. Mono validates every child when a form closes: hidden (no LUBEsense point), it is not checked.
         /// </summary>
         private void txtAcquisitionTime_Validating(object sender, CancelEventArgs e)
         {
-            if (Convert.ToInt32(txtAcquisitionTime.Value) < _minimum_acquisition_time)
+            if (Visible && Convert.ToInt32(txtAcquisitionTime.Value) < _minimum_acquisition_time)
             {
                 e.Cancel = true;
                 MessageBox.Show(_ResManager.GetString("String97", Base_Classes.BLShared.CurrentUICulture).Replace("\\n", "\n"),
