@@ -148,7 +148,7 @@ namespace UltraWaveSuite.Tests
         }
 
         /// <summary>Runs open (which shows a T as a dialog) and acts in the dialog once it is shown.</summary>
-        static void WhileModal<T>(Action<T> act, Action open) where T : Form
+        internal static void WhileModal<T>(Action<T> act, Action open) where T : Form
         {
             Exception failure = null;
             using (var timer = new Timer { Interval = 50 })

@@ -4,10 +4,12 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using CheckInstall.Base_Classes.XML;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
 using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Database;
 using UltraWave_Suite.Device;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
@@ -56,11 +58,20 @@ namespace UltraWaveSuite.Tests
             string root = Path.Combine(Path.GetTempPath(), "uws-device-" + Guid.NewGuid().ToString("N"));
             string settings = File.Exists(XMLDeviceConnection.m_FileName) ? File.ReadAllText(XMLDeviceConnection.m_FileName) : null;
             int? database = BLShared.CurrentDatabaseID;
+            string initial = DAShared.SessionSchema, folder = CheckInstall.Base_Classes.License.LicenseLogic.p_SerialNumber + "_dev340";
             Environment.SetEnvironmentVariable("UWS_DEVICE_ROOT", root);
             try
             {
                 new XMLDeviceConnection().StoreSDTDeviceIP(true, "127.0.0.1");
-                BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT340;
+                // a data folder made for the 340 (Database > New) and opened: its stored type leads the upload
+                using (var list = new frmNodeList(NodeBusinessLogic.TreeNodeTypes.Database, null))
+                {
+                    DataFolderTests.Call(list, "frmNodeList_Load");
+                    DataFolderTests.WhileModal<frmDatabase>(f => { DataFolderTests.Find<Control>(f, "ucSchema").Text = "dev340"; DataFolderTests.Find<Control>(f, "txtDatabaseName").Text = "Plant 340";
+                        DataFolderTests.Find<RadioButton>(f, "GARRALIA340Btn").Checked = true; DataFolderTests.Call(f, "cmdSave_Click"); }, () => DataFolderTests.Call(list, "cmdCreateNewDataFolder_Click"));
+                }
+                BLShared.DataFolderDeviceType = BLShared.DeviceType.unknown;
+                new NodeBusinessLogic().LoadDefaultDatabase(null);
                 string instrument = Path.Combine(root, "127.0.0.1", "mnt", "media", "card", "records", "sdt280.db");
                 Directory.CreateDirectory(Path.GetDirectoryName(instrument));
                 using (var db = new SQLiteConnection("Data Source=" + instrument))
@@ -98,6 +109,7 @@ namespace UltraWaveSuite.Tests
                     Scalar(db, "INSERT INTO readingpointofmeasurestatic (pointofmeasurestatic, valuedouble, readingdatetime, param1) VALUES (last_insert_rowid(), 20, '2026-03-02 10:20:00', 0.95)");
                 }
 
+                BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT340; // as frmImport's device check finds it
                 using (var frm = new frmImport())
                 {
                     var importer = new DeviceBusinessLogic(DeviceBusinessLogic.Modes.Import, "127.0.0.1");
@@ -113,6 +125,10 @@ namespace UltraWaveSuite.Tests
             {
                 BLShared.CurrentDatabaseID = database;
                 BLShared.DeviceTypeConnected = BLShared.DeviceType.unknown;
+                new UltraWave_Suite.SystemConfig.SysConfigBusinessLogic().ForceDropSchemaCascade(new List<string> { folder });
+                DAShared.ConnectionSettings.Schema = initial;
+                DAShared.SetSessionSchema(initial);
+                new NodeBusinessLogic().LoadDefaultDatabase(null);
                 Environment.SetEnvironmentVariable("UWS_DEVICE_ROOT", null);
                 if (settings != null) File.WriteAllText(XMLDeviceConnection.m_FileName, settings); else File.Delete(XMLDeviceConnection.m_FileName);
                 Directory.Delete(root, true);
