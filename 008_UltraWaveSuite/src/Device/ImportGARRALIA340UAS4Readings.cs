@@ -142,7 +142,8 @@ namespace UltraWave_Suite.Device
                         int _UAS4Id = Convert.ToInt32(reader["nodeid"].ToString());
                         // Find returns null when an id is not in the mapping, so an unmapped point
                         // causes a NullReferenceException. The catch below wraps it.
-                        MeasurementNode _MeasurementNode = _UAS4CategoryList.Find(n => n.Id == _UAS4Id).UAS3MeasurementNode;
+                        // Static and dynamic points are numbered apart: ExportSDT340 writes the extended nodes as the dynamic ones.
+                        MeasurementNode _MeasurementNode = _UAS4CategoryList.Find(n => n.Id == _UAS4Id && n.UAS3MeasurementNode.IsExtended).UAS3MeasurementNode;
                         MeasurementBase _Measurement = null;
 
                         // The kind of the mapped node decides which value columns are read. An
@@ -225,7 +226,7 @@ namespace UltraWave_Suite.Device
                     while (reader.Read())
                     {
                         int _UAS4Id = Convert.ToInt32(reader["nodeid"].ToString());
-                        MeasurementNode _MeasurementNode = _UAS4CategoryList.Find(n => n.Id == _UAS4Id).UAS3MeasurementNode;
+                        MeasurementNode _MeasurementNode = _UAS4CategoryList.Find(n => n.Id == _UAS4Id && !n.UAS3MeasurementNode.IsExtended).UAS3MeasurementNode;
                         MeasurementBase _Measurement = null;
 
                         // A node that is not marked as RPM is always treated as a temperature
