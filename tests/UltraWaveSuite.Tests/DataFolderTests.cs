@@ -32,9 +32,10 @@ namespace UltraWaveSuite.Tests
                 {
                     Call(list, "frmNodeList_Load");
                     var folders = Find<UltraListView>(list, "uvSchemaList");
-                    WhileModal<frmDatabase>(f => { Find<Control>(f, "ucSchema").Text = "htnew"; Find<Control>(f, "txtDatabaseName").Text = "Plant A"; Call(f, "cmdSave_Click"); },
-                        () => Call(list, "cmdCreateNewDataFolder_Click"));
+                    WhileModal<frmDatabase>(f => { Find<Control>(f, "ucSchema").Text = "htnew"; Find<Control>(f, "txtDatabaseName").Text = "Plant A";
+                        Find<RadioButton>(f, "GARRALIA340Btn").Checked = true; Call(f, "cmdSave_Click"); }, () => Call(list, "cmdCreateNewDataFolder_Click"));
                     Assert.True(new SysConfigBusinessLogic().IsSchemaValid(created));
+                    Assert.Equal(BLShared.DeviceType.GARRALIA340, new SysConfigBusinessLogic().GetDataFolderDeviceType(created));
                     Assert.True(folders.Items.Exists(created));
 
                     Select(folders, created);
@@ -147,7 +148,7 @@ namespace UltraWaveSuite.Tests
         }
 
         /// <summary>Runs open (which shows a T as a dialog) and acts in the dialog once it is shown.</summary>
-        static void WhileModal<T>(Action<T> act, Action open) where T : Form
+        internal static void WhileModal<T>(Action<T> act, Action open) where T : Form
         {
             Exception failure = null;
             using (var timer = new Timer { Interval = 50 })
