@@ -600,7 +600,8 @@ namespace Infragistics.Win.UltraWinGrid
             view.SelectionChanged += (s, e) => SelectionFromView();
             view.CurrentCellChanged += (s, e) => { if (!filling) ActiveFromView(); };
             view.CellDoubleClick += (s, e) => { var r = RowAt(e.RowIndex); if (r != null && !r.IsFilterRow) DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(r)); };
-            view.RowHeaderMouseClick += (s, e) => { var r = RowAt(e.RowIndex); if (r != null && r.HasChild()) r.Expanded = !r.Expanded; };
+            // Mono's grid raises no row-header click: the click on a row selector is found by its hit test
+            view.MouseClick += (s, e) => { var h = view.HitTest(e.X, e.Y); var r = h.Type == DataGridViewHitTestType.RowHeader ? RowAt(h.RowIndex) : null; if (r != null && r.HasChild()) r.Expanded = !r.Expanded; };
             view.CellEndEdit += (s, e) => { var r = RowAt(e.RowIndex); if (r != null) r.Cells[(UltraGridColumn)view.Columns[e.ColumnIndex].Tag].Value = view[e.ColumnIndex, e.RowIndex].Value; };
             view.CellMouseEnter += (s, e) => MouseEnterElement?.Invoke(this, new UIElementEventArgs(e.RowIndex < 0 ? new TextUIElement(new HeaderUIElement(null), "") : (UIElement)new CellUIElement(null)));
             view.CellMouseDown += (s, e) => { if (e.RowIndex >= 0 && e.Button == MouseButtons.Left) dragStart = e.Location; };
@@ -737,7 +738,9 @@ namespace Infragistics.Win.UltraWinGrid
         void AddRow(UltraGridRow r, List<UltraGridColumn> cols, int depth)
         {
             if (r.Hidden || r.Band.Hidden) return;
-            var values = cols.Take(view.Columns.Count).Select(c => { var cell = r.Cells[c.Key]; return cell == null ? null : cell.Value is DBNull ? null : cell.Value; }).ToArray();
+            // a child band may have more columns than band 0
+            while (view.Columns.Count < cols.Count) view.Columns.Add(new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.NotSortable });
+            var values = cols.Select(c => { var cell = r.Cells[c.Key]; return cell == null ? null : cell.Value is DBNull ? null : cell.Value; }).ToArray();
             int i = view.Rows.Add(values);
             var gr = view.Rows[i];
             if (depth > 0) { gr.DefaultCellStyle.BackColor = Color.FromArgb(240, 244, 250); gr.DefaultCellStyle.Padding = new Padding(depth * 12, 0, 0, 0); }
