@@ -78,9 +78,13 @@ namespace UltraWave_Suite.LiveTileView
             AddPanel(m_tabCompliance, new CustomUIControls.CompliancePanel.CompliancePanel(ref m_staticMeasurementSelected, this));
             AddPanel(m_tabLubeBaseLine, new CustomUIControls.LubeBaseLineTrendPanel.LubeBaseLineTrendPanel(ref m_lubeMeasurementSelected, m_matrixPanel));
             AddPanel(m_tabLubeStatus, new CustomUIControls.LubeStatusTrendPanel.LubeStatusTrendPanel(ref m_lubeMeasurementSelected, m_matrixPanel));
-            AddPanel(m_tabTimeDomain, new CustomUIControls.TimeDomainPanel.TimeDomainPanel(ref m_wavFileSelected, this));
+            CustomUIControls.TimeDomainPanel.TimeDomainPanel timeDomainPanel = new CustomUIControls.TimeDomainPanel.TimeDomainPanel(ref m_wavFileSelected, this);
+            AddPanel(m_tabTimeDomain, timeDomainPanel);
             m_frequencyDomainPanel = new CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel(ref m_wavFileCopySelected, this);
             AddPanel(m_tabFrequencyDomain, m_frequencyDomainPanel);
+            // Each tab gives its panel the whole page: full layout (toolbar and side column), not the widget.
+            timeDomainPanel.ShowAsFull();
+            m_frequencyDomainPanel.ShowAsFull();
 
             m_matrixPanel.SetMatrixLines(matrixLines, DateOfLine);
             m_matrixPanel.MeasurementNodeSelected += (node, measurementId) => ShowMeasurementNode(node, measurementId);
