@@ -114,8 +114,8 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // The time-domain panel's frequency (acceleration) button opens the frequency-domain panel of the live
-        // tile view on the reading's wave (a 1000 Hz sine); its spectrum peaks at 1000 Hz.
+        // The time-domain panel's frequency (acceleration) button, on its shown toolbar, opens the frequency-domain
+        // panel of the live tile view on the reading's wave (a 1000 Hz sine); its spectrum peaks at 1000 Hz.
         [Fact]
         public void TimeDomain_FrequencyButton_ShowsTheSpectrum()
         {
@@ -131,10 +131,12 @@ namespace UltraWaveSuite.Tests
             {
                 var time = Find<UltraWave_Suite.CustomUIControls.TimeDomainPanel.TimeDomainPanel>(frm);
                 while (MeasurementTests.Get<System.Threading.Thread>(time, "m_CreateChartThread").IsAlive) Application.DoEvents();
+                Assert.NotEqual(0, MeasurementTests.Get<Panel>(time, "panel_buttons").Height);  // the toolbar row with the button
                 MeasurementTests.Call(time, "tsbtn_FreqDomainAccelerationFromTimeDomain_Click", null, EventArgs.Empty);
                 var frequency = Find<UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel>(frm);
                 while (MeasurementTests.Get<System.Threading.Thread>(frequency, "m_ChartThread").IsAlive) Application.DoEvents();
                 Application.DoEvents();
+                Assert.NotEqual(0, MeasurementTests.Get<Panel>(frequency, "panel_buttons").Height);
                 var spectrum = MeasurementTests.Get<Pesgo>(frequency, "pesgo1").PeData;
                 int peak = Enumerable.Range(0, spectrum.Points).OrderByDescending(i => spectrum.Y[0, i]).First();
                 Assert.Equal(1000, spectrum.X[0, peak], 0);
