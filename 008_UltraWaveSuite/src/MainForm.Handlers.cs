@@ -62,6 +62,8 @@ namespace UltraWave_Suite
             m_DelegatePopup = new DelegatePopupNew(ShowPopupNew);
             m_DelegatePopupNotification = new DelegatePopupNotification(ShowNotification);
             InitializeComponent();
+            // the tab tooltip that utmMidiManager_MouseEnterElement fills
+            info = new Infragistics.Win.UltraWinToolTip.UltraToolTipInfo("", Infragistics.Win.ToolTipImage.Default, null, Infragistics.Win.DefaultableBoolean.Default);
             _Navigator = new Navigation.Navigator(ultraPictureBox1);
             _Navigator.MouseClick += Navigator_MouseClick;
             _Navigator.SelectNode += SelectNode;
