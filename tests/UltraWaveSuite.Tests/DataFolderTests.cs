@@ -89,6 +89,36 @@ namespace UltraWaveSuite.Tests
             }
         }
 
+        // Copy tree structure in the data folder list (its handler has no control in the form's layout; the paste dialog of
+        // the Import button takes the copy): the selected tree is copied with its points' sensors, also when the sensor cache
+        // is not the folder's (as after a data folder change).
+        [Fact]
+        public void CopyTreestructure_CopiesTheSelectedTreeWithItsSensors()
+        {
+            var nodes = new NodeBusinessLogic();
+            nodes.LoadDefaultDatabase(null); // the tree caches, as the main window loads them
+            int db = nodes.SaveAndRetrieveDatabase("CopyTree", null).NodeID.Value;
+            int pump = nodes.SaveAndRetrieveTreeNode(db, "Pump", "", new List<UltraWave_Suite.SystemImage.SysImage>(), null, NodeBusinessLogic.TreeNodeTypes340.None, Guid.Empty).NodeID.Value;
+            nodes.SaveAndRetrieveCategory("Temperature", pump, "0x0903");
+            try
+            {
+                using (var list = new frmNodeList(NodeBusinessLogic.TreeNodeTypes.Database, null))
+                {
+                    Call(list, "frmNodeList_Load");
+                    Select(Find<UltraListView>(list, "uvNodeList"), db.ToString());
+                    new UltraWave_Suite.Sensor.SensorBusinessLogic().ClearAllSensors();
+                    WhileModal<Form>(f => { }, () => Call(list, "cmdCopyTreestructure_Click"));
+                    Assert.Equal("CopyTree", frmConvertTreestructure.m_TreeStructure.DatabaseNode.NodeName);
+                    Assert.Equal("0x0903", frmConvertTreestructure.m_TreeStructure.CategoryList.Single().CategoryDetail.CategorySensor.SoftID);
+                }
+            }
+            finally
+            {
+                frmConvertTreestructure.m_TreeStructure = null;
+                nodes.DeleteNode(db);
+            }
+        }
+
         // Database settings (behind the trial check): the form shows the stored settings; Apply's steps (service, test
         // connection, initialise) store them for the next start; a wrong password fails the test connection.
         // The stored settings build a connection on the data folder's schema.

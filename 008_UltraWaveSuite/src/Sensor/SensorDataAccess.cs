@@ -144,9 +144,10 @@ namespace UltraWave_Suite.Sensor
             lock (_Lock) { _AllSensors = null; }
         }
 
-        /// <summary>The sensors of another data folder.</summary>
+        /// <summary>The sensors of another data folder; those of the session's folder fill the cache that GetSensor reads.</summary>
         public List<Sensor> GetAllSensors(string schema_code)
         {
+            if (schema_code == DAShared.CurrentSchema) return AllSensors;
             string s = "\"" + schema_code.Replace("\"", "\"\"") + "\"";
             return ReadSensors("SELECT " + SensorColumns + " FROM " + s + ".tbl_mast_sensors S JOIN " + s + ".tbl_mast_sensortypes T ON T.st_id = S.st_id WHERE S.active = true ORDER BY S.sen_id;");
         }
