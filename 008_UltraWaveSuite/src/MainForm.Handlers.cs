@@ -820,6 +820,19 @@ namespace UltraWave_Suite
             }));
         }
 
+        /// <summary>
+        /// The program's window messages: a survey list that the to-do summary made shows in the list tree.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == NativeMethods.WM_REFRESH_SURVEY_LIST)
+            {
+                FillSurveyList(utSDT270);
+                LoadAndCreate_AddToListMeanu();
+            }
+            base.WndProc(ref m);
+        }
+
         private void ComplianceCalculationtStart(IntervalComplianceBusinessLogic sender)
         {
             Log.Instance.LogMsg("Interval compliance calculation started.", Log.Level.Verbose);
