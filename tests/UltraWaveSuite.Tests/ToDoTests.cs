@@ -97,6 +97,31 @@ namespace UltraWaveSuite.Tests
             }
         }
 
+        // Nothing due on the system date: the background check still runs the interval compliance after the to-do
+        // list, and its wait window goes away.
+        [Fact]
+        public void BackgroundCheck_NothingToDo_HidesTheWaitWindow()
+        {
+            try
+            {
+                SystemDateTime.UseDebugSystemDateTime = true;
+                SystemDateTime.SetSystemDateTime(new DateTime(1990, 1, 1));
+                bool complianceDone = false;
+                using (var main = new Form())
+                using (var scheduler = new frmTimeManagement(main, null, null, null, s => complianceDone = true))
+                {
+                    var handle = main.Handle;
+                    scheduler.ForceCheck();
+                    Assert.True(scheduler.Visible);
+                    WaitFor(() => complianceDone && !scheduler.Visible);
+                }
+            }
+            finally
+            {
+                SystemDateTime.UseDebugSystemDateTime = false;
+            }
+        }
+
         // With interval compliance on and the system date a whole 7-day interval past the point's next reading date, the
         // background check stores a "not collected" reading; the data folder opens again and lists it with its operator.
         [Fact]

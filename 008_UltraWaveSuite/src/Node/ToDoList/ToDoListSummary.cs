@@ -47,20 +47,19 @@ namespace UltraWave_Suite.Node.ToDoList
             {
                 m_ToDoList = e.Result as List<ToDoListView>;
 
-                // The callback fires only when at least one item exists. An empty result leaves
-                // the counts at zero and raises no notification.
+                // An empty result leaves the counts at zero; the callback fires either way.
                 if (m_ToDoList.Count > 0)
                 {
                     m_NbMissed = m_ToDoList.FindAll(t => t.MissedMeasurement == true).Count;
                     // Anything not overdue counts as scheduled, because the list holds only items
                     // due today or missed.
                     m_NbScheduled = m_ToDoList.Count - m_NbMissed;
-
-                    // The delegate is copied first so that a change to it during the call cannot
-                    // cause a null invoke.
-                    var handle = m_OnDelegateTodListEnd;
-                    handle?.Invoke(this);
                 }
+
+                // The delegate is copied first so that a change to it during the call cannot
+                // cause a null invoke.
+                var handle = m_OnDelegateTodListEnd;
+                handle?.Invoke(this);
             }
             finally
             {
