@@ -56,6 +56,10 @@ namespace UltraWave_Suite.TimeManagement
             m_IntervalComplianceManager.OnDelegateComplianceDataStart += DataComplianceCheckStart;
             m_IntervalComplianceManager.OnDelegateComplianceDataEnd += DataComplianceCheckEnd;
 
+            // the automatic check: Check runs it when _NextDateTime is past
+            Timer checkTimer = new Timer(components) { Interval = 60000 };
+            checkTimer.Tick += (sender, e) => Check(false);
+            checkTimer.Start();
         }
 
         #region Events
