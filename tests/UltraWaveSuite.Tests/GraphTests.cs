@@ -86,12 +86,8 @@ namespace UltraWaveSuite.Tests
         [Fact]
         public void TimeDomain_PlaysTheReadingToItsEnd()
         {
-            MeasurementNode point = Point("0x0E01");
             short[] samples = Enumerable.Range(0, 4000).Select(i => (short)(4000 * Math.Sin(i / 4.0))).ToArray();
-            Assert.True(new MeasurementBusinessLogic(point).SaveMeasurement(new AcceleroDynamicMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor,
-                MeasuredDateTime = new DateTime(2026, 4, 3), MeasuredPrimeValue = 1, MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered, Operator = new OperatorBusinessLogic().RetrieveDefaultOperator(),
-                AttachedWaveFile = new WaveFile(WaveFileTests.WriteWav(samples, 8000), point.NodeID.Value) }));
-            MeasurementBusinessLogic.RefreshMeasurementViews(point.NodeID.Value);
+            MeasurementNode point = WavePoint(samples, new DateTime(2026, 4, 3));
 
             LiveTileViewForm frm = LiveTiles(point);
             try
@@ -119,12 +115,7 @@ namespace UltraWaveSuite.Tests
         [Fact]
         public void TimeDomain_FrequencyButton_ShowsTheSpectrum()
         {
-            MeasurementNode point = Point("0x0E01");
-            short[] samples = Enumerable.Range(0, 8000).Select(i => (short)Math.Round(8000 * Math.Sin(2 * Math.PI * 1000 * i / 8000.0))).ToArray();
-            Assert.True(new MeasurementBusinessLogic(point).SaveMeasurement(new AcceleroDynamicMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor,
-                MeasuredDateTime = new DateTime(2026, 4, 4), MeasuredPrimeValue = 1, MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered, Operator = new OperatorBusinessLogic().RetrieveDefaultOperator(),
-                AttachedWaveFile = new WaveFile(WaveFileTests.WriteWav(samples, 8000), point.NodeID.Value) }));
-            MeasurementBusinessLogic.RefreshMeasurementViews(point.NodeID.Value);
+            MeasurementNode point = WavePoint(Enumerable.Range(0, 8000).Select(i => (short)Math.Round(8000 * Math.Sin(2 * Math.PI * 1000 * i / 8000.0))).ToArray(), new DateTime(2026, 4, 4));
 
             LiveTileViewForm frm = LiveTiles(point);
             try
@@ -145,6 +136,17 @@ namespace UltraWaveSuite.Tests
             {
                 frm.StopThreadAndClose();
             }
+        }
+
+        /// <summary>A vibration point with one reading of the given 8 kHz wave.</summary>
+        MeasurementNode WavePoint(short[] samples, DateTime date)
+        {
+            MeasurementNode point = Point("0x0E01");
+            Assert.True(new MeasurementBusinessLogic(point).SaveMeasurement(new AcceleroDynamicMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor,
+                MeasuredDateTime = date, MeasuredPrimeValue = 1, MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered, Operator = new OperatorBusinessLogic().RetrieveDefaultOperator(),
+                AttachedWaveFile = new WaveFile(WaveFileTests.WriteWav(samples, 8000), point.NodeID.Value) }));
+            MeasurementBusinessLogic.RefreshMeasurementViews(point.NodeID.Value);
+            return point;
         }
 
         static T Find<T>(Control c) => c.Controls.OfType<T>().Concat(c.Controls.Cast<Control>().SelectMany(x => new[] { Find<T>(x) }).Where(x => x != null)).FirstOrDefault();
