@@ -30,10 +30,8 @@ namespace UltraWaveSuite.Tests
             {
                 using (var list = new frmNodeList(NodeBusinessLogic.TreeNodeTypes.Database, null))
                 {
-                    Call(list, "frmNodeList_Load");
+                    NewDataFolder(list, "htnew", "Plant A");
                     var folders = Find<UltraListView>(list, "uvSchemaList");
-                    WhileModal<frmDatabase>(f => { Find<Control>(f, "ucSchema").Text = "htnew"; Find<Control>(f, "txtDatabaseName").Text = "Plant A";
-                        Find<RadioButton>(f, "GARRALIA340Btn").Checked = true; Call(f, "cmdSave_Click"); }, () => Call(list, "cmdCreateNewDataFolder_Click"));
                     Assert.True(new SysConfigBusinessLogic().IsSchemaValid(created));
                     Assert.Equal(BLShared.DeviceType.GARRALIA340, new SysConfigBusinessLogic().GetDataFolderDeviceType(created));
                     Assert.True(folders.Items.Exists(created));
@@ -121,11 +119,13 @@ namespace UltraWaveSuite.Tests
 
         // Database settings (behind the trial check): the form shows the stored settings; Apply's steps (service, test
         // connection, initialise) store them for the next start; a wrong password fails the test connection.
-        // The stored settings build a connection on the data folder's schema.
+        // A new data folder set up so gets every version step, the report tables (step 47) too; the stored settings
+        // build a connection on its schema.
         [Fact]
         public void DatabaseSettings_TestConnectionAndStoreTheSettings()
         {
             string file = UltraWave_Suite.Base_Classes.XML.XMLAppConfig.m_FileName, saved = System.IO.File.ReadAllText(file);
+            string initial = DAShared.SessionSchema, schema = LicenseLogic.p_SerialNumber + "_htsetup";
             var c = DAShared.ConnectionSettings;
             var database = DAShared.GetDatabase();
             try
@@ -141,17 +141,19 @@ namespace UltraWaveSuite.Tests
                     Assert.False(DbSetupBusinessLogic.ValidateServerConnection(host, port, db, user, password + "x", out string error));
                     Assert.NotEqual(string.Empty, error);
                     Assert.True(DbSetupBusinessLogic.ValidateServerConnection(host, port, db, user, password, out error));
-                    Assert.True(new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase, c.Provider, host, port, db, DAShared.DefaultSchemaName, user, password).InitializeDatabase(true));
+                    DAShared.SetSessionSchema(schema);
+                    Assert.True(new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase, c.Provider, host, port, db, schema, user, password).InitializeDatabase(true));
                 }
+                Assert.Contains("tbl_mast_reportpictures", Db.Counts(schema).Keys);
                 DBConnection read = new DBConnection();
                 new UltraWave_Suite.Base_Classes.XML.XMLAppConfig().LoadDataBaseParameters(ref read);
-                Assert.Equal(new[] { c.Provider, c.ServerHost, c.ServerPort, c.Database, c.UserName, c.Password, DAShared.DefaultSchemaName },
+                Assert.Equal(new[] { c.Provider, c.ServerHost, c.ServerPort, c.Database, c.UserName, c.Password, schema },
                     new[] { read.Provider, read.ServerHost, read.ServerPort, read.Database, read.UserName, read.Password, read.Schema });
-                using (var conn = new NpgsqlConnection(read.BuildConnectionString(DAShared.DefaultSchemaName)))
+                using (var conn = new NpgsqlConnection(read.BuildConnectionString(schema)))
                 using (var cmd = new NpgsqlCommand("SELECT current_schema()", conn))
                 {
                     conn.Open();
-                    Assert.Equal(DAShared.DefaultSchemaName, cmd.ExecuteScalar());
+                    Assert.Equal(schema, cmd.ExecuteScalar());
                 }
             }
             finally
@@ -160,7 +162,18 @@ namespace UltraWaveSuite.Tests
                 // the program restarts after new settings; here the session's connection is put back
                 DAShared.CreateDatabase(c);
                 DAShared.RegisterDatabase(database, false);
+                new SysConfigBusinessLogic().ForceDropSchemaCascade(schema);
+                DAShared.SetSessionSchema(initial);
+                BLShared.ReadCurrentVersion();
             }
+        }
+
+        /// <summary>In the data folder list, Database > New: a data folder for the 340 with one tree (frmDatabase).</summary>
+        internal static void NewDataFolder(frmNodeList list, string folder, string tree)
+        {
+            Call(list, "frmNodeList_Load");
+            WhileModal<frmDatabase>(f => { Find<Control>(f, "ucSchema").Text = folder; Find<Control>(f, "txtDatabaseName").Text = tree;
+                Find<RadioButton>(f, "GARRALIA340Btn").Checked = true; Call(f, "cmdSave_Click"); }, () => Call(list, "cmdCreateNewDataFolder_Click"));
         }
 
         internal static void Call(object target, string method)

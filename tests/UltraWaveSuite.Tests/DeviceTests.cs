@@ -69,11 +69,7 @@ namespace UltraWaveSuite.Tests
                 new XMLDeviceConnection().StoreSDTDeviceIP(true, "127.0.0.1");
                 // a data folder made for the 340 (Database > New) and opened: its stored type leads the upload
                 using (var list = new frmNodeList(NodeBusinessLogic.TreeNodeTypes.Database, null))
-                {
-                    DataFolderTests.Call(list, "frmNodeList_Load");
-                    DataFolderTests.WhileModal<frmDatabase>(f => { DataFolderTests.Find<Control>(f, "ucSchema").Text = "dev340"; DataFolderTests.Find<Control>(f, "txtDatabaseName").Text = "Plant 340";
-                        DataFolderTests.Find<RadioButton>(f, "GARRALIA340Btn").Checked = true; DataFolderTests.Call(f, "cmdSave_Click"); }, () => DataFolderTests.Call(list, "cmdCreateNewDataFolder_Click"));
-                }
+                    DataFolderTests.NewDataFolder(list, "dev340", "Plant 340");
                 BLShared.DataFolderDeviceType = BLShared.DeviceType.unknown;
                 new NodeBusinessLogic().LoadDefaultDatabase(null);
                 string instrument = Path.Combine(root, "127.0.0.1", "mnt", "media", "card", "records", "sdt280.db");

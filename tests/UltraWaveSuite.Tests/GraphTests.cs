@@ -60,27 +60,6 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // A vibration reading saved with its wave file (a 250 Hz sine, kept as FLAC) is read back from the database
-        // and FFTMeasurement.BuildFFT, as the frequency-domain panel calls it, peaks at 250 Hz.
-        [Fact]
-        public void SavedWave_BuildFFT_PeaksAtTheSineFrequency()
-        {
-            MeasurementNode point = Point("0x0E01");
-            const int rate = 8000;
-            short[] samples = Enumerable.Range(0, rate).Select(i => (short)Math.Round(8000 * Math.Sin(2 * Math.PI * 250 * i / rate))).ToArray();
-            var reading = new AcceleroDynamicMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor, MeasuredDateTime = new DateTime(2026, 4, 2),
-                MeasuredPrimeValue = 1, MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered,
-                AttachedWaveFile = new WaveFile(WaveFileTests.WriteWav(samples, rate), point.NodeID.Value) };
-            var readings = new MeasurementBusinessLogic(point);
-            Assert.True(readings.SaveMeasurement(reading));
-
-            WaveFile wave = readings.RetrieveMeasurementWaveFile(reading.MeasurementID.Value);
-            var fft = new FFTMeasurement();
-            fft.BuildFFT(wave.WaveFileStream, true, 0, true);
-            int peak = Array.IndexOf(fft.DataDouble, fft.DataDouble.Max());
-            Assert.Equal(250, peak * fft.Pointsec, 1);
-        }
-
         // Play on the time-domain panel of a point whose reading has a wave plays its samples through the output
         // (no sound card here: the stand-in output) and ends with the output's stop event, the panel back at Play.
         [Fact]
@@ -93,8 +72,7 @@ namespace UltraWaveSuite.Tests
             try
             {
                 var panel = Find<UltraWave_Suite.CustomUIControls.TimeDomainPanel.TimeDomainPanel>(frm);
-                var chart = MeasurementTests.Get<System.Threading.Thread>(panel, "m_CreateChartThread");
-                while (chart.IsAlive) Application.DoEvents();
+                Drawn(panel, "m_CreateChartThread");
                 Application.DoEvents();
                 MeasurementTests.Call(panel, "tsbtn_Play_Click", null, EventArgs.Empty);
                 Assert.True(MeasurementTests.Get<bool>(panel, "isPlayingSong"));
@@ -111,7 +89,8 @@ namespace UltraWaveSuite.Tests
         }
 
         // The time-domain panel's frequency (acceleration) button, on its shown toolbar, opens the frequency-domain
-        // panel of the live tile view on the reading's wave (a 1000 Hz sine); its spectrum peaks at 1000 Hz.
+        // panel of the live tile view on the reading's wave (a 1000 Hz sine, saved as FLAC and read back from the database);
+        // its spectrum (FFTMeasurement.BuildFFT) peaks at 1000 Hz.
         [Fact]
         public void TimeDomain_FrequencyButton_ShowsTheSpectrum()
         {
@@ -121,11 +100,11 @@ namespace UltraWaveSuite.Tests
             try
             {
                 var time = Find<UltraWave_Suite.CustomUIControls.TimeDomainPanel.TimeDomainPanel>(frm);
-                while (MeasurementTests.Get<System.Threading.Thread>(time, "m_CreateChartThread").IsAlive) Application.DoEvents();
+                Drawn(time, "m_CreateChartThread");
                 Assert.NotEqual(0, MeasurementTests.Get<Panel>(time, "panel_buttons").Height);  // the toolbar row with the button
                 MeasurementTests.Call(time, "tsbtn_FreqDomainAccelerationFromTimeDomain_Click", null, EventArgs.Empty);
                 var frequency = Find<UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel>(frm);
-                while (MeasurementTests.Get<System.Threading.Thread>(frequency, "m_ChartThread").IsAlive) Application.DoEvents();
+                Drawn(frequency, "m_ChartThread");
                 Application.DoEvents();
                 Assert.NotEqual(0, MeasurementTests.Get<Panel>(frequency, "panel_buttons").Height);
                 var spectrum = MeasurementTests.Get<Pesgo>(frequency, "pesgo1").PeData;
@@ -147,6 +126,14 @@ namespace UltraWaveSuite.Tests
                 AttachedWaveFile = new WaveFile(WaveFileTests.WriteWav(samples, 8000), point.NodeID.Value) }));
             MeasurementBusinessLogic.RefreshMeasurementViews(point.NodeID.Value);
             return point;
+        }
+
+        /// <summary>Waits (at most 30 s) for the panel's chart thread to end.</summary>
+        static void Drawn(Control panel, string thread)
+        {
+            for (var until = DateTime.Now.AddSeconds(30); MeasurementTests.Get<System.Threading.Thread>(panel, thread).IsAlive && DateTime.Now < until; )
+                Application.DoEvents();
+            Assert.False(MeasurementTests.Get<System.Threading.Thread>(panel, thread).IsAlive);
         }
 
         static T Find<T>(Control c) => c.Controls.OfType<T>().Concat(c.Controls.Cast<Control>().SelectMany(x => new[] { Find<T>(x) }).Where(x => x != null)).FirstOrDefault();

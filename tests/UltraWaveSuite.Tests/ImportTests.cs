@@ -39,8 +39,8 @@ namespace UltraWaveSuite.Tests
             nodes.SaveAndRetrieveCategory("Lube", de, sensors.First(s => s.HardIDEnum == Sensor.EnumHardId.LUBEsense1).SoftID);
             nodes.SaveAndRetrieveCategory("Probe", de, sensors.First(s => s.HardIDEnum == Sensor.EnumHardId.ContactProbe).SoftID);
             string sql = "SELECT n.node_name || '/' || coalesce(n.node_type_340, -1) || '/' || coalesce(d.soft_id, '') FROM {0}.tbl_mast_nodes n "
-                + "LEFT JOIN {0}.tbl_mast_categorydetail d ON d.node_id = n.node_id WHERE n.node_id > " + db + " ORDER BY n.node_id";
-            var before = Db.Strings(DAShared.SessionSchema, sql);
+                + "LEFT JOIN {0}.tbl_mast_categorydetail d ON d.node_id = n.node_id WHERE n.node_id > @p0 AND n.node_id < @p1 ORDER BY n.node_id";
+            var before = Db.Strings(DAShared.SessionSchema, sql, db, int.MaxValue);
             int? pasted = null;
             try
             {
@@ -55,8 +55,8 @@ namespace UltraWaveSuite.Tests
                 Assert.NotEqual(db, pasted);
                 Assert.Equal(new[] { "LubeTree/2/", "Pump/3/", "DE/4/", "LUBEsense1/RS2T(Ht-32k)/0/"
                     + SensorsParameters340BusinessLogic.GetSensorDefaultId("0x" + ((int)Sensor.EnumHardId.LUBEsense1).ToString("X")) },
-                    Db.Strings(DAShared.SessionSchema, sql.Replace("n.node_id > " + db, "n.node_id >= " + pasted)));
-                Assert.Equal(before, Db.Strings(DAShared.SessionSchema, sql.Replace("n.node_id > " + db, "n.node_id > " + db + " AND n.node_id < " + pasted)));
+                    Db.Strings(DAShared.SessionSchema, sql, pasted - 1, int.MaxValue));
+                Assert.Equal(before, Db.Strings(DAShared.SessionSchema, sql, db, pasted));
             }
             finally
             {
@@ -93,8 +93,8 @@ namespace UltraWaveSuite.Tests
                 Assert.True(new SysRefBusinessLogic().RenameSchema(seed, "uaslite_default"));
                 // what UAS Lite's tables have not: the 340 node types, the message folders, the device type and preview settings
                 Db.Strings("uaslite_default", "ALTER TABLE {0}.tbl_mast_nodes DROP COLUMN node_type_340; DROP TABLE {0}.tbl_mast_message_folders CASCADE; "
-                    + "DELETE FROM {0}.tbl_mast_sysconfig WHERE config_type = 0 AND config_key IN (" + (int)SysConfigBusinessLogic.DefaultSettings.DatabaseDeviceType
-                    + "," + (int)SysConfigBusinessLogic.DefaultSettings.TimeDomainPreview + "," + (int)SysConfigBusinessLogic.DefaultSettings.FFTPreview + ")");
+                    + "DELETE FROM {0}.tbl_mast_sysconfig WHERE config_type = 0 AND config_key IN (@p0, @p1, @p2)",
+                    (int)SysConfigBusinessLogic.DefaultSettings.DatabaseDeviceType, (int)SysConfigBusinessLogic.DefaultSettings.TimeDomainPreview, (int)SysConfigBusinessLogic.DefaultSettings.FFTPreview);
 
                 using (new ReportTests.WindowsContext())
                 using (var form = new frmImportUASLite())

@@ -35,32 +35,6 @@ namespace UltraWaveSuite.Tests
             Assert.Equal(BLShared.LatestVersion, (int)BLShared.CurrentVersion);
         }
 
-        // A data folder set up through the database settings (frmDbSetup's Apply: InitializeDatabase) gets every
-        // version step, the report tables (step 47) too.
-        [Fact]
-        public void DatabaseSettings_SetUpANewDataFolderWithEveryVersionStep()
-        {
-            string file = UltraWave_Suite.Base_Classes.XML.XMLAppConfig.m_FileName, saved = System.IO.File.ReadAllText(file);
-            string initial = DAShared.SessionSchema, schema = CheckInstall.Base_Classes.License.LicenseLogic.p_SerialNumber + "_htsetup";
-            var c = DAShared.ConnectionSettings;
-            var database = DAShared.GetDatabase();
-            try
-            {
-                DAShared.SetSessionSchema(schema);
-                Assert.True(new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase, c.Provider, c.ServerHost, c.ServerPort, c.Database, schema, c.UserName, c.Password).InitializeDatabase(true));
-                Assert.Contains("tbl_mast_reportpictures", Db.Counts(schema).Keys);
-            }
-            finally
-            {
-                System.IO.File.WriteAllText(file, saved);
-                DAShared.CreateDatabase(c);
-                DAShared.RegisterDatabase(database, false);
-                new SysConfigBusinessLogic().ForceDropSchemaCascade(schema);
-                DAShared.SetSessionSchema(initial);
-                BLShared.ReadCurrentVersion();
-            }
-        }
-
         // A data folder that already holds readings (a LUBEsense point's among them), opened as a second start opens it:
         // the reading cache empty, the node list built again; the point's readings are there.
         [Fact]

@@ -97,8 +97,8 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Nothing due on the system date: the background check still runs the interval compliance after the to-do
-        // list, and its wait window goes away.
+        // Nothing due on the system date (the to-do summary comes back empty): the background check still runs the
+        // interval compliance after the to-do list, and its wait window goes away.
         [Fact]
         public void BackgroundCheck_NothingToDo_HidesTheWaitWindow()
         {
@@ -106,15 +106,17 @@ namespace UltraWaveSuite.Tests
             {
                 SystemDateTime.UseDebugSystemDateTime = true;
                 SystemDateTime.SetSystemDateTime(new DateTime(1990, 1, 1));
+                ToDoListSummary summary = null;
                 bool complianceDone = false;
                 using (var main = new Form())
-                using (var scheduler = new frmTimeManagement(main, null, null, null, s => complianceDone = true))
+                using (var scheduler = new frmTimeManagement(main, null, s => summary = s, null, s => complianceDone = true))
                 {
                     var handle = main.Handle;
                     scheduler.ForceCheck();
                     Assert.True(scheduler.Visible);
                     WaitFor(() => complianceDone && !scheduler.Visible);
                 }
+                Assert.Empty(summary.ToDoList);
             }
             finally
             {
