@@ -244,10 +244,15 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 foreach (var item in g.Items)
                 {
                     if (!item.Visible) continue;
-                    var l = new LinkLabel { Text = item.Text ?? item.Key, Width = w, AutoSize = false, Padding = new Padding(12, 2, 0, 2), Image = item.Settings.AppearancesSmall.Appearance.Image as Image, ImageAlign = ContentAlignment.MiddleLeft };
+                    // one row: the item's image, then its link (Mono's LinkLabel cuts its text under a left padding)
+                    var img = item.Settings.AppearancesSmall.Appearance.Image as Image;
+                    var row = new Panel { Width = w, Height = 22 };
+                    var l = new LinkLabel { Text = item.Text ?? item.Key, AutoSize = true, Location = new Point(img == null ? 12 : 16 + img.Width, 4) };
+                    if (img != null) row.Controls.Add(new PictureBox { Image = img, SizeMode = PictureBoxSizeMode.AutoSize, Location = new Point(12, (22 - img.Height) / 2) });
                     new ToolTip().SetToolTip(l, item.ToolTipText);
                     l.LinkClicked += (s, e) => ItemClick?.Invoke(this, new ItemEventArgs(item));
-                    Controls.Add(l);
+                    row.Controls.Add(l);
+                    Controls.Add(row);
                 }
             }
             ResumeLayout();
