@@ -133,7 +133,9 @@ namespace Infragistics.Win.UltraWinEditors
         public bool Nullable { get; set; }
         public object MinValue { get => min; set => min = value; }
         public object MaxValue { get => max; set => max = value; }
-        CultureInfo Culture => FormatProvider as CultureInfo ?? CultureInfo.CurrentCulture;
+        // without a FormatProvider, the thread's UI culture: the start sets it to the language the program formats numbers in
+        // (the thread's CurrentCulture is the data layer's en-US)
+        CultureInfo Culture => FormatProvider as CultureInfo ?? CultureInfo.CurrentUICulture;
 
         /// <summary>The number in the box (int for Integer, else double), or null when it is empty and may be.</summary>
         public object Value
@@ -339,7 +341,15 @@ namespace Infragistics.Win.UltraWinEditors
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
         bool isNull;
-        public UltraDateTimeEditor() { Format = DateTimePickerFormat.Short; }
+        public UltraDateTimeEditor() { Format = DateTimePickerFormat.Short; FitCalendarFont(); }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); FitCalendarFont(); }
+        /// <summary>Mono's drop-down calendar draws no day whose text is taller than its cell (the font's Height): it gets the nearest smaller size that fits.</summary>
+        void FitCalendarFont()
+        {
+            var f = Font;
+            while (f.Size > 6 && TextRenderer.MeasureText("30", f).Height > f.Height) f = new Font(f.FontFamily, f.Size - 0.25f, f.Style);
+            CalendarFont = f;
+        }
         public new object Value
         {
             get => isNull ? null : (object)base.Value;
