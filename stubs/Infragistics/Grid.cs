@@ -119,11 +119,12 @@ namespace Infragistics.Win.UltraWinGrid
         internal BandsCollection(UltraGridLayout l) { layout = l; }
         public int Count => Math.Max(1, list.Count);
         public UltraGridBand this[int i] { get { if (list.Count == 0) Add(new UltraGridBand("Band 0", -1)); return list[i]; } }
-        /// <summary>Adds a band (the designer adds the laid-out bands in order); a band of the same key is replaced.</summary>
+        /// <summary>Adds a band (the designer adds the laid-out bands in order); a band of the same key is replaced, and so
+        /// is the "Band 0" made for a DataSource set before the designer's first band while it has no columns.</summary>
         public void Add(UltraGridBand band)
         {
             band.Layout = layout;
-            int i = list.FindIndex(b => b.Key == band.Key);
+            int i = list.FindIndex(b => b.Key == band.Key || list.Count == 1 && b.Key == "Band 0" && b.Columns.Count == 0);
             if (i >= 0) list[i] = band; else list.Add(band);
         }
         internal UltraGridBand GetOrAdd(string key, UltraGridBand parent)
@@ -363,7 +364,7 @@ namespace Infragistics.Win.UltraWinGrid
         public CellsCollection Cells { get; }
         public UltraGridRow ParentRow => ParentCollection.ParentRow;
         public bool IsGroupByRow => false;
-        internal bool IsFilterRow;
+        internal bool IsFilterRow; // also set on a child band's header line: neither is a data row
         public Activation Activation { get; set; }
         Appearance app, cellApp;
         public Appearance Appearance { get => app ?? (Appearance = new Appearance()); set { app = value; if (value != null) value.Changed += (s, e) => Host?.RowsChanged(); } }
@@ -751,7 +752,23 @@ namespace Infragistics.Win.UltraWinGrid
             }
             if (r.HasChild()) gr.HeaderCell.Value = r.Expanded ? "-" : "+";
             shown.Add(r);
-            if (r.Expanded) foreach (var cb in r.ChildBands) foreach (var ch in cb.Rows) AddRow(ch, cb.Band.Columns.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition).ToList(), depth + 1);
+            if (r.Expanded) foreach (var cb in r.ChildBands)
+            {
+                var ccols = cb.Band.Columns.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition).ToList();
+                if (cb.Band.ColHeadersVisible && !cb.Band.Hidden && cb.Rows.VisibleRowCount > 0) AddHeaderLine(cb, ccols, depth + 1);
+                foreach (var ch in cb.Rows) AddRow(ch, ccols, depth + 1);
+            }
+        }
+        /// <summary>A child band's column captions, as a line of text cells above its rows.</summary>
+        void AddHeaderLine(UltraGridChildBand cb, List<UltraGridColumn> cols, int depth)
+        {
+            while (view.Columns.Count < cols.Count) view.Columns.Add(new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.NotSortable });
+            var gr = view.Rows[view.Rows.Add()];
+            for (int k = 0; k < cols.Count; k++) gr.Cells[k] = new DataGridViewTextBoxCell { Value = cols[k].Header.Caption };
+            gr.DefaultCellStyle.BackColor = gr.DefaultCellStyle.SelectionBackColor = SystemColors.Control;
+            gr.DefaultCellStyle.ForeColor = gr.DefaultCellStyle.SelectionForeColor = SystemColors.ControlText;
+            gr.DefaultCellStyle.Padding = new Padding(depth * 12, 0, 0, 0);
+            shown.Add(new UltraGridRow(cb.Rows, null, -1) { IsFilterRow = true });
         }
         UltraGridRow RowAt(int i) => i >= 0 && i < shown.Count ? shown[i] : null;
         internal void ShowRow(UltraGridRow row)
@@ -914,12 +931,18 @@ namespace Infragistics.Win.UltraWinGrid
             }
             finally { filling = false; }
         }
-        void SetRow(UltraGridRow r)
+        /// <summary>Text typed that is not the selected row's drops the row: Value is then the text.</summary>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            if (!filling && selectedRow != null && base.SelectedIndex < 0 && !string.Equals(CellValue(selectedRow, DisplayMember)?.ToString(), Text, StringComparison.CurrentCultureIgnoreCase)) SetRow(null, false);
+            base.OnTextChanged(e);
+        }
+        void SetRow(UltraGridRow r, bool clearText = true)
         {
             bool changed = r != selectedRow;
             selectedRow = r;
             filling = true;
-            try { base.SelectedIndex = r == null ? -1 : visible.IndexOf(r); if (r == null && base.DropDownStyle != ComboBoxStyle.DropDownList && changed) Text = ""; }
+            try { base.SelectedIndex = r == null ? -1 : visible.IndexOf(r); if (r == null && clearText && base.DropDownStyle != ComboBoxStyle.DropDownList && changed) Text = ""; }
             finally { filling = false; }
             if (!changed) return;
             RowSelected?.Invoke(this, new RowSelectedEventArgs(r));
