@@ -279,10 +279,6 @@ namespace UltraWave_Suite.Narration.Forms
             ultraListViewSubItemColumn3.SubItemAppearance = appearance9;
             resources.ApplyResources(ultraListViewSubItemColumn3, "ultraListViewSubItemColumn3");
             ultraListViewSubItemColumn3.VisiblePositionInDetailsView = 1;
-            this.uvMessageList.SubItemColumns.AddRange(new UltraListViewSubItemColumn[] {
-            ultraListViewSubItemColumn1,
-            ultraListViewSubItemColumn2,
-            ultraListViewSubItemColumn3});
             this.uvMessageList.View = UltraListViewStyle.Details;
             this.uvMessageList.ViewSettingsDetails.AllowColumnSizing = false;
             this.uvMessageList.ViewSettingsDetails.AutoFitColumns = AutoFitColumns.ResizeAllColumns;
