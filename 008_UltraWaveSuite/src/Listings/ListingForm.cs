@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Reflection;
+using System.Resources;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using Infragistics.Win.Misc;
@@ -21,6 +23,7 @@ namespace UltraWave_Suite.Listings
         private readonly UltraButton cmdReport = new UltraButton();
         private readonly UltraButton cmdClose = new UltraButton();
         private IList _Rows;
+        private readonly ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.Reports.ReportStrings", Assembly.GetExecutingAssembly());
 
         protected ListingForm(string Title)
         {
@@ -49,6 +52,15 @@ namespace UltraWave_Suite.Listings
         {
             _Rows = RetrieveRows();
             grdList.DataSource = _Rows;
+            // Each field is headed by its caption in ReportStrings; a field without one (internal
+            // ids, fields the listings leave empty) stays hidden.
+            foreach (UltraGridBand band in grdList.DisplayLayout.Bands)
+                foreach (UltraGridColumn column in band.Columns)
+                {
+                    string caption = _ResManager.GetString("grdList_ColHdr_" + column.Key, BLShared.CurrentUICulture);
+                    column.Header.Caption = caption;
+                    column.Hidden = caption == null;
+                }
         }
 
         /// <summary>The rows of the listing.</summary>

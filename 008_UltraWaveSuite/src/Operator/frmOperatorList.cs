@@ -65,7 +65,13 @@ namespace UltraWave_Suite.Operator
         {
             dgvOperators.DataSource = _OperatorManager.RetrieveOperatorViews();
             if (dgvOperators.Columns.Contains("OperatorID"))
+            {
                 dgvOperators.Columns["OperatorID"].Visible = false;
+                // the captions of the operator dialog below
+                dgvOperators.Columns["OperatorName"].HeaderText = "Name";
+                dgvOperators.Columns["OperatorActive"].HeaderText = "Active";
+                dgvOperators.Columns["AttachedDatabases"].HeaderText = "Databases";
+            }
         }
 
         private OperatorView SelectedOperator()

@@ -21,7 +21,7 @@ namespace UltraWave_Suite.SurveyList
         }
 
         public frmSurveys(SurveyListBusinessLogic.SurveyListTypes Type)
-            : base(Type == SurveyListBusinessLogic.SurveyListTypes.Survey_SDT170 ? "SDT170 surveys" : "SDT270 surveys")
+            : base(Type == SurveyListBusinessLogic.SurveyListTypes.Survey_SDT170 ? "170 device surveys" : "270 device surveys")
         {
             _Type = Type;
         }
