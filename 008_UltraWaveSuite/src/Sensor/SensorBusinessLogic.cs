@@ -58,7 +58,7 @@ namespace UltraWave_Suite.Sensor
         }
         public enum TemparetureUnits
         {
-            Celcius,
+            Celsius,
             Fahrenheit
         }
 
@@ -913,13 +913,13 @@ namespace UltraWave_Suite.Sensor
         }
 
         /// <summary>
-        /// Returns the stored temperature unit index, or Celcius (0) when the setting is empty. A
+        /// Returns the stored temperature unit index, or Celsius (0) when the setting is empty. A
         /// non-numeric setting throws FormatException.
         /// </summary>
         public static int TemperatureMeasureUnitEnum()
         {
             SysConfigBusinessLogic _SysConfig = new SysConfigBusinessLogic();
-            int defaultsetting = Convert.ToInt16(SensorBusinessLogic.TemparetureUnits.Celcius);
+            int defaultsetting = Convert.ToInt16(SensorBusinessLogic.TemparetureUnits.Celsius);
             string enumsetting = _SysConfig.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.TemperatureUnit);
             if (enumsetting != string.Empty)
             {

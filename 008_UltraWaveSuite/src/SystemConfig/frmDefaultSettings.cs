@@ -183,8 +183,8 @@ namespace UltraWave_Suite.SystemConfig
 
             // Units and paper
             FillEnum(cmbTempUnits, typeof(SensorBusinessLogic.TemparetureUnits), SysConfigBusinessLogic.DefaultSettings.TemperatureUnit);
-            FillEnum(cmbVelocityUnits, typeof(SensorBusinessLogic.VelocityUnits), SysConfigBusinessLogic.DefaultSettings.VelocityUnit);
-            FillEnum(cmbAccelerationUnits, typeof(SensorBusinessLogic.AccelerationUnits), SysConfigBusinessLogic.DefaultSettings.AccelerationUnit);
+            FillEnum(cmbVelocityUnits, typeof(SensorBusinessLogic.VelocityUnits), SysConfigBusinessLogic.DefaultSettings.VelocityUnit, "mm/s", "inch/s");
+            FillEnum(cmbAccelerationUnits, typeof(SensorBusinessLogic.AccelerationUnits), SysConfigBusinessLogic.DefaultSettings.AccelerationUnit, "g", "mm/s²", "inch/s²");
             FillEnum(cmbGreaseUnits, typeof(SensorBusinessLogic.GreaseUnits), SysConfigBusinessLogic.DefaultSettings.GreaseUnit);
             FillEnum(cmbFreqUnits, typeof(SensorBusinessLogic.FrequencyUnits), SysConfigBusinessLogic.DefaultSettings.FrequencyUnit);
             FillEnum(cmbBearingUnits, typeof(SensorBusinessLogic.BearingUnits), SysConfigBusinessLogic.DefaultSettings.BearingUnit);
@@ -237,11 +237,12 @@ namespace UltraWave_Suite.SystemConfig
             return int.TryParse(Text, out value) ? value : (int?)null;
         }
 
-        private void FillEnum(Infragistics.Win.UltraWinEditors.UltraComboEditor Combo, Type EnumType, SysConfigBusinessLogic.DefaultSettings Setting)
+        /// <summary>Fills a unit list; Texts, where given, are the unit names shown for the values in order.</summary>
+        private void FillEnum(Infragistics.Win.UltraWinEditors.UltraComboEditor Combo, Type EnumType, SysConfigBusinessLogic.DefaultSettings Setting, params string[] Texts)
         {
             Combo.Items.Clear();
             foreach (object value in Enum.GetValues(EnumType))
-                Combo.Items.Add(Convert.ToInt32(value), value.ToString());
+                Combo.Items.Add(Convert.ToInt32(value), Convert.ToInt32(value) < Texts.Length ? Texts[Convert.ToInt32(value)] : value.ToString());
             Combo.Value = ToInt(_ConfigManager.RetrieveDefaultSetting(Setting)) ?? 0;
         }
 
