@@ -79,6 +79,7 @@ namespace UltraWave_Suite.Alarm
             this.txtLevelTwo = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.txtLevelOne = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.ultraLabel4 = new Infragistics.Win.Misc.UltraLabel();
+            this.ultraLabel3 = new Infragistics.Win.Misc.UltraLabel();
             this.lblAbTh = new Infragistics.Win.Misc.UltraLabel();
             this.ultraLabel2 = new Infragistics.Win.Misc.UltraLabel();
             this.ultraLabel1 = new Infragistics.Win.Misc.UltraLabel();
@@ -227,6 +228,7 @@ namespace UltraWave_Suite.Alarm
             this.ugbAbsolute.Controls.Add(this.txtLevelTwo);
             this.ugbAbsolute.Controls.Add(this.txtLevelOne);
             this.ugbAbsolute.Controls.Add(this.ultraLabel4);
+            this.ugbAbsolute.Controls.Add(this.ultraLabel3);
             this.ugbAbsolute.Controls.Add(this.lblAbTh);
             this.ugbAbsolute.Controls.Add(this.ultraLabel2);
             this.ugbAbsolute.Controls.Add(this.ultraLabel1);
@@ -387,6 +389,11 @@ namespace UltraWave_Suite.Alarm
             // 
             resources.ApplyResources(this.ultraLabel4, "ultraLabel4");
             this.ultraLabel4.Name = "ultraLabel4";
+            // 
+            // ultraLabel3
+            // 
+            resources.ApplyResources(this.ultraLabel3, "ultraLabel3");
+            this.ultraLabel3.Name = "ultraLabel3";
             // 
             // lblAbTh
             // 

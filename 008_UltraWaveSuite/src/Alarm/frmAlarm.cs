@@ -62,6 +62,7 @@ namespace UltraWave_Suite.Alarm
         private UltraLabel lblAbTh;
         private UltraLabel ultraLabel2;
         private UltraLabel ultraLabel4;
+        private UltraLabel ultraLabel3;
         private UltraLabel lblSMTh;
         private UltraLabel ultraLabel7;
         private UltraLabel ultraLabel6;
