@@ -255,6 +255,7 @@ namespace UltraWaveSuite.Tests
                 MeasurementTests.Get<UltraNumericEditor>(settings, "txtMostResNumber").Value = 2;
                 Check(MeasurementTests.Get<UltraOptionSet>(settings, "ultraOptionExportType"), "PNG");
                 Check(MeasurementTests.Get<UltraOptionSet>(settings, "ultraOptionExportDest"), "File");
+                Check(MeasurementTests.Get<UltraOptionSet>(settings, "ultraOptionExportUnit"), "Millimeters");
                 MeasurementTests.Get<TextBox>(settings, "ExportImageFilePath").Text = file;
                 MeasurementTests.Get<UltraNumericEditor>(settings, "unExportImageWidth").Value = 640;
                 MeasurementTests.Get<UltraNumericEditor>(settings, "unExportImageHeight").Value = 480;
@@ -267,7 +268,15 @@ namespace UltraWaveSuite.Tests
                 using (var reopened = new frmGraphSettings())
                 {
                     reopened.Show();
-                    Assert.Equal(("PNG", "File"), (Checked(reopened, "ultraOptionExportType"), Checked(reopened, "ultraOptionExportDest")));
+                    Assert.Equal(("PNG", "File", "Millimeters"), (Checked(reopened, "ultraOptionExportType"), Checked(reopened, "ultraOptionExportDest"), Checked(reopened, "ultraOptionExportUnit")));
+                }
+                // its twin, the basic trending defaults, shows the same export settings and the stored curve colours
+                using (var twin = new frmBasicTrendingDefaults())
+                {
+                    twin.Show();
+                    Assert.Equal(("PNG", "File", "Millimeters"), (Checked(twin, "ultraOptionExportType"), Checked(twin, "ultraOptionExportDest"), Checked(twin, "ultraOptionExportUnit")));
+                    Assert.Equal(config.RetrieveStaticTrendingGraphSetting(SysConfigBusinessLogic.StaticTrendingGraphSettings.USRMSLineColor),
+                        MeasurementTests.Get<UltraColorPicker>(twin, "ucpColorGrp1").Color.Name);
                 }
 
                 LiveTileViewForm frm = LiveTiles(point);
@@ -283,6 +292,28 @@ namespace UltraWaveSuite.Tests
                 finally
                 {
                     frm.StopThreadAndClose();
+                }
+            }, SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.SysConfigTypes.Export_Graph_Defaults);
+        }
+
+        // Export settings saved through the basic trending defaults (BMP to the clipboard, in inches) open unchanged
+        // in frmGraphSettings.
+        [Fact]
+        public void BasicTrendingDefaults_SavedThenShownByGraphSettings()
+        {
+            KeepingSettings(() =>
+            {
+                var twin = new frmBasicTrendingDefaults();
+                twin.Show();
+                Check(MeasurementTests.Get<UltraOptionSet>(twin, "ultraOptionExportType"), "BMP");
+                Check(MeasurementTests.Get<UltraOptionSet>(twin, "ultraOptionExportDest"), "ClipBoard");
+                Check(MeasurementTests.Get<UltraOptionSet>(twin, "ultraOptionExportUnit"), "Inches");
+                MeasurementTests.Call(twin, "cmdSaveMain_Click", null, EventArgs.Empty);
+                new SysConfigBusinessLogic().ClearCache();
+                using (var settings = new frmGraphSettings())
+                {
+                    settings.Show();
+                    Assert.Equal(("BMP", "ClipBoard", "Inches"), (Checked(settings, "ultraOptionExportType"), Checked(settings, "ultraOptionExportDest"), Checked(settings, "ultraOptionExportUnit")));
                 }
             }, SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.SysConfigTypes.Export_Graph_Defaults);
         }

@@ -174,10 +174,6 @@ namespace UltraWave_Suite.SystemConfig
             InitExportGraphSettings();
 
             InitPointType();
-            
-            // Must run before LoadSystemUI or LoadGraphUI, so the sensor group lists already have
-            // items when they are selected.
-            InitSensorGroup();
 
             NodeManager = new NodeBusinessLogic();
             EventManager = new EventBusinessLogic();
@@ -211,6 +207,10 @@ namespace UltraWave_Suite.SystemConfig
                 LoadGraphUI();
                 LoadGraphSettings();
             }
+
+            // Sensor groups are filled after the settings, as frmGraphSettings does, so the group
+            // shown first shows the loaded curve settings.
+            InitSensorGroup();
 
             // Hide some of columns for events
             ucEvents.DisplayLayout.Bands[0].Columns["EventDescriptionToDisplay"].Hidden = true;
@@ -513,36 +513,36 @@ namespace UltraWave_Suite.SystemConfig
             // Tags are assigned by position. They rely on the designer defining at least this many
             // option items in this order. With fewer items, the indexer throws.
             ultraOptionExportType.Items[0].Tag =
-                                ExportTypeDef.ExportUltraGraph;
+                                ExportTypeDef.EMF;
             ultraOptionExportType.Items[1].Tag =
-                                ExportTypeDef.ExportBmp;
+                                ExportTypeDef.MetaFile;
             ultraOptionExportType.Items[2].Tag =
-                                ExportTypeDef.ExportEmf;
+                                ExportTypeDef.BMP;
             ultraOptionExportType.Items[3].Tag =
-                                ExportTypeDef.ExportGif;
+                                ExportTypeDef.Jpeg;
             ultraOptionExportType.Items[4].Tag =
-                                ExportTypeDef.ExportJpg;
+                                ExportTypeDef.PNG;
             ultraOptionExportType.Items[5].Tag =
-                                ExportTypeDef.ExportPng;
+                                ExportTypeDef.TextFile;
 
-            // The ToFile, ToClipboard and ToComponent tags follow the designer item order, the
+            // The Clipboard, ToFile and Printer tags follow the designer item order, the
             // same way as the export types above.
             ultraOptionExportDest.Items[0].Tag = 
-		            ExportDestDef.ToFile;
+		            ExportDestDef.Clipboard;
             ultraOptionExportDest.Items[1].Tag =
-                        ExportDestDef.ToClipboard;
+                        ExportDestDef.ToFile;
             ultraOptionExportDest.Items[2].Tag =
-                        ExportDestDef.ToComponent;
+                        ExportDestDef.Printer;
 
-            // Unit tags map positions 0 to 3 to pixel, point, inch and centimeter.
+            // Unit tags map positions 0 to 3 to pixel, millimeter, inch and point.
             ultraOptionExportUnit.Items[0].Tag =
-		            ExportSizeDef.ExportInPixel;
+		            ExportSizeDef.NoSizeOrPixel;
             ultraOptionExportUnit.Items[1].Tag =
-                        ExportSizeDef.ExportInPoint;
+                        ExportSizeDef.Millimeters;
             ultraOptionExportUnit.Items[2].Tag =
                         ExportSizeDef.ExportInInch;
             ultraOptionExportUnit.Items[3].Tag =
-                        ExportSizeDef.ExportInCentimeter;
+                        ExportSizeDef.ExportInPoint;
          }
 
         #endregion

@@ -696,22 +696,22 @@ namespace UltraWave_Suite.SystemConfig
                 {
                     // These indexes must match the order of the buttons in ultraOptionExportType.
                     // If a button is reordered, the wrong type gets checked.
-                    case ExportTypeDef.JPEGDATAURI:
+                    case ExportTypeDef.EMF:
                         ultraOptionExportType.CheckedIndex = 0;
                         break;
-                    case ExportTypeDef.BMP:
+                    case ExportTypeDef.MetaFile:
                         ultraOptionExportType.CheckedIndex = 1;
                         break;
-                    case ExportTypeDef.EMF:
+                    case ExportTypeDef.BMP:
                         ultraOptionExportType.CheckedIndex = 2;
                         break;
-                    case ExportTypeDef.JPG:
+                    case ExportTypeDef.Jpeg:
                         ultraOptionExportType.CheckedIndex = 3;
                         break;
                     case ExportTypeDef.PNG:
                         ultraOptionExportType.CheckedIndex = 4;
                         break;
-                    case ExportTypeDef.TIFF:
+                    case ExportTypeDef.TextFile:
                         ultraOptionExportType.CheckedIndex = 5;
                         break;
                     default:
@@ -728,21 +728,20 @@ namespace UltraWave_Suite.SystemConfig
         /// </summary>
         private void SetSelectedExportImageDest(string value)
         {
-            // A value that cannot be read selects index 0, which is CLIPBOARD_BITMAP, the same
-            // default used when saving.
+            // A value that cannot be read selects index 0, the clipboard.
             ExportDestDef _ExportDest;
             if (Enum.TryParse(value, true, out _ExportDest))
             {
                 switch (_ExportDest)
                 {
                     // These indexes must match the order of the buttons in ultraOptionExportDest.
-                    case ExportDestDef.CLIPBOARD_BITMAP:
+                    case ExportDestDef.Clipboard:
                         ultraOptionExportDest.CheckedIndex = 0;
                         break;
-                    case ExportDestDef.CLIPBOARD_ENHANCED:
+                    case ExportDestDef.ToFile:
                         ultraOptionExportDest.CheckedIndex = 1;
                         break;
-                    case ExportDestDef.FILE:
+                    case ExportDestDef.Printer:
                         ultraOptionExportDest.CheckedIndex = 2;
                         break;
                     default:
@@ -759,24 +758,23 @@ namespace UltraWave_Suite.SystemConfig
         /// </summary>
         private void SetSelectedExportImageUnit(string value)
         {
-            // A value that cannot be read selects index 0, which is RATIO, the same default used
-            // when saving.
+            // A value that cannot be read selects index 0, pixels.
             ExportSizeDef _ExportSizeUnit;
             if (Enum.TryParse(value, true, out _ExportSizeUnit))
             {
                 switch (_ExportSizeUnit)
                 {
                     // These indexes must match the order of the buttons in ultraOptionExportUnit.
-                    case ExportSizeDef.RATIO:
+                    case ExportSizeDef.NoSizeOrPixel:
                         ultraOptionExportUnit.CheckedIndex = 0;
                         break;
-                    case ExportSizeDef.INCH:
+                    case ExportSizeDef.Millimeters:
                         ultraOptionExportUnit.CheckedIndex = 1;
                         break;
-                    case ExportSizeDef.MM:
+                    case ExportSizeDef.ExportInInch:
                         ultraOptionExportUnit.CheckedIndex = 2;
                         break;
-                    case ExportSizeDef.PIXEL:
+                    case ExportSizeDef.ExportInPoint:
                         ultraOptionExportUnit.CheckedIndex = 3;
                         break;
                     default:

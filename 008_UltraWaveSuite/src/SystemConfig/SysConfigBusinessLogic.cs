@@ -334,12 +334,15 @@ namespace UltraWave_Suite.SystemConfig
             ExportFileDef,
         }
 
-        /// <summary>Where the static trending settings screen stores: the defaults, one graph, or the system.</summary>
+        /// <summary>
+        /// Where the static trending settings screen stores: the system's defaults or one graph. The
+        /// forms open the defaults as SystemSetting and save them as TrendingDefaults: one mode.
+        /// </summary>
         public enum StaticTrendModes
         {
             TrendingDefaults,
             GraphSetting,
-            SystemSetting
+            SystemSetting = TrendingDefaults
         }
 
         public enum PaperSizes

@@ -185,22 +185,22 @@ namespace UltraWave_Suite.SystemConfig
 			if (Enum.TryParse(value, true, out selectedElement))
 			{
 				// These indexes must follow the item order of ultraOptionExportUnit. Anything else
-				// falls back to index 0, Millimeters.
+				// falls back to index 0, pixels.
 				switch (selectedElement)
 				{
-					case ExportSizeDef.Millimeters:
+					case ExportSizeDef.NoSizeOrPixel:
 						this.ultraOptionExportUnit.CheckedIndex = 0;
 						break;
 
-					case ExportSizeDef.Pixels:
+					case ExportSizeDef.Millimeters:
 						this.ultraOptionExportUnit.CheckedIndex = 1;
 						break;
 
-					case ExportSizeDef.ScreenDpi:
+					case ExportSizeDef.ExportInInch:
 						this.ultraOptionExportUnit.CheckedIndex = 2;
 						break;
 
-					case ExportSizeDef.PrinterDpi:
+					case ExportSizeDef.ExportInPoint:
 						this.ultraOptionExportUnit.CheckedIndex = 3;
 						break;
 

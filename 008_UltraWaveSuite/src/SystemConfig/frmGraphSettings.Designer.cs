@@ -231,10 +231,10 @@ namespace UltraWave_Suite.SystemConfig
             ultraOptionExportDest.Items[1].Tag = Gigasoft.ProEssentials.Enums.ExportDestDef.ToFile;
             ultraOptionExportDest.Items[2].Tag = Gigasoft.ProEssentials.Enums.ExportDestDef.Printer;
 
-            ultraOptionExportUnit.Items[0].Tag = Gigasoft.ProEssentials.Enums.ExportSizeDef.Default;
-            ultraOptionExportUnit.Items[1].Tag = Gigasoft.ProEssentials.Enums.ExportSizeDef.PrinterPage;
-            ultraOptionExportUnit.Items[2].Tag = Gigasoft.ProEssentials.Enums.ExportSizeDef.TwoInchPerSide;
-            ultraOptionExportUnit.Items[3].Tag = Gigasoft.ProEssentials.Enums.ExportSizeDef.FourInchPerSide;
+            ultraOptionExportUnit.Items[0].Tag = Gigasoft.ProEssentials.Enums.ExportSizeDef.NoSizeOrPixel;
+            ultraOptionExportUnit.Items[1].Tag = Gigasoft.ProEssentials.Enums.ExportSizeDef.Millimeters;
+            ultraOptionExportUnit.Items[2].Tag = Gigasoft.ProEssentials.Enums.ExportSizeDef.ExportInInch;
+            ultraOptionExportUnit.Items[3].Tag = Gigasoft.ProEssentials.Enums.ExportSizeDef.ExportInPoint;
         }
         #endregion
 
