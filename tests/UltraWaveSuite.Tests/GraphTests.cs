@@ -138,6 +138,29 @@ namespace UltraWaveSuite.Tests
             }
         }
 
+        // The live tiles of an accelerometer reading name each indicator as the alarm dialog does, rounded to two
+        // digits, and the crest factor (a ratio) without a unit.
+        [Fact]
+        public void LiveTiles_NameAndRoundTheIndicators()
+        {
+            MeasurementNode point = Point("0x0C01");
+            Assert.True(new MeasurementBusinessLogic(point).SaveMeasurement(new AcceleroStaticMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor,
+                MeasuredDateTime = new DateTime(2026, 4, 5), MeasuredPrimeValue = 5.58998373069322, RealPeakValue = 12.3456789, Speed = 3.14159265,
+                MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered, Operator = new OperatorBusinessLogic().RetrieveDefaultOperator() }));
+            MeasurementBusinessLogic.RefreshMeasurementViews(point.NodeID.Value);
+            LiveTileViewForm frm = LiveTiles(point);
+            try
+            {
+                var row = MeasurementTests.Get<DataGridView>(Find<UltraWave_Suite.CustomUIControls.MatrixPanel.MatrixPanel>(frm), "grid").Rows[0];
+                Assert.Equal(new[] { "RMS acceleration: 5.59 g", "Peak acceleration: 12.35 g", "RMS velocity: 3.14 mm/s", "Crest factor acceleration: 2.21" },
+                    Enumerable.Range(2, 4).Select(i => (string)row.Cells[i].Value));
+            }
+            finally
+            {
+                frm.StopThreadAndClose();
+            }
+        }
+
         /// <summary>A vibration point with one reading of the given 8 kHz wave.</summary>
         MeasurementNode WavePoint(short[] samples, DateTime date)
         {

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Resources;
 using System.Windows.Forms;
+using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.ReadingsMatrix.Model;
 using static UltraWave_Suite.Alarm.AlarmBusinessLogic;
@@ -72,13 +74,44 @@ namespace UltraWave_Suite.CustomUIControls.MatrixPanel
                 for (int i = 0; i < indicators.Count; i++)
                 {
                     DataGridViewCell cell = row.Cells[2 + i];
-                    cell.Value = indicators[i].IndicatorTriggerField + ": " + indicators[i].ToString();
+                    cell.Value = IndicatorName(indicators[i].IndicatorTriggerField) + ": " + indicators[i].ToString();
                     cell.Tag = indicators[i];
                     if (indicators[i].IndicatorAlarmLevel != null && indicators[i].IndicatorAlarmLevel.LevelColor != null)
                         cell.Style.BackColor = indicators[i].IndicatorAlarmLevel.LevelColor.LevelColor;
                 }
             }
         }
+
+        /// <summary>
+        /// The name the program gives the field elsewhere: the alarm dialog's trigger-on names, the
+        /// report captions for the dry temperature and the grease quantity.
+        /// </summary>
+        private static string IndicatorName(FieldsOnTrigger field)
+        {
+            string key;
+            switch (field)
+            {
+                case FieldsOnTrigger.RelativeHumidity: key = "String2"; break;
+                case FieldsOnTrigger.RMSAcceleration: key = "String3"; break;
+                case FieldsOnTrigger.PeakAcceleration: key = "String4"; break;
+                case FieldsOnTrigger.CrestFactorAcceleration: key = "String5"; break;
+                case FieldsOnTrigger.RMSSpeed: key = "String6"; break;
+                case FieldsOnTrigger.Temperature: key = "String7"; break;
+                case FieldsOnTrigger.RPM: key = "String8"; break;
+                case FieldsOnTrigger.MFL: key = "String9"; break;
+                case FieldsOnTrigger.USRMS: key = "String10"; break;
+                case FieldsOnTrigger.USMaxRMS: key = "String11"; break;
+                case FieldsOnTrigger.USPeak: key = "String12"; break;
+                case FieldsOnTrigger.USCrestFactor: key = "String13"; break;
+                case FieldsOnTrigger.Dry: return ReportStrings.GetString("String19", BLShared.CurrentUICulture);
+                case FieldsOnTrigger.GreaseQty: return ReportStrings.GetString("String58", BLShared.CurrentUICulture);
+                default: return field.ToString();
+            }
+            return AlarmStrings.GetString(key, BLShared.CurrentUICulture);
+        }
+
+        private static readonly ResourceManager AlarmStrings = new ResourceManager("UltraWave_Suite.Alarm.AlarmStrings", typeof(MatrixPanel).Assembly);
+        private static readonly ResourceManager ReportStrings = new ResourceManager("UltraWave_Suite.Reports.ReportStrings", typeof(MatrixPanel).Assembly);
 
         /// <summary>
         /// Selects the row of this measurement point (and reading, when given).

@@ -12,19 +12,22 @@ namespace UltraWave_Suite.ReadingsMatrix.Model
 
         public AlarmBusinessLogic.FieldsOnTrigger IndicatorTriggerField { get; set; }
         public double? IndicatorValue { get; set; }
-        public int IndicatorRoundDigits { get; set; }
+        /// <summary>Two decimals, as the reports show readings, unless the reading gives others.</summary>
+        public int IndicatorRoundDigits { get; set; } = 2;
         public string IndicatorUnit { get; set; }
         public AlarmLevel IndicatorAlarmLevel { get; set; }
 
         /// <summary>
-        /// The value rounded to IndicatorRoundDigits, with its unit; empty when there is no value.
+        /// The value rounded to IndicatorRoundDigits, with its unit (none for a crest factor, a
+        /// ratio); empty when there is no value.
         /// </summary>
         public override string ToString()
         {
             if (IndicatorValue == null)
                 return string.Empty;
-            double value = IndicatorRoundDigits > 0 ? System.Math.Round(IndicatorValue.Value, IndicatorRoundDigits) : IndicatorValue.Value;
-            return (value.ToString(Base_Classes.BLShared.CurrentCulture) + " " + IndicatorUnit).Trim();
+            bool ratio = IndicatorTriggerField == AlarmBusinessLogic.FieldsOnTrigger.USCrestFactor
+                || IndicatorTriggerField == AlarmBusinessLogic.FieldsOnTrigger.CrestFactorAcceleration;
+            return (System.Math.Round(IndicatorValue.Value, IndicatorRoundDigits).ToString(Base_Classes.BLShared.CurrentCulture) + " " + (ratio ? null : IndicatorUnit)).Trim();
         }
     }
 }
