@@ -111,9 +111,12 @@ namespace UltraWaveSuite.Tests
         }
 
         // The time-domain panel's frequency (acceleration) button, on its shown toolbar, opens the frequency-domain
-        // panel of the live tile view on the reading's wave (a 1000 Hz sine); its spectrum peaks at 1000 Hz.
-        [Fact]
-        public void TimeDomain_FrequencyButton_ShowsTheSpectrum()
+        // panel of the live tile view on the reading's wave (a 1000 Hz sine); its spectrum peaks at 1000 Hz. Selecting
+        // the frequency tab shows the same spectrum.
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TimeDomain_FrequencyButtonOrTab_ShowsTheSpectrum(bool button)
         {
             MeasurementNode point = WavePoint(Enumerable.Range(0, 8000).Select(i => (short)Math.Round(8000 * Math.Sin(2 * Math.PI * 1000 * i / 8000.0))).ToArray(), new DateTime(2026, 4, 4));
 
@@ -123,7 +126,10 @@ namespace UltraWaveSuite.Tests
                 var time = Find<UltraWave_Suite.CustomUIControls.TimeDomainPanel.TimeDomainPanel>(frm);
                 while (MeasurementTests.Get<System.Threading.Thread>(time, "m_CreateChartThread").IsAlive) Application.DoEvents();
                 Assert.NotEqual(0, MeasurementTests.Get<Panel>(time, "panel_buttons").Height);  // the toolbar row with the button
-                MeasurementTests.Call(time, "tsbtn_FreqDomainAccelerationFromTimeDomain_Click", null, EventArgs.Empty);
+                if (button)
+                    MeasurementTests.Call(time, "tsbtn_FreqDomainAccelerationFromTimeDomain_Click", null, EventArgs.Empty);
+                else
+                    MeasurementTests.Get<TabControl>(frm, "m_tabs").SelectedIndex = 5;
                 var frequency = Find<UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel>(frm);
                 while (MeasurementTests.Get<System.Threading.Thread>(frequency, "m_ChartThread").IsAlive) Application.DoEvents();
                 Application.DoEvents();

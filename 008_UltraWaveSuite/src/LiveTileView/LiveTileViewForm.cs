@@ -48,6 +48,8 @@ namespace UltraWave_Suite.LiveTileView
         private CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel m_frequencyDomainPanel;
 
         private WaveFile m_waveFile;
+        // The wave the frequency panel was given last.
+        private WaveFile m_frequencyWaveFile;
         private int? m_measurementId;
         private string m_unitSettings;
         private bool m_closing;
@@ -71,6 +73,12 @@ namespace UltraWave_Suite.LiveTileView
             m_split.Panel1.Controls.Add(m_matrixPanel);
             m_tabs.Dock = DockStyle.Fill;
             m_tabs.TabPages.AddRange(new[] { m_tabStatic, m_tabCompliance, m_tabLubeBaseLine, m_tabLubeStatus, m_tabTimeDomain, m_tabFrequencyDomain });
+            // The frequency tab shows the spectrum of the wave the time tab shows.
+            m_tabs.SelectedIndexChanged += (sender, e) =>
+            {
+                if (m_tabs.SelectedTab == m_tabFrequencyDomain && m_frequencyWaveFile != m_waveFile)
+                    LoadFrequencyDomain(DomainGraphBusinessLogic.SpecialFFTFunction.None);
+            };
             m_split.Panel2.Controls.Add(m_tabs);
             Controls.Add(m_split);
 
@@ -165,6 +173,7 @@ namespace UltraWave_Suite.LiveTileView
         {
             if (m_waveFile == null || DynamicMeasurementNode == null || m_wavFileCopySelected == null)
                 return;
+            m_frequencyWaveFile = m_waveFile;
             // The frequency panel reads its own copy of the wave data.
             Stream copy = new MemoryStream();
             Stream source = m_waveFile.WaveFileStream;
