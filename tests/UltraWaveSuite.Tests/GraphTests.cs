@@ -90,9 +90,11 @@ namespace UltraWaveSuite.Tests
 
         // The time-domain panel's frequency (acceleration) button, on its shown toolbar, opens the frequency-domain
         // panel of the live tile view on the reading's wave (a 1000 Hz sine, saved as FLAC and read back from the database);
-        // its spectrum (FFTMeasurement.BuildFFT) peaks at 1000 Hz.
-        [Fact]
-        public void TimeDomain_FrequencyButton_ShowsTheSpectrum()
+        // its spectrum (FFTMeasurement.BuildFFT) peaks at 1000 Hz. Selecting the frequency tab shows the same spectrum.
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TimeDomain_FrequencyButtonOrTab_ShowsTheSpectrum(bool button)
         {
             MeasurementNode point = WavePoint(Enumerable.Range(0, 8000).Select(i => (short)Math.Round(8000 * Math.Sin(2 * Math.PI * 1000 * i / 8000.0))).ToArray(), new DateTime(2026, 4, 4));
 
@@ -102,7 +104,10 @@ namespace UltraWaveSuite.Tests
                 var time = Find<UltraWave_Suite.CustomUIControls.TimeDomainPanel.TimeDomainPanel>(frm);
                 Drawn(time, "m_CreateChartThread");
                 Assert.NotEqual(0, MeasurementTests.Get<Panel>(time, "panel_buttons").Height);  // the toolbar row with the button
-                MeasurementTests.Call(time, "tsbtn_FreqDomainAccelerationFromTimeDomain_Click", null, EventArgs.Empty);
+                if (button)
+                    MeasurementTests.Call(time, "tsbtn_FreqDomainAccelerationFromTimeDomain_Click", null, EventArgs.Empty);
+                else
+                    MeasurementTests.Get<TabControl>(frm, "m_tabs").SelectedIndex = 5;
                 var frequency = Find<UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel>(frm);
                 Drawn(frequency, "m_ChartThread");
                 Application.DoEvents();
@@ -110,6 +115,29 @@ namespace UltraWaveSuite.Tests
                 var spectrum = MeasurementTests.Get<Pesgo>(frequency, "pesgo1").PeData;
                 int peak = Enumerable.Range(0, spectrum.Points).OrderByDescending(i => spectrum.Y[0, i]).First();
                 Assert.Equal(1000, spectrum.X[0, peak], 0);
+            }
+            finally
+            {
+                frm.StopThreadAndClose();
+            }
+        }
+
+        // The live tiles of an accelerometer reading name each indicator as the alarm dialog does, rounded to two
+        // digits, and the crest factor (a ratio) without a unit.
+        [Fact]
+        public void LiveTiles_NameAndRoundTheIndicators()
+        {
+            MeasurementNode point = Point("0x0C01");
+            Assert.True(new MeasurementBusinessLogic(point).SaveMeasurement(new AcceleroStaticMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor,
+                MeasuredDateTime = new DateTime(2026, 4, 5), MeasuredPrimeValue = 5.58998373069322, RealPeakValue = 12.3456789, Speed = 3.14159265,
+                MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered, Operator = new OperatorBusinessLogic().RetrieveDefaultOperator() }));
+            MeasurementBusinessLogic.RefreshMeasurementViews(point.NodeID.Value);
+            LiveTileViewForm frm = LiveTiles(point);
+            try
+            {
+                var row = MeasurementTests.Get<DataGridView>(Find<UltraWave_Suite.CustomUIControls.MatrixPanel.MatrixPanel>(frm), "grid").Rows[0];
+                Assert.Equal(new[] { "RMS acceleration: 5.59 g", "Peak acceleration: 12.35 g", "RMS velocity: 3.14 mm/s", "Crest factor acceleration: 2.21" },
+                    Enumerable.Range(2, 4).Select(i => (string)row.Cells[i].Value));
             }
             finally
             {
@@ -242,6 +270,7 @@ namespace UltraWaveSuite.Tests
                 MeasurementTests.Get<UltraNumericEditor>(settings, "txtMostResNumber").Value = 2;
                 Check(MeasurementTests.Get<UltraOptionSet>(settings, "ultraOptionExportType"), "PNG");
                 Check(MeasurementTests.Get<UltraOptionSet>(settings, "ultraOptionExportDest"), "File");
+                Check(MeasurementTests.Get<UltraOptionSet>(settings, "ultraOptionExportUnit"), "Millimeters");
                 MeasurementTests.Get<TextBox>(settings, "ExportImageFilePath").Text = file;
                 MeasurementTests.Get<UltraNumericEditor>(settings, "unExportImageWidth").Value = 640;
                 MeasurementTests.Get<UltraNumericEditor>(settings, "unExportImageHeight").Value = 480;
@@ -254,7 +283,15 @@ namespace UltraWaveSuite.Tests
                 using (var reopened = new frmGraphSettings())
                 {
                     reopened.Show();
-                    Assert.Equal(("PNG", "File"), (Checked(reopened, "ultraOptionExportType"), Checked(reopened, "ultraOptionExportDest")));
+                    Assert.Equal(("PNG", "File", "Millimeters"), (Checked(reopened, "ultraOptionExportType"), Checked(reopened, "ultraOptionExportDest"), Checked(reopened, "ultraOptionExportUnit")));
+                }
+                // its twin, the basic trending defaults, shows the same export settings and the stored curve colours
+                using (var twin = new frmBasicTrendingDefaults())
+                {
+                    twin.Show();
+                    Assert.Equal(("PNG", "File", "Millimeters"), (Checked(twin, "ultraOptionExportType"), Checked(twin, "ultraOptionExportDest"), Checked(twin, "ultraOptionExportUnit")));
+                    Assert.Equal(config.RetrieveStaticTrendingGraphSetting(SysConfigBusinessLogic.StaticTrendingGraphSettings.USRMSLineColor),
+                        MeasurementTests.Get<UltraColorPicker>(twin, "ucpColorGrp1").Color.Name);
                 }
 
                 LiveTileViewForm frm = LiveTiles(point);
@@ -270,6 +307,28 @@ namespace UltraWaveSuite.Tests
                 finally
                 {
                     frm.StopThreadAndClose();
+                }
+            }, SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.SysConfigTypes.Export_Graph_Defaults);
+        }
+
+        // Export settings saved through the basic trending defaults (BMP to the clipboard, in inches) open unchanged
+        // in frmGraphSettings.
+        [Fact]
+        public void BasicTrendingDefaults_SavedThenShownByGraphSettings()
+        {
+            KeepingSettings(() =>
+            {
+                var twin = new frmBasicTrendingDefaults();
+                twin.Show();
+                Check(MeasurementTests.Get<UltraOptionSet>(twin, "ultraOptionExportType"), "BMP");
+                Check(MeasurementTests.Get<UltraOptionSet>(twin, "ultraOptionExportDest"), "ClipBoard");
+                Check(MeasurementTests.Get<UltraOptionSet>(twin, "ultraOptionExportUnit"), "Inches");
+                MeasurementTests.Call(twin, "cmdSaveMain_Click", null, EventArgs.Empty);
+                new SysConfigBusinessLogic().ClearCache();
+                using (var settings = new frmGraphSettings())
+                {
+                    settings.Show();
+                    Assert.Equal(("BMP", "ClipBoard", "Inches"), (Checked(settings, "ultraOptionExportType"), Checked(settings, "ultraOptionExportDest"), Checked(settings, "ultraOptionExportUnit")));
                 }
             }, SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.SysConfigTypes.Export_Graph_Defaults);
         }
