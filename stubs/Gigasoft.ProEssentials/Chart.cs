@@ -79,7 +79,8 @@ namespace Gigasoft.ProEssentials
             YStore.Clear();
             SubsetCount = 1;
             PointsPerSubset = 0;
-            PeString.MainTitle = PeString.SubTitle = PeString.XAxisLabel = PeString.YAxisLabel = "";
+            PeString.MainTitle = PeString.SubTitle = PeString.XAxisLabel = "";
+            PeString.YAxisLabels.Clear();
             PeString.SubsetLabels.Clear();
             PeString.PointLabels.Clear();
             PeString.MultiSubTitles.Clear();
@@ -311,7 +312,7 @@ namespace Gigasoft.ProEssentials
         /// <summary>Converts a pixel of the control to graph values (X, Y of the axis), or back when toPixel is set.</summary>
         public void ConvPixelToGraph(ref int axis, ref int x, ref int y, ref double graphX, ref double graphY, bool rightAxis, bool topAxis, bool toPixel)
         {
-            var s = _graph.Scale(Chart.ClientRectangle);
+            var s = _graph.Scale(Chart.ClientRectangle, axis);
             if (toPixel)
             {
                 x = (int)Math.Round(s.PixelX(graphX));
@@ -358,6 +359,7 @@ namespace Gigasoft.ProEssentials
         public Pesgo()
         {
             PeFunction = new GraphFunctionItems(this);
+            PeString.Axis = () => PeGrid.WorkingAxis;
         }
 
         public GridItems PeGrid { get; } = new GridItems();
@@ -377,6 +379,9 @@ namespace Gigasoft.ProEssentials
             PeAnnotation.Graph.Text.Clear();
             PeAnnotation.Graph.Type.Clear();
             PeGrid.Zoom.Mode = false;
+            PeGrid.MultiAxesSubsets.Clear();
+            PeGrid.OverlapMultiAxes.Clear();
+            PeGrid.WorkingAxis = 0;
             base.ResetChart();
         }
 
@@ -410,17 +415,31 @@ namespace Gigasoft.ProEssentials
 
         private int SubsetsShown { get { return Math.Max(SubsetCount, 1); } }
 
-        /// <summary>The ranges shown: zoom, else manual scale where asked, else the data with a margin.</summary>
-        internal GraphScale Scale(Rectangle area)
+        /// <summary>The Y axes: MultiAxesSubsets gives the number of subsets on each, in order (one axis when unset);
+        /// they overlap in one plot, side by side on its left, each with its own title and scale.</summary>
+        private int AxisCount { get { return Math.Max(1, PeGrid.MultiAxesSubsets.Length()); } }
+        private const int AxisWidth = 68;
+
+        private int AxisOf(int subset)
+        {
+            for (int a = 0, last = 0; a < PeGrid.MultiAxesSubsets.Length(); a++)
+                if (subset < (last += PeGrid.MultiAxesSubsets[a])) return a;
+            return 0;
+        }
+
+        /// <summary>The ranges shown on a Y axis: zoom, else manual scale where asked, else the data with a margin.</summary>
+        internal GraphScale Scale(Rectangle area, int axis = 0)
         {
             double minX = double.MaxValue, maxX = double.MinValue, minY = double.MaxValue, maxY = double.MinValue;
             for (int s = 0; s < SubsetsShown; s++)
                 foreach (var pt in SubsetPoints(s))
                 {
                     minX = Math.Min(minX, pt.x); maxX = Math.Max(maxX, pt.x);
+                    if (AxisOf(s) != axis) continue;
                     minY = Math.Min(minY, pt.y); maxY = Math.Max(maxY, pt.y);
                 }
-            if (minX > maxX) { minX = 0; maxX = 1; minY = 0; maxY = 1; }
+            if (minX > maxX) { minX = 0; maxX = 1; }
+            if (minY > maxY) { minY = 0; maxY = 1; }
             var c = PeGrid.Configure;
             switch (c.ManualScaleControlX)
             {
@@ -429,11 +448,11 @@ namespace Gigasoft.ProEssentials
                 case ManualScaleControl.Max: maxX = c.ManualMaxX; break;
                 default: c.ManualMinX = minX; c.ManualMaxX = maxX; break;  // without a manual scale they answer the X range drawn
             }
-            switch (c.ManualScaleControlY)
+            switch (c.ControlY[axis])
             {
                 case ManualScaleControl.MinMax:
-                case ManualScaleControl.MinAndMax: minY = c.ManualMinY; maxY = c.ManualMaxY; break;
-                case ManualScaleControl.Max: maxY = c.ManualMaxY; break;
+                case ManualScaleControl.MinAndMax: minY = c.MinY[axis]; maxY = c.MaxY[axis]; break;
+                case ManualScaleControl.Max: maxY = c.MaxY[axis]; break;
                 default:
                     double pad = (maxY - minY) * 0.05;
                     minY -= pad; maxY += pad; break;
@@ -442,15 +461,16 @@ namespace Gigasoft.ProEssentials
             if (z.Mode)
             {
                 minX = z.MinX; maxX = z.MaxX;
-                if (PeUserInterface.Allow.Zooming == AllowZooming.HorzAndVert) { minY = z.MinY; maxY = z.MaxY; }
+                if (PeUserInterface.Allow.Zooming == AllowZooming.HorzAndVert && axis == 0) { minY = z.MinY; maxY = z.MaxY; }
             }
             if (maxX <= minX) maxX = minX + 1;
             if (maxY <= minY) maxY = minY + 1;
-            if (!z.Mode) { z.MinX = minX; z.MaxX = maxX; z.MinY = minY; z.MaxY = maxY; }
+            if (!z.Mode) { z.MinX = minX; z.MaxX = maxX; if (axis == 0) { z.MinY = minY; z.MaxY = maxY; } }
             int titleLines = 1 + (PeString.SubTitle.Length > 0 ? 1 : 0) + PeString.MultiSubTitles.Length();
             float top = area.Top + 10 + titleLines * 16;
             float bottom = area.Bottom - 40 - (LegendShown ? 18 : 0);
-            var plot = new RectangleF(area.Left + 70, top, Math.Max(area.Width - 90, 10), Math.Max(bottom - top, 10));
+            int axes = AxisWidth * (AxisCount - 1);
+            var plot = new RectangleF(area.Left + 70 + axes, top, Math.Max(area.Width - 90 - axes, 10), Math.Max(bottom - top, 10));
             return new GraphScale { Plot = plot, MinX = minX, MaxX = maxX, MinY = minY, MaxY = maxY };
         }
 
@@ -488,7 +508,8 @@ namespace Gigasoft.ProEssentials
             var titles = new List<string> { PeString.MainTitle.Length > 0 ? PeString.MainTitle : " ", PeString.SubTitle };
             for (int i = 0; i < PeString.MultiSubTitles.Length(); i++) titles.Add(PeString.MultiSubTitles[i]);
             DrawTitles(g, area, titles);
-            var s = Scale(area);
+            var scales = Enumerable.Range(0, AxisCount).Select(a => Scale(area, a)).ToArray();
+            var s = scales[0];
             var plot = s.Plot;
             using (var bg = new SolidBrush(PeColor.GraphBackground)) g.FillRectangle(bg, plot);
             var oldClip = g.Clip;
@@ -510,20 +531,27 @@ namespace Gigasoft.ProEssentials
                         string nx = AxisNumber(vx, true);
                         g.DrawString(nx, font, text, px - g.MeasureString(nx, font).Width / 2, plot.Bottom + 3);
                     }
-                    string ny = AxisNumber(vy, false);
-                    g.DrawString(ny, font, text, plot.Left - g.MeasureString(ny, font).Width - 3, py - font.Height / 2f);
+                    for (int a = 0; a < scales.Length; a++)
+                    {
+                        string ny = AxisNumber(scales[a].MinY + (scales[a].MaxY - scales[a].MinY) * k / 5, false);
+                        g.DrawString(ny, font, text, plot.Left - AxisWidth * a - g.MeasureString(ny, font).Width - 3, py - font.Height / 2f);
+                    }
                 }
                 g.DrawRectangle(Pens.Gray, plot.X, plot.Y, plot.Width, plot.Height);
                 g.DrawString(Plain(PeString.XAxisLabel), font, text, plot.Left + plot.Width / 2 - g.MeasureString(Plain(PeString.XAxisLabel), font).Width / 2, plot.Bottom + 18);
-                var state = g.Save();
-                g.TranslateTransform(area.Left + 2, plot.Top + plot.Height / 2 + g.MeasureString(Plain(PeString.YAxisLabel), font).Width / 2);
-                g.RotateTransform(-90);
-                g.DrawString(Plain(PeString.YAxisLabel), font, text, 0, 0);
-                g.Restore(state);
+                for (int a = 0; a < scales.Length; a++)
+                {
+                    string label = Plain(PeString.YAxisLabels[a]);
+                    var state = g.Save();
+                    g.TranslateTransform(plot.Left - 68 - AxisWidth * a, plot.Top + plot.Height / 2 + g.MeasureString(label, font).Width / 2);
+                    g.RotateTransform(-90);
+                    g.DrawString(label, font, text, 0, 0);
+                    g.Restore(state);
+                }
 
                 g.SetClip(plot);
-                if (PeAnnotation.Show) DrawLineAnnotations(g, s, font);
-                for (int sub = 0; sub < SubsetsShown; sub++) DrawSubset(g, s, sub);
+                if (PeAnnotation.Show) DrawLineAnnotations(g, scales, font);
+                for (int sub = 0; sub < SubsetsShown; sub++) DrawSubset(g, scales[AxisOf(sub)], sub);
                 if (PeAnnotation.Show && PeAnnotation.Graph.Show) DrawGraphAnnotations(g, s);
                 DrawCursor(g, s);
                 if (_zoomStart.HasValue)
@@ -533,7 +561,7 @@ namespace Gigasoft.ProEssentials
 
                 if (LegendShown)
                 {
-                    float lx = plot.Left, ly = area.Bottom - 18;
+                    float lx = area.Left + 70, ly = area.Bottom - 18;
                     for (int sub = 0; sub < SubsetsShown; sub++)
                     {
                         string label = Plain(PeString.SubsetLabels[sub]);
@@ -592,8 +620,9 @@ namespace Gigasoft.ProEssentials
             }
         }
 
-        private void DrawLineAnnotations(Graphics g, GraphScale s, Font font)
+        private void DrawLineAnnotations(Graphics g, GraphScale[] scales, Font font)
         {
+            var s = scales[0];
             var line = PeAnnotation.Line;
             for (int i = 0; i < line.XAxis.Length(); i++)
             {
@@ -611,7 +640,7 @@ namespace Gigasoft.ProEssentials
             {
                 var type = line.YAxisType[i];
                 if (type == LineAnnotationType.Unused || type == LineAnnotationType.NoAnnotation) continue;
-                float py = (float)s.PixelY(line.YAxis[i]);
+                float py = (float)scales[Math.Min(Math.Max(line.YAxisAxis[i], 0), scales.Length - 1)].PixelY(line.YAxis[i]);
                 using (var pen = new Pen(line.YAxisColor[i])) g.DrawLine(pen, s.Plot.Left, py, s.Plot.Right, py);
             }
         }
@@ -675,12 +704,15 @@ namespace Gigasoft.ProEssentials
         {
             (int, int, double) best = (-1, -1, double.MaxValue);
             for (int sub = 0; sub < SubsetsShown; sub++)
+            {
+                var ys = AxisOf(sub) == 0 ? s : Scale(ClientRectangle, AxisOf(sub));
                 foreach (var pt in SubsetPoints(sub))
                 {
-                    double dx = s.PixelX(pt.x) - p.X, dy = s.PixelY(pt.y) - p.Y;
+                    double dx = s.PixelX(pt.x) - p.X, dy = ys.PixelY(pt.y) - p.Y;
                     double d = Math.Sqrt(dx * dx + dy * dy);
                     if (d < best.Item3) best = (sub, pt.point, d);
                 }
+            }
             return best;
         }
 

@@ -153,7 +153,10 @@ namespace Gigasoft.ProEssentials
         public PeArray<string> PointLabels { get; } = new PeArray<string>(i => "");
         public PeArray<string> SubsetLabels { get; } = new PeArray<string>(i => "");
         public string XAxisLabel { get; set; } = "";
-        public string YAxisLabel { get; set; } = "";
+        /// <summary>The title of the working Y axis (PeGrid.WorkingAxis); each axis keeps its own.</summary>
+        public string YAxisLabel { get { return YAxisLabels[Axis()]; } set { YAxisLabels[Axis()] = value; } }
+        internal readonly PeArray<string> YAxisLabels = new PeArray<string>(i => "");
+        internal System.Func<int> Axis = () => 0;
     }
 
     public class SpecialItems
@@ -370,16 +373,21 @@ namespace Gigasoft.ProEssentials
 
 namespace Gigasoft.ProEssentials
 {
-    /// <summary>Axis scaling: the manual range counts where ManualScaleControlX/Y asks for it.</summary>
+    /// <summary>Axis scaling: the manual range counts where ManualScaleControlX/Y asks for it; the Y settings are
+    /// those of the working axis (PeGrid.WorkingAxis), each axis keeps its own.</summary>
     public class ConfigureGridItems
     {
+        internal ConfigureGridItems(System.Func<int> axis) { Axis = axis; }
+        internal readonly System.Func<int> Axis;
+        internal readonly PeArray<double> MinY = new PeArray<double>(), MaxY = new PeArray<double>();
+        internal readonly PeArray<ManualScaleControl> ControlY = new PeArray<ManualScaleControl>();
         public double AutoMinMaxPadding { get; set; }
         public double ManualMaxX { get; set; }
-        public double ManualMaxY { get; set; }
+        public double ManualMaxY { get { return MaxY[Axis()]; } set { MaxY[Axis()] = value; } }
         public double ManualMinX { get; set; }
-        public double ManualMinY { get; set; }
+        public double ManualMinY { get { return MinY[Axis()]; } set { MinY[Axis()] = value; } }
         public ManualScaleControl ManualScaleControlX { get; set; }
-        public ManualScaleControl ManualScaleControlY { get; set; }
+        public ManualScaleControl ManualScaleControlY { get { return ControlY[Axis()]; } set { ControlY[Axis()] = value; } }
     }
 }
 
@@ -409,7 +417,8 @@ namespace Gigasoft.ProEssentials.Grids
 
     public class GridItems
     {
-        public ConfigureGridItems Configure { get; } = new ConfigureGridItems();
+        public GridItems() { Configure = new ConfigureGridItems(() => WorkingAxis); }
+        public ConfigureGridItems Configure { get; }
         public GridLineControl LineControl { get; set; }
         public PeArray<int> MultiAxesSubsets { get; } = new PeArray<int>();
         public GridOptionItems Option { get; } = new GridOptionItems();
