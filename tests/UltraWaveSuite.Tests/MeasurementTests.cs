@@ -189,6 +189,7 @@ namespace UltraWaveSuite.Tests
             {
                 frm.Show();
                 Get<dynamic>(frm, "txtRMS").Value = 28.5;
+                Get<dynamic>(frm, "cboStatus").Value = UltraWave_Suite.Lube.LubeAlarmBusinessLogic.LubeAlarmStatus.initial_reading;
                 Call(frm, "cmdOK_Click", null, EventArgs.Empty);
                 Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
             }
@@ -197,6 +198,24 @@ namespace UltraWaveSuite.Tests
             MeasurementBusinessLogic.UpdateMeasurementViewReadings(point.NodeID.Value);
             var reading = Assert.Single(view.LubeStaticFullMeasureViewList);
             Assert.Equal(("28.5", "Default"), (reading.MeasuredPrimeValue, reading.OperatorName));
+        }
+
+        // A LUBEsense reading without its values and status is refused with a message (the lube panels would fail on it).
+        [Fact]
+        public void LubeSenseReading_WithoutValuesAndStatus_IsRefused()
+        {
+            MeasurementNode point = Point(BLShared.IsGARRALIA270XxDataFolder ? "0x0222" : "0x0322");
+            string message = null;
+            using (var frm = new frmMeasurementLubeSense(BLShared.UIModes.NewEntry, point))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                frm.Show();
+                timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { message = box.Text; box.Close(); } };
+                timer.Start();
+                Call(frm, "cmdOK_Click", null, EventArgs.Empty);
+                Assert.Equal((BLShared.UIStatus.None, frm.Text), (frm.CurrentStatus, message));
+            }
+            Assert.Empty(new MeasurementBusinessLogic(point.NodeID.Value).RetrieveMeasurements(true, true, false, false));
         }
 
         // Copy all, then paste: the pasted point's readings come with their operator and list in the main grid.

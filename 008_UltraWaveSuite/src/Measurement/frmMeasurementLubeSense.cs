@@ -121,6 +121,12 @@ namespace UltraWave_Suite.Measurement
         {
             try
             {
+                // the lube panels read the RMS and the status of every reading
+                if (ReadValue(txtRMS) == null || !(cboStatus.Value is LubeAlarmBusinessLogic.LubeAlarmStatus))
+                {
+                    MessageBox.Show("Enter the RMS value and the status of the reading.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
                 CategoryDetail detail = _Category.CategoryDetail;
                 BasicMeasurement reading = new BasicMeasurement
                 {
@@ -144,6 +150,7 @@ namespace UltraWave_Suite.Measurement
                     CurrentStatus = BLShared.UIStatus.Completted;
                     DialogResult = DialogResult.OK;
                     Close();
+                    MeasurementBusinessLogic.RefreshMeasurementViews(Convert.ToInt32(_Category.NodeID));
                 }
             }
             catch (Exception ex)
