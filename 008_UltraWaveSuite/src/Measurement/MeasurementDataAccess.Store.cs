@@ -446,16 +446,18 @@ namespace UltraWave_Suite.Measurement
 
         /// <summary>
         /// Stores a reading without values for the point: "not collected" or "back to operation"
-        /// (the sensor group of the point's sensor picks the table); returns its id.
+        /// (the sensor group of the point's sensor picks the table); returns its id. On a
+        /// lubrication point it has the lube status "none", as the lube panels read a status of
+        /// every reading.
         /// </summary>
         public int? SaveSpecialMeasurement(Views.TreeView.CategoryView CategoryView, DateTime MeasureDateTime, MeasurementBusinessLogic.MeasurementStatusFlag Flag)
         {
             SensorBusinessLogic.SensorGroups group = CategoryView.CategorySensor.SensorGroupType;
             // the operator a new reading gets in the reading dialogs (operator 1)
-            return DbParams.ToInt(_Database.Scalar("INSERT INTO " + GetTableName(group) + " (node_id, mes_datetime, sen_id, op_id, mes_flag, uid) VALUES (" +
-                _Database.P("node") + ", " + _Database.P("date") + ", " + _Database.P("sen") + ", " + _Database.P("op") + ", " + _Database.P("flag") + ", " + _Database.P("uid") + ") RETURNING mes_id;",
+            return DbParams.ToInt(_Database.Scalar("INSERT INTO " + GetTableName(group) + " (node_id, mes_datetime, sen_id, op_id, mes_flag, mes_lube_alarm_status, uid) VALUES (" +
+                _Database.P("node") + ", " + _Database.P("date") + ", " + _Database.P("sen") + ", " + _Database.P("op") + ", " + _Database.P("flag") + ", " + _Database.P("lube") + ", " + _Database.P("uid") + ") RETURNING mes_id;",
                 "node", CategoryView.NodeID, "date", MeasureDateTime, "sen", CategoryView.CategorySensor.SensorID, "op", new Operator.OperatorDataAccess().GetOperator(1)?.OperatorID,
-                "flag", (short)Flag, "uid", Guid.NewGuid()));
+                "flag", (short)Flag, "lube", CategoryView.IsLubrication ? (short?)Lube.LubeAlarmBusinessLogic.LubeAlarmStatus.none : null, "uid", Guid.NewGuid()));
         }
 
         /// <summary>
