@@ -1155,12 +1155,11 @@ namespace UltraWave_Suite.Node
             try
             {
                 // Only a form marked as modified asks before closing. Answering No cancels the
-                // close.
+                // close; Yes closes it even when a field's validation cancelled it.
                 if (_CurrentStatus == BLShared.UIStatus.ModifyInProgress)
                 {
-                    if (MessageBox.Show(_ResManager.GetString("String6", BLShared.CurrentUICulture), _ResManager.GetString("String7", BLShared.CurrentUICulture),
-                        MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
-                        e.Cancel = true;
+                    e.Cancel = MessageBox.Show(_ResManager.GetString("String6", BLShared.CurrentUICulture), _ResManager.GetString("String7", BLShared.CurrentUICulture),
+                        MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No;
 
                 }
             }

@@ -18,6 +18,7 @@ namespace UltraWave_Suite.Node.Forms
         private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.Node.NodeStrings", System.Reflection.Assembly.GetExecutingAssembly());
         private int _recommended_acquisition_time = 4;
         private int _minimum_acquisition_time = 2;
+        private bool _acquisitionTimeEntered;
 
         public delegate void OnBearingChange(Bearing.Bearing bearing);
         public OnBearingChange m_OnBearingChange;
@@ -36,6 +37,7 @@ namespace UltraWave_Suite.Node.Forms
         public ucLubeCategory()
         {
             InitializeComponent();
+            cbAcquisitionTime.Enter += (s, e) => _acquisitionTimeEntered = true;
         }
 
         /// <summary>
@@ -703,12 +705,13 @@ namespace UltraWave_Suite.Node.Forms
         /// The designer wires this to cbAcquisitionTime.Validating, not to txtAcquisitionTime.
         /// Cancelling keeps focus on the combo, and the value is then forced up to the minimum.
         /// Convert.ToInt32 of an empty value is 0, so an empty editor fails whenever the minimum is
-        /// above 0. A hidden combo (the point's sensor is no LUBEsense) is not checked: Windows
-        /// validates no hidden control, Mono validates every child when the form closes.
+        /// above 0. A hidden combo (the point's sensor is no LUBEsense) or one the user never
+        /// entered is not checked: Windows validates no hidden control and no control that never
+        /// had the focus, Mono validates every child when the form closes.
         /// </summary>
         private void txtAcquisitionTime_Validating(object sender, CancelEventArgs e)
         {
-            if (cbAcquisitionTime.Visible && Convert.ToInt32(txtAcquisitionTime.Value) < _minimum_acquisition_time)
+            if (cbAcquisitionTime.Visible && _acquisitionTimeEntered && Convert.ToInt32(txtAcquisitionTime.Value) < _minimum_acquisition_time)
             {
                 e.Cancel = true;
                 MessageBox.Show(_ResManager.GetString("String97", Base_Classes.BLShared.CurrentUICulture).Replace("\\n", "\n"),
