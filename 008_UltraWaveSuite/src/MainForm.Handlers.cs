@@ -708,6 +708,8 @@ namespace UltraWave_Suite
                 {
                     LoadMatrix(Convert.ToInt32(row.Cells["CategoryID"].Value), Convert.ToInt32(row.Cells["MeasurementID"].Value));
                 }
+                // loading can move the focus elsewhere, as in ugMeasurementList_KeyUp
+                ugMeasurementList.Focus();
             }
             catch (Exception ex)
             {
