@@ -926,7 +926,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                         {
                             LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.TemperatureValue.ToString(), typeof(double));
                         }
-                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.TemperatureValue.ToString()] = -StaticTrendBusinessLogic.StaticTrendNullValue;
+                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.TemperatureValue.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
                     }
                     else
                     {
