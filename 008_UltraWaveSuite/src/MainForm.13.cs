@@ -858,13 +858,15 @@ namespace UltraWave_Suite
 
                 // The grid row must contain integer NodeID, EventID and EventStatus cells. Null or
                 // non-numeric values throw.
-                UltraWave_Suite.Event.frmEvent frmEvent = new UltraWave_Suite.Event.frmEvent(UltraWave_Suite.Base_Classes.BLShared.UIModes.EditEntry, Convert.ToInt32(ugEventList.ActiveRow.Cells["NodeID"].Value.ToString()),
+                using (UltraWave_Suite.Event.frmEvent frmEvent = new UltraWave_Suite.Event.frmEvent(UltraWave_Suite.Base_Classes.BLShared.UIModes.EditEntry, Convert.ToInt32(ugEventList.ActiveRow.Cells["NodeID"].Value.ToString()),
                                                           Convert.ToInt32(ugEventList.ActiveRow.Cells["EventID"].Value.ToString()),
-                                                          Convert.ToInt32(ugEventList.ActiveRow.Cells["EventStatus"].Value.ToString()));
-                frmEvent.ShowDialog();
+                                                          Convert.ToInt32(ugEventList.ActiveRow.Cells["EventStatus"].Value.ToString())))
+                {
+                    frmEvent.ShowDialog();
 
-                // The list is reloaded only when the dialog finished with Completted status.
-                if (frmEvent.CurrentStatus == UltraWave_Suite.Base_Classes.BLShared.UIStatus.Completted) LoadEvents();
+                    // The list is reloaded only when the dialog finished with Completted status.
+                    if (frmEvent.CurrentStatus == UltraWave_Suite.Base_Classes.BLShared.UIStatus.Completted) LoadEvents();
+                }
             }
             catch (Exception exp)
             {

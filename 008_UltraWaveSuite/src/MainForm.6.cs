@@ -313,12 +313,16 @@ namespace UltraWave_Suite
             {
                 // This handler does not check for a null ActiveNode. With no selection, Key throws
                 // and the exception goes to DisplayException.
-                Event.frmEvent frm = new Event.frmEvent(Base_Classes.BLShared.UIModes.NewEntry, Convert.ToInt32(utMainTree.ActiveNode.Key));
-                frm.ShowDialog();
-
-                if (frm.CurrentStatus == BLShared.UIStatus.Completted)
+                // Disposed after use: an undisposed dialog is laid out again by the finalizer of a
+                // message box it owned, after its fonts are gone.
+                using (Event.frmEvent frm = new Event.frmEvent(Base_Classes.BLShared.UIModes.NewEntry, Convert.ToInt32(utMainTree.ActiveNode.Key)))
                 {
-                    LoadEvents();
+                    frm.ShowDialog();
+
+                    if (frm.CurrentStatus == BLShared.UIStatus.Completted)
+                    {
+                        LoadEvents();
+                    }
                 }
             }
             catch (Exception ex)
