@@ -14,6 +14,8 @@ namespace UltraWave_Suite.TimeManagement {
     public partial class frmSystemDateTime : Form {
         public frmSystemDateTime() {
             InitializeComponent();
+            // Mono's drop-down calendar draws no day whose text is taller than its cell: a size that fits
+            picker.CalendarFont = new System.Drawing.Font(picker.Font.FontFamily, 8f);
             this.TopMost = true;
 
             this.UseSystemDateBtn.Checked = !SystemDateTime.UseDebugSystemDateTime;
