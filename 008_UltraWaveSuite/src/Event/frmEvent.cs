@@ -72,6 +72,7 @@ namespace UltraWave_Suite.Event
             dtpEventDate.Format = DateTimePickerFormat.Custom;
             dtpEventDate.CustomFormat = "yyyy/MM/dd HH:mm";
             dtpEventDate.SetBounds(110, 12, 160, 22);
+            dtpEventDate.CalendarFont = new Font(dtpEventDate.Font.FontFamily, 8f);  // Mono's calendar draws no day taller than its cell
             cmbFolder.DropDownStyle = ComboBoxStyle.DropDownList;
             cmbFolder.SetBounds(110, 44, 318, 22);
             cmbMessage.DropDownStyle = ComboBoxStyle.DropDownList;
