@@ -60,6 +60,7 @@ namespace UltraWaveSuite.Tests
         {
             frm.Show();
             Get<dynamic>(frm, "dtpMeasureDate").Value = date;
+            Get<dynamic>(frm, "txtVal1").Text = "";  // emptied as Backspace empties it (an edited reading's value)
             Get<dynamic>(frm, "txtVal1").Value = rms;
             Get<dynamic>(frm, "txtVal3").Value = peak;
             Call(frm, "cmdSave_Click", null, EventArgs.Empty);

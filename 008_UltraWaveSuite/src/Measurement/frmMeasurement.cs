@@ -1719,7 +1719,7 @@ namespace UltraWave_Suite.Measurement
                     if (Sender.Name == "txtVal1" || Sender.Name == "txtVal3")
                     {
                         //calculate Ampletide ratio
-                        if (Sender.Value.ToString() == string.Empty)
+                        if (Sender.Value == null || Sender.Value.ToString() == string.Empty)
                         {
                             Sender.Value = null;
                             txtVal4.Value = 0;
@@ -1763,7 +1763,7 @@ namespace UltraWave_Suite.Measurement
                     if (Sender.Name == "txtVal1" || Sender.Name == "txtVal2")
                     {
                         //calculate Ampletide ratio
-                        if (Sender.Value.ToString() == string.Empty)
+                        if (Sender.Value == null || Sender.Value.ToString() == string.Empty)
                         {
                             Sender.Value = null;
                             txtVal3.Value = 0;

@@ -63,7 +63,7 @@ namespace UltraWave_Suite.Measurement
             AddRow("Status", cboStatus, 5);
             dtpMeasureDate.Format = DateTimePickerFormat.Custom;
             dtpMeasureDate.CustomFormat = BLShared.PCCulture.DateTimeFormat.ShortDatePattern + " " + BLShared.PCCulture.DateTimeFormat.LongTimePattern;
-            dtpMeasureDate.DateTime = DateTime.Now;
+            dtpMeasureDate.DateTime = TimeManagement.SystemDateTime.Now;
             cboStatus.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
                         foreach (LubeAlarmBusinessLogic.LubeAlarmStatus status in Enum.GetValues(typeof(LubeAlarmBusinessLogic.LubeAlarmStatus)))
                 if (LubeAlarmBusinessLogic.GetLubeAlarmLevelName(status) != string.Empty)
