@@ -125,7 +125,8 @@ namespace UltraWaveSuite.Tests
         }
 
         // With interval compliance on and the system date a whole 7-day interval past the point's next reading date, the
-        // background check stores a "not collected" reading; the data folder opens again and lists it with its operator.
+        // background check stores a "not collected" reading, once however often it runs; the data folder opens again and
+        // lists it with its operator.
         [Fact]
         public void IntervalCompliance_NotCollectedReading_TheFolderOpensAndListsIt()
         {
@@ -142,8 +143,11 @@ namespace UltraWaveSuite.Tests
                 SystemDateTime.SetSystemDateTime(day);
                 AlarmTests.Reading(id, 20, day);
                 SystemDateTime.SetSystemDateTime(day.AddDays(20));
-                compliance.Start(IntervalComplianceBusinessLogic.ComplianceMode.Calculate);
-                WaitFor(() => !compliance.IsBusy());
+                for (int run = 0; run < 2; run++)
+                {
+                    compliance.Start(IntervalComplianceBusinessLogic.ComplianceMode.Calculate);
+                    WaitFor(() => !compliance.IsBusy());
+                }
             }
             finally
             {

@@ -446,13 +446,17 @@ namespace UltraWave_Suite.Measurement
 
         /// <summary>
         /// Stores a reading without values for the point: "not collected" or "back to operation"
-        /// (the sensor group of the point's sensor picks the table); returns its id. On a
-        /// lubrication point it has the lube status "none", as the lube panels read a status of
-        /// every reading.
+        /// (the sensor group of the point's sensor picks the table); returns its id, or null when the
+        /// point has it at that time already (the background check runs again over the intervals
+        /// it has stored as missed). On a lubrication point it has the lube status "none", as the
+        /// lube panels read a status of every reading.
         /// </summary>
         public int? SaveSpecialMeasurement(Views.TreeView.CategoryView CategoryView, DateTime MeasureDateTime, MeasurementBusinessLogic.MeasurementStatusFlag Flag)
         {
             SensorBusinessLogic.SensorGroups group = CategoryView.CategorySensor.SensorGroupType;
+            if (_Database.Scalar("SELECT mes_id FROM " + GetTableName(group) + " WHERE node_id = " + _Database.P("node") + " AND mes_datetime = " + _Database.P("date") + " AND mes_flag = " + _Database.P("flag") + ";",
+                "node", CategoryView.NodeID, "date", MeasureDateTime, "flag", (short)Flag) != null)
+                return null;
             // the operator a new reading gets in the reading dialogs (operator 1)
             return DbParams.ToInt(_Database.Scalar("INSERT INTO " + GetTableName(group) + " (node_id, mes_datetime, sen_id, op_id, mes_flag, mes_lube_alarm_status, uid) VALUES (" +
                 _Database.P("node") + ", " + _Database.P("date") + ", " + _Database.P("sen") + ", " + _Database.P("op") + ", " + _Database.P("flag") + ", " + _Database.P("lube") + ", " + _Database.P("uid") + ") RETURNING mes_id;",
