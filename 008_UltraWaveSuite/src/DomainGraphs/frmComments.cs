@@ -18,8 +18,10 @@ namespace UltraWave_Suite.DomainGraphs
             MinimizeBox = false;
             MaximizeBox = false;
             ClientSize = new System.Drawing.Size(320, 130);
+            Label lblComment = new Label { Text = "Comment:" };
+            lblComment.SetBounds(10, 10, 300, 17);
             txtComment.Multiline = true;
-            txtComment.SetBounds(10, 10, 300, 75);
+            txtComment.SetBounds(10, 30, 300, 55);
             Button btnOk = new Button { Text = "OK" };
             btnOk.SetBounds(73, 95, 75, 25);
             Button btnDelete = new Button { Text = "Delete" };
@@ -33,7 +35,7 @@ namespace UltraWave_Suite.DomainGraphs
                 DialogResult = DialogResult.OK;
             };
             btnDelete.Click += delegate { Deleted = true; DialogResult = DialogResult.OK; };
-            Controls.AddRange(new Control[] { txtComment, btnOk, btnDelete, btnCancel });
+            Controls.AddRange(new Control[] { lblComment, txtComment, btnOk, btnDelete, btnCancel });
             CancelButton = btnCancel;
             Load += delegate { txtComment.Text = Comment; };
         }
