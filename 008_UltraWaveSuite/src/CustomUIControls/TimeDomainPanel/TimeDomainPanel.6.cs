@@ -643,8 +643,9 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             }
 
             // Index of the sample at or before the clamped X. For example, pointsec 0.25 and X 1.1
-            // give index 4, so cells 4 and 5 are compared.
-            xIndex = (int)(xValue / pointsec);
+            // give index 4, so cells 4 and 5 are compared. At the right end the last two samples are
+            // compared, as there is no sample past the last one.
+            xIndex = Math.Min((int)(xValue / pointsec), (int)dataLength - 2);
             Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject,
                     SpecialSequenceArrayProperty, (int)(xIndex),
                     ref xPreceedingValue);
