@@ -307,7 +307,7 @@ namespace UltraWave_Suite.DomainGraphs
 					txtMOneValue.Text = string.Empty;
 					txtMOneValue.Visible = false;
 					lblM1YUnit.Visible = false;
-					lblM2XUnit.Visible = false;
+					lblM1XUnit.Visible = false;
 					// The marker toolbar stays visible while the other marker is still shown.
 					if (!_MarkerTwoShowed)
 					{
