@@ -708,6 +708,8 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 var band = DisplayLayout.Bands[0];
                 var cols = band.Columns.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition).ToList();
+                // Mono's grid keeps its first shown column across the clear below: scrolled right, it'd paint past fewer new columns
+                if (view.HorizontalScrollingOffset > 0 && view.Rows.Count > 0) view.CurrentCell = view[0, 0];
                 view.Rows.Clear(); view.Columns.Clear(); shown.Clear();
                 view.ColumnHeadersVisible = band.ColHeadersVisible;
                 view.RowHeadersVisible = DisplayLayout.Override.RowSelectors != DefaultableBoolean.False || band.ChildProps.Count > 0;
@@ -744,6 +746,12 @@ namespace Infragistics.Win.UltraWinGrid
             var values = cols.Select(c => { var cell = r.Cells[c.Key]; return cell == null ? null : cell.Value is DBNull ? null : cell.Value; }).ToArray();
             int i = view.Rows.Add(values);
             var gr = view.Rows[i];
+            // a child row's values sit in band 0's columns: each value takes the cell band 0 gives a column of its type
+            if (depth > 0) for (int k = 0; k < values.Length; k++)
+            {
+                var cell = values[k] is bool ? new DataGridViewCheckBoxCell() : values[k] is Image ? new DataGridViewImageCell() : (DataGridViewCell)new DataGridViewTextBoxCell();
+                if (cell.GetType() != gr.Cells[k].GetType()) { cell.Value = values[k]; gr.Cells.RemoveAt(k); gr.Cells.Insert(k, cell); }
+            }
             if (depth > 0) { gr.DefaultCellStyle.BackColor = Color.FromArgb(240, 244, 250); gr.DefaultCellStyle.Padding = new Padding(depth * 12, 0, 0, 0); }
             foreach (var a in new[] { r.CellAppearance, r.Appearance })
             {
