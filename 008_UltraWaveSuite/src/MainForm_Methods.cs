@@ -674,6 +674,7 @@ namespace UltraWave_Suite
                         // The quick view is registered separately from the graph lists, so it is
                         // not matched by the Find methods used in LoadGraph.
                         DomainGraph.QuickView = frmTime;
+                        frmTime.FormClosed += (s, e) => { if (frmTime == s) frmTime = null; };
                         frmTime.Show();
                     }
                 }
