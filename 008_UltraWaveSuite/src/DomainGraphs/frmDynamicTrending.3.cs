@@ -74,13 +74,16 @@ namespace UltraWave_Suite.DomainGraphs
 						}
 					}
 	
+					// SavePointComments divides X by 1000 unless the axis is in kHz; this undoes it.
+					double xMultiplier = _IsfftUnitkHz ? 1 : 1000;
+
 					//Create comments
 					for (int i = 0; i < peakComments.Count; i++)
 					{
 						// Stored Y values are in the unscaled unit. The peak Y and the comment Y
 						// are multiplied by the same factor, so the arrow between dot and label
-						// keeps its shape. X values are passed through unchanged.
-						AddComment(Convert.ToDouble(peakComments[i].PeakXCordinate), Convert.ToDouble(peakComments[i].PeakYCordinate) * yMultiplier, Convert.ToDouble(peakComments[i].CommentXCordinate), Convert.ToDouble(peakComments[i].CommentYCordinate) * yMultiplier, peakComments[i].CommentText);
+						// keeps its shape.
+						AddComment(Convert.ToDouble(peakComments[i].PeakXCordinate) * xMultiplier, Convert.ToDouble(peakComments[i].PeakYCordinate) * yMultiplier, Convert.ToDouble(peakComments[i].CommentXCordinate) * xMultiplier, Convert.ToDouble(peakComments[i].CommentYCordinate) * yMultiplier, peakComments[i].CommentText);
 
 						//Set parameter
 						if (!needDraw)
@@ -773,8 +776,7 @@ namespace UltraWave_Suite.DomainGraphs
 						{
 							// When the axis is not in kHz, X is divided by 1000 before saving, so
 							// a dot drawn at 2500 on the axis is stored as 2.5.
-							// LoadSavedPointComments passes stored X values to AddComment
-							// unchanged, with no matching scale factor.
+							// LoadSavedPointComments multiplies it back.
 							aDomainGraphBL.SavePeakComment(Convert.ToInt32(_WaveFile.WaveFileID), aDot.Location.X / 1000,
 							                               aDot.Location.Y / yMultiplier, aText.Location.X / 1000, aText.Location.Y / yMultiplier, aText.Text.Trim(), _SpecialFFTFunction.GetHashCode());
 						}
