@@ -517,7 +517,8 @@ namespace Gigasoft.ProEssentials
             using (var text = new SolidBrush(PeColor.Text))
             using (var grid = new Pen(PeColor.GridLineColor) { DashStyle = PeGrid.Style == GridStyle.Dot ? DashStyle.Dot : DashStyle.Solid })
             {
-                // grid and axis numbers, five divisions each way
+                // grid and axis numbers, five divisions each way; an X number that would touch the one before is left out
+                float lastRight = float.MinValue;
                 for (int k = 0; k <= 5; k++)
                 {
                     double vx = s.MinX + (s.MaxX - s.MinX) * k / 5, vy = s.MinY + (s.MaxY - s.MinY) * k / 5;
@@ -529,7 +530,12 @@ namespace Gigasoft.ProEssentials
                     if (PeGrid.Option.ShowXAxis != ShowAxis.Empty)
                     {
                         string nx = AxisNumber(vx, true);
-                        g.DrawString(nx, font, text, px - g.MeasureString(nx, font).Width / 2, plot.Bottom + 3);
+                        float w = g.MeasureString(nx, font).Width;
+                        if (px - w / 2 >= lastRight)
+                        {
+                            g.DrawString(nx, font, text, px - w / 2, plot.Bottom + 3);
+                            lastRight = px + w / 2 + 4;
+                        }
                     }
                     for (int a = 0; a < scales.Length; a++)
                     {
