@@ -38,7 +38,9 @@ namespace UltraWave_Suite.Bearing
             // Select stays disabled until the first selection change. FillBearingList selects row
             // 0 on load, which enables it.
             selectBtn.Enabled = false;
-            panelBottom.Visible = m_SelectionBearingMode;
+            selectBtn.Visible = m_SelectionBearingMode;
+            // Mono sizes a tool-strip text box to its text, which left the empty search box no width.
+            crToolStripTextBoxSearch.TextBox.MinimumSize = new Size(150, 0);
             _FilterName = filterName;
             listView.Items.Clear();
             listView.Font = new Font(listView.Font, FontStyle.Bold);
@@ -256,6 +258,7 @@ namespace UltraWave_Suite.Bearing
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.CancelBtn;
             this.Controls.Add(this.listView);
             this.Controls.Add(this.panelBottom);
             this.Controls.Add(this.toolStripAction);
@@ -559,7 +562,7 @@ namespace UltraWave_Suite.Bearing
         private void ListView1_DoubleClick(object? sender, EventArgs e)
         {
             // PerformClick only clicks when the button can be selected. Outside selection mode the
-            // bottom panel is hidden, so double-clicking does nothing. In selection mode the click
+            // Select button is hidden, so double-clicking does nothing. In selection mode the click
             // closes the dialog with OK.
             selectBtn.PerformClick();
         }
