@@ -184,5 +184,22 @@ namespace UltraWaveSuite.Tests
             List<double> scores = new IntervalComplianceDataAccess().GetEvaluationList(point);
             Assert.Equal(new[] { Math.Round((1 - 3 / 7.0) * 100, 6), 100 }, scores.Select(v => Math.Round(v, 6)));
         }
+
+        // Once its question is answered, frmNodeComplianceSettings has the keyboard again, so Escape, its only way out,
+        // reaches it.
+        [Fact]
+        public void ComplianceSettings_HasTheKeyboardAfterItsQuestion()
+        {
+            int point = Point("0x020A").NodeID.Value;
+            using (var frm = new frmNodeComplianceSettings(new List<string> { point.ToString() }))
+            using (var timer = new Timer { Interval = 50 })
+            {
+                frm.Show();
+                timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) box.Close(); };
+                timer.Start();
+                AlarmTests.Get<Button>(frm, "btnDeactivateIntervalCompliance").PerformClick();
+                Assert.True(frm.ContainsFocus);
+            }
+        }
     }
 }

@@ -240,6 +240,7 @@ namespace UltraWave_Suite.TimeManagement
                     MessageBox.Show(_ResourceManager.GetString("String107", BLShared.CurrentUICulture).Replace(@"\n", "\n"),
                     _ResourceManager.GetString("String106", BLShared.CurrentUICulture),
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Focus();
                     return false;
                 }
             }
@@ -291,6 +292,9 @@ namespace UltraWave_Suite.TimeManagement
             }
 
             var _Confirmation = MessageBox.Show(message, ActivateIntervalCompliance.GetString("String2", BLShared.CurrentUICulture), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            // Under Mono a closed message box hands the keyboard to no window; the form takes it
+            // back, or Escape, its only way out, would reach nothing.
+            Focus();
 
             if (_Confirmation == System.Windows.Forms.DialogResult.Yes)
             {
