@@ -229,7 +229,7 @@ namespace Infragistics.Win.UltraWinEditors
         public new string DisplayMember { get => displayMember; set { displayMember = value; if (dataSource != null) DataSource = dataSource; } }
         public new string ValueMember { get => valueMember; set { valueMember = value; if (dataSource != null) DataSource = dataSource; } }
         IBindingList watched;
-        /// <summary>Fills the items from a list: DisplayMember gives the text, ValueMember the data value.</summary>
+        /// <summary>Fills the items from a list: DisplayMember gives the text, ValueMember the data value (names matched regardless of case, as Windows Forms binding does).</summary>
         public new object DataSource
         {
             get => dataSource;
@@ -242,7 +242,7 @@ namespace Infragistics.Win.UltraWinEditors
                 watched = list as IBindingList;
                 if (watched != null) watched.ListChanged += OnListChanged;
                 var props = list == null ? null : ListBindingHelper.GetListItemProperties(list);
-                object Prop(object o, string m) => string.IsNullOrEmpty(m) || props?[m] == null ? o : props[m].GetValue(o);
+                object Prop(object o, string m) => string.IsNullOrEmpty(m) || props?.Find(m, true) == null ? o : props.Find(m, true).GetValue(o);
                 var items = new List<ValueListItem>();
                 if (list != null) foreach (var o in list) items.Add(new ValueListItem(Prop(o, ValueMember), Prop(o, DisplayMember)?.ToString()) { ListObject = o });
                 Items.Clear(); Items.AddRange(items.ToArray());

@@ -147,6 +147,15 @@ namespace UltraWaveSuite.Tests
                 Assert.Equal(new object[] { "Contact probe(DY-Ht)", de, "0x0308", 2, NodeBusinessLogic.CategoryIntervels.Week },
                     new object[] { cat.NodeName, cat.ParentID, cat.CategoryDetail.CategorySensor.SoftID, cat.CategoryDetail.CategoryIntervel, cat.CategoryDetail.IntervelType });
 
+                // a LUBEsense category opened for edit shows its stored replenishment
+                int lube = bl.SaveAndRetrieveCategory("LUBEsense1", de, "0x0222", null, null, null, null, 6, null, null, null, null, null, 1,
+                    null, null, null, null, null, null, null, null, false).NodeID.Value;
+                using (var frm = new frmCategory(BLShared.UIModes.EditEntry, de, lube))
+                {
+                    Call(frm, "frmCategory_Load");
+                    Assert.Equal(1, ((UltraWave_Suite.Node.Forms.ucLubeCategory)frm.Controls.Find("ucLubeCategory", true)[0]).SelectedReplenishment);
+                }
+
                 // the interval menu (frmCategoryIntervel) on both points' categories
                 int us = bl.RetrieveEntireNode(points[1].NodeID.Value).ChildNodes[0].NodeID.Value;
                 Assert.True(bl.UpdateCategoryIntervels(1, NodeBusinessLogic.CategoryIntervels.Month, new System.Collections.Generic.List<string> { id.ToString(), us.ToString() }));
