@@ -592,8 +592,13 @@ namespace UltraWave_Suite
 
 				Cursor = Cursors.WaitCursor;
 
+				// The background check is held while the dialog may switch the session to another
+				// data folder; its reload of the measurement list would read that folder.
+				m_frmTimeManagementScheduler.Stop();
+				m_frmTimeManagementScheduler.Pause();
 				Node.frmNodeList frmNodeList = new Node.frmNodeList(Node.NodeBusinessLogic.TreeNodeTypes.Database, this);
 				frmNodeList.ShowDialog();
+				m_frmTimeManagementScheduler.Resume();
 				Cursor = Cursors.AppStarting;
 
 				if (frmNodeList.CurrentStatus == BLShared.UIStatus.Completted && frmNodeList.CurrentMode == BLShared.UIModes.Browse)
