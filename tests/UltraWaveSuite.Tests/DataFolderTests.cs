@@ -141,7 +141,6 @@ namespace UltraWaveSuite.Tests
                     Assert.False(DbSetupBusinessLogic.ValidateServerConnection(host, port, db, user, password + "x", out string error));
                     Assert.NotEqual(string.Empty, error);
                     Assert.True(DbSetupBusinessLogic.ValidateServerConnection(host, port, db, user, password, out error));
-                    DAShared.SetSessionSchema(schema);
                     Assert.True(new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase, c.Provider, host, port, db, schema, user, password).InitializeDatabase(true));
                 }
                 Assert.Contains("tbl_mast_reportpictures", Db.Counts(schema).Keys);

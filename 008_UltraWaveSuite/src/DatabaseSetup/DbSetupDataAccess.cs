@@ -62,6 +62,9 @@ namespace UltraWave_Suite.DatabaseSetup
             // kept.
             try
             {
+                // The session moves to the chosen schema first: the database objects already in use
+                // (e.g. the login users') would otherwise set up the schema the session was on.
+                DAShared.SetSessionSchema( Connection.Schema );
                 DAShared.CreateDatabase( Connection );
             }
             catch( Exception exc )
