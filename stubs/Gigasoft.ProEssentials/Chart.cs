@@ -438,7 +438,7 @@ namespace Gigasoft.ProEssentials
                     if (AxisOf(s) != axis) continue;
                     minY = Math.Min(minY, pt.y); maxY = Math.Max(maxY, pt.y);
                 }
-            if (minX > maxX) { minX = 0; maxX = 1; }
+            if (minX > maxX) { minX = PeData.DateTimeMode ? DateTime.Today.ToOADate() : 0; maxX = minX + 1; } // no point: a date axis shows today, not OADate 0 (1899)
             if (minY > maxY) { minY = 0; maxY = 1; }
             var c = PeGrid.Configure;
             switch (c.ManualScaleControlX)

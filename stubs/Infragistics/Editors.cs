@@ -1,5 +1,5 @@
 // Stand-in for the Infragistics control library (Infragistics.Win.UltraWinEditors): written from the program's calls only.
-// Each editor is the matching Windows Forms control; editor buttons are small buttons inside it.
+// Each editor is the matching Windows Forms control; editor buttons are small buttons inside it, its text beside them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinEditors
@@ -66,8 +67,31 @@ namespace Infragistics.Win.UltraWinEditors
                 }
                 v.Visible = b.Visible; v.Enabled = b.Enabled; b.View = v;
                 owner.Controls.Add(v);
+                if (owner is ComboBox c) { c.DrawMode = DrawMode.OwnerDrawFixed; if (dock == DockStyle.Right) v.Dock = DockStyle.None; } // UltraComboEditor.OnDrawItem keeps the text beside the buttons
+            };
+            if (owner is ComboBox && dock == DockStyle.Right) // a combo box's right buttons sit beside its drop-down arrow, not on it
+                owner.Layout += (s, e) =>
+                {
+                    int x = owner.ClientSize.Width - SystemInformation.VerticalScrollBarWidth - 2;
+                    foreach (var b in col.Where(b => b.Visible && b.View != null)) b.View.SetBounds(x -= b.View.Width, 0, b.View.Width, owner.ClientSize.Height);
+                    owner.Invalidate();
+                };
+            // a text box's text starts and ends beside the shown buttons: Mono's text box takes no margin message, its document keeps the margins
+            var doc = owner is TextBoxBase ? typeof(TextBoxBase).GetField("document", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(owner) : null;
+            var margin = doc?.GetType().GetField(dock == DockStyle.Left ? "left_margin" : "right_margin", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (margin == null) return;
+            int own = (int)margin.GetValue(doc);
+            owner.Layout += (s, e) =>
+            {
+                int m = own + Room(col);
+                if ((int)margin.GetValue(doc) == m) return;
+                margin.SetValue(doc, m);
+                typeof(TextBoxBase).GetMethod("CalculateDocument", BindingFlags.NonPublic | BindingFlags.Instance)?.Invoke(owner, null);
+                owner.Invalidate();
             };
         }
+        /// <summary>The width the shown buttons of a collection take.</summary>
+        public static int Room(EditorButtonsCollection col) => col.Where(b => b.Visible && b.View != null).Sum(b => b.View.Width);
     }
 
     public class EditorButtonEventArgs : EventArgs
@@ -282,6 +306,15 @@ namespace Infragistics.Win.UltraWinEditors
         /// <summary>Opens the list.</summary>
         public new void DropDown() { DroppedDown = true; }
         public event EditorButtonEventHandler EditorButtonClick;
+        /// <summary>Drawn here once the box has editor buttons: the box's text keeps clear of the shown buttons.</summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            var r = (e.State & DrawItemState.ComboBoxEdit) == 0 ? e.Bounds : Rectangle.FromLTRB(e.Bounds.Left + ButtonHost.Room(ButtonsLeft), e.Bounds.Top, e.Bounds.Right - ButtonHost.Room(ButtonsRight), e.Bounds.Bottom);
+            if (e.Index >= 0 && e.Index < base.Items.Count)
+                TextRenderer.DrawText(e.Graphics, GetItemText(base.Items[e.Index]), e.Font, r, Enabled ? e.ForeColor : SystemColors.GrayText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+            base.OnDrawItem(e);
+        }
         void Changed()
         {
             var now = SelectedItem;
