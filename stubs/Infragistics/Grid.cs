@@ -939,9 +939,13 @@ namespace Infragistics.Win.UltraWinGrid
             }
             finally { filling = false; }
         }
-        /// <summary>Text typed that is not the selected row's drops the row: Value is then the text.</summary>
+        /// <summary>Text typed that is not the selected row's drops the row: Value is then the text. A row picked
+        /// from the list is the selected row before TextChanged is raised (ComboBox sets the text before it raises
+        /// SelectedIndexChanged), so that Value is the picked row's value, as in the real combo.</summary>
         protected override void OnTextChanged(EventArgs e)
         {
+            var picked = !filling && base.SelectedIndex >= 0 && base.SelectedIndex < visible.Count ? visible[base.SelectedIndex] : null;
+            if (picked != null && picked != selectedRow && picked.Activation != Activation.Disabled) SetRow(picked);
             if (!filling && selectedRow != null && base.SelectedIndex < 0 && !string.Equals(CellValue(selectedRow, DisplayMember)?.ToString(), Text, StringComparison.CurrentCultureIgnoreCase)) SetRow(null, false);
             base.OnTextChanged(e);
         }

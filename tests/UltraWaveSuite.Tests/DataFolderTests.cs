@@ -35,6 +35,9 @@ namespace UltraWaveSuite.Tests
                     Assert.True(new SysConfigBusinessLogic().IsSchemaValid(created));
                     Assert.Equal(BLShared.DeviceType.GARRALIA340, new SysConfigBusinessLogic().GetDataFolderDeviceType(created));
                     Assert.True(folders.Items.Exists(created));
+                    // Picked from the folder combo, an existing folder is refused as when typed: Save stays disabled.
+                    WhileModal<frmDatabase>(f => { var cb = Find<ComboBox>(f, "ucSchema"); cb.SelectedIndex = cb.FindString("htnew");
+                        Assert.False(Find<Control>(f, "cmdSave").Enabled); }, () => Call(list, "cmdCreateNewDataFolder_Click"));
 
                     Select(folders, created);
                     WhileModal<frmSchema>(f => { Find<Control>(f, "txtFolderName").Text = "htrenamed"; Call(f, "cmdSave_Click"); }, () => Call(list, "cmdEditSchema_Click"));
