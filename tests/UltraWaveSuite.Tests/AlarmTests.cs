@@ -140,6 +140,10 @@ namespace UltraWaveSuite.Tests
 
             Expect(safePoint, (10, "Normal"), (9.5, "Danger"), (49.9, "Normal"), (50, "Danger"));
             Expect(relativePoint, (30, "Normal"), (35, "Normal"), (40.5, "Warning"), (51, "Danger"), (47, "Normal"), (40, "Warning"), (29, "Danger"));
+
+            // the next start builds the tree while the reading cache is still empty: the relative alarm is judged then too
+            new NodeBusinessLogic().ReloadDefaultDatabase(true);
+            Assert.Equal("Danger", LevelOf(relativePoint).LevelName);
         }
     }
 }

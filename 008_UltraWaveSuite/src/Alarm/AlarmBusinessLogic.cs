@@ -1473,7 +1473,9 @@ namespace UltraWave_Suite.Alarm
                         // The reference value depends on the relative mode. ReferenceValue uses
                         // the stored reference. Mode 0 (PreviousValue) uses the measurement one
                         // before the last. StartingValue uses the value from
-                        // MaximumMeasurementValue.
+                        // MaximumMeasurementValue. Both are read through the point's
+                        // MeasurementBusinessLogic, which reads the point's own readings while the
+                        // tree is built (the reading cache is built only from the finished tree).
                         double? _ReferenceValue = null;
                         double? _DangerValue = null;
                         double? _WarningValue = null;
@@ -1482,9 +1484,9 @@ namespace UltraWave_Suite.Alarm
                         if (AttachedAlarms[i].RelativeModeAlarm.Mode == AlarmBusinessLogic.RelativeModes.ReferenceValue)
                             _ReferenceValue = AttachedAlarms[i].RelativeModeAlarm.Reference.ReferenceValue;
                         else if (AttachedAlarms[i].RelativeModeAlarm.Mode == 0)
-                            _ReferenceValue = Measurement.MeasurementBusinessLogic.OneBeforeLastMeasurementValue(Convert.ToInt32(_MatrixLine.Measurement.NodeID), _MatrixLine.Measurement.CategoryDetail.CategorySensor.SensorGroupType, AttachedAlarms[i].TriggerField);
+                            _ReferenceValue = new Measurement.MeasurementBusinessLogic(_MatrixLine.Measurement).RetrieveOneBeforeLastMeasurementValue(AttachedAlarms[i].TriggerField);
                         else if (AttachedAlarms[i].RelativeModeAlarm.Mode == AlarmBusinessLogic.RelativeModes.StartingValue)
-                            _ReferenceValue = Measurement.MeasurementBusinessLogic.MaximumMeasurementValue(Convert.ToInt32(_MatrixLine.Measurement.NodeID), _MatrixLine.Measurement.CategoryDetail.CategorySensor.SensorGroupType, indicator, 0);
+                            _ReferenceValue = new Measurement.MeasurementBusinessLogic(_MatrixLine.Measurement).RetrieveMaximumMeasurementValue(indicator, 0);
 
                         // Without a reference value no relative level can be judged. The indicator
                         // keeps whatever the earlier checks set.

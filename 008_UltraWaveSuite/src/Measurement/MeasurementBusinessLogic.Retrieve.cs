@@ -207,14 +207,12 @@ namespace UltraWave_Suite.Measurement
         /// </summary>
         public double? RetrieveMaximumMeasurementValue(AlarmBusinessLogic.FieldsOnTrigger CheckingField, int? RecordCount)
         {
-            EnsureMeasurementCache();
-            return MaximumMeasurementValue(Convert.ToInt32(_CategoryID), _CurrentType, CheckingField, RecordCount);
+            return MaximumMeasurementValue(Convert.ToInt32(_CategoryID), _CurrentType, CheckingField, RecordCount, ReadingsNewestFirst());
         }
 
         public double? RetrieveOneBeforeLastMeasurementValue(AlarmBusinessLogic.FieldsOnTrigger CheckingField)
         {
-            EnsureMeasurementCache();
-            return OneBeforeLastMeasurementValue(Convert.ToInt32(_CategoryID), _CurrentType, CheckingField);
+            return OneBeforeLastMeasurementValue(Convert.ToInt32(_CategoryID), _CurrentType, CheckingField, ReadingsNewestFirst());
         }
 
         /// <summary>
