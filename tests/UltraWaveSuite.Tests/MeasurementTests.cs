@@ -166,8 +166,14 @@ namespace UltraWaveSuite.Tests
                     frm.Show();
                     Get<RadioButton>(frm, "KeepAfterDateBtn").Checked = true;
                     Get<dynamic>(frm, "dtpFromDate").Value = new DateTime(2000, 1, 3);
-                    Call(frm, "backgroundWorker1_DoWork", null, null);
-                    parameters.SaveArchiveMeasurementParameter(Get<MesParaBusinessLogic.ArchiveMeasurementLimits>(frm, "_ArchiveMeasurementLimits"), Get<string>(frm, "_ArchiveMeasurementLimit"));
+                    // As the button does: the archive on the worker while the setting is stored, on the one shared
+                    // connection ("A command is already in progress" when they do not take turns); a few times over.
+                    for (int i = 0; i < 10; i++)
+                    {
+                        var work = System.Threading.Tasks.Task.Run(() => Call(frm, "backgroundWorker1_DoWork", null, null));
+                        parameters.SaveArchiveMeasurementParameter(Get<MesParaBusinessLogic.ArchiveMeasurementLimits>(frm, "_ArchiveMeasurementLimits"), Get<string>(frm, "_ArchiveMeasurementLimit"));
+                        work.Wait();
+                    }
                 }
                 Assert.Equal(5, Assert.Single(readings.RetrieveMeasurements(false, false, false, false)).MeasuredDateTime.Day);
                 Assert.Empty(readings.ReferencedMeasurements());

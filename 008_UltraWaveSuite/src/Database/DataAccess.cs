@@ -29,9 +29,9 @@ namespace UltraWave_Suite.Database
 
 		/// <summary>
 		/// Static, so every DataAccess instance in the process serialises its open-and-execute
-		/// steps on this one lock, not just per connection.
+		/// steps on this one lock, not just per connection; DbParams takes it too.
 		/// </summary>
-		private static readonly object _LockObject = new object();
+		internal static readonly object _LockObject = new object();
 
         #endregion Instance Variables
 

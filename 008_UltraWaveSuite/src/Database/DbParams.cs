@@ -5,7 +5,8 @@ namespace UltraWave_Suite.Database
 {
     /// <summary>
     /// Commands with bound parameters on the shared connection (and its live transaction), for
-    /// the data-access classes: values go in as name/value pairs, never into the SQL text.
+    /// the data-access classes: values go in as name/value pairs, never into the SQL text. Opening
+    /// and executing hold DataAccess's lock, as its own commands do, so threads take turns.
     /// </summary>
     internal static class DbParams
     {
@@ -36,6 +37,7 @@ namespace UltraWave_Suite.Database
         /// <summary>Runs a statement; returns the number of rows it touched.</summary>
         public static int Run(this IDatabase db, string sql, params object[] nameValues)
         {
+            lock (DataAccess._LockObject)
             using (IDbCommand cmd = db.Command(sql, nameValues))
             {
                 return cmd.ExecuteNonQuery();
@@ -45,6 +47,7 @@ namespace UltraWave_Suite.Database
         /// <summary>The first column of the first row, or null.</summary>
         public static object Scalar(this IDatabase db, string sql, params object[] nameValues)
         {
+            lock (DataAccess._LockObject)
             using (IDbCommand cmd = db.Command(sql, nameValues))
             {
                 object value = cmd.ExecuteScalar();
@@ -55,6 +58,7 @@ namespace UltraWave_Suite.Database
         /// <summary>A reader over the result; the caller closes it.</summary>
         public static IDataReader Reader(this IDatabase db, string sql, params object[] nameValues)
         {
+            lock (DataAccess._LockObject)
             using (IDbCommand cmd = db.Command(sql, nameValues))
             {
                 return cmd.ExecuteReader();
