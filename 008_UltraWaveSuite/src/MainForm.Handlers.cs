@@ -923,7 +923,12 @@ namespace UltraWave_Suite
                     return;
                 }
                 DatabaseSetup.frmDbSetup frm = new DatabaseSetup.frmDbSetup(true);
+                // The background check is held while Apply moves the session to the chosen data folder
+                // (as for the data folder list); its reload of the measurement list would read that folder.
+                m_frmTimeManagementScheduler.Stop();
+                m_frmTimeManagementScheduler.Pause();
                 frm.ShowDialog(this);
+                m_frmTimeManagementScheduler.Resume();
                 // New settings are read at the next start.
                 if (frm.CurrentStatus == BLShared.UIStatus.Completted)
                 {
