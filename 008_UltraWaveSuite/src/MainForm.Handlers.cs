@@ -547,6 +547,11 @@ namespace UltraWave_Suite
                         graph.Close();
                     }
                 }
+                // the quick view is kept apart from the graph lists
+                if (frmTime != null && Convert.ToInt32(frmTime.CurrentWaveFile.CategoryID) == categoryID && Convert.ToInt32(frmTime.CurrentWaveFile.MeasurementID) == measurementID)
+                {
+                    frmTime.Close();
+                }
             }
         }
 
@@ -706,6 +711,8 @@ namespace UltraWave_Suite
                 }
                 else
                 {
+                    // a click on the row that stays active (no AfterRowActivate) opens its closed quick view again
+                    LoadQuickView(Convert.ToInt32(row.Cells["CategoryID"].Value), Convert.ToInt32(row.Cells["MeasurementID"].Value));
                     LoadMatrix(Convert.ToInt32(row.Cells["CategoryID"].Value), Convert.ToInt32(row.Cells["MeasurementID"].Value));
                 }
                 // loading can move the focus elsewhere, as in ugMeasurementList_KeyUp

@@ -122,6 +122,22 @@ namespace UltraWaveSuite.Tests
             }
         }
 
+        // The quick view of a reading (opened as a click on its row in the main grid opens it) is kept apart from the graph
+        // lists; it closes too when the main window deletes the reading.
+        [Fact]
+        public void QuickView_ClosesWhenItsReadingIsDeleted()
+        {
+            int point = WavePoint(Enumerable.Range(0, 4000).Select(i => (short)(4000 * Math.Sin(i / 4.0))).ToArray(), new DateTime(2026, 4, 6)).NodeID.Value;
+            int reading = new MeasurementBusinessLogic(point).RetrieveMeasurements(false, false, false, false).Single().MeasurementID.Value;
+            using (var main = new UltraWave_Suite.MainForm())
+            {
+                MeasurementTests.Call(main, "LoadQuickView", point, reading);
+                Form quickView = MeasurementTests.Get<Form>(main, "frmTime");
+                MeasurementTests.Call(main, "RemoveDynamicGraphsForDeleteMeasurements", new System.Collections.Generic.List<string> { point + "," + reading });
+                Assert.True(quickView.IsDisposed);
+            }
+        }
+
         // The live tiles of an accelerometer reading name each indicator as the alarm dialog does, rounded to two
         // digits, and the crest factor (a ratio) without a unit.
         [Fact]
