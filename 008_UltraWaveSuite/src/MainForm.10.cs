@@ -430,7 +430,7 @@ namespace UltraWave_Suite
         if (!LoginUserManager.AllowToProceed(BLShared.CurrentUser, LoginUserManager.UserRights.Read, true))
           return;
 
-        frmImportDMData frm = new frmImportDMData();
+        using frmImportDMData frm = new frmImportDMData();
         frm.ShowDialog();
         if (frm.IsChanged)
         {

@@ -578,7 +578,7 @@ namespace UltraWave_Suite
                     return;
                 }
 
-                frmSDT170Upload UploadForm = new frmSDT170Upload();
+                using frmSDT170Upload UploadForm = new frmSDT170Upload();
                 UploadForm.ShowDialog();
 
                 // Uploaded surveys are reloaded only when the dialog reports a completed status. A
@@ -603,7 +603,7 @@ namespace UltraWave_Suite
                     return;
                 }
 
-                frmSDT170Download DownloadForm = new frmSDT170Download();
+                using frmSDT170Download DownloadForm = new frmSDT170Download();
                 DownloadForm.ShowDialog();
 
                 if (DownloadForm.CurrentStatus == BLShared.UIStatus.Completted)

@@ -136,7 +136,7 @@ namespace UltraWave_Suite
 
                 if (CheckInstall.Base_Classes.License.LicenseLogic.p_DevelopmentLicence)
                 {
-                    UltraWave_Suite.Sensor.frmIntelligentSensorList frmIS = new UltraWave_Suite.Sensor.frmIntelligentSensorList();
+                    using UltraWave_Suite.Sensor.frmIntelligentSensorList frmIS = new UltraWave_Suite.Sensor.frmIntelligentSensorList();
                     frmIS.ShowDialog();
 
                     // The active node key is captured after the dialog closes. The tree is then
@@ -542,7 +542,7 @@ namespace UltraWave_Suite
 
             try
             {
-                UltraWave_Suite.Measurement.frmExportWavefiles frmEW = new UltraWave_Suite.Measurement.frmExportWavefiles();
+                using UltraWave_Suite.Measurement.frmExportWavefiles frmEW = new UltraWave_Suite.Measurement.frmExportWavefiles();
                 frmEW.ShowDialog();
             }
             catch (Exception expWaveExport)
@@ -984,7 +984,7 @@ namespace UltraWave_Suite
                 else
                 {
 
-                    UltraWave_Suite.Reports.FrmLubeConsumptionPeriod frmLCP = new UltraWave_Suite.Reports.FrmLubeConsumptionPeriod();
+                    using UltraWave_Suite.Reports.FrmLubeConsumptionPeriod frmLCP = new UltraWave_Suite.Reports.FrmLubeConsumptionPeriod();
                     frmLCP.ShowDialog();
                 }
             }

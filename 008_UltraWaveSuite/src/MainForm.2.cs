@@ -700,7 +700,7 @@ namespace UltraWave_Suite
                 int lNodeID = Convert.ToInt32(utMainTree.ActiveNode.Key);
                 int? lNewNodeID;
                 lNewNodeID = null;
-                Node.frmTreeNode frmNew = new Node.frmTreeNode(Base_Classes.BLShared.UIModes.NewEntry, Convert.ToInt32(utMainTree.ActiveNode.Key), TreeNodeType340);
+                using Node.frmTreeNode frmNew = new Node.frmTreeNode(Base_Classes.BLShared.UIModes.NewEntry, Convert.ToInt32(utMainTree.ActiveNode.Key), TreeNodeType340);
                 frmNew.ShowDialog();
                 // The new ID is read only when the dialog finished with a completed status; a
                 // cancelled dialog changes nothing.

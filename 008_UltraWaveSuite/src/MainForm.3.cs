@@ -61,7 +61,7 @@ namespace UltraWave_Suite
             // selections.
             if (BLShared.IsGARRALIA340DataFolder)
             {
-                Node.frmCategory340 frmCategory340 = new UltraWave_Suite.Node.frmCategory340(UltraWave_Suite.Base_Classes.BLShared.UIModes.EditEntry, _NodeID, _ActiveNodeID);
+                using Node.frmCategory340 frmCategory340 = new UltraWave_Suite.Node.frmCategory340(UltraWave_Suite.Base_Classes.BLShared.UIModes.EditEntry, _NodeID, _ActiveNodeID);
                 frmCategory340.ShowDialog();
                 status = frmCategory340.CurrentStatus;
                 _GreaseGun = frmCategory340.SelectedGreaseGun;
@@ -70,7 +70,7 @@ namespace UltraWave_Suite
             }
             else
             {
-                UltraWave_Suite.Node.frmCategory frmCategory = new UltraWave_Suite.Node.frmCategory(UltraWave_Suite.Base_Classes.BLShared.UIModes.EditEntry, _NodeID, _ActiveNodeID);
+                using UltraWave_Suite.Node.frmCategory frmCategory = new UltraWave_Suite.Node.frmCategory(UltraWave_Suite.Base_Classes.BLShared.UIModes.EditEntry, _NodeID, _ActiveNodeID);
                 frmCategory.ShowDialog();
                 status = frmCategory.CurrentStatus;
                 _GreaseGun = frmCategory.SelectedGreaseGun;
@@ -102,7 +102,7 @@ namespace UltraWave_Suite
                 // paths. Other node types are ignored.
                 if (nodeBase.TreeNodeType == UltraWave_Suite.Node.NodeBusinessLogic.TreeNodeTypes.TreeNode)
                 {
-                    Node.frmTreeNode frmTreeNode = new Node.frmTreeNode(BLShared.UIModes.EditEntry, Convert.ToInt32(nodeBase.ParentID.Value), nodeID);
+                    using Node.frmTreeNode frmTreeNode = new Node.frmTreeNode(BLShared.UIModes.EditEntry, Convert.ToInt32(nodeBase.ParentID.Value), nodeID);
                     frmTreeNode.ShowDialog();
                     if (frmTreeNode.CurrentStatus == BLShared.UIStatus.Completted)
                     {

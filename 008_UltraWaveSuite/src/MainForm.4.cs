@@ -35,7 +35,7 @@ namespace UltraWave_Suite
          // Key as the parent asset ID.
          if (UltraWave_Suite.Base_Classes.BLShared.IsSDT340DataFolder)
          {
-            Node.frmCategory340 frm340 = new Node.frmCategory340(
+            using Node.frmCategory340 frm340 = new Node.frmCategory340(
                 Base_Classes.BLShared.UIModes.NewEntry,
                 Convert.ToInt32(utMainTree.ActiveNode.Key));
             frm340.ShowDialog();
@@ -47,7 +47,7 @@ namespace UltraWave_Suite
          }
          else
          {
-            Node.frmCategory frmCat = new Node.frmCategory(
+            using Node.frmCategory frmCat = new Node.frmCategory(
                 Base_Classes.BLShared.UIModes.NewEntry,
                 Convert.ToInt32(utMainTree.ActiveNode.Key));
             frmCat.ShowDialog();
@@ -140,6 +140,7 @@ namespace UltraWave_Suite
             {
                updatedStatus = (frm as Measurement.frmMeasurement).CurrentStatus;
             }
+            frm.Dispose();
 
             if (updatedStatus == Base_Classes.BLShared.UIStatus.Completted)
             {

@@ -460,6 +460,7 @@ namespace UltraWave_Suite
                 {
                     nodeUIStatus = (frmMeasurementUI as frmMeasurement).CurrentStatus;
                 }
+                frmMeasurementUI.Dispose();
 
 				if (nodeUIStatus == BLShared.UIStatus.Completted)
 				{
@@ -703,7 +704,7 @@ namespace UltraWave_Suite
 				{
 					return;
 				}
-                frmImages nodeImages = new frmImages(ImageBusinessLogic.ImageTypes.NodeImage, ImageBusinessLogic.ControlMode.ManageImage);
+                using frmImages nodeImages = new frmImages(ImageBusinessLogic.ImageTypes.NodeImage, ImageBusinessLogic.ControlMode.ManageImage);
 				nodeImages.ShowDialog();
 			}
 			catch (Exception ex)
@@ -726,7 +727,7 @@ namespace UltraWave_Suite
 				{
 					return;
 				}
-				frmImages navigationImages = new frmImages(ImageBusinessLogic.ImageTypes.NavigationImage, ImageBusinessLogic.ControlMode.ManageImage);
+				using frmImages navigationImages = new frmImages(ImageBusinessLogic.ImageTypes.NavigationImage, ImageBusinessLogic.ControlMode.ManageImage);
 				navigationImages.ShowDialog();
 			}
 			catch (Exception ex)
@@ -781,7 +782,7 @@ namespace UltraWave_Suite
 
 				int nodeID = Convert.ToInt32(utMainTree.ActiveNode.Key);
 
-				frmAlarm alarmForm = new frmAlarm(Convert.ToInt32(utMainTree.ActiveNode.Key), utMainTree.ActiveNode.Text, AlarmBusinessLogic.AlarmUIModes.AttachAlarm);
+				using frmAlarm alarmForm = new frmAlarm(Convert.ToInt32(utMainTree.ActiveNode.Key), utMainTree.ActiveNode.Text, AlarmBusinessLogic.AlarmUIModes.AttachAlarm);
 				alarmForm.ShowDialog();
 
 				if (alarmForm.CurrentStatus == BLShared.UIStatus.Completted)

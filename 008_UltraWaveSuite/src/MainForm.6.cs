@@ -61,7 +61,7 @@ namespace UltraWave_Suite
                 // The key is kept before the dialog opens because the tree is rebuilt below, and
                 // the active node may no longer be the same object afterwards.
                 int tNodeKey = Convert.ToInt32(utMainTree.ActiveNode.Key);
-                Alarm.frmAlarm frm = new Alarm.frmAlarm(Convert.ToInt32(utMainTree.ActiveNode.Key), utMainTree.ActiveNode.Text, Alarm.AlarmBusinessLogic.AlarmUIModes.AttachToNode);
+                using Alarm.frmAlarm frm = new Alarm.frmAlarm(Convert.ToInt32(utMainTree.ActiveNode.Key), utMainTree.ActiveNode.Text, Alarm.AlarmBusinessLogic.AlarmUIModes.AttachToNode);
                 frm.ShowDialog();
 
                 if (frm.CurrentStatus == BLShared.UIStatus.Completted)
@@ -145,7 +145,7 @@ namespace UltraWave_Suite
                 string sVelocityUnit = bLSysConfig.RetrieveDefaultSetting(UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.DefaultSettings.VelocityUnit);
                 string sGreaseUnit = bLSysConfig.RetrieveDefaultSetting(UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.DefaultSettings.GreaseUnit);
 
-                UltraWave_Suite.SystemConfig.frmDefaultSettings frm = new UltraWave_Suite.SystemConfig.frmDefaultSettings();
+                using UltraWave_Suite.SystemConfig.frmDefaultSettings frm = new UltraWave_Suite.SystemConfig.frmDefaultSettings();
 
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
@@ -201,7 +201,7 @@ namespace UltraWave_Suite
             {
                 if (!LoginUserManager.AllowToProceed(BLShared.CurrentUser, LoginUserManager.UserRights.Read, true)) { return; }
 
-                UltraWave_Suite.Device.frmExport frm = new UltraWave_Suite.Device.frmExport();
+                using UltraWave_Suite.Device.frmExport frm = new UltraWave_Suite.Device.frmExport();
                 frm.ShowDialog();
             }
             catch (Exception ex)
@@ -222,7 +222,7 @@ namespace UltraWave_Suite
 
                 m_frmTimeManagementScheduler.Stop();
                 m_frmTimeManagementScheduler.Pause();
-                UltraWave_Suite.Device.frmImport frm = new UltraWave_Suite.Device.frmImport();
+                using UltraWave_Suite.Device.frmImport frm = new UltraWave_Suite.Device.frmImport();
                 
                 frm.ShowDialog();
                 // After a successful import the default database is reloaded from scratch and the

@@ -765,7 +765,7 @@ namespace UltraWave_Suite
 
             if(lstCategoryIDs.Count > 0 )
             {
-                frmCategoryAlarm _CategoryAlarm = new frmCategoryAlarm(_NodeKey, lstCategoryIDs.ToArray(), this, _Automatic);
+                using frmCategoryAlarm _CategoryAlarm = new frmCategoryAlarm(_NodeKey, lstCategoryIDs.ToArray(), this, _Automatic);
                 _CategoryAlarm.ShowDialog();
             }
         }    

@@ -106,7 +106,7 @@ namespace UltraWave_Suite
                         }
                         else
                         {
-                            frmMesParameter340 frmParameters = new frmMesParameter340(nodeid);
+                            using frmMesParameter340 frmParameters = new frmMesParameter340(nodeid);
                             frmParameters.ShowDialog();
 
                             status = frmParameters.CurrentStatus;
@@ -174,7 +174,7 @@ namespace UltraWave_Suite
                                 break;
                             }
 
-                            frmAlarm frm = new frmAlarm(categories.ToArray(), AlarmBusinessLogic.AlarmUIModes.AttachAlarm);
+                            using frmAlarm frm = new frmAlarm(categories.ToArray(), AlarmBusinessLogic.AlarmUIModes.AttachAlarm);
 
                             frm.ShowDialog();
 
@@ -255,7 +255,7 @@ namespace UltraWave_Suite
                                 break;
                             }
 
-                            frmAlarm frm = new frmAlarm(categories.ToArray(), AlarmBusinessLogic.AlarmUIModes.AttachWithNew);
+                            using frmAlarm frm = new frmAlarm(categories.ToArray(), AlarmBusinessLogic.AlarmUIModes.AttachWithNew);
 
                             frm.ShowDialog();
 
@@ -371,7 +371,7 @@ namespace UltraWave_Suite
 
                         if (categories.Count > 0)
                         {
-                            frmSurveyLists frmList = new frmSurveyLists(SurveyListBusinessLogic.SurveyListTypes.Survey_SDT270, categories.ToArray());
+                            using frmSurveyLists frmList = new frmSurveyLists(SurveyListBusinessLogic.SurveyListTypes.Survey_SDT270, categories.ToArray());
 
                             frmList.ShowDialog();
 
@@ -415,7 +415,7 @@ namespace UltraWave_Suite
 
                         if (categories.Count > 0)
                         {
-                            frmSurveyLists frmList =
+                            using frmSurveyLists frmList =
                                 new frmSurveyLists(SurveyListBusinessLogic.SurveyListTypes.Survey_SDT170, categories.ToArray());
 
                             frmList.ShowDialog();
@@ -452,7 +452,7 @@ namespace UltraWave_Suite
 
                         if (categories.Count > 0)
                         {
-                            frmSurveyList frmList =
+                            using frmSurveyList frmList =
                                 new frmSurveyList(SurveyListBusinessLogic.SurveyListTypes.Survey_SDT270);
 
                             SurveyListBusinessLogic slistBLogic =
@@ -505,7 +505,7 @@ namespace UltraWave_Suite
 
                         if (categories.Count > 0)
                         {
-                            frmSurveyList frmList =
+                            using frmSurveyList frmList =
                                 new frmSurveyList(SurveyListBusinessLogic.SurveyListTypes.Survey_SDT170);
 
                             SurveyListBusinessLogic slistBLogic =
@@ -552,7 +552,7 @@ namespace UltraWave_Suite
 
                         if (categories.Count > 0)
                         {
-                            frmCategoryIntervel frm = new frmCategoryIntervel();
+                            using frmCategoryIntervel frm = new frmCategoryIntervel();
 
                             frm.ShowDialog();
 
@@ -591,7 +591,7 @@ namespace UltraWave_Suite
                             if (frmCategoryAcquisitionTime.Init(Convert.ToInt32((utMainTree.ActiveNode as UltraTreeNode).Key),
                             										out measureViewIsEmpty))
                             {
-                                frmCategoryAcquisitionTime frm =
+                                using frmCategoryAcquisitionTime frm =
                                     new frmCategoryAcquisitionTime(Convert.ToInt32((utMainTree.ActiveNode as UltraTreeNode).Key));
 
                                 frm.ShowDialog();

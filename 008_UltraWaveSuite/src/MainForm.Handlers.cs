@@ -760,7 +760,7 @@ namespace UltraWave_Suite
                         break;
                     case "kSystemDate":
                     case "kSelectSystemDate":
-                        new frmSystemDateTime().ShowDialog(this);
+                        using (frmSystemDateTime frm = new frmSystemDateTime()) frm.ShowDialog(this);
                         break;
                     default:
                         return;
@@ -855,7 +855,7 @@ namespace UltraWave_Suite
         /// <summary>Interval compliance settings of the given points.</summary>
         private void ComplianceInterval(List<string> Categories)
         {
-            frmNodeComplianceSettings frm = new frmNodeComplianceSettings(Categories);
+            using frmNodeComplianceSettings frm = new frmNodeComplianceSettings(Categories);
             frm.ShowDialog();
             if (frm.CurrentStatus == BLShared.UIStatus.Completted)
             {
@@ -922,7 +922,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                DatabaseSetup.frmDbSetup frm = new DatabaseSetup.frmDbSetup(true);
+                using DatabaseSetup.frmDbSetup frm = new DatabaseSetup.frmDbSetup(true);
                 frm.ShowDialog(this);
                 // New settings are read at the next start.
                 if (frm.CurrentStatus == BLShared.UIStatus.Completted)
@@ -944,7 +944,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                BackupRestore.frmEntDatabase frm = new BackupRestore.frmEntDatabase();
+                using BackupRestore.frmEntDatabase frm = new BackupRestore.frmEntDatabase();
                 frm.ShowDialog(this);
             }
             catch (Exception ex)
@@ -961,7 +961,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                BackupRestore.frmEntDatabase frm = new BackupRestore.frmEntDatabase(BackupRestore.BacResBusinessLogic.OperationModes.Restore);
+                using BackupRestore.frmEntDatabase frm = new BackupRestore.frmEntDatabase(BackupRestore.BacResBusinessLogic.OperationModes.Restore);
                 frm.ShowDialog(this);
                 if (frm.GetCurrentStatus == BLShared.UIStatus.Completted && frm.CurrentSchemaRestored)
                 {
@@ -982,7 +982,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                BackupRestore.frmMeasurements frm = new BackupRestore.frmMeasurements(BackupRestore.BacResBusinessLogic.OperationModes.Restore);
+                using BackupRestore.frmMeasurements frm = new BackupRestore.frmMeasurements(BackupRestore.BacResBusinessLogic.OperationModes.Restore);
                 frm.ShowDialog(this);
                 if (frm.GetCurrentStatus == BLShared.UIStatus.Completted)
                 {
@@ -1039,7 +1039,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                BackupRestore.UAS4.frmImportUAS4 frm = new BackupRestore.UAS4.frmImportUAS4();
+                using BackupRestore.UAS4.frmImportUAS4 frm = new BackupRestore.UAS4.frmImportUAS4();
                 frm.ShowDialog(this);
                 ReloadDataFolder();
             }
@@ -1057,7 +1057,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                BackupRestore.frmImportUASLite frm = new BackupRestore.frmImportUASLite();
+                using BackupRestore.frmImportUASLite frm = new BackupRestore.frmImportUASLite();
                 frm.ShowDialog(this);
                 ReloadDataFolder();
             }
@@ -1104,7 +1104,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                new frmArchiveMeasurement().ShowDialog(this);
+                using (frmArchiveMeasurement frm = new frmArchiveMeasurement()) frm.ShowDialog(this);
                 if (utMainTree.ActiveNode != null)
                 {
                     LoadDataForSelectedNode(utMainTree.ActiveNode);
@@ -1281,7 +1281,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                new Bearing.frmBearing(this, false).ShowDialog(this);
+                using (Bearing.frmBearing frm = new Bearing.frmBearing(this, false)) frm.ShowDialog(this);
             }
             catch (Exception ex)
             {
@@ -1303,7 +1303,7 @@ namespace UltraWave_Suite
         {
             try
             {
-                new Device.frmKeyUpload().ShowDialog(this);
+                using (Device.frmKeyUpload frm = new Device.frmKeyUpload()) frm.ShowDialog(this);
             }
             catch (Exception ex)
             {

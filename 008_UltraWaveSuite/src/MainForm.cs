@@ -596,7 +596,7 @@ namespace UltraWave_Suite
 				// data folder; its reload of the measurement list would read that folder.
 				m_frmTimeManagementScheduler.Stop();
 				m_frmTimeManagementScheduler.Pause();
-				Node.frmNodeList frmNodeList = new Node.frmNodeList(Node.NodeBusinessLogic.TreeNodeTypes.Database, this);
+				using Node.frmNodeList frmNodeList = new Node.frmNodeList(Node.NodeBusinessLogic.TreeNodeTypes.Database, this);
 				frmNodeList.ShowDialog();
 				m_frmTimeManagementScheduler.Resume();
 				Cursor = Cursors.AppStarting;

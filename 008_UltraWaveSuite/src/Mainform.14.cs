@@ -308,7 +308,7 @@ namespace UltraWave_Suite
 
         private void mnuMessages_Click(object sender, EventArgs e)
         {
-            frmMessageList frm = new frmMessageList();
+            using frmMessageList frm = new frmMessageList();
             frm.ShowDialog();
         }
         private void mnuConnectedDevice_Click(object sender, EventArgs e)

@@ -145,7 +145,7 @@ namespace UltraWave_Suite
                 }
 
                 // without a connection the form can't list the schemas: it starts from the settings file and the default schema
-                frmDbSetup setup = new frmDbSetup(false);
+                using frmDbSetup setup = new frmDbSetup(false);
                 setup.ShowDialog();
                 if (setup.CurrentStatus != BLShared.UIStatus.Completted)
                 {

@@ -124,7 +124,7 @@ namespace UltraWave_Suite.Alarm
         {
             try
             {
-                frmAlarm f = new frmAlarm(AlarmBusinessLogic.AlarmUIModes.NewAlarm);
+                using frmAlarm f = new frmAlarm(AlarmBusinessLogic.AlarmUIModes.NewAlarm);
                 f.ShowDialog();
 
                 // A dialog closed without completing leaves both the grid and other clients
@@ -168,7 +168,7 @@ namespace UltraWave_Suite.Alarm
 
                 int selectedAlarmID = Convert.ToInt32(ugAlarmList.ActiveRow.Cells["AlarmID"].Value.ToString());
                 // The same ID is sent as the EditAlarm notification payload below.
-                frmAlarm f = new frmAlarm(AlarmBusinessLogic.AlarmUIModes.EditAlarm, selectedAlarmID);
+                using frmAlarm f = new frmAlarm(AlarmBusinessLogic.AlarmUIModes.EditAlarm, selectedAlarmID);
                 f.ShowDialog();
 
                 if (f.CurrentStatus == UIStatus.Completted)
@@ -243,7 +243,7 @@ namespace UltraWave_Suite.Alarm
             {
                 try
                 {
-                    frmAlarm f = new frmAlarm(AlarmBusinessLogic.AlarmUIModes.NewAlarmFromClipboard);
+                    using frmAlarm f = new frmAlarm(AlarmBusinessLogic.AlarmUIModes.NewAlarmFromClipboard);
                     f.ShowDialog();
 
                     if (f.CurrentStatus == UIStatus.Completted)

@@ -388,7 +388,7 @@ namespace UltraWave_Suite.Bearing
             // Returns silently when adding is not available.
             if (!_BearingManager.AddBearingAvailable())
                 return;
-            frmBearingEdit dlg = new();
+            using frmBearingEdit dlg = new();
             if (dlg.ShowDialog() != DialogResult.Cancel)
             {
                 Bearing newBearing = dlg.GetBearing();

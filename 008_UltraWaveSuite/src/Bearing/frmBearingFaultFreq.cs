@@ -244,14 +244,14 @@ namespace UltraWave_Suite.Bearing
 		private Bearing UserInterfaceAddBearing()
 		{
 			if (_BearingType == BearingBusinessLogic.BearingType.btFaultFrequency) {
-				frmBearingFaultFreqEdit editForm = new frmBearingFaultFreqEdit();
+				using frmBearingFaultFreqEdit editForm = new frmBearingFaultFreqEdit();
 				// Any result other than Cancel counts as accepted.
 				if (editForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel) {
 					return editForm.GetBearing();
 				} 
 			}
 			else {
-				frmBearingEdit editForm = new frmBearingEdit();
+				using frmBearingEdit editForm = new frmBearingEdit();
 				if (editForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel) {
 					return editForm.GetBearing();
 				}
@@ -311,13 +311,13 @@ namespace UltraWave_Suite.Bearing
 		private Bearing UserInterfaceEditBearing(Bearing bearingToEdit)
 		{
 			if (_BearingType == BearingBusinessLogic.BearingType.btFaultFrequency) {
-				frmBearingFaultFreqEdit editForm = new frmBearingFaultFreqEdit(bearingToEdit);
+				using frmBearingFaultFreqEdit editForm = new frmBearingFaultFreqEdit(bearingToEdit);
 				if (editForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel) {
 					return editForm.GetBearing();
 				}
 			}
 			else {
-				frmBearingEdit editForm = new frmBearingEdit(bearingToEdit);
+				using frmBearingEdit editForm = new frmBearingEdit(bearingToEdit);
 				if (editForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel) {
 					return editForm.GetBearing();
 				}

@@ -162,7 +162,7 @@ namespace UltraWave_Suite.Device
 
         private bool Transfer(bool Upload, string LocalFile, string RemoteFile)
         {
-            Synchronisation.TransferForm transferForm = new Synchronisation.TransferForm(txtIP.Text, true);
+            using Synchronisation.TransferForm transferForm = new Synchronisation.TransferForm(txtIP.Text, true);
             if (Upload)
                 transferForm.AddUploadScpFile(LocalFile, RemoteFile);
             else

@@ -211,7 +211,7 @@ namespace UltraWave_Suite.Device
             else
             {
                 //Copy from Device
-                Synchronisation.TransferForm transferForm = new Synchronisation.TransferForm(DeviceIPAdresse(), true, sshCp_OnTransferStart, sshCp_OnTransferProgress, sshCp_OnTransferEnd);
+                using Synchronisation.TransferForm transferForm = new Synchronisation.TransferForm(DeviceIPAdresse(), true, sshCp_OnTransferStart, sshCp_OnTransferProgress, sshCp_OnTransferEnd);
                 // This is set before ShowDialog because sshCp_OnTransferStart reuses
                 // p_subProgress_text as the sub-progress label.
                 p_subProgress_text = _ResManager.GetString("z_txtDownloadDB", BLShared.CurrentUICulture);
@@ -266,7 +266,7 @@ namespace UltraWave_Suite.Device
             {
                 string DevicePath = string.Empty;
 
-                Synchronisation.TransferForm transferForm = new Synchronisation.TransferForm(DeviceIPAdresse(), true, sshCp_OnTransferStart, sshCp_OnTransferProgress, sshCp_OnTransferEnd);
+                using Synchronisation.TransferForm transferForm = new Synchronisation.TransferForm(DeviceIPAdresse(), true, sshCp_OnTransferStart, sshCp_OnTransferProgress, sshCp_OnTransferEnd);
 
                 // mk1 and mk2 share one info path. Every other type, unknown included, uses the
                 // SDT340 path.

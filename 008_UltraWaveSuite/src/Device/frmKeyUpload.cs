@@ -246,7 +246,7 @@ namespace UltraWave_Suite.Device
             lbl_progress.Text = "Stopping garralia340 app";
             lbl_progress.Refresh();
 
-            UltraWave_Suite.Device.Synchronisation.TransferForm frm = new Synchronisation.TransferForm(m_IPAddress, true);
+            using UltraWave_Suite.Device.Synchronisation.TransferForm frm = new Synchronisation.TransferForm(m_IPAddress, true);
 
             // The same TransferForm is reused for stop, upgrade and start. ClearFiles is called
             // after each step, before the next command is added.
@@ -341,7 +341,7 @@ namespace UltraWave_Suite.Device
                 string folder340 = BLShared.GetUASFolder();
                 // Downloads the device's info XML into the UAS folder as device.xml.
                 // XMLDevice340Info then reads it below.
-                UltraWave_Suite.Device.Synchronisation.TransferForm frmTemp = 
+                using UltraWave_Suite.Device.Synchronisation.TransferForm frmTemp = 
                     new UltraWave_Suite.Device.Synchronisation.TransferForm(m_IPAddress, true);
                 // scp 
                 frmTemp.AddDownloadScpFile(folder340 + "\\device.xml", "/var/garralia280info/sdtappInfo.xml");

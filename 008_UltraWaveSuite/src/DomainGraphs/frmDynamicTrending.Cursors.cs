@@ -371,7 +371,7 @@ namespace UltraWave_Suite.DomainGraphs
         {
             if (myPane == null)
                 return;
-            FFT.frmYValues dialog = new FFT.frmYValues(_CurrentMode);
+            using FFT.frmYValues dialog = new FFT.frmYValues(_CurrentMode);
             dialog.MaxValue = myPane.YAxis.Scale.Max;
             dialog.MinValue = myPane.YAxis.Scale.Min;
             dialog.ShowDialog(this);

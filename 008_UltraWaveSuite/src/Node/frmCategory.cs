@@ -1778,7 +1778,7 @@ namespace UltraWave_Suite.Node
                     _CurrentSelectedID = (this.BearingFaultFreqTxt.Tag as Bearing.Bearing).BearingID;
                 }
 
-                frmBearingFaultFreq _frmManager = new frmBearingFaultFreq(_CurrentSelectedID, BearingBusinessLogic.BearingType.btFaultFrequency);
+                using frmBearingFaultFreq _frmManager = new frmBearingFaultFreq(_CurrentSelectedID, BearingBusinessLogic.BearingType.btFaultFrequency);
                 if (_frmManager.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     Bearing.Bearing _bearing = _frmManager.SelectedBearing();

@@ -1122,7 +1122,7 @@ namespace UltraWave_Suite.Node
                     bearingId = (this.BearingFaultFreqTxt.Tag as Bearing.Bearing).BearingID;
                 }
 
-                Bearing.frmBearingFaultFreq frmBearing = new Bearing.frmBearingFaultFreq(bearingId, UltraWave_Suite.Bearing.BearingBusinessLogic.BearingType.btFaultFrequency);
+                using Bearing.frmBearingFaultFreq frmBearing = new Bearing.frmBearingFaultFreq(bearingId, UltraWave_Suite.Bearing.BearingBusinessLogic.BearingType.btFaultFrequency);
 
                 if (frmBearing.ShowDialog() == DialogResult.OK)
                 {

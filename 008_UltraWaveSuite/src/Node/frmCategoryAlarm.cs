@@ -619,7 +619,7 @@ namespace UltraWave_Suite.Node
                                 // frmSurveyLists receives the keys and performs the adding itself.
                                 // The main form's list view is refreshed only when the dialog
                                 // reports Completed.
-                                frmSurveyLists _frm = new frmSurveyLists(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270, _Keys.ToArray());
+                                using frmSurveyLists _frm = new frmSurveyLists(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270, _Keys.ToArray());
                                 _frm.ShowDialog();
 
                                 if (_frm.CurrentStatus == BLShared.UIStatus.Completted)
@@ -668,7 +668,7 @@ namespace UltraWave_Suite.Node
 
                             if (_Keys.Count > 0)
                             {
-                                frmSurveyLists _frm = new frmSurveyLists(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA170, _Keys.ToArray());
+                                using frmSurveyLists _frm = new frmSurveyLists(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA170, _Keys.ToArray());
                                 _frm.ShowDialog();
 
                                 if (_frm.CurrentStatus == BLShared.UIStatus.Completted)
@@ -707,7 +707,7 @@ namespace UltraWave_Suite.Node
 
                             if (_Keys.Count > 0)
                             {
-                                frmSurveyList _frm = new frmSurveyList(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270);
+                                using frmSurveyList _frm = new frmSurveyList(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270);
                                 SurveyListBusinessLogic _Manager = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270);
                                 _frm.ShowDialog();
 
@@ -756,7 +756,7 @@ namespace UltraWave_Suite.Node
 
                             if (_Keys.Count > 0)
                             {
-                                frmSurveyList _frm = new frmSurveyList(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA170);
+                                using frmSurveyList _frm = new frmSurveyList(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA170);
                                 SurveyListBusinessLogic _Manager = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA170);
                                 _frm.ShowDialog();
 

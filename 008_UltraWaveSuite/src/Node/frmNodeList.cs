@@ -446,7 +446,7 @@ namespace UltraWave_Suite.Node
         {
             try
             {
-                frmDatabase frm = new frmDatabase(BLShared.UIModes.NewEntry, _CurrentSchema);
+                using frmDatabase frm = new frmDatabase(BLShared.UIModes.NewEntry, _CurrentSchema);
                 frm.ShowDialog();
                 if (frm.CurrentStatus.Equals(BLShared.UIStatus.Completted))
                 {
@@ -551,7 +551,7 @@ namespace UltraWave_Suite.Node
                     return;
                 }
                 _SelectedNodeID = Convert.ToInt32(uvNodeList.ActiveItem.Key);
-                frmDatabase frm = new frmDatabase(BLShared.UIModes.EditEntry, Convert.ToInt32(_SelectedNodeID), _CurrentSchema);
+                using frmDatabase frm = new frmDatabase(BLShared.UIModes.EditEntry, Convert.ToInt32(_SelectedNodeID), _CurrentSchema);
                 frm.ShowDialog();
                 if (frm.CurrentStatus.Equals(BLShared.UIStatus.Completted))
                 {
@@ -811,7 +811,7 @@ namespace UltraWave_Suite.Node
                 // prefix before the first underscore is passed on; for example "1234_Plant A"
                 // gives "1234". The code must contain an underscore, because IndexOf returns -1
                 // otherwise and Substring throws.
-                frmSchema frm = new frmSchema(initialSchemaCode.Substring(0, initialSchemaCode.IndexOf('_')), initialFolderText, false);
+                using frmSchema frm = new frmSchema(initialSchemaCode.Substring(0, initialSchemaCode.IndexOf('_')), initialFolderText, false);
 
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
@@ -932,7 +932,7 @@ namespace UltraWave_Suite.Node
         {
             try
             {
-                frmDatabase frm = new frmDatabase(BLShared.UIModes.NewDataFolder, _CurrentSchema);
+                using frmDatabase frm = new frmDatabase(BLShared.UIModes.NewDataFolder, _CurrentSchema);
                 frm.ShowDialog();
                 // A failed creation may leave a partly built schema behind, so it is force-dropped
                 // first. The error is then thrown and rewrapped by the catch below with the same

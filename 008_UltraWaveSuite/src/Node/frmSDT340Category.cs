@@ -1147,7 +1147,7 @@ namespace UltraWave_Suite.Node
                 {
                     selectedID = (this.BearingFaultFreqTxt.Tag as UltraWave_Suite.Bearing.Bearing).BearingID;
                 }
-                Bearing.frmBearingFaultFreq frmFF = new UltraWave_Suite.Bearing.frmBearingFaultFreq(selectedID,
+                using Bearing.frmBearingFaultFreq frmFF = new UltraWave_Suite.Bearing.frmBearingFaultFreq(selectedID,
                                                         UltraWave_Suite.Bearing.BearingBusinessLogic.BearingType.btFaultFrequency);
                 if (frmFF.ShowDialog() == DialogResult.OK)
                 {

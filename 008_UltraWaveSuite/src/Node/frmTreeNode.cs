@@ -309,7 +309,7 @@ namespace UltraWave_Suite.Node
 
 		private void cmdAddIcon_Click(object sender, System.EventArgs e)
 		{
-			SystemImage.frmImages frmImages = new SystemImage.frmImages(SystemImage.ImageBusinessLogic.ImageTypes.NodeImage, SystemImage.ImageBusinessLogic.ControlMode.SelectImage);
+			using SystemImage.frmImages frmImages = new SystemImage.frmImages(SystemImage.ImageBusinessLogic.ImageTypes.NodeImage, SystemImage.ImageBusinessLogic.ControlMode.SelectImage);
 			frmImages.ShowDialog();
 
 			

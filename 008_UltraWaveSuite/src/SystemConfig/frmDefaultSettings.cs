@@ -326,7 +326,7 @@ namespace UltraWave_Suite.SystemConfig
 
         private void cmdBrowseDBIcon_Click(object sender, EventArgs e)
         {
-            frmImages images = new frmImages(ImageBusinessLogic.ImageTypes.NodeImage, ImageBusinessLogic.ControlMode.SelectImage);
+            using frmImages images = new frmImages(ImageBusinessLogic.ImageTypes.NodeImage, ImageBusinessLogic.ControlMode.SelectImage);
             images.ShowDialog(this);
             if (images.CurrentStatus == BLShared.UIStatus.Completted && images.SelectedImageID.HasValue)
             {

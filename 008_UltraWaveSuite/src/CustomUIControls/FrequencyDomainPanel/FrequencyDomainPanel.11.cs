@@ -520,7 +520,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     return;
                 }
-                UltraWave_Suite.FFT.frmYValues f = new UltraWave_Suite.FFT.frmYValues(DynamicMode.FrequencyDomain);
+                using UltraWave_Suite.FFT.frmYValues f = new UltraWave_Suite.FFT.frmYValues(DynamicMode.FrequencyDomain);
                 f.MaxValue = pesgo1.PeGrid.Configure.ManualMaxY;
                 f.MinValue = pesgo1.PeGrid.Configure.ManualMinY;
                 f.ShowDialog();

@@ -778,7 +778,7 @@ namespace  UltraWave_Suite.CustomUIControls.TimeDomainPanel
             {
                 if (m_WaveFile == null) return;
 
-                var yValues = new frmYValues(DynamicMode.TimeDomain);
+                using var yValues = new frmYValues(DynamicMode.TimeDomain);
                 yValues.MaxValue = pesgo1.PeGrid.Configure.ManualMaxY;
                 yValues.MinValue = pesgo1.PeGrid.Configure.ManualMinY;
 

@@ -244,7 +244,7 @@ namespace UltraWave_Suite.Node.Forms
 
         private void cmbGreaseType_EditorButtonClick(object sender, Infragistics.Win.UltraWinEditors.EditorButtonEventArgs e)
         {
-            frmGrease _FrmGrease = new frmGrease();
+            using frmGrease _FrmGrease = new frmGrease();
             if (_FrmGrease.ShowDialog() == DialogResult.OK)
             {
                 RefreshGreaseList(_FrmGrease.GreaseType);
@@ -291,7 +291,7 @@ namespace UltraWave_Suite.Node.Forms
         private void cmbGreaseGunType_EditorButtonClick(object sender, Infragistics.Win.UltraWinEditors.EditorButtonEventArgs e)
         {
             DialogResult _DialogResult = DialogResult.Cancel;
-            frmGreaseGun _FrmGreaseGun = new frmGreaseGun();
+            using frmGreaseGun _FrmGreaseGun = new frmGreaseGun();
             // Key "Add" is the left button. The other one is "Edit" and needs a gun selected.
             if (e.Button.Key.Equals("Add"))
             {
@@ -409,7 +409,7 @@ namespace UltraWave_Suite.Node.Forms
                     if (FaultFrequenceyBearing != null)
                         selected_id = FaultFrequenceyBearing.Reference;
 
-                    Bearing.frmBearing _FrmBearing = new Bearing.frmBearing(_parentForm, true, selected_id);
+                    using Bearing.frmBearing _FrmBearing = new Bearing.frmBearing(_parentForm, true, selected_id);
                     if (bearing != null)
                         _FrmBearing.SelectedBearing = bearing;
                     if (_FrmBearing.ShowDialog(this) == DialogResult.OK)
@@ -465,7 +465,7 @@ namespace UltraWave_Suite.Node.Forms
                 // example, "6205-2RS" gives "6205-2".
                 string _Recherche = System.Text.RegularExpressions.Regex.Match(bearing.Reference, "[0-9_@.\\/#&+-]+").Value;
 
-                Bearing.frmBearingFaultFreq _FrmBearingFaultFreq = new Bearing.frmBearingFaultFreq(_Recherche, Bearing.BearingBusinessLogic.BearingType.btFaultFrequency);
+                using Bearing.frmBearingFaultFreq _FrmBearingFaultFreq = new Bearing.frmBearingFaultFreq(_Recherche, Bearing.BearingBusinessLogic.BearingType.btFaultFrequency);
 
                 if (_FrmBearingFaultFreq.ShowDialog() == DialogResult.OK)
                 {
@@ -494,7 +494,7 @@ namespace UltraWave_Suite.Node.Forms
             {
                 bearingId = bearing.BearingID;
             }
-            Bearing.frmBearingFaultFreq _FrmBearing = new Bearing.frmBearingFaultFreq(bearingId, Bearing.BearingBusinessLogic.BearingType.btLubrication);
+            using Bearing.frmBearingFaultFreq _FrmBearing = new Bearing.frmBearingFaultFreq(bearingId, Bearing.BearingBusinessLogic.BearingType.btLubrication);
 
             if (_FrmBearing.ShowDialog() == DialogResult.OK)
             {
