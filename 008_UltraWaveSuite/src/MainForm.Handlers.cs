@@ -767,7 +767,7 @@ namespace UltraWave_Suite
                         break;
                     case "kSystemDate":
                     case "kSelectSystemDate":
-                        new frmSystemDateTime().ShowDialog(this);
+                        using (frmSystemDateTime frm = new frmSystemDateTime()) frm.ShowDialog(this);
                         break;
                     default:
                         return;
@@ -862,7 +862,7 @@ namespace UltraWave_Suite
         /// <summary>Interval compliance settings of the given points.</summary>
         private void ComplianceInterval(List<string> Categories)
         {
-            frmNodeComplianceSettings frm = new frmNodeComplianceSettings(Categories);
+            using frmNodeComplianceSettings frm = new frmNodeComplianceSettings(Categories);
             frm.ShowDialog();
             if (frm.CurrentStatus == BLShared.UIStatus.Completted)
             {
@@ -929,7 +929,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                DatabaseSetup.frmDbSetup frm = new DatabaseSetup.frmDbSetup(true);
+                using DatabaseSetup.frmDbSetup frm = new DatabaseSetup.frmDbSetup(true);
                 // The background check is held while Apply moves the session to the chosen data folder
                 // (as for the data folder list); its reload of the measurement list would read that folder.
                 m_frmTimeManagementScheduler.Stop();
@@ -956,7 +956,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                BackupRestore.frmEntDatabase frm = new BackupRestore.frmEntDatabase();
+                using BackupRestore.frmEntDatabase frm = new BackupRestore.frmEntDatabase();
                 frm.ShowDialog(this);
             }
             catch (Exception ex)
@@ -973,7 +973,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                BackupRestore.frmEntDatabase frm = new BackupRestore.frmEntDatabase(BackupRestore.BacResBusinessLogic.OperationModes.Restore);
+                using BackupRestore.frmEntDatabase frm = new BackupRestore.frmEntDatabase(BackupRestore.BacResBusinessLogic.OperationModes.Restore);
                 frm.ShowDialog(this);
                 if (frm.GetCurrentStatus == BLShared.UIStatus.Completted && frm.CurrentSchemaRestored)
                 {
@@ -994,7 +994,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                BackupRestore.frmMeasurements frm = new BackupRestore.frmMeasurements(BackupRestore.BacResBusinessLogic.OperationModes.Restore);
+                using BackupRestore.frmMeasurements frm = new BackupRestore.frmMeasurements(BackupRestore.BacResBusinessLogic.OperationModes.Restore);
                 frm.ShowDialog(this);
                 if (frm.GetCurrentStatus == BLShared.UIStatus.Completted)
                 {
@@ -1051,7 +1051,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                BackupRestore.UAS4.frmImportUAS4 frm = new BackupRestore.UAS4.frmImportUAS4();
+                using BackupRestore.UAS4.frmImportUAS4 frm = new BackupRestore.UAS4.frmImportUAS4();
                 frm.ShowDialog(this);
                 ReloadDataFolder();
             }
@@ -1069,7 +1069,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                BackupRestore.frmImportUASLite frm = new BackupRestore.frmImportUASLite();
+                using BackupRestore.frmImportUASLite frm = new BackupRestore.frmImportUASLite();
                 frm.ShowDialog(this);
                 ReloadDataFolder();
             }
@@ -1116,7 +1116,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                new frmArchiveMeasurement().ShowDialog(this);
+                using (frmArchiveMeasurement frm = new frmArchiveMeasurement()) frm.ShowDialog(this);
                 if (utMainTree.ActiveNode != null)
                 {
                     LoadDataForSelectedNode(utMainTree.ActiveNode);
@@ -1293,7 +1293,7 @@ namespace UltraWave_Suite
                 {
                     return;
                 }
-                new Bearing.frmBearing(this, false).ShowDialog(this);
+                using (Bearing.frmBearing frm = new Bearing.frmBearing(this, false)) frm.ShowDialog(this);
             }
             catch (Exception ex)
             {
@@ -1315,7 +1315,7 @@ namespace UltraWave_Suite
         {
             try
             {
-                new Device.frmKeyUpload().ShowDialog(this);
+                using (Device.frmKeyUpload frm = new Device.frmKeyUpload()) frm.ShowDialog(this);
             }
             catch (Exception ex)
             {
