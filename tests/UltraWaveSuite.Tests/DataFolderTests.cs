@@ -122,13 +122,14 @@ namespace UltraWaveSuite.Tests
 
         // Database settings (behind the trial check): the form shows the stored settings; Apply's steps (service, test
         // connection, initialise) store them for the next start; a wrong password fails the test connection.
-        // A new data folder set up so gets every version step, the report tables (step 47) too; the stored settings
-        // build a connection on its schema.
+        // A new data folder set up so in an empty new database gets every version step, the report tables (step 47) too;
+        // the stored settings build a connection on its schema.
         [Fact]
         public void DatabaseSettings_TestConnectionAndStoreTheSettings()
         {
             string file = UltraWave_Suite.Base_Classes.XML.XMLAppConfig.m_FileName, saved = System.IO.File.ReadAllText(file);
-            string initial = DAShared.SessionSchema, schema = LicenseLogic.p_SerialNumber + "_htsetup";
+            string initial = DAShared.SessionSchema, schema = LicenseLogic.p_SerialNumber + "_htsetup", newDb = DatabaseFixture.DatabaseName + "_new";
+            DatabaseFixture.Admin("CREATE DATABASE " + newDb);
             var c = DAShared.ConnectionSettings;
             var database = DAShared.GetDatabase();
             try
@@ -144,12 +145,12 @@ namespace UltraWaveSuite.Tests
                     Assert.False(DbSetupBusinessLogic.ValidateServerConnection(host, port, db, user, password + "x", out string error));
                     Assert.NotEqual(string.Empty, error);
                     Assert.True(DbSetupBusinessLogic.ValidateServerConnection(host, port, db, user, password, out error));
-                    Assert.True(new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase, c.Provider, host, port, db, schema, user, password).InitializeDatabase(true));
+                    Assert.True(new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase, c.Provider, host, port, newDb, schema, user, password).InitializeDatabase(true));
                 }
                 Assert.Contains("tbl_mast_reportpictures", Db.Counts(schema).Keys);
                 DBConnection read = new DBConnection();
                 new UltraWave_Suite.Base_Classes.XML.XMLAppConfig().LoadDataBaseParameters(ref read);
-                Assert.Equal(new[] { c.Provider, c.ServerHost, c.ServerPort, c.Database, c.UserName, c.Password, schema },
+                Assert.Equal(new[] { c.Provider, c.ServerHost, c.ServerPort, newDb, c.UserName, c.Password, schema },
                     new[] { read.Provider, read.ServerHost, read.ServerPort, read.Database, read.UserName, read.Password, read.Schema });
                 using (var conn = new NpgsqlConnection(read.BuildConnectionString(schema)))
                 using (var cmd = new NpgsqlCommand("SELECT current_schema()", conn))
@@ -164,8 +165,9 @@ namespace UltraWaveSuite.Tests
                 // the program restarts after new settings; here the session's connection is put back
                 DAShared.CreateDatabase(c);
                 DAShared.RegisterDatabase(database, false);
-                new SysConfigBusinessLogic().ForceDropSchemaCascade(schema);
                 DAShared.SetSessionSchema(initial);
+                NpgsqlConnection.ClearAllPools();
+                DatabaseFixture.Admin("DROP DATABASE IF EXISTS " + newDb + " WITH (FORCE)");
                 BLShared.ReadCurrentVersion();
             }
         }

@@ -47,7 +47,7 @@ namespace UltraWaveSuite.Tests
             Admin("DROP DATABASE IF EXISTS " + DatabaseName + " WITH (FORCE)");
         }
 
-        private static void Admin(params string[] statements)
+        internal static void Admin(params string[] statements)
         {
             using (var admin = new NpgsqlConnection("Host=localhost;Username=postgres;Password=" + (Environment.GetEnvironmentVariable("PGPASSWORD") ?? "postgres") + ";Database=postgres;SslMode=Disable"))
             {

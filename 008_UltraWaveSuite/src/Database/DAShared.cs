@@ -144,7 +144,10 @@ namespace UltraWave_Suite.Database
             try
             {
                 _Connection = Connection;
-                CreateDBObject();
+                // The database object in use follows the new connection: data access objects made before
+                // (the login users', the alarms') keep it, and a new one left them on the old database.
+                if (_Database is PostGreSQL pg) { pg.CloseConnection(); pg.SetConnection(Connection); }
+                else CreateDBObject();
 
                 return true;
             }

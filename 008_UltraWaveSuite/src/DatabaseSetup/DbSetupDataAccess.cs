@@ -62,8 +62,8 @@ namespace UltraWave_Suite.DatabaseSetup
             // kept.
             try
             {
-                // The session moves to the chosen schema first: the database objects already in use
-                // (e.g. the login users') would otherwise set up the schema the session was on.
+                // The session moves to the chosen schema first, as the start does before it sets a
+                // data folder up (Program.PrepareDataFolder).
                 DAShared.SetSessionSchema( Connection.Schema );
                 DAShared.CreateDatabase( Connection );
             }
