@@ -91,6 +91,9 @@ namespace UltraWaveSuite.Tests
                 SurveyList route = surveys.SaveAndRetriveSurveyList("Route A");
                 Assert.True(surveys.SaveSurveyListItem(route.SurverListID.Value, point.NodeID.Value, point.NodeName));
 
+                // a 270 detected earlier in the session (its database file lies here too): the upload still goes to the 340's database
+                BLShared.DeviceTypeConnected = BLShared.DeviceType.SDT270_mk2;
+                File.Create(Path.Combine(Directory.CreateDirectory(Path.Combine(root, "127.0.0.1", "home")).FullName, "predmain_sdt270_mk2.db")).Dispose();
                 using (var frm = new frmExport())
                 {
                     Assert.Null(Call(frm, "ExportToDevice", new DeviceBusinessLogic(DeviceBusinessLogic.Modes.Export, "127.0.0.1"), surveys.RetriveEntireSurveyList()));

@@ -160,7 +160,8 @@ namespace UltraWave_Suite.Device
             }
             Progress(20, "Writing the device database");
             IDatabase device = OpenDeviceDatabase();
-            if (IsSDT270Device)
+            // The upload goes to the data folder's instrument (frmExport), whatever device was detected before.
+            if (!BLShared.IsSDT340DataFolder)
             {
                 Export270(device, currentDatabase, surveys);
                 Statistics = "\n\nSurvey lists exported: " + surveys.Count;

@@ -76,7 +76,7 @@ namespace UltraWave_Suite.Device
         private static string DeviceDatabasePath(out string EmulatorFile)
         {
             BLShared.DeviceType type = BLShared.DeviceTypeConnected;
-            if (type == BLShared.DeviceType.unknown)
+            if (type == BLShared.DeviceType.unknown || (type == BLShared.DeviceType.SDT340) != BLShared.IsSDT340DataFolder)
                 type = BLShared.IsSDT340DataFolder ? BLShared.DeviceType.SDT340 : BLShared.DeviceType.SDT270_mk2;
             if (type == BLShared.DeviceType.SDT340)
             {
