@@ -35,9 +35,13 @@ namespace UltraWaveSuite.Tests
                     Assert.True(new SysConfigBusinessLogic().IsSchemaValid(created));
                     Assert.Equal(BLShared.DeviceType.GARRALIA340, new SysConfigBusinessLogic().GetDataFolderDeviceType(created));
                     Assert.True(folders.Items.Exists(created));
-                    // Picked from the folder combo, an existing folder is refused as when typed: Save stays disabled.
+                    // Picked from the folder combo, an existing folder is refused as when typed: Save stays disabled, and Enter
+                    // (which the form previews) adds no second tree to it either.
                     WhileModal<frmDatabase>(f => { var cb = Find<ComboBox>(f, "ucSchema"); cb.SelectedIndex = cb.FindString("htnew");
-                        Assert.False(Find<Control>(f, "cmdSave").Enabled); }, () => Call(list, "cmdCreateNewDataFolder_Click"));
+                        Assert.False(Find<Control>(f, "cmdSave").Enabled); Find<Control>(f, "txtDatabaseName").Text = "Plant B";
+                        typeof(frmDatabase).GetMethod("frmDatabase_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, new KeyEventArgs(Keys.Return) });
+                        Assert.Equal(BLShared.UIStatus.ModifyInProgress, f.CurrentStatus);
+                        typeof(frmDatabase).GetField("_CurrentState", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, BLShared.UIStatus.None); }, () => Call(list, "cmdCreateNewDataFolder_Click"));
 
                     Select(folders, created);
                     WhileModal<frmSchema>(f => { Find<Control>(f, "txtFolderName").Text = "htrenamed"; Call(f, "cmdSave_Click"); }, () => Call(list, "cmdEditSchema_Click"));

@@ -430,9 +430,10 @@ namespace UltraWave_Suite.Node
 				{
 					this.Close();
 				}
-				else if (e.KeyCode == Keys.Return)
+				else if (e.KeyCode == Keys.Return && this.cmdSave.Enabled)
 				{
-					// KeyPreview is on, so Enter anywhere in the form saves.
+					// KeyPreview is on, so Enter anywhere in the form saves, as Save does: not while
+					// Save is disabled (an existing data folder picked or typed).
 					cmdSave_Click(this.cmdSave, new EventArgs());
 				}
 			}
