@@ -851,6 +851,10 @@ namespace Infragistics.Win.UltraWinGrid
             };
         }
         readonly List<UltraGridRow> visible = new List<UltraGridRow>();
+        /// <summary>Mono's ComboBox hands each key of its text box on to itself, and both passed the form's key preview,
+        /// so a form saw every key twice (Enter in the folder box of New data folder saved twice). The combo's own pass
+        /// previews it, once, as the real combo does.</summary>
+        protected override bool ProcessKeyPreview(ref Message m) => false;
         public UltraGridLayout DisplayLayout { get; }
         public UltraWinEditors.EditorButtonsCollection ButtonsRight { get; }
         public UltraWinEditors.EditorButtonsCollection ButtonsLeft { get; }
