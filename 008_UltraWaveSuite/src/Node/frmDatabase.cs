@@ -336,6 +336,8 @@ namespace UltraWave_Suite.Node
 			finally
 			{
 				this.Cursor = Cursors.Default;
+				// "Please wait" goes once the folder is set up, also when the tree's name is refused.
+				lblInitFolder.Visible = false;
 			}
 		}
 
