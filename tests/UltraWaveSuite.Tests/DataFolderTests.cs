@@ -122,8 +122,8 @@ namespace UltraWaveSuite.Tests
 
         // Database settings (behind the trial check): the form shows the stored settings; Apply's steps (service, test
         // connection, initialise) store them for the next start; a wrong password fails the test connection.
-        // A new data folder set up so in an empty new database gets every version step, the report tables (step 47) too;
-        // the stored settings build a connection on its schema.
+        // A new data folder set up so (New database ticked) in an empty new database gets every version step, the report
+        // tables (step 47) too; the stored settings build a connection on its schema.
         [Fact]
         public void DatabaseSettings_TestConnectionAndStoreTheSettings()
         {
@@ -145,7 +145,7 @@ namespace UltraWaveSuite.Tests
                     Assert.False(DbSetupBusinessLogic.ValidateServerConnection(host, port, db, user, password + "x", out string error));
                     Assert.NotEqual(string.Empty, error);
                     Assert.True(DbSetupBusinessLogic.ValidateServerConnection(host, port, db, user, password, out error));
-                    Assert.True(new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase, c.Provider, host, port, newDb, schema, user, password).InitializeDatabase(true));
+                    Assert.True(new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase, c.Provider, host, port, newDb, schema, user, password).ForceInitializeDatabase());
                 }
                 Assert.Contains("tbl_mast_reportpictures", Db.Counts(schema).Keys);
                 DBConnection read = new DBConnection();

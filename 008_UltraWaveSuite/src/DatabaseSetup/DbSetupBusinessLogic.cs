@@ -85,7 +85,9 @@ namespace UltraWave_Suite.DatabaseSetup
                         Log.Instance.LogMsg("Moved public schema to default during ForceInitializeDatabase.", Log.Level.Verbose);
                     }
 
-                    if (_DataAccess.CreateDatabaseObjects())
+                    // The objects and then every version step (the report tables come in one), as
+                    // InitializeDatabase sets a new data folder up.
+                    if (InitializeAndUpdateDatabase())
                     {
                         retval = ApplySettings();
                     }
