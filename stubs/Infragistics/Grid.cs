@@ -834,7 +834,7 @@ namespace Infragistics.Win.UltraWinGrid
             base.SelectedIndexChanged += (s, e) =>
             {
                 if (filling) return;
-                var r = base.SelectedIndex >= 0 && base.SelectedIndex < visible.Count ? visible[base.SelectedIndex] : null;
+                var r = IndexRow;
                 if (r != null && r.Activation == Activation.Disabled) { filling = true; base.SelectedIndex = selectedRow == null ? -1 : visible.IndexOf(selectedRow); filling = false; return; }
                 SetRow(r);
             };
@@ -851,6 +851,8 @@ namespace Infragistics.Win.UltraWinGrid
             };
         }
         readonly List<UltraGridRow> visible = new List<UltraGridRow>();
+        /// <summary>The row at the list's selected index, if any.</summary>
+        UltraGridRow IndexRow => base.SelectedIndex >= 0 && base.SelectedIndex < visible.Count ? visible[base.SelectedIndex] : null;
         /// <summary>Mono's ComboBox hands each key of its text box on to itself, and both passed the form's key preview,
         /// so a form saw every key twice (Enter in the folder box of New data folder saved twice). The combo's own pass
         /// previews it, once, as the real combo does.</summary>
@@ -948,7 +950,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// SelectedIndexChanged), so that Value is the picked row's value, as in the real combo.</summary>
         protected override void OnTextChanged(EventArgs e)
         {
-            var picked = !filling && base.SelectedIndex >= 0 && base.SelectedIndex < visible.Count ? visible[base.SelectedIndex] : null;
+            var picked = filling ? null : IndexRow;
             if (picked != null && picked != selectedRow && picked.Activation != Activation.Disabled) SetRow(picked);
             if (!filling && selectedRow != null && base.SelectedIndex < 0 && !string.Equals(CellValue(selectedRow, DisplayMember)?.ToString(), Text, StringComparison.CurrentCultureIgnoreCase)) SetRow(null, false);
             base.OnTextChanged(e);
