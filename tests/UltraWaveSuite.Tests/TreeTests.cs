@@ -273,9 +273,9 @@ namespace UltraWaveSuite.Tests
                 using (var frm = new frmCategory340(BLShared.UIModes.EditEntry, point, id))
                 {
                     Call(frm, "frmCategory_Load");
-                    // the "Time RMS" picker shows the stored 5 s (it was blank: custom format without a pattern)
+                    // the "Time RMS" picker shows the stored 5 s as 00:00:05 (it was blank: custom format without a pattern)
                     var picker = (System.Windows.Forms.DateTimePicker)frm.Controls.Find("dateTimePicker", true)[0];
-                    Assert.Equal("00:05", picker.Value.ToString(picker.CustomFormat));
+                    Assert.Equal("00:00:05", picker.Value.ToString(picker.CustomFormat));
                     Set(frm, "txtInterval", 2);
                     Set(frm, "cmbIntervelType", (int)NodeBusinessLogic.CategoryIntervels.Week);
                     Call(frm, "cmdSave_Click");

@@ -125,7 +125,7 @@ namespace UltraWave_Suite.Node
             this._CurrentTimeSpan = TimeSpan.FromSeconds(5);
             this.txtTimeRMS.Value = this._CurrentTimeSpan.TotalSeconds;
             // The epoch is only a zero base, so a duration shows as a time of day. For example, 5
-            // s shows as 00:05 (mm:ss).
+            // s shows as 00:00:05.
             this.dateTimePicker1.Value = _ZeroDateTime.AddSeconds(this._CurrentTimeSpan.TotalSeconds);
         }
 
