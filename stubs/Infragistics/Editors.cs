@@ -62,7 +62,10 @@ namespace Infragistics.Win.UltraWinEditors
                 }
                 else
                 {
-                    var btn = new Button { Dock = dock, Width = b.Width > 0 ? b.Width : 22, FlatStyle = FlatStyle.Flat, Text = b.Text ?? (b.Appearance.Image == null ? "..." : ""), Image = b.Appearance.Image as Image, Cursor = Cursors.Default };
+                    string text = b.Text ?? (b.Appearance.Image == null ? "..." : "");
+                    var btn = new Button { Dock = dock, Width = b.Width > 0 ? b.Width : 22, FlatStyle = FlatStyle.Flat, Image = b.Appearance.Image as Image, Cursor = Cursors.Default };
+                    // Mono's button draws no text taller than its face less 4 px a side, so an editor's 16 px button stayed blank: the text goes on the whole face
+                    btn.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, text, btn.Font, btn.ClientRectangle, btn.Enabled ? btn.ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
                     btn.Click += (s, e) => click(b); v = btn;
                 }
                 v.Visible = b.Visible; v.Enabled = b.Enabled; b.View = v;
