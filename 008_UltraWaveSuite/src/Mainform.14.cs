@@ -317,7 +317,7 @@ namespace UltraWave_Suite
             // disposed form afterwards.
             using (m_frmDeviceInfo = new UltraWave_Suite.Device.frmDeviceInfo())
             {
-                m_frmDeviceInfo.ShowDialog();
+                m_frmDeviceInfo.ShowDialog(this);
             }
         }
         #endregion
