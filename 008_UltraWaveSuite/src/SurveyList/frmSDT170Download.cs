@@ -50,6 +50,9 @@ namespace UltraWave_Suite.SurveyList
                 lblDevice.Text = _Serial != null ? "SDT170 device no. " + _Serial + ": " + _Readings.Count + " reading(s)" : "No SDT170 device is connected.";
                 cmdDownload.Enabled = _Readings.Count > 0;
                 grdReadings.DataSource = _Readings;
+                grdReadings.DisplayLayout.Bands[0].Columns["TreeNodeID"].Header.Caption = "Point ID";
+                grdReadings.DisplayLayout.Bands[0].Columns["MeasuredDateTime"].Header.Caption = "Measurement date";
+                grdReadings.DisplayLayout.Bands[0].Columns["MeasuredDateTime"].Width = 150;
             };
         }
 
