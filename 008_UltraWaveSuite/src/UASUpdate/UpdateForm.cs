@@ -81,6 +81,7 @@ namespace UltraWave_Suite.UASUpdate
                 UpdateRequestResponse response = client.CreateSoftwareUpdateRequest(GARRALIA.SharedClasses.Enums.Environment.LIVE, dbSize);
                 _Images = response.updateImages;
                 grdUpdates.DataSource = _Images.Select(i => new { File = i.fileName, Version = i.versionNo }).ToList();
+                grdUpdates.DisplayLayout.Bands[0].Columns["File"].Width = 300;
                 lblInfo.Text = response.updateImages.Count > 0 ? "Choose the update to download and install." : "No update is available.";
                 cmdDownload.Enabled = response.updateImages.Count > 0;
             }
