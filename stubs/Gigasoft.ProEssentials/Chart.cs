@@ -826,7 +826,8 @@ namespace Gigasoft.ProEssentials
             using (var font = ChartFont(PeFonts.SizeLegendCntl * 0.8f, PeFonts.Label.Bold))
             using (var text = new SolidBrush(PeColor.Text))
             {
-                int legendWidth = n > 0 ? (int)Enumerable.Range(0, n).Max(i => g.MeasureString(Plain(PeString.PointLabels[i]), font).Width) + 24 : 0;
+                var labels = Enumerable.Range(0, n).Select(i => Plain(PeString.PointLabels[i]) + (PePlot.DataLabelType == DataLabelType.YAxisValue ? " (" + values[i].ToString("0.#", CultureInfo.CurrentCulture) + ")" : "")).ToArray();
+                int legendWidth = n > 0 ? (int)labels.Max(l => g.MeasureString(l, font).Width) + 24 : 0;
                 int d = Math.Min(area.Width - legendWidth - 20, area.Height - top - 20);
                 if (d > 10 && sum > 0)
                 {
@@ -843,9 +844,7 @@ namespace Gigasoft.ProEssentials
                     {
                         float y = pie.Top + i * (font.Height + 4);
                         using (var b = new SolidBrush(SubsetColor(i))) g.FillRectangle(b, pie.Right + 10, y + 2, 10, 10);
-                        string label = Plain(PeString.PointLabels[i]);
-                        if (PePlot.DataLabelType == DataLabelType.YAxisValue) label += " (" + values[i].ToString("0.#", CultureInfo.CurrentCulture) + ")";
-                        g.DrawString(label, font, text, pie.Right + 24, y);
+                        g.DrawString(labels[i], font, text, pie.Right + 24, y);
                     }
                 }
             }
