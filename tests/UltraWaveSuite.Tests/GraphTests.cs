@@ -43,12 +43,16 @@ namespace UltraWaveSuite.Tests
             Assert.Null(graphs.GetField("QuickView").GetValue(null));
         }
 
-        // The basic trending window of a point (as the main window opens it) draws its readings over their dates.
+        // The basic trending window of a point (as the main window opens it) draws its readings over their dates; a
+        // "not collected" reading (interval compliance) adds no curve for Max RMS, Peak or Crest factor, which no reading holds.
         [Fact]
         public void StaticTrend_ShowsTheReadingsOverTime()
         {
             int point = Point("0x020A").NodeID.Value;
             Readings(point, 1, 15, 8);
+            new NodeBusinessLogic().ReloadDefaultDatabase(true);
+            Assert.NotNull(MeasurementBusinessLogic.SaveDataNotCollectedMeasurement(NodeBusinessLogic.CategoryViews.Single(v => v.NodeID == point), new DateTime(2026, 3, 10)));
+            MeasurementBusinessLogic.RefreshMeasurementViews(point);
             using (var frm = new frmStaticTrending(point))
             {
                 frm.Show();

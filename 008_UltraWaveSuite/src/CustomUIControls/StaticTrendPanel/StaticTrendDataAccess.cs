@@ -169,6 +169,13 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     break;
             }
 
+            // A not-collected or back-to-operation reading adds every value column with the null
+            // value only. A value that no reading holds (Max RMS, Peak or Crest factor of readings
+            // entered with their RMS alone) would then still become a curve, on an empty Y axis of
+            // its own: such a column is left out.
+            foreach (DataColumn column in LayerData.Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(double) && !LayerData.Rows.Cast<DataRow>().Any(r => r[c] is double v && v != StaticTrendBusinessLogic.StaticTrendNullValue)).ToList())
+                LayerData.Columns.Remove(column);
+
             return LayerData;
         }
 
