@@ -90,7 +90,8 @@ namespace UltraWaveSuite.Tests
 
         // The time-domain panel's frequency (acceleration) button, on its shown toolbar, opens the frequency-domain
         // panel of the live tile view on the reading's wave (a 1000 Hz sine, saved as FLAC and read back from the database);
-        // its spectrum (FFTMeasurement.BuildFFT) peaks at 1000 Hz. Selecting the frequency tab shows the same spectrum.
+        // its spectrum (FFTMeasurement.BuildFFT) peaks at 1000 Hz with the sine's RMS (5 g / √2, the amplitudes that the
+        // band RMS between the delta cursors sums). Selecting the frequency tab shows the same spectrum.
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -115,6 +116,7 @@ namespace UltraWaveSuite.Tests
                 var spectrum = MeasurementTests.Get<Pesgo>(frequency, "pesgo1").PeData;
                 int peak = Enumerable.Range(0, spectrum.Points).OrderByDescending(i => spectrum.Y[0, i]).First();
                 Assert.Equal(1000, spectrum.X[0, peak], 0);
+                Assert.Equal(8000 / 65535.0 * 4.096 / 0.1 / Math.Sqrt(2), spectrum.Y[0, peak], 2);
             }
             finally
             {

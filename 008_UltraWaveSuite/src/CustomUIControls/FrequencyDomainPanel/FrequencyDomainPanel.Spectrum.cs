@@ -62,7 +62,9 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             {
                 double frequency = i * pointsec;
                 double frequencyHz = frequency / m_FrequencyUnitCoef;
-                double amplitude = spectrum[i] / m_cpgCoef;
+                // RMS amplitude of the line (FftC2C gives its peak): the band RMS between the delta
+                // cursors, sqrt(ΣA²/ENBW), sums these.
+                double amplitude = spectrum[i] / m_cpgCoef / Math.Sqrt(2);
                 if (vibration)
                 {
                     if (velocity)
