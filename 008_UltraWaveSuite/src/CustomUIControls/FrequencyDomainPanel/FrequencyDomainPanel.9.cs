@@ -83,14 +83,13 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
             // Assumes X values are evenly spaced by pointsec starting at zero, so curveX /
             // pointsec gives the index of the sample just left of the cursor. Example: pointsec
-            // 0.5 and curveX 10.7 give index 21 (X 10.5), compared with index 22 (X 11.0).
-            int order = (int)(curveX / pointsec);
+            // 0.5 and curveX 10.7 give index 21 (X 10.5), compared with index 22 (X 11.0). At the
+            // right end the last two points are compared, as there is no point past the last one.
+            int order = Math.Min((int)(curveX / pointsec), MyXData.Count - 2);
 
             // 2135 and 2140 are the same property ids used to load the X and Y arrays in
             // CreateChart, so these reads return the plotted data at the given index.
             PEvgetcellW(pesgo1.PeSpecial.HObject, 2135, order, ref arrayValX);
-            // When order is the last point, order + 1 is past the end of the data; what is read
-            // there depends on the chart library.
             PEvgetcellW(pesgo1.PeSpecial.HObject, 2135, order + 1, ref nextValX);
 
             // Picks whichever neighbour is closer in X; on an exact tie the right-hand point wins.
