@@ -102,6 +102,10 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     }
                 }
             }
+            // Buttons that the hidden one makes room for come back from the overflow, but Mono leaves
+            // them at their places in the overflow list ("Remove markers" drawn over "Back to live
+            // tile view"); laid out once more, they take their places in the row.
+            tsbtn_BackToLiveTileView.GetCurrentParent()?.PerformLayout();
 
             // Any previous chart thread is stopped before its stop events are reset and a new
             // thread starts. Resetting first could let the old thread run on against the new
