@@ -31,8 +31,9 @@ namespace UltraWaveSuite.Tests
             var m = new BasicMeasurement { CategoryID = point, MeasuredPrimeValue = rms, MeasuredDateTime = when, Sensor = category.CategoryDetail.CategorySensor,
                 MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered, Operator = new UltraWave_Suite.Operator.OperatorBusinessLogic().RetrieveDefaultOperator() };
             Assert.True(mbl.SaveMeasurement(m));
-            // after the save, as frmMeasurement and the main window refresh the readings and the tree's alarm level
+            // after the save, as frmMeasurement and the main window refresh the readings, their alarm levels and the tree's
             MeasurementBusinessLogic.RefreshMeasurementViews(point);
+            MeasurementBusinessLogic.RefreshAlarmLevel(point);
             NodeBusinessLogic.RefreshAlarm(point);
         }
 
@@ -93,6 +94,11 @@ namespace UltraWaveSuite.Tests
                 Assert.Equal(step.Item2, level.LevelName);
                 Assert.Equal(new AlarmBusinessLogic().GetAlarmColor(level.LevelID.Value), level.LevelColor.LevelColor);
             }
+
+            // the reading grid reads the readings back from the database, each with its own level
+            var view = MeasurementBusinessLogic.RetrieveAllMeasurementViewsWithoutReadings(point).Single();
+            MeasurementBusinessLogic.UpdateMeasurementViewReadings(point);
+            Assert.Equal(new[] { "Danger", "Warning", "Warning", "Alert", "Normal" }, view.BasicFullMeasureViewList.Select(r => r.AlarmLevelName));
 
             using (var frm = new frmCategoryAlarm(null, new[] { point.ToString() }, null, false))
             {

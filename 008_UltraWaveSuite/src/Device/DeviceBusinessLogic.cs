@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Measurement;
@@ -139,6 +140,13 @@ namespace UltraWave_Suite.Device
                     failed++;
                 }
                 p_SubProgressValueDelegate?.Invoke(saved + failed);
+            }
+            // Each point's readings get their alarm levels (stored for the reading grid), as after a
+            // reading typed in frmMeasurement.
+            foreach (int point in ImportList.Values.Cast<MeasurementBase>().Select(r => r.CategoryID.Value).Distinct())
+            {
+                MeasurementBusinessLogic.RefreshMeasurementViews(point);
+                MeasurementBusinessLogic.RefreshAlarmLevel(point);
             }
             p_HideSubProgressDelegate?.Invoke();
 

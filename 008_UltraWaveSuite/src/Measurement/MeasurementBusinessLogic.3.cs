@@ -410,7 +410,14 @@ namespace UltraWave_Suite.Measurement
                         previous = measurements[i - 1];
                     }
 
-                    measurements[i].MeasurementAlarmLevel = GetAlarmLevel(sensorGroupType, measurements[i], previous, measurements[0]);
+                    AlarmLevel level = GetAlarmLevel(sensorGroupType, measurements[i], previous, measurements[0]);
+                    // The reading grid reads the readings back from the database, so a level that
+                    // changed is stored in mes_alarm_level too.
+                    if (level?.LevelID != measurements[i].MeasurementAlarmLevel?.LevelID)
+                    {
+                        measurements[i].MeasurementAlarmLevel = level;
+                        new MeasurementDataAccess().UpdateAlarmLevel(measurements[i], sensorGroupType);
+                    }
                 }
             }
         }

@@ -477,6 +477,13 @@ namespace UltraWave_Suite.Measurement
                 "normal", (short)MeasurementBusinessLogic.MeasurementStatusFlag.Normal, "manual", (short)MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered, "id", MeasurementID) > 0;
         }
 
+        /// <summary>Stores the alarm level worked out for a reading (MeasurementBusinessLogic.RefreshAlarmLevel).</summary>
+        public bool UpdateAlarmLevel(MeasurementBase CurrentMeasurement, SensorBusinessLogic.SensorGroups SensorGroup)
+        {
+            return _Database.Run("UPDATE " + GetTableName(SensorGroup) + " SET mes_alarm_level = " + _Database.P("level") + " WHERE mes_id = " + _Database.P("id") + ";",
+                "level", CurrentMeasurement.MeasurementAlarmLevel == null ? null : CurrentMeasurement.MeasurementAlarmLevel.LevelID, "id", CurrentMeasurement.MeasurementID) > 0;
+        }
+
         /// <summary>Moves readings (and their wave files and references) to another point.</summary>
         public bool UpdateMeasurementParent(int NewParentID, int OldParentID, List<string> MeasureIDs, SensorBusinessLogic.SensorGroups SensorGroup)
         {

@@ -1137,6 +1137,7 @@ namespace UltraWave_Suite.Measurement
                 {
                     // Runs after Close has returned, and only when the save or update succeeded.
                     MeasurementBusinessLogic.RefreshMeasurementViews(Convert.ToInt32(_Category.NodeID));
+                    MeasurementBusinessLogic.RefreshAlarmLevel(Convert.ToInt32(_Category.NodeID));
                 }
             }
             catch (Exception ex)
