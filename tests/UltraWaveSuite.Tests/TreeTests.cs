@@ -237,6 +237,19 @@ namespace UltraWaveSuite.Tests
             });
         }
 
+        // After a download of readings (MainForm's SDT170 download) the node cache is cleared and the default database
+        // reloaded in the same data folder: the workshop database, whose id stays known, is read again for the tree.
+        [Fact]
+        public void ReloadAfterDownload_KeepsTheWorkshopNode()
+        {
+            BuildTree(site =>
+            {
+                NodeBusinessLogic.IsRescueDBLoaded = false;
+                bl.ReloadDefaultDatabase(true);
+                Assert.IsType<UltraWave_Suite.Views.TreeView.DatabaseView>(NodeBusinessLogic.TreeNodes[BLShared.WorkShopDatabaseID]);
+            });
+        }
+
         // In a data folder made for the GARRALIA 340 (frmDatabase), the tree's category menu
         // opens frmCategory340; a category made there (sensor, sample rate, interval) and edited reads back.
         [Fact]

@@ -703,9 +703,9 @@ namespace UltraWave_Suite.Node
                 if (DatabaseID != null)
                 {
                     FillNodeList(GetTreeStructure(System.Convert.ToInt32(DatabaseID),"NodeDataAcces.CreateNodeList"), _TreeNodeList);
-                    // The workshop tree is loaded only when its id is not yet known. Once the id
-                    // is set, later calls do not load that tree again.
-                    if(BLShared.WorkShopDatabaseID == null)
+                    // The workshop tree is loaded when its id is not yet known, and again whenever
+                    // the cache was cleared above (a reload after a download or import keeps the id).
+                    if(BLShared.WorkShopDatabaseID == null || !NodeBusinessLogic.IsRescueDBLoaded)
                     {
                         //if not known => read it
                         BLShared.WorkShopDatabaseID = RetrieveWorkshopNodeID();
