@@ -137,12 +137,12 @@ namespace UltraWave_Suite.Device.Update
 
         public static bool ForceDeviceUpdate_GARRALIA270(BLShared.DeviceType deviceType)
         {
-            TransferForm transfer = new TransferForm(_Host, true);
-            transfer.AddGARRALIA270StopCommand();
             string[] files = Package270Files();
+            // Each file's status is set as its copy starts on the transfer thread.
+            TransferForm transfer = new TransferForm(_Host, true, (src, dst, sent, total, message) => Sub("Sending " + Path.GetFileName(src), files.Length, Array.IndexOf(files, src) + 1), null, null);
+            transfer.AddGARRALIA270StopCommand();
             for (int i = 0; i < files.Length; i++)
             {
-                Sub("Sending " + Path.GetFileName(files[i]), files.Length, i + 1);
                 transfer.AddUploadScpFile(files[i], Remote270Folder + Path.GetFileName(files[i]));
             }
             return Run(transfer);
