@@ -108,6 +108,17 @@ namespace UltraWaveSuite.Tests
             Assert.Empty(readings.RetrieveMeasurements(true, true, false, false));
         }
 
+        // A level whose power leaves decimal's range (a 700 dB peak typed by mistake) is typed, saved and listed
+        // with its crest factor, 10^(700/20) / 10^(40/20) = 1e33, instead of an overflow.
+        [Fact]
+        public void Reading_LevelBeyondDecimalRange_SavedWithItsCrestFactor()
+        {
+            MeasurementNode point = Point("0x020A");
+            using (var frm = new frmMeasurement(BLShared.UIModes.NewEntry, point)) Save(frm, new DateTime(2026, 3, 1, 10, 0, 0), 40, 700);
+            var saved = (BasicMeasurement)Assert.Single(new MeasurementBusinessLogic(point.NodeID.Value).RetrieveMeasurements(true, true, false, false));
+            Assert.InRange(saved.CrestFactor.Value, 0.999e33, 1.001e33);
+        }
+
         static void MostRecent(int count)
         {
             using (var frm = new frmMesParameter340(0))

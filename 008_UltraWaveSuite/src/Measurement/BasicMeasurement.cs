@@ -110,14 +110,16 @@ namespace UltraWave_Suite.Measurement
                 {
                     // Both readings are treated as decibels and turned into linear ratios rounded
                     // to two decimals. For example, a prime value of 20 gives 10^(20/20) = 10.00.
-                    val2 = Convert.ToDouble(Math.Round(Convert.ToDecimal(Math.Pow(10, _MeasuredPrimeValue.Value / 20)), 2));
+                    // The rounding stays in double: decimal cannot hold the power of a level above
+                    // about 578 dB.
+                    val2 = Math.Round(Math.Pow(10, _MeasuredPrimeValue.Value / 20), 2);
                     // A zero divisor leaves the result null instead of dividing.
                     if (val2 != 0)
                     {
                         // The peak ratio is also rounded before dividing, and the quotient is
                         // rounded again. For example, a peak of 40 gives 100.00, and 100.00 /
                         // 10.00 = 10.00.
-                        result= Convert.ToDouble(Math.Round(Convert.ToDecimal(Convert.ToDouble(Math.Round(Convert.ToDecimal(Math.Pow(10, _RealPeakValue.Value / 20)), 2)) / val2), 2));
+                        result= Math.Round(Math.Round(Math.Pow(10, _RealPeakValue.Value / 20), 2) / val2, 2);
                     }
                 }
 

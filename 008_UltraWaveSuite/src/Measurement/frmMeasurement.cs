@@ -1728,12 +1728,11 @@ namespace UltraWave_Suite.Measurement
                         if ((txtVal1.Value != null) && (txtVal3.Value != null))
                         {
                             // Converts the txtVal1 level from decibels to a linear amplitude,
-                            // 10^(dB/20), rounded to two places through decimal. For example, 20
-                            // dB gives 10.00, and 32 dB in txtVal3 gives 39.81, so txtVal4 becomes
-                            // 39.81 / 10.00 = 3.98. Convert.ToDecimal throws OverflowException
-                            // once the power leaves the decimal range, which takes a level above
-                            // roughly 578 dB.
-                            double PrimaryVal = Convert.ToDouble(Math.Round(Convert.ToDecimal(Math.Pow(10, (Convert.ToDouble(txtVal1.Value.ToString()) / 20))), 2));
+                            // 10^(dB/20), rounded to two places. For example, 20 dB gives 10.00,
+                            // and 32 dB in txtVal3 gives 39.81, so txtVal4 becomes 39.81 / 10.00 =
+                            // 3.98. The rounding stays in double: decimal cannot hold the power of
+                            // a level above about 578 dB, such as 1234 typed into the box.
+                            double PrimaryVal = Math.Round(Math.Pow(10, (Convert.ToDouble(txtVal1.Value.ToString()) / 20)), 2);
                             // The linear value is never exactly zero, but it rounds to 0.00 for
                             // levels below about -46 dB. This check keeps the ratio from dividing
                             // by that rounded zero.
@@ -1743,8 +1742,8 @@ namespace UltraWave_Suite.Measurement
                             }
                             else
                             {
-                                double PeakVal = Convert.ToDouble(Math.Round(Convert.ToDecimal(Math.Pow(10, (Convert.ToDouble(txtVal3.Value.ToString()) / 20))), 2));
-                                txtVal4.Value = Convert.ToDouble(Math.Round(Convert.ToDecimal(PeakVal / PrimaryVal), 2));
+                                double PeakVal = Math.Round(Math.Pow(10, (Convert.ToDouble(txtVal3.Value.ToString()) / 20)), 2);
+                                txtVal4.Value = Math.Round(PeakVal / PrimaryVal, 2);
                             }
                         }
                         else
