@@ -125,12 +125,11 @@ namespace UltraWave_Suite.Device.Update
 
         public static bool ForceDeviceUpdate_GARRALIA340()
         {
-            TransferForm transfer = new TransferForm(_Host, true);
+            // The stop runs first; the package copy's start and end on the transfer thread mark the send and the install.
+            TransferForm transfer = new TransferForm(_Host, true, (src, dst, sent, total, message) => Sub("Sending update package", 3, 2), null, (src, dst, sent, total, message) => Sub("Installing update package", 3, 3));
             Sub("Stopping the device application", 3, 1);
             transfer.AddSystemCommandScp("/sbin/garralia280stop", false);
-            Sub("Sending update package", 3, 2);
             transfer.AddUploadScpFile(p_UpdatePackageFilePath + PackageName, Remote340Package);
-            Sub("Installing update package", 3, 3);
             transfer.AddSystemCommandScp("/sbin/garralia280update " + Remote340Package, false);
             return Run(transfer);
         }
