@@ -28,10 +28,11 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
         }
 
         /// <summary>
-        /// Draws the shown spectrum (x, y) and the spectrum of each wave file.
+        /// Draws the shown spectrum (x, y) and the spectrum of each wave file, on the shown one's
+        /// scale: RMS line amplitudes corrected by the window's coherent gain cpgCoef.
         /// </summary>
         public void CreateOverlayChart(List<float> x, List<float> y, List<WaveFile> waveFiles, int samplerate, MeasurementNode measurementNode,
-            int measurementId, DomainGraphBusinessLogic.SpecialFFTFunction specialFFTFunction, double maxY)
+            int measurementId, DomainGraphBusinessLogic.SpecialFFTFunction specialFFTFunction, double maxY, double cpgCoef)
         {
             List<List<float>> xs = new List<List<float>> { new List<float>(x) };
             List<List<float>> ys = new List<List<float>> { new List<float>(y) };
@@ -51,7 +52,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                 for (int i = 0; i < fft.DataDouble.Length; i++)
                 {
                     double frequencyHz = i * fft.Pointsec;
-                    double amplitude = fft.DataDouble[i];
+                    double amplitude = fft.DataDouble[i] / cpgCoef / Math.Sqrt(2);
                     if (!measurementNode.IsUltraSonic)
                     {
                         amplitude = specialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.VibrationVelocity
