@@ -95,7 +95,8 @@ namespace UltraWaveSuite.Tests
         // The time-domain panel's frequency (acceleration) button, on its shown toolbar, opens the frequency-domain
         // panel of the live tile view on the reading's wave (a 1000 Hz sine, saved as FLAC and read back from the database);
         // its spectrum (FFTMeasurement.BuildFFT) peaks at 1000 Hz with the sine's RMS (5 g / √2, the amplitudes that the
-        // band RMS between the delta cursors sums). Selecting the frequency tab shows the same spectrum.
+        // band RMS between the delta cursors sums). Selecting the frequency tab shows the same spectrum. Delta cursors
+        // placed with the mouse show the band RMS at once.
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -121,6 +122,9 @@ namespace UltraWaveSuite.Tests
                 int peak = Enumerable.Range(0, spectrum.Points).OrderByDescending(i => spectrum.Y[0, i]).First();
                 Assert.Equal(1000, spectrum.X[0, peak], 0);
                 Assert.Equal(8000 / 65535.0 * 4.096 / 0.1 / Math.Sqrt(2), spectrum.Y[0, peak], 2);
+                MeasurementTests.Call(frequency, "AddDeltaCursors", new System.Drawing.Point(0, 0));  // placed with the mouse
+                Application.DoEvents();
+                Assert.NotEqual("", MeasurementTests.Get<Control>(frequency, "ultraLabel_deltaCursor_RMSdeltaF_value").Text);
             }
             finally
             {

@@ -81,6 +81,9 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 // way as when snapping. For example, 12.5 with a spacing of 0.5 gives 25. This
                 // keeps it in step after D2 was moved through the gap.
                 m_D2PointNb = (int)(this.pesgo1.PeAnnotation.Line.XAxis[this.m_deltaOneIndex + 1] / this.pointsec);
+                // D1's index likewise, from the D1 line (rounded: the line sits on a point); cursors
+                // placed with the mouse or restored set none, and the RMS stayed empty.
+                m_D1PointNb = (int)Math.Round(this.pesgo1.PeAnnotation.Line.XAxis[this.m_deltaOneIndex] / this.pointsec);
                 // -1 marks a cursor index that has not been set. In that case the RMS label is
                 // cleared instead of computed.
                 if (MyYData != null && m_D1PointNb != -1 && m_D2PointNb != -1)
