@@ -138,13 +138,12 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                         listWaveFiles.Add(m);
                     }
                     // A new overlay panel is opened for every confirmed selection. It receives
-                    // this chart's current X/Y data, sample rate, FFT function, maximum Y and window
-                    // gain, so the overlay starts from the view currently shown, acceleration or
-                    // velocity, and scales the other spectra as PostFFT does.
+                    // this chart's current X/Y data, sample rate, FFT function and maximum Y, so
+                    // the overlay starts from the view currently shown, acceleration or velocity.
                     CustomUIControls.OverlayFrequencyDomainPanel.OverlayFrequencyDomainPanel ofdpp = new CustomUIControls.OverlayFrequencyDomainPanel.OverlayFrequencyDomainPanel(m_lifeTileViewForm);
                     m_lifeTileViewForm.AddOverlayFFTPanel(ofdpp);
                     ofdpp.CreateOverlayChart(this.MyXData, this.MyYData, listWaveFiles, this.samplerate, this.m_dynamicMeasurementNode,
-                        this.m_measurementId, this.m_SpecialFFTFunction, this.m_maxY, this.m_cpgCoef);
+                        this.m_measurementId, this.m_SpecialFFTFunction, this.m_maxY);
                 }
                 return;
             }
@@ -167,7 +166,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     }
                     CustomUIControls.OverlayFrequencyDomainPanel.OverlayFrequencyDomainPanel ofdpp = new CustomUIControls.OverlayFrequencyDomainPanel.OverlayFrequencyDomainPanel(m_lifeTileViewForm);
                     m_lifeTileViewForm.AddOverlayFFTPanel(ofdpp);
-                    ofdpp.CreateOverlayChart(this.MyXData, this.MyYData, listWaveFiles, this.samplerate, this.m_dynamicMeasurementNode, this.m_measurementId, this.m_SpecialFFTFunction, this.m_maxY, this.m_cpgCoef);
+                    ofdpp.CreateOverlayChart(this.MyXData, this.MyYData, listWaveFiles, this.samplerate, this.m_dynamicMeasurementNode, this.m_measurementId, this.m_SpecialFFTFunction, this.m_maxY);
                 }
                 return;
             }

@@ -8,6 +8,7 @@ using UltraWave_Suite.LiveTileView;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
+using UltraWave_Suite.SystemConfig;
 
 namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 {
@@ -29,10 +30,10 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 
         /// <summary>
         /// Draws the shown spectrum (x, y) and the spectrum of each wave file, on the shown one's
-        /// scale: RMS line amplitudes corrected by the window's coherent gain cpgCoef.
+        /// scale: RMS line amplitudes corrected by the coherent gain of the settings' FFT window.
         /// </summary>
         public void CreateOverlayChart(List<float> x, List<float> y, List<WaveFile> waveFiles, int samplerate, MeasurementNode measurementNode,
-            int measurementId, DomainGraphBusinessLogic.SpecialFFTFunction specialFFTFunction, double maxY, double cpgCoef)
+            int measurementId, DomainGraphBusinessLogic.SpecialFFTFunction specialFFTFunction, double maxY)
         {
             List<List<float>> xs = new List<List<float>> { new List<float>(x) };
             List<List<float>> ys = new List<List<float>> { new List<float>(y) };
@@ -49,10 +50,12 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                 if (fft.DataDouble == null)
                     continue;
                 List<float> fx = new List<float>(), fy = new List<float>();
+                string window = SysConfigBusinessLogic.RetrieveFFTWindowType();
+                double cpg = Enumerable.Range(0, fft.DataDouble.Length).Average(i => FFTMeasurement.GetWindowwValue(window, fft.DataDouble.Length, i));
                 for (int i = 0; i < fft.DataDouble.Length; i++)
                 {
                     double frequencyHz = i * fft.Pointsec;
-                    double amplitude = fft.DataDouble[i] / cpgCoef / Math.Sqrt(2);
+                    double amplitude = fft.DataDouble[i] / (cpg == 0 ? 1 : cpg) / Math.Sqrt(2);
                     if (!measurementNode.IsUltraSonic)
                     {
                         amplitude = specialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.VibrationVelocity
