@@ -96,7 +96,7 @@ namespace UltraWaveSuite.Tests
         // panel of the live tile view on the reading's wave (a 1000 Hz sine, saved as FLAC and read back from the database);
         // its spectrum (FFTMeasurement.BuildFFT) peaks at 1000 Hz with the sine's RMS (5 g / √2, the amplitudes that the
         // band RMS between the delta cursors sums). Selecting the frequency tab shows the same spectrum. Delta cursors
-        // placed with the mouse show the band RMS at once.
+        // placed with the mouse show the band RMS at once; D2 dragged past the end of the data reads the last frequency.
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -125,6 +125,13 @@ namespace UltraWaveSuite.Tests
                 MeasurementTests.Call(frequency, "AddDeltaCursors", new System.Drawing.Point(0, 0));  // placed with the mouse
                 Application.DoEvents();
                 Assert.NotEqual("", MeasurementTests.Get<Control>(frequency, "ultraLabel_deltaCursor_RMSdeltaF_value").Text);
+                var lines = MeasurementTests.Get<Pesgo>(frequency, "pesgo1").PeAnnotation.Line;
+                int d2 = MeasurementTests.Get<int>(frequency, "m_deltaOneIndex") + 1;
+                lines.XAxis[d2] = 6000;  // D2 dragged past the end of the data: it snaps to the last line, not to 0 Hz
+                frequency.GetType().GetField("nDragIndexA", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(frequency, d2);
+                frequency.GetType().GetField("vertLineDragging", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(frequency, true);
+                MeasurementTests.Call(frequency, "pesgo1_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.Equal(3999, lines.XAxis[d2], 0);
             }
             finally
             {

@@ -457,8 +457,9 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 else if (pesgo1.PeAnnotation.Line.XAxisText[nDragIndexA].Contains("|HD"))
                 {
                     // The second delta line is always snapped, and the index of the chosen point
-                    // is kept in m_D2PointNb.
-                    n_pointNb = (int)(pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex + 1] / pointsec);
+                    // is kept in m_D2PointNb. Past the end of the data the last two points are
+                    // compared, as in GetNearestPoint (a cell past the end reads 0 Hz).
+                    n_pointNb = Math.Min((int)(pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex + 1] / pointsec), MyXData.Count - 2);
                     Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, n_pointNb, ref f_prevAnnotationAxis);
                     Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, (n_pointNb + 1), ref f_chosenAnnotationAxis);
 
