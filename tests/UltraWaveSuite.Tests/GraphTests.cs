@@ -96,7 +96,7 @@ namespace UltraWaveSuite.Tests
         // panel of the live tile view on the reading's wave (a 1000 Hz sine, saved as FLAC and read back from the database);
         // its spectrum (FFTMeasurement.BuildFFT) peaks at 1000 Hz with the sine's RMS (5 g / √2, the amplitudes that the
         // band RMS between the delta cursors sums). Selecting the frequency tab shows the same spectrum. Delta cursors
-        // placed with the mouse show the band RMS at once; D2 dragged past the end of the data reads the last frequency.
+        // placed with the mouse show the band RMS at once; D2 dragged (or D1 typed) past the end of the data reads the last frequency.
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -132,6 +132,9 @@ namespace UltraWaveSuite.Tests
                 frequency.GetType().GetField("vertLineDragging", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(frequency, true);
                 MeasurementTests.Call(frequency, "pesgo1_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Assert.Equal(3999, lines.XAxis[d2], 0);
+                MeasurementTests.Get<TextBox>(frequency, "textBox_delta1_valueX").Text = "6000";  // D1 typed past the end: the last point too
+                MeasurementTests.Call(frequency, "textBox_delta1_value_KeyUp", null, new KeyEventArgs(Keys.Return));
+                Assert.Equal(3999, lines.XAxis[d2 - 1], 0);
             }
             finally
             {

@@ -90,8 +90,9 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     double result = 0;
                     // The sum runs over both cursor points inclusive. If D2 lies below D1, the
-                    // loop does not run and the result is 0.
-                    for (int k = m_D1PointNb; k <= m_D2PointNb; k++)
+                    // loop does not run and the result is 0. It stops at the last point when D2 sits
+                    // past the end of the data (D1 typed or dragged to the end keeps the gap).
+                    for (int k = m_D1PointNb; k <= Math.Min(m_D2PointNb, MyYData.Count - 1); k++)
                     {
                         result = result + Math.Pow(MyYData[k], 2);
                     }
@@ -121,7 +122,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 // Dividing by the point spacing and truncating gives the index of the data point
                 // at or just below the typed frequency. For example, 12.3 with a spacing of 0.5
                 // gives index 24.
-                int i = (int)(value / this.pointsec);
+                int i = Math.Min((int)(value / this.pointsec), MyXData.Count - 2);
                 // Reads the X values of point i and of the next point, so the cursor can snap to
                 // whichever of the two is closer.
                 Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, i, ref FFTx);
@@ -157,7 +158,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             {
                 // Same snapping rule as D1: truncate to the lower neighbour, then pick the closer
                 // of k and k + 1.
-                int k = (int)(value / this.pointsec);
+                int k = Math.Min((int)(value / this.pointsec), MyXData.Count - 2);
                 Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, k, ref FFTx);
                 Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, k + 1, ref FFTx1);
                 if (((value - FFTx) < (FFTx1 - value)))
