@@ -8,6 +8,7 @@ using UltraWave_Suite.LiveTileView;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
+using UltraWave_Suite.SystemConfig;
 
 namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 {
@@ -28,7 +29,8 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
         }
 
         /// <summary>
-        /// Draws the shown spectrum (x, y) and the spectrum of each wave file.
+        /// Draws the shown spectrum (x, y) and the spectrum of each wave file, on the shown one's
+        /// scale: RMS line amplitudes corrected by the coherent gain of the settings' FFT window.
         /// </summary>
         public void CreateOverlayChart(List<float> x, List<float> y, List<WaveFile> waveFiles, int samplerate, MeasurementNode measurementNode,
             int measurementId, DomainGraphBusinessLogic.SpecialFFTFunction specialFFTFunction, double maxY)
@@ -48,10 +50,12 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                 if (fft.DataDouble == null)
                     continue;
                 List<float> fx = new List<float>(), fy = new List<float>();
+                string window = SysConfigBusinessLogic.RetrieveFFTWindowType();
+                double cpg = Enumerable.Range(0, fft.DataDouble.Length).Average(i => FFTMeasurement.GetWindowwValue(window, fft.DataDouble.Length, i));
                 for (int i = 0; i < fft.DataDouble.Length; i++)
                 {
                     double frequencyHz = i * fft.Pointsec;
-                    double amplitude = fft.DataDouble[i];
+                    double amplitude = fft.DataDouble[i] / (cpg == 0 ? 1 : cpg) / Math.Sqrt(2);
                     if (!measurementNode.IsUltraSonic)
                     {
                         amplitude = specialFFTFunction == DomainGraphBusinessLogic.SpecialFFTFunction.VibrationVelocity
