@@ -169,7 +169,8 @@ namespace Infragistics.Win.UltraWinListView
         public CheckBoxStyle CheckBoxStyle { get => checkBoxStyle; set { checkBoxStyle = value; Changed?.Invoke(); } }
         public Size ImageSize { get; set; }
         public int ColumnWidth { get; set; }
-        public bool MultiColumn { get; set; }
+        bool multiColumn = true;
+        public bool MultiColumn { get => multiColumn; set { multiColumn = value; Changed?.Invoke(); } }
         public bool AllowColumnSizing { get; set; }
         public AutoFitColumns AutoFitColumns { get; set; }
         public Size ColumnHeaderImageSize { get; set; }
@@ -233,7 +234,7 @@ namespace Infragistics.Win.UltraWinListView
             SubItemColumns = new UltraListViewSubItemColumnsCollection(this);
             Groups = new UltraListViewGroupsCollection { Owner = this };
             MainColumn = new UltraListViewMainColumn { Owner = this };
-            ViewSettingsList.Changed = ViewSettingsDetails.Changed = () => CheckBoxes = CurrentSettings.CheckBoxStyle != CheckBoxStyle.None;
+            ViewSettingsList.Changed = ViewSettingsDetails.Changed = () => View = view;
             base.View = System.Windows.Forms.View.List; HideSelection = false; FullRowSelect = true;
             SmallImageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(16, 16) };
             base.SelectedIndexChanged += (s, e) => SelectionFromView();
@@ -274,10 +275,12 @@ namespace Infragistics.Win.UltraWinListView
         public DefaultableBoolean GroupHeadersVisible { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
         ViewSettings CurrentSettings => view == UltraListViewStyle.Details ? ViewSettingsDetails : ViewSettingsList;
+        // A List without MultiColumn is one column of whole items under a vertical scroll bar: a details view without header.
+        bool SingleColumn => view == UltraListViewStyle.List && !ViewSettingsList.MultiColumn;
         public new UltraListViewStyle View
         {
             get => view;
-            set { view = value; base.View = value == UltraListViewStyle.Details ? System.Windows.Forms.View.Details : value == UltraListViewStyle.List ? System.Windows.Forms.View.List : System.Windows.Forms.View.SmallIcon; CheckBoxes = CurrentSettings.CheckBoxStyle != CheckBoxStyle.None; Rebuild(); }
+            set { view = value; HeaderStyle = SingleColumn ? ColumnHeaderStyle.None : ColumnHeaderStyle.Clickable; base.View = value == UltraListViewStyle.Details || SingleColumn ? System.Windows.Forms.View.Details : value == UltraListViewStyle.List ? System.Windows.Forms.View.List : System.Windows.Forms.View.SmallIcon; CheckBoxes = CurrentSettings.CheckBoxStyle != CheckBoxStyle.None; Rebuild(); }
         }
         public UltraListViewItem ActiveItem
         {
@@ -311,8 +314,9 @@ namespace Infragistics.Win.UltraWinListView
             try
             {
                 Columns.Clear();
-                Columns.Add(MainColumn.Text ?? "", MainColumn.Width);
-                foreach (var c in SubItemColumns.OrderBy(c => c.VisiblePositionInDetailsView < 0 ? int.MaxValue : c.VisiblePositionInDetailsView)) Columns.Add(c.Text ?? "", c.Width);
+                // In List style the column's width is the width of each list column.
+                Columns.Add(MainColumn.Text ?? "", view == UltraListViewStyle.List && ViewSettingsList.ColumnWidth > 0 ? ViewSettingsList.ColumnWidth : MainColumn.Width);
+                if (view == UltraListViewStyle.Details) foreach (var c in SubItemColumns.OrderBy(c => c.VisiblePositionInDetailsView < 0 ? int.MaxValue : c.VisiblePositionInDetailsView)) Columns.Add(c.Text ?? "", c.Width);
                 base.Groups.Clear();
                 foreach (var g in Groups) { g.View = new ListViewGroup(g.Key, g.Text); base.Groups.Add(g.View); }
                 ShowGroups = GroupHeadersVisible == DefaultableBoolean.True && Groups.Count > 0;
@@ -324,6 +328,8 @@ namespace Infragistics.Win.UltraWinListView
                     i.View = MakeView(i);
                     base.Items.Add(i.View);
                 }
+                // The single column is ColumnWidth wide, or wider where an item (check box and image included) needs it to be whole.
+                if (SingleColumn) Columns[0].Width = Math.Max(ViewSettingsList.ColumnWidth, base.Items.Cast<ListViewItem>().Select(l => TextRenderer.MeasureText(l.Text, l.Font).Width).DefaultIfEmpty().Max() + (CheckBoxes ? 16 : 0) + SmallImageList.ImageSize.Width + 8);
             }
             finally { base.EndUpdate(); Syncing = false; }
         }
