@@ -355,7 +355,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     // of that point or the next one is nearer. A tie goes to the next point.
                     // Example: pointsec 2.5 and x 7.0 give index 2. The neighbours are 5.0 and
                     // 7.5, and 2.0 >= 0.5, so the line snaps to 7.5.
-                    n_pointNb = Math.Min((int)(pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex + 1] / pointsec), MyXData.Count - 2);
+                    n_pointNb = LowerPointIndex(pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex + 1]);
                     Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, n_pointNb, ref f_prevAnnotationAxis);
                     Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, (n_pointNb + 1), ref f_chosenAnnotationAxis);
 
@@ -375,7 +375,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     // as well, and the gap becomes the distance between the two snapped lines.
                     if (m_periodicGapCoef == 1)
                     {
-                        n_pointNb = Math.Min((int)(pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex] / pointsec), MyXData.Count - 2);
+                        n_pointNb = LowerPointIndex(pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex]);
                         Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, n_pointNb, ref f_prevAnnotationAxis);
                         Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, (n_pointNb + 1), ref f_chosenAnnotationAxis);
 
@@ -415,7 +415,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     // Marker lines snap to the nearer data point in the same way as periodic
                     // lines. The snapped X and the Y of that same point are recorded in
                     // m_markersCoord.
-                    n_pointNb = Math.Min((int)(pesgo1.PeAnnotation.Line.XAxis[nDragIndexA] / pointsec), MyXData.Count - 2);
+                    n_pointNb = LowerPointIndex(pesgo1.PeAnnotation.Line.XAxis[nDragIndexA]);
                     Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, n_pointNb, ref f_prevAnnotationAxis);
                     Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, (n_pointNb + 1), ref f_chosenAnnotationAxis);
 
@@ -459,7 +459,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     // The second delta line is always snapped, and the index of the chosen point
                     // is kept in m_D2PointNb. Past the end of the data the last two points are
                     // compared, as in GetNearestPoint (a cell past the end reads 0 Hz).
-                    n_pointNb = Math.Min((int)(pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex + 1] / pointsec), MyXData.Count - 2);
+                    n_pointNb = LowerPointIndex(pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex + 1]);
                     Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, n_pointNb, ref f_prevAnnotationAxis);
                     Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, (n_pointNb + 1), ref f_chosenAnnotationAxis);
 
@@ -488,7 +488,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     }
                     else
                     {
-                        n_pointNb = Math.Min((int)(pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] / pointsec), MyXData.Count - 2);
+                        n_pointNb = LowerPointIndex(pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex]);
                         Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, n_pointNb, ref f_prevAnnotationAxis);
                         Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, (n_pointNb + 1), ref f_chosenAnnotationAxis);
 

@@ -226,7 +226,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     // point, and index + 1 gives the upper one. With pointsec 2.5 and a target of
                     // 101, index is 40, so points 40 and 41 are compared.
                     double P2Pos = this.pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex] + Convert.ToDouble(this.textBox_periodicCursor_deltaF_value.Text);
-                    index = Math.Min((int)(P2Pos / pointsec), MyXData.Count - 2);
+                    index = LowerPointIndex(P2Pos);
                     Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, index, ref L1);
                     Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, index + 1, ref L2);
                     // The comparison is strict, so a target exactly halfway between two points
@@ -521,7 +521,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             float L2 = 0;
             int index = 0;
             double newPos = Convert.ToDouble(positionString);
-            index = Math.Min((int)(newPos / pointsec), MyXData.Count - 2);
+            index = LowerPointIndex(newPos);
             Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, index, ref L1);
             Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, index + 1, ref L2);
 

@@ -122,7 +122,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 // Dividing by the point spacing and truncating gives the index of the data point
                 // at or just below the typed frequency. For example, 12.3 with a spacing of 0.5
                 // gives index 24.
-                int i = Math.Min((int)(value / this.pointsec), MyXData.Count - 2);
+                int i = LowerPointIndex(value);
                 // Reads the X values of point i and of the next point, so the cursor can snap to
                 // whichever of the two is closer.
                 Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, i, ref FFTx);
@@ -158,7 +158,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             {
                 // Same snapping rule as D1: truncate to the lower neighbour, then pick the closer
                 // of k and k + 1.
-                int k = Math.Min((int)(value / this.pointsec), MyXData.Count - 2);
+                int k = LowerPointIndex(value);
                 Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, k, ref FFTx);
                 Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, k + 1, ref FFTx1);
                 if (((value - FFTx) < (FFTx1 - value)))

@@ -154,7 +154,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 // Truncating division assumes points spaced evenly by pointsec from zero. With
                 // pointsec 0.5 and an input of 3.7, index is 7, so points 7 and 8 (3.5 and 4.0)
                 // are compared.
-                index = Math.Min((int)(updatedCursorXCoord / pointsec), MyXData.Count - 2);
+                index = LowerPointIndex(updatedCursorXCoord);
 
                 Api.PEvgetcellW(pesgo1.PeSpecial.HObject, xDataProperty, index, ref X);
                 Api.PEvgetcellW(pesgo1.PeSpecial.HObject, xDataProperty, index + 1, ref nextX);

@@ -39,6 +39,13 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
         #region Functions
         /// <summary>
+        /// Index of the data point at or below frequency x (evenly spaced by pointsec from zero),
+        /// at most the one before the last, so that it and the next point can always be compared:
+        /// past the end of the data there is no cell to read.
+        /// </summary>
+        private int LowerPointIndex(double x) => Math.Min((int)(x / pointsec), MyXData.Count - 2);
+
+        /// <summary>
         /// Snaps a mouse position to the nearest plotted spectrum point and returns that point's X
         /// and Y data values, not pixels.
         /// </summary>
@@ -85,7 +92,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             // pointsec gives the index of the sample just left of the cursor. Example: pointsec
             // 0.5 and curveX 10.7 give index 21 (X 10.5), compared with index 22 (X 11.0). At the
             // right end the last two points are compared, as there is no point past the last one.
-            int order = Math.Min((int)(curveX / pointsec), MyXData.Count - 2);
+            int order = LowerPointIndex(curveX);
 
             // 2135 and 2140 are the same property ids used to load the X and Y arrays in
             // CreateChart, so these reads return the plotted data at the given index.
