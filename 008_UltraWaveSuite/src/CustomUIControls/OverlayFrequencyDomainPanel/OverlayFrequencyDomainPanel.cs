@@ -41,6 +41,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
             bool accelero = measurementNode.CategoryDetail.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Extended;
             bool cpm = SensorBusinessLogic.FrequencyUnitEnum() == (int)SensorBusinessLogic.FrequencyUnits.CPM;
             MeasurementBusinessLogic measurementBL = new MeasurementBusinessLogic(measurementNode);
+            string window = SysConfigBusinessLogic.RetrieveFFTWindowType();
             foreach (WaveFile waveFile in waveFiles.Where(w => w != null && w.WaveFileStream != null))
             {
                 double? sensitivity = waveFile.MeasurementID.HasValue ? measurementBL.RetrieveSensitivity(waveFile.MeasurementID.Value) : null;
@@ -50,7 +51,6 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                 if (fft.DataDouble == null)
                     continue;
                 List<float> fx = new List<float>(), fy = new List<float>();
-                string window = SysConfigBusinessLogic.RetrieveFFTWindowType();
                 double cpg = Enumerable.Range(0, fft.DataDouble.Length).Average(i => FFTMeasurement.GetWindowwValue(window, fft.DataDouble.Length, i));
                 for (int i = 0; i < fft.DataDouble.Length; i++)
                 {
