@@ -44,7 +44,8 @@ namespace UltraWaveSuite.Tests
         }
 
         // The basic trending window of a point (as the main window opens it) draws its readings over their dates; a
-        // "not collected" reading (interval compliance) adds no curve for Max RMS, Peak or Crest factor, which no reading holds.
+        // "not collected" reading (interval compliance) is a missing point that breaks the line (as on the tile trend) and
+        // leaves the axes to the readings; it adds no curve for Max RMS, Peak or Crest factor, which no reading holds.
         [Fact]
         public void StaticTrend_ShowsTheReadingsOverTime()
         {
@@ -59,8 +60,9 @@ namespace UltraWaveSuite.Tests
                 var pane = frm.Controls.OfType<ZedGraphControl>().Single().GraphPane;
                 CurveItem rms = Assert.Single(pane.CurveList);
                 Assert.Equal("RMS", rms.Label.Text);
-                Assert.Equal(new[] { (1, 21.0), (8, 28.0), (15, 35.0) },
+                Assert.Equal(new[] { (1, 21.0), (8, 28.0), (10, PointPair.Missing), (15, 35.0) },
                     Enumerable.Range(0, rms.Points.Count).Select(i => (DateTime.FromOADate(rms.Points[i].X).Day, rms.Points[i].Y)));
+                Assert.True(pane.XAxis.Scale.Min > new DateTime(2026, 2, 1).ToOADate() && pane.YAxis.Scale.Max < 50);
             }
         }
 

@@ -56,8 +56,8 @@ namespace UltraWave_Suite.Basic_Trending
                 PointPairList points = new PointPairList();
                 for (int i = 0; i < curve.XData.Count && i < curve.YData.Count; i++)
                 {
-                    if (curve.YData[i] != StaticTrendBusinessLogic.StaticTrendNullValue)
-                        points.Add(curve.XData[i], curve.YData[i]);
+                    // A not-collected reading (the null value) is a missing point: the line breaks there, as on the tile trend.
+                    points.Add(curve.XData[i], curve.YData[i] != StaticTrendBusinessLogic.StaticTrendNullValue ? curve.YData[i] : PointPair.Missing);
                 }
                 pane.AddCurve(curve.ToString(), points, curve.LineColor, SymbolType.Circle);
                 if (pane.YAxis.Title.Text.Length == 0)
