@@ -98,6 +98,11 @@ namespace UltraWave_Suite
 
                 UltraWave_Suite.Alarm.frmAlarmList frm = new Alarm.frmAlarmList(false);
                 frm.ShowDialog();
+
+                // An edited or deleted alarm has re-evaluated the points it is attached to; the tree
+                // is redrawn to show their new levels, as after an attach.
+                if (frm.AttachAlarmUpdated)
+                    DisplayDefaultDatabaseTree(Convert.ToInt32(utMainTree.ActiveNode.Key), false, null);
             }
             catch (Exception ex)
             {

@@ -41,7 +41,11 @@ namespace UltraWave_Suite.Alarm
             (_this as frmAlarmList).cmdNew.Enabled = serverIsAlive;
             (_this as frmAlarmList).cmdUpdate.Enabled = serverIsAlive;
         }
-        public bool AttachAlarmUpdated { get { return AlarmBusinessLogic.AttachAlarmUpdated; } }
+        /// <summary>
+        /// True once an edit or a delete in this list has changed the levels of points the alarm
+        /// is attached to (AlarmBusinessLogic.AttachAlarmUpdated tells of the last one only).
+        /// </summary>
+        public bool AttachAlarmUpdated { get; private set; }
         #endregion
 
         #region "Local Functions"
@@ -95,6 +99,7 @@ namespace UltraWave_Suite.Alarm
                 // success.
                 if (_AlarmManager.DeleteAlarm(selectedAlarmID))
                 {
+                    AttachAlarmUpdated |= AlarmBusinessLogic.AttachAlarmUpdated;
                     LoadAlarmNameList();
                     //PostgreSQL Notification Service
                     NotificationBusinessLogic o_nbl = NotificationBusinessLogic.GetInstance();
@@ -173,6 +178,7 @@ namespace UltraWave_Suite.Alarm
 
                 if (f.CurrentStatus == UIStatus.Completted)
                 {
+                    AttachAlarmUpdated |= AlarmBusinessLogic.AttachAlarmUpdated;
                     LoadAlarmNameList();
                     //PostgreSQL Notification Service
                     NotificationBusinessLogic o_nbl = NotificationBusinessLogic.GetInstance();
