@@ -375,6 +375,7 @@ namespace CheckInstall.Base_Classes.XML
                     // if XML doc does not have the specific element, adds it.
                     XmlElement identry = m_xmlDoc.CreateElement(elementName);
                     root.InsertAfter(identry, root.LastChild);
+                    rootNode = identry;
                 }
                 // Replaces the root element's entire content with value, which must be well-formed
                 // markup.
