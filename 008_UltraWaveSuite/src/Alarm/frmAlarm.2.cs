@@ -260,6 +260,10 @@ namespace UltraWave_Suite.Alarm
                 {
                     optExtended.Checked = true;
                 }
+                else
+                {
+                    optBasic.Checked = true;
+                }
                 // The shown alarm becomes the current alarm, so later saves target it.
                 _AlarmID = new Nullable<int>(Convert.ToInt32(CurrentAlarm.AlarmID));
                 if (!BLShared.IsSDT340DataFolder)
@@ -479,8 +483,14 @@ namespace UltraWave_Suite.Alarm
                     this.cmbValidOne.Value = _AbsoluteMode.AbsoluteAlertLevel.ValidOn.GetHashCode();
 
                 }
-                // The three absolute levels are optional and independent; a missing level leaves
-                // its box as it was, which is zero after DisplayAlarmValue or ResetAlarmField.
+                else
+                {
+                    this.txtThresholdOne.Value = 0;
+                    this.txtThresholdOne.Tag = null;
+                    this.cmbValidOne.SelectedIndex = 0;
+                }
+                // The three absolute levels are optional and independent; a missing level has
+                // its box zeroed, its stored level ID cleared and its valid-on back to One.
                 if (_AbsoluteMode.AbsoluteWarningLevel != null)
                 {
                     if (Group == SensorBusinessLogic.SensorGroups.Tempreture)
@@ -507,6 +517,12 @@ namespace UltraWave_Suite.Alarm
                     this.txtThresholdTwo.Tag = _AbsoluteMode.AbsoluteWarningLevel.AbsoluteLevelID;
                     this.cmbValidTwo.Value = _AbsoluteMode.AbsoluteWarningLevel.ValidOn.GetHashCode();
 
+                }
+                else
+                {
+                    this.txtThresholdTwo.Value = 0;
+                    this.txtThresholdTwo.Tag = null;
+                    this.cmbValidTwo.SelectedIndex = 0;
                 }
                 if (_AbsoluteMode.AbsoluteDangerLevel != null)
                 {
@@ -535,6 +551,12 @@ namespace UltraWave_Suite.Alarm
                     this.txtThresholdThree.Tag = _AbsoluteMode.AbsoluteDangerLevel.AbsoluteLevelID;
                     this.cmbValidThree.Value = _AbsoluteMode.AbsoluteDangerLevel.ValidOn.GetHashCode();
 
+                }
+                else
+                {
+                    this.txtThresholdThree.Value = 0;
+                    this.txtThresholdThree.Tag = null;
+                    this.cmbValidThree.SelectedIndex = 0;
                 }
             }
             catch (Exception ex)
