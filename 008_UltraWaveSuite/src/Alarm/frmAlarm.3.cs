@@ -501,6 +501,7 @@ namespace UltraWave_Suite.Alarm
                 else if (this.ucSensorList.SelectedRow.Cells["SensorGroupType"].Value.ToString() == SensorBusinessLogic.SensorGroups.Humidity_Temperature.ToString())
                 {
                     this.cmbTriggerOn.Items.Add(AlarmBusinessLogic.FieldsOnTrigger.RelativeHumidity.GetHashCode(), _ResManager.GetString("String2", BLShared.CurrentUICulture));
+                    this.cmbTriggerOn.Items.Add(AlarmBusinessLogic.FieldsOnTrigger.Dry.GetHashCode(), _ResManager.GetString("String7", BLShared.CurrentUICulture));
                     lblP1.Visible = false;
                     lblP2.Visible = false;
                     lblP3.Visible = false;
