@@ -103,21 +103,19 @@ namespace UltraWave_Suite.Alarm
                     }
                     else
                     {
-                        // A new alarm is saved first so that it has an ID; AttachAlarm uses
-                        // _AlarmID and may already close the form before the tree view is updated.
+                        // A new alarm is saved first so that it has an ID; the attach uses
+                        // _AlarmID, and the form closes below only when attaching worked.
                         Alarm NewCreated = _AlarmManager.SaveAndRetrieveAlarm(Alarm);
                         if (NewCreated != null)
                         {
                             _AlarmID = NewCreated.AlarmID;
-                            AttachAlarm();
-
-                            status = true;
+                            status = _AttachMultiple ? AttachMultiple() : AttachSingle();
 
                             // The tree's category view is updated by hand so its attached alarm
                             // list shows the new alarm without a reload; a node that is not a
                             // CategoryView is left as it is.
                             CategoryView categoryView = NodeDataAccess.TreeNodes[_CategoryID] as CategoryView;
-                            if (categoryView != null && NewCreated != null)
+                            if (status && categoryView != null && NewCreated != null)
                                 categoryView.AttachedAlarms.Add(NewCreated);
 
 
