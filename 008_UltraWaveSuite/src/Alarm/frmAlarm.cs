@@ -610,6 +610,7 @@ namespace UltraWave_Suite.Alarm
                         this.Size = this.MinimumSize;
                         this.Location = new System.Drawing.Point(1, 1);
                         this.Close();
+                        return;
                     }
                 }
                 else if (_CurrentMode == AlarmBusinessLogic.AlarmUIModes.AttachToNode)
