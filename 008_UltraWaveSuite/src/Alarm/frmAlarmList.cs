@@ -244,7 +244,7 @@ namespace UltraWave_Suite.Alarm
         private void frmAlarmList_Shown(object sender, EventArgs e)
         {
             // Runs in Shown rather than Load, so the list is already loaded and visible before the
-            // dialog opens. Only the grid is reloaded on completion here.
+            // dialog opens. On completion the grid is reloaded and other clients notified.
             if (_CreateNewFromClipboard)
             {
                 try
@@ -255,6 +255,10 @@ namespace UltraWave_Suite.Alarm
                     if (f.CurrentStatus == UIStatus.Completted)
                     {
                         LoadAlarmNameList();
+                        //PostgreSQL Notification Service
+                        NotificationBusinessLogic o_nbl = NotificationBusinessLogic.GetInstance();
+                        // AddAlarm, notification string is not needed for adding any alarm
+                        o_nbl.SendPGNotification(NotificationTypes.AddAlarm, "");
                     }
                 }
                 catch (Exception ex)
