@@ -23,18 +23,18 @@ namespace UltraWave_Suite.BackupRestore.UAS4
     {
       MeasurementBase _Measure = null;
 
-      // This dereferences Node before the null check below; when the point is neither temperature
+      // When Node is null or the point is neither temperature
       // nor RPM, _Measure stays null.
-      if (_Node.UAS3Node.IsTemperature)
+      if (_Node != null && _Node.UAS3Node.IsTemperature)
       {
         _Measure = new TemperatureMeasurement();
         (_Measure as TemperatureMeasurement).Emissivity = 1.0F;
       }
-      else if (_Node.UAS3Node.IsRPM)
+      else if (_Node != null && _Node.UAS3Node.IsRPM)
       {
         _Measure = new RPMMeasurement();
       }
-      if (_Node != null)
+      if (_Measure != null)
       {
         _Measure.CategoryID = _Node.UAS3Node.NodeID; // Node must be created before
         _Measure.MeasuredPrimeValue = this.GetValue;
