@@ -162,12 +162,12 @@ namespace UltraWave_Suite.BackupRestore.UAS4
     }
 
     /// <summary>
-    /// With no setter, XmlSerializer cannot fill this, so the sort order stays empty and
-    /// GetSortOrder uses the parsed empty string.
+    /// The sort order as read from the XML file; GetSortOrder uses its parsed value.
     /// </summary>
     public string sortorder
     {
       get { return _sortOrder; }
+      set { _sortOrder = value; }
     }
 
     public Int32? GetSortOrder
