@@ -455,7 +455,7 @@ namespace UltraWave_Suite.BackupRestore.UAS4
             // Escape closes the dialog and Enter triggers Import. Upper-case A–Z are lowered by
             // adding 32 ('A' 65 becomes 'a' 97). Only a–z, 0–9 and backspace (8) get through,
             // matching the rule used for names taken from the file.
-            int code = Convert.ToInt16(e.KeyChar);
+            int code = Convert.ToInt32(e.KeyChar);
             if (code == (int)Keys.Escape)
             {
                 this.Close();
@@ -500,6 +500,13 @@ namespace UltraWave_Suite.BackupRestore.UAS4
                 //Set the schema to write the BAS and import the data
                 m_DBManager.SetSessionSchema(_SchemaName);
                 bgrndWorkerImport.RunWorkerAsync();
+            }
+            else
+            {
+                DAShared.ConnectionSettings.Schema = m_InitialSchema;
+                BLShared.DataFolderDeviceType = m_InitialDataFolderDeviceType;
+                cmdImport.Enabled = true;
+                MessageBox.Show(m_ResManager.GetString("String7", BLShared.CurrentUICulture), "Import UAS4", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #region BackgroudWorker Events
