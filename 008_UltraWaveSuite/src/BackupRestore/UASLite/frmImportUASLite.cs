@@ -205,6 +205,17 @@ namespace UltraWave_Suite.BackupRestore.UASLite
             this.Restore();
         }
 
+        private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                _CurrentStatus = BLShared.UIStatus.ErrorOccured;
+                _Cap = _ResManager.GetString("String8", BLShared.CurrentUICulture);
+                MessageBox.Show(e.Error.Message, _Cap, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.BeginInvoke(new MethodInvoker(delegate { this.Close(); }));
+            }
+        }
+
         private void Backup()
         {
             try
@@ -497,13 +508,12 @@ namespace UltraWave_Suite.BackupRestore.UASLite
         /// </summary>
         protected void ReplaceFile()
         {
-            if(SchemaTxt.Value != null)
+            if(this._SchemaName != null)
             {
                 
 
-                // _SchemaName is rebuilt from the editor with the same rule as cmdImport_Click, so
-                // the name written into the file matches the checked one.
-                this._SchemaName = BuildShemaCode(Convert.ToString(SchemaTxt.Value));
+                // _SchemaName was built in cmdImport_Click, so the name written into the file
+                // matches the checked one.
 
                 using (StreamReader sr = new StreamReader(this._DumpFileOrg))
                 {
@@ -700,7 +710,9 @@ namespace UltraWave_Suite.BackupRestore.UASLite
             // 
             // backgroundWorker1
             // 
+            this.backgroundWorker1.WorkerSupportsCancellation = true;
             this.backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker1_DoWork);
+            this.backgroundWorker1.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker_RunWorkerCompleted);
             // 
             // ultraLabel1
             // 
@@ -709,10 +721,13 @@ namespace UltraWave_Suite.BackupRestore.UASLite
             // 
             // backgroundWorker2
             // 
+            this.backgroundWorker2.WorkerSupportsCancellation = true;
             this.backgroundWorker2.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker2_DoWork);
+            this.backgroundWorker2.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker_RunWorkerCompleted);
             // 
             // backgroundWorker3
             // 
+            this.backgroundWorker3.WorkerSupportsCancellation = true;
             this.backgroundWorker3.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker3_DoWork);
             this.backgroundWorker3.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker3_RunWorkerCompleted);
             // 
