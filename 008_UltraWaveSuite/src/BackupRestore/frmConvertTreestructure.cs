@@ -215,7 +215,7 @@ namespace UltraWave_Suite.BackupRestore
         {
             // Only NodeBase tags are passed on. The synthetic root, the group nodes, and the
             // bearing, lubricant and grease gun entries are ignored.
-            UltraTreeNode node = e.NewSelections.GetItem(0) as UltraTreeNode;
+            UltraTreeNode node = e.NewSelections.Count > 0 ? e.NewSelections.GetItem(0) as UltraTreeNode : null;
 
             if (node != null)
             {
