@@ -248,14 +248,14 @@ namespace UltraWave_Suite.BackupRestore
 				}
 				else if (_CurrentMode == BacResBusinessLogic.OperationModes.Restore)
 				{
-					// Cleared before each pick so schemas from a previously chosen file never
-					// carry over into a drop or the report.
-					_IncludeSchemas.Clear();
 					fdOpenBackup.DefaultExt = "backup";
 					fdOpenBackup.Filter = "Backup File|*.backup|All Files|*.*";
 					fdOpenBackup.ShowDialog();
 					if (fdOpenBackup.FileName != string.Empty)
 					{
+						// Cleared before each pick so schemas from a previously chosen file never
+						// carry over into a drop or the report.
+						_IncludeSchemas.Clear();
 						txtRestoreFilePath.Text = fdOpenBackup.FileName;
 						if (!PrepareRestore())
 						{
@@ -452,13 +452,13 @@ namespace UltraWave_Suite.BackupRestore
 					_CurrentStatus = BLShared.UIStatus.None;
 					Close();
 				}
-				else if (e.KeyCode == Keys.Return)
+				else if (e.KeyCode == Keys.Return && !backgroundWorker1.IsBusy)
 				{
 					if (_CurrentMode == BacResBusinessLogic.OperationModes.None)
 					{
 						Backup();
 					}
-					else if (_CurrentMode == BacResBusinessLogic.OperationModes.Restore)
+					else if (_CurrentMode == BacResBusinessLogic.OperationModes.Restore && txtRestoreFilePath.Text.Trim() != string.Empty)
 					{
 						Restore();
 					}
@@ -623,9 +623,9 @@ namespace UltraWave_Suite.BackupRestore
 		}
 
 		/// <summary>
-		/// Runs on the UI thread. It always closes the dialog, even after an error, which is only
-		/// logged here. The message depends on _CurrentStatus, which the process Exited handlers
-		/// set.
+		/// Runs on the UI thread. It always closes the dialog, even after an error, which is
+		/// logged here and recorded in _CurrentStatus. The message depends on _CurrentStatus,
+		/// which the process Exited handlers or a worker error set.
 		/// </summary>
 		private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
@@ -635,6 +635,7 @@ namespace UltraWave_Suite.BackupRestore
 				if (e.Error != null)
 				{
 					Log.Instance.LogMsg(e.Error.Message.ToString() + "frmEntDatabase - backgroundWorker1_RunWorkerCompleted", Log.Level.Error);
+					_CurrentStatus = BLShared.UIStatus.ErrorOccured;
 				}
 				ShowMessageBeforeClose();
 				Close();
