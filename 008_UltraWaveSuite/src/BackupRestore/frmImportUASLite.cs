@@ -37,6 +37,7 @@ namespace UltraWave_Suite.BackupRestore
         private String _DumpFileOrg;
         private String _DumpFile;
         private String _SchemaName;
+        private volatile bool _Closed;
 
         private SysRefBusinessLogic _refManager = new SysRefBusinessLogic();
         #endregion
@@ -53,6 +54,9 @@ namespace UltraWave_Suite.BackupRestore
             
             this.StartPosition = FormStartPosition.CenterScreen;
             cmdImport.Enabled = false;
+            this.FormClosed += (s, e) => { _Closed = true; };
+            backgroundWorker1.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(ChainWorker_RunWorkerCompleted);
+            backgroundWorker2.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(ChainWorker_RunWorkerCompleted);
         }
         #endregion
 
@@ -170,6 +174,7 @@ namespace UltraWave_Suite.BackupRestore
         /// </summary>
         private void BackupProcess_Exited(object sender, EventArgs e)
         {
+            if (_Closed) return;
             Process process = sender as Process;
             if (process != null)
             {
@@ -202,8 +207,8 @@ namespace UltraWave_Suite.BackupRestore
                 process.EnableRaisingEvents = true;
                 process.Exited += new EventHandler(RestoreProcess_Exited);
                 // ReplaceFile has to run before RestoreEntireDatabase, because the restore reads
-                // the rewritten _DumpFile and not the raw dump. ReplaceFile also derives
-                // _SchemaName again from the combo value.
+                // the rewritten _DumpFile and not the raw dump. ReplaceFile uses the _SchemaName
+                // that was checked before the dump.
                 ReplaceFile();
                 _BRManager.RestoreEntireDatabase(_DumpFile, process, true);
             }
@@ -306,6 +311,19 @@ namespace UltraWave_Suite.BackupRestore
             if (_CurrentStatus == BLShared.UIStatus.Completted)
                 MessageBox.Show(_Msg, _Cap, MessageBoxButtons.OK, _MsgIcon);
             this.BeginInvoke((MethodInvoker)delegate { Close(); });
+        }
+        #endregion
+
+        #region ChainWorker_RunWorkerCompleted
+        private void ChainWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
+            if (e.Error == null || _Closed) return;
+            if (InvokeRequired) { BeginInvoke(new System.ComponentModel.RunWorkerCompletedEventHandler(ChainWorker_RunWorkerCompleted), sender, e); return; }
+            _CurrentStatus = BLShared.UIStatus.ErrorOccured;
+            pictureBox1.Visible = false;
+            lblMsg.Text = String.Empty;
+            _Cap = _ResManager.GetString("String8", BLShared.CurrentUICulture);
+            MessageBox.Show(e.Error.Message, _Cap, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            Close();
         }
         #endregion
 
@@ -414,11 +432,9 @@ namespace UltraWave_Suite.BackupRestore
         #region ReplaceFile
         protected void ReplaceFile()
         {
-            if (ucSchema.Value != null)
+            if (_SchemaName != null)
             {
-                // The value is built again from the combo value at restore time, not taken from
-                // the Import click.
-                _SchemaName = this.BuildShemaCode(ucSchema.Value.ToString());
+                // The value is the one taken from the Import click and checked before the dump.
                 using (var SourceStream = new StreamReader(_DumpFileOrg))
                 {
                     using (var TargetStream = new StreamWriter(_DumpFile))
