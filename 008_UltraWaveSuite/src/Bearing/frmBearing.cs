@@ -405,7 +405,7 @@ namespace UltraWave_Suite.Bearing
                 Bearing btCustomLast = _BearingList.FindLast(delegate (Bearing b) { return b.Status == BLShared.BearingStatusEnum.bsCustom; });
                 int lastIndex = -1;
                 if (btCustomLast != null)
-                    lastIndex = IndexOfBearing(btCustomLast);
+                    lastIndex = _BearingList.IndexOf(btCustomLast);
                 // When no custom bearing is listed, lastIndex stays -1 and the new bearing goes to
                 // row 0. With custom bearings at rows 0..2 it goes to row 3, and that row is then
                 // selected.
