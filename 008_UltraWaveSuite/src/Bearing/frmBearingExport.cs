@@ -75,13 +75,13 @@ namespace UltraWave_Suite.Bearing
                 if (!int.TryParse(frmBearingImport.BearingLayoutConfig.DescriptionPosition, out _DescriptionPosition))
                     _DescriptionPosition = 4;
 
-                // Any position outside the four columns resets the whole layout to the defaults
-                // together.
+                // Any position outside the four exported columns resets the whole layout to the
+                // defaults together. The description is not exported: it may be unmapped (-1) or fifth.
                 if (_ReferencePosition < 0 || _ReferencePosition > 3 ||
                     _InnerDiameterPosition < 0 || _InnerDiameterPosition > 3 ||
                     _OuterDiameterPosition < 0 || _OuterDiameterPosition > 3 ||
                     _WidthPosition < 0 || _WidthPosition > 3 ||
-                    _DescriptionPosition < 0 || _DescriptionPosition > 3)
+                    _DescriptionPosition < -1 || _DescriptionPosition > 4)
                 {
                     _ReferencePosition = 0;
                     _InnerDiameterPosition = 1;
