@@ -66,7 +66,7 @@ namespace UltraWave_Suite.Bearing
 		private void UltraGridBearing_InitializeRow(object sender, InitializeRowEventArgs e)
 		{
 			if (e.Row.ListObject != null) {
-				if (!(e.Row.ListObject as Bearing).IsValid()) {
+				if ((e.Row.ListObject as Bearing).IsValid()) {
 					if (_SelectedBearingId != null) {
 						if ((e.Row.ListObject as Bearing).BearingID == _SelectedBearingId) {
 							e.Row.Selected = true;
