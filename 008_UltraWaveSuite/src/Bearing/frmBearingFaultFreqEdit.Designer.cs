@@ -37,6 +37,8 @@ namespace UltraWave_Suite.Bearing
 		{
 			Icon = Properties.Resources.GARRALIAIcon;
 			cbManufacturer.DataSource = BearingBusinessLogic.Manufacturers;
+			if (_EditedBearing != null)
+				cbManufacturer.Text = _EditedBearing.Manufacturer;
 		}
 
 		public Bearing GetBearing()
