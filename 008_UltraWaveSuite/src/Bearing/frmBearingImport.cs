@@ -64,7 +64,20 @@ namespace UltraWave_Suite.Bearing
         {
             if (e.KeyCode == Keys.Escape)
             {
-                // Escape closes the dialog even while a worker is still running.
+                // Escape closes the dialog only when no worker is running. During a parse it
+                // requests cancellation, as the Cancel button does.
+                if (_bckParseDataWorker.IsBusy)
+                {
+                    if (!_bckParseDataWorker.CancellationPending)
+                    {
+                        _bckParseDataWorker.CancelAsync();
+                    }
+                    return;
+                }
+                if (_bckReadInputDataWorker.IsBusy)
+                {
+                    return;
+                }
                 DialogResult = DialogResult.Cancel;
                 this.Close();
             }
@@ -281,7 +294,7 @@ namespace UltraWave_Suite.Bearing
                     _CSVList.Clear();
                     // FileMode.Open throws if the file is gone. The catch turns that into the
                     // message shown when reading completes.
-                    fileStream = new FileStream(_ImportFileName, FileMode.Open);
+                    fileStream = new FileStream(_ImportFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     // Encoding.Default on .NET Framework is the system ANSI code page, so UTF-8
                     // files without a BOM may misread non-ASCII characters.
                     reader = new StreamReader(fileStream, Encoding.Default);
@@ -424,11 +437,17 @@ namespace UltraWave_Suite.Bearing
                 {
                     _CSVList.Add(s);
                 }
-                cbSeparator.SelectedText = ";" ;
-                _bckParseDataWorker.RunWorkerAsync();
-                if (ParseCSV())
+                for (int i = 0; i < cbSeparator.Items.Count; i++)
                 {
-                    ApplyLastLayout();
+                    if (((CSVSeparator)cbSeparator.Items[i]).Separator == ';')
+                    {
+                        cbSeparator.SelectedIndex = i;
+                        break;
+                    }
+                }
+                if (!_bckParseDataWorker.IsBusy)
+                {
+                    _bckParseDataWorker.RunWorkerAsync();
                 }
             }
             catch (Exception ex)
@@ -726,9 +745,11 @@ namespace UltraWave_Suite.Bearing
                     foreach (ListViewItem item in listView.Items)
                     {
                         item.Font = new Font(item.Font, FontStyle.Regular);
-                        // Matching uses the first column's text, compared case-insensitively. A
-                        // matched bearing is kept in item.Tag for the save loop.
-                        Bearing bearing = _BearingList.Find(b => b.Reference.ToLower() == item.Text.ToLower());
+                        // Matching uses the text of the column mapped to the reference, compared
+                        // case-insensitively. A matched bearing is kept in item.Tag for the save loop.
+                        int refIndex = IndexOfBearingAttribute(mnuBearingName);
+                        string refText = (refIndex >= 0 && refIndex < item.SubItems.Count) ? item.SubItems[refIndex].Text : string.Empty;
+                        Bearing bearing = _BearingList.Find(b => b.Reference.ToLower() == refText.ToLower());
                         if (bearing != null)
                         {
                             if (bearing.Status == BLShared.BearingStatusEnum.bsDefault)
@@ -901,7 +922,7 @@ namespace UltraWave_Suite.Bearing
         /// <summary>
         /// The config is static and shared by every instance of the dialog. A missing file gives
         /// defaults of ';' and a header row. A read failure is only logged and leaves the previous
-        /// value, which may still be null.
+        /// value, or the same defaults if there was none.
         /// </summary>
         public static void ReadBearingConfigurations()
         {
@@ -925,6 +946,12 @@ namespace UltraWave_Suite.Bearing
             catch (Exception ex)
             {
                 Log.Instance.LogMsg(ex.Message, Log.Level.Error);
+                if (_BearingLayoutConfig == null)
+                {
+                    _BearingLayoutConfig = new ImportLayoutConfig();
+                    _BearingLayoutConfig.Separator = ";" ;
+                    _BearingLayoutConfig.HeaderColumnName = true;
+                }
             }
         }
 
