@@ -565,7 +565,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
         static double[] Fft(double[] data, bool real)
         {
-            data = new double[] { 
+            double[] testData = new double[] { 
                  0.000000000000000,
                 31.415604000000002,
                 62.829269000000004,
