@@ -521,7 +521,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 });
 
                 if (added)
-                    m_vertLinesCounter++;
+                    m_vertLinesCounter += 3;
             }
 
         }
