@@ -175,13 +175,18 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             {
                 if (this.textBox_deltaCursor_deltaF_value.Text != String.Empty)
                 {
-                   
+                    double deltaF;
+                    if (!double.TryParse(this.textBox_deltaCursor_deltaF_value.Text, out deltaF))
+                    {
+                        this.textBox_deltaCursor_deltaF_value.Text = m_cursorTextBoxValue.ToString("0.###");
+                        return;
+                    }
                     // This keeps the value recorded on Enter, so a later Escape restores it
                     // whatever the D2 move does to the shared field.
                     double cacheCursorTextboxValue = m_cursorTextBoxValue;
                     // The typed delta is an offset from D1, not an absolute position. With D1 at
                     // 100 and 25 typed, D2 is asked to go to 125.
-                    double newXPosition = this.pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + Convert.ToDouble(this.textBox_deltaCursor_deltaF_value.Text);
+                    double newXPosition = this.pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + deltaF;
                     SetDeltaCursorPositionX("D2", newXPosition.ToString());
                     m_cursorTextBoxValue = cacheCursorTextboxValue;
                 }
@@ -196,7 +201,13 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         {
             if (this.textBox_deltaCursor_deltaF_value.Text != String.Empty)
             {
-                double newXPosition = this.pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + Convert.ToDouble(this.textBox_deltaCursor_deltaF_value.Text);
+                double deltaF;
+                if (!double.TryParse(this.textBox_deltaCursor_deltaF_value.Text, out deltaF))
+                {
+                    this.textBox_deltaCursor_deltaF_value.Text = m_cursorTextBoxValue.ToString("0.###");
+                    return;
+                }
+                double newXPosition = this.pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + deltaF;
                 this.textBox_deltaCursor_deltaF_value.Text =SetDeltaCursorPositionX("D2", newXPosition.ToString());
             }
 
@@ -220,12 +231,17 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 float L2 = 0;
                 if (this.textBox_periodicCursor_deltaF_value.Text != String.Empty)
                 {
-                    
+                    double deltaF;
+                    if (!double.TryParse(this.textBox_periodicCursor_deltaF_value.Text, out deltaF))
+                    {
+                        this.textBox_periodicCursor_deltaF_value.Text = m_cursorTextBoxValue.ToString("0.###");
+                        return;
+                    }
                     int index = 0;
                     // The position divided by the point spacing gives the lower neighbouring
                     // point, and index + 1 gives the upper one. With pointsec 2.5 and a target of
                     // 101, index is 40, so points 40 and 41 are compared.
-                    double P2Pos = this.pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex] + Convert.ToDouble(this.textBox_periodicCursor_deltaF_value.Text);
+                    double P2Pos = this.pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex] + deltaF;
                     index = LowerPointIndex(P2Pos);
                     Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, index, ref L1);
                     Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, index + 1, ref L2);
@@ -261,8 +277,14 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         {
             if (this.textBox_periodicCursor_deltaF_value.Text != String.Empty)
             {
+                double deltaF;
+                if (!double.TryParse(this.textBox_periodicCursor_deltaF_value.Text, out deltaF))
+                {
+                    this.textBox_periodicCursor_deltaF_value.Text = m_cursorTextBoxValue.ToString("0.###");
+                    return;
+                }
                 // On leave the typed number becomes the gap as is, with no snap to a data point.
-                this.m_periodicGap = (float)Convert.ToDouble(this.textBox_periodicCursor_deltaF_value.Text);
+                this.m_periodicGap = (float)deltaF;
                 MovePeriodicCursors();
                 this.pesgo1.PeFunction.ReinitializeResetImage();
                 this.pesgo1.Refresh();
@@ -520,7 +542,9 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             float L1 = 0;
             float L2 = 0;
             int index = 0;
-            double newPos = Convert.ToDouble(positionString);
+            double newPos;
+            if (!double.TryParse(positionString, out newPos))
+                return m_cursorTextBoxValue.ToString("0.###");
             index = LowerPointIndex(newPos);
             Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, index, ref L1);
             Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, index + 1, ref L2);
