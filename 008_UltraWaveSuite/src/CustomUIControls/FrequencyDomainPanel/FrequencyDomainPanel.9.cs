@@ -285,9 +285,9 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 }
 
                 // Returns the largest Y value, which is later used to scale the Y axis.
-                // velocityUnitType is passed in the fourth unit-value position, and
+                // velocityUnitValue is passed in the fourth unit-value position, and
                 // accelerationUnitValue in the fifth.
-                m_maxY = PostFFT(singleSampleData, velocityUnitType, accelerationUnitType, frequencyUnitType, velocityUnitType, accelerationUnitValue, specialFFTFunction);
+                m_maxY = PostFFT(singleSampleData, velocityUnitType, accelerationUnitType, frequencyUnitType, velocityUnitValue, accelerationUnitValue, specialFFTFunction);
 
                 // Drops the local reference to the sample array before the forced collection.
                 // m_fftData.DataDouble still refers to the same array, so the FFT data itself is
