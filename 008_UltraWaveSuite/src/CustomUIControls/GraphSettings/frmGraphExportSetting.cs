@@ -134,8 +134,10 @@ namespace UltraWave_Suite.CustomUIControls.GraphSettings
             // Runs for the button being unchecked as well as the one being checked, so the field
             // ends with the Tag of whichever button raised the last event.
             _ExportTypeDef = (Gigasoft.ProEssentials.Enums.ExportTypeDef)((RadioButton)sender).Tag;
-            // Text data cannot be printed. This only disables Printer and does not uncheck it.
+            // Text data cannot be printed. This disables Printer and moves a checked Printer to Clipboard.
             PrinterBtn.Enabled=!(_ExportTypeDef == Gigasoft.ProEssentials.Enums.ExportTypeDef.TextFile);
+            if (TextDataBtn.Checked && PrinterBtn.Checked)
+                ClipboardBtn.Checked = true;
             SetFileFilter();
         }
 
