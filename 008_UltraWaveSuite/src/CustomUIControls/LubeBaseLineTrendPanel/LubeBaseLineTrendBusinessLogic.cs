@@ -208,6 +208,7 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
                     curveLubeFinalReading.Visible = true;
                 }
                 // Both layers append to the curve list, initial first and final second.
+                _CurveList.Clear();
                 AddLubeSenseInitialReadingLayer(curveLubeInitialReading, PaneKey, LayerData, GraphSetting);               
                 AddLubeSenseFinalReadingLayer(curveLubeFinalReading, PaneKey, LayerData, GraphSetting);                             
 
@@ -392,8 +393,10 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
             }
             if (LayerData != null && LayerData.Rows.Count > 0)
             {
-                Convert.ToDateTime(LayerData.Compute("Max(MeasureDate)", ""));
-                Convert.ToDateTime(LayerData.Compute("Min(MeasureDate)", ""));
+                DateTime LayerMaxDate = Convert.ToDateTime(LayerData.Compute("Max(MeasureDate)", ""));
+                DateTime LayerMinDate = Convert.ToDateTime(LayerData.Compute("Min(MeasureDate)", ""));
+                if (LayerMaxDate > _MaxDate) _MaxDate = LayerMaxDate;
+                if (LayerMinDate < _MinDate) _MinDate = LayerMinDate;
             }
             return LayerData;
         }
