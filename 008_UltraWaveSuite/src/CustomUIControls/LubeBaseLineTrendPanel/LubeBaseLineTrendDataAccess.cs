@@ -139,7 +139,8 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
                         }
                         LayerRow[LubeBaseLineTrendBusinessLogic.LayerDataColumns.InitialReading.ToString()] = Convert.ToDouble(Math.Round(Convert.ToDouble(UltrasoundDataCollection[i].MeasuredPrimeValue),2));
                     }
-                    if (LubeAlarmBusinessLogic.IsLubeAlarmStatusFinalReading((LubeAlarmBusinessLogic.LubeAlarmStatus)UltrasoundDataCollection[i].LubeAlarmStatus.Value))
+                    if (UltrasoundDataCollection[i].LubeAlarmStatus.HasValue &&
+                        LubeAlarmBusinessLogic.IsLubeAlarmStatusFinalReading((LubeAlarmBusinessLogic.LubeAlarmStatus)UltrasoundDataCollection[i].LubeAlarmStatus.Value))
                     {
                         if (!LayerData.Columns.Contains(LubeBaseLineTrendBusinessLogic.LayerDataColumns.FinalReading.ToString()))
                         {
