@@ -102,6 +102,7 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
             {
                 // With no node selected, the graph is hidden rather than left showing the previous
                 // point.
+                _GraphManager = null;
                 pesgo1.Visible = false;
             }
         }
@@ -130,8 +131,9 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
         private void RefreshGraph(FieldsOnTrigger? indicator)
         {
             // The multi-axis arrays are written by index only up to the new axis count. Clearing
-            // them stops entries from a previous, larger set from lingering. Requires that
-            // LoadStaticTrend has already created _GraphManager.
+            // them stops entries from a previous, larger set from lingering. Does nothing while
+            // no lube point is selected.
+            if (_GraphManager == null) return;
             pesgo1.PeFunction.Reset();
             pesgo1.PeGrid.MultiAxesSubsets.Clear();
             pesgo1.PeGrid.OverlapMultiAxes.Clear();
@@ -141,7 +143,9 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
             _GraphManager.LoadGraph(false, false, indicator);
 
             CreateSimpleGraph();
+            LoadGraphSettings();
             AddCustomMenu();
+            pesgo1.PeUserInterface.Allow.Customization = false;
 
             // Display the legend.
             pesgo1.PeLegend.Show = true;
