@@ -57,7 +57,7 @@ namespace UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel
                     // Only the day part of each bound is used, so both whole end days are
                     // included. For example, 01/Jan/2020 14:00:00 to 03/Jan/2020 09:00:00 covers
                     // all of 1, 2 and 3 January.
-                    OrderFilter = "and date(mes_datetime) >='" + startDate.ToString("dd/MMM/yyyy") + "' and date(mes_datetime) <= '" + endDate.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
+                    OrderFilter = "and date(mes_datetime) >='" + startDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' and date(mes_datetime) <= '" + endDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by mes_datetime";
                     break;
                 case MesParaBusinessLogic.MeasurementLimits.From_Event:
                     EventBusinessLogic EventManager1 = new EventBusinessLogic();
@@ -69,7 +69,7 @@ namespace UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel
                     {
                         // The comparison is a strict greater-than on the date only. Measurements
                         // taken later on the same day as the event are left out.
-                        OrderFilter = "and date(mes_datetime) >'" + Event.EventDateTime.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
+                        OrderFilter = "and date(mes_datetime) >'" + Event.EventDateTime.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by mes_datetime";
                     }
                     else
                     {
