@@ -499,7 +499,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                                         {
                                             key = overlayCategory.NodeID.ToString() + "-USMaxRMS";
                                         }
-                                        AddOverlayUSMaxRMSLayer(LubeSenseMaxRMSCurve, key, overlayResult, overlayCategory, overlaySettings);
+                                        AddOverlayLubeSenseMaxRMSLayer(LubeSenseMaxRMSCurve, key, overlayResult, overlayCategory, overlaySettings);
                                     }
                                     if (overlayResult.Columns.Contains(LayerDataColumns.USPeak.ToString()) && LubeSensePeakCurve.Visible)
                                     {
@@ -543,7 +543,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                                         {
                                             key = overlayCategory.NodeID.ToString() + "-USPeak";
                                         }
-                                        AddOverlayUSPeakLayer(LubeSensePeakCurve, key, overlayResult, overlayCategory, overlaySettings);
+                                        AddOverlayLubeSensePeakLayer(LubeSensePeakCurve, key, overlayResult, overlayCategory, overlaySettings);
                                     }
                                     if (overlayResult.Columns.Contains(LayerDataColumns.USRMS.ToString()) && LubeSenseRMSCurve.Visible)
                                     {
@@ -587,7 +587,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                                         {
                                             key = overlayCategory.NodeID.ToString() + "-USCrest";
                                         }
-                                        AddOverlayUSCrestLayer(LubeSenseCrestFactorCurve, key, overlayResult, overlayCategory, overlaySettings);
+                                        AddOverlayLubeSenseCrestLayer(LubeSenseCrestFactorCurve, key, overlayResult, overlayCategory, overlaySettings);
                                     }
                                     if (overlayResult.Columns.Contains(LayerDataColumns.USRMS.ToString()) && LubeSenseRMSCurve.Visible)
                                     {
