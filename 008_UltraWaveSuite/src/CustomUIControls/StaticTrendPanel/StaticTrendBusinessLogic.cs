@@ -264,11 +264,13 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
             {
                 if (LayerData.Rows.Count > 0)
                 {
-                    // Each call that returns rows replaces the date range instead of widening it,
-                    // so after several layers are loaded the range is the one from the last layer
-                    // with data. Compute needs a MeasureDate column in the returned table.
-                    _MaxDate = Convert.ToDateTime(LayerData.Compute("Max(MeasureDate)", ""));
-                    _MinDate = Convert.ToDateTime(LayerData.Compute("Min(MeasureDate)", ""));
+                    // Each call that returns rows widens the date range, so after several layers
+                    // are loaded the range covers all layers with data. Compute needs a
+                    // MeasureDate column in the returned table.
+                    DateTime layerMax = Convert.ToDateTime(LayerData.Compute("Max(MeasureDate)", ""));
+                    DateTime layerMin = Convert.ToDateTime(LayerData.Compute("Min(MeasureDate)", ""));
+                    _MaxDate = layerMax > _MaxDate ? layerMax : _MaxDate;
+                    _MinDate = layerMin < _MinDate ? layerMin : _MinDate;
                 }
                 else // Read minimum Date from Event Recorder
                 {
