@@ -79,6 +79,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
           }
           else
           {
+            _GraphManager = null;
             pesgo1.Visible = false;
           }
     }
@@ -140,6 +141,10 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
     /// </summary>
     private void RefreshGraph(AlarmBusinessLogic.FieldsOnTrigger? indicator)
     {
+      if (_GraphManager == null)
+      {
+        return;
+      }
       this.pesgo1.PeFunction.Reset();
       this.pesgo1.PeGrid.MultiAxesSubsets.Clear();
       pesgo1.PeGrid.OverlapMultiAxes.Clear();
