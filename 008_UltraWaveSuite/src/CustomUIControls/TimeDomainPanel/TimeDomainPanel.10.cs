@@ -256,7 +256,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                                 }
 
                                 // Register the current value as the Peak, only if it is higher than the previous one
-                                if (MyYData[i] > peakAmplitude)
+                                if (Math.Abs(MyYData[i]) > peakAmplitude)
                                 {
                                     // The stored peak is the absolute value of the sample.
                                     peakAmplitude = (double)Math.Abs(MyYData[i]);
