@@ -38,12 +38,12 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 // point. Otherwise the click on the chart places it later, through AddMarkers.
                 if (pesgo1.PeUserInterface.Cursor.Mode == Gigasoft.ProEssentials.Enums.CursorMode.DataCross)
                 {
-                    DrawVertLine(m_markerTxt, pesgo1.PeData.X[pesgo1.PeUserInterface.Cursor.Subset, pesgo1.PeUserInterface.Cursor.Point], m_vertLinesCounter);
+                    DrawVertLine(m_markerTxt, pesgo1.PeData.X[pesgo1.PeUserInterface.Cursor.Subset, pesgo1.PeUserInterface.Cursor.Point], m_vertLinesCounter + 1);
 
                     m_markerCounter++;
                     // The key uses the counter after the increment, so it matches the "M" number
                     // written into the label.
-                    vertLinesIndex.Add("M" + m_markerCounter.ToString(), m_vertLinesCounter);
+                    vertLinesIndex.Add("M" + m_markerCounter.ToString(), m_vertLinesCounter + 1);
                     m_vertLinesCounter++;
                     m_markersCoord.Add(new PointF(pesgo1.PeData.X[pesgo1.PeUserInterface.Cursor.Subset, pesgo1.PeUserInterface.Cursor.Point],
                         pesgo1.PeData.Y[pesgo1.PeUserInterface.Cursor.Subset, pesgo1.PeUserInterface.Cursor.Point]));
@@ -59,17 +59,20 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             frmMarkerComments.Dispose();
         }
 
+        private Gigasoft.ProEssentials.Enums.CursorMode m_savedCursorMode = Gigasoft.ProEssentials.Enums.CursorMode.DataCross;
+
         private void checkBox_showCursor_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBox_showCursor.Checked == true)
             {
+                pesgo1.PeUserInterface.Cursor.Mode = m_savedCursorMode;
                 pesgo1.PeFunction.ReinitializeResetImage();
                 pesgo1.Refresh();
             }
             else
             {
-                // Leaving the cursor mode unchanged when the box is checked means a cursor hidden
-                // here stays off until something else sets a mode again.
+                // The current cursor mode is kept so checking the box again restores it.
+                m_savedCursorMode = pesgo1.PeUserInterface.Cursor.Mode;
                 pesgo1.PeUserInterface.Cursor.Mode = Gigasoft.ProEssentials.Enums.CursorMode.NoCursor;
                 pesgo1.PeFunction.ReinitializeResetImage();
                 pesgo1.Refresh();
