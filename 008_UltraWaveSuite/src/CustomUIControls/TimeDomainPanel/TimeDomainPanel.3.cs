@@ -494,7 +494,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 
                     // Each scaled sample is written back as a 16-bit value, so the output keeps
                     // the input's sample layout.
-                    binWriter.Write((short)sampleToWrite);
+                    binWriter.Write((short)Math.Max(short.MinValue, Math.Min(short.MaxValue, sampleToWrite)));
                     s++;
                 }
 
