@@ -51,7 +51,12 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                     double keepCursorValue = m_cursorTextBoxValue;
                     // D2 is placed at D1's time plus the typed difference; SetDeltaCursorPositionX
                     // then snaps it to a real sample.
-                    double newXPosition = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + Convert.ToDouble(textBox_deltaCursor_deltaT_value.Text);
+                    double typedGap;
+                    if (!double.TryParse(textBox_deltaCursor_deltaT_value.Text, out typedGap))
+                    {
+                        return;
+                    }
+                    double newXPosition = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + typedGap;
                     SetDeltaCursorPositionX("D2", newXPosition.ToString());
                     // The call above can overwrite m_cursorTextBoxValue, so the value saved on
                     // Enter is put back to keep Escape restoring the pre-edit difference.
@@ -71,8 +76,14 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
         {
             if (textBox_deltaCursor_deltaT_value.Text != string.Empty)
             {
+                double typedGap;
+                if (!double.TryParse(textBox_deltaCursor_deltaT_value.Text, out typedGap))
+                {
+                    textBox_deltaCursor_deltaT_value.Text = m_cursorTextBoxValue.ToString("0.###");
+                    return;
+                }
                 //Calculate approximatelly new D2 positon
-                double newPosition = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + Convert.ToDouble(textBox_deltaCursor_deltaT_value.Text);
+                double newPosition = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + typedGap;
                 // The cursor lands on a sample, so the actual difference can differ from the typed
                 // one; it is recomputed below from the snapped position.
                 double cursorPos = Convert.ToDouble(SetDeltaCursorPositionX("D2", newPosition.ToString()));
