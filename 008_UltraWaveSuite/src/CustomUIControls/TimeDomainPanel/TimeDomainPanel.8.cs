@@ -77,11 +77,11 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 
 
                 pesgo1.PeGrid.Configure.ManualScaleControlY = ManualScaleControl.MinAndMax;
-                // Both limits are scaled by 1.25 to leave headroom. For yMin = -2 and yMax = 4 the
-                // axis runs from -2.5 to 5. If yMin is positive, multiplying it pushes the lower
-                // limit up, not down.
-                pesgo1.PeGrid.Configure.ManualMaxY = yMax * 1.25;
-                pesgo1.PeGrid.Configure.ManualMinY = yMin * 1.25;
+                // Both limits are pushed outward by a quarter of their magnitude to leave headroom.
+                // For yMin = -2 and yMax = 4 the axis runs from -2.5 to 5. The lower limit always
+                // moves down and the upper limit always moves up, whatever their signs.
+                pesgo1.PeGrid.Configure.ManualMaxY = yMax + Math.Abs(yMax) * 0.25;
+                pesgo1.PeGrid.Configure.ManualMinY = yMin - Math.Abs(yMin) * 0.25;
 
                 //attach our data arrays to the control's data matrix
                 Api.PEvsetW(pesgo1.PeSpecial.HObject, 3013, MyXData, (int)dataLength);
