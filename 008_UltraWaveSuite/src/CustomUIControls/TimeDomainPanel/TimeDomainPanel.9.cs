@@ -330,7 +330,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                             TestSum = 0;
                         }
 
-                        if (MyYData[i] > m_PeakMax)
+                        if (Math.Abs(MyYData[i]) > m_PeakMax)
                         {
                             m_PeakMax = Math.Abs(MyYData[i]);
                         }
