@@ -368,11 +368,13 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 {
                     _CBDownSampleView.Text = _ResManager.GetString("OptimizedView", BLShared.CurrentUICulture);
                     SysConfigBusinessLogic sysConfigBusinessLogic = new SysConfigBusinessLogic();
+                    _CBDownSampleView.CheckedChanged -= OptimizedViewCheckedChanged;
                     _CBDownSampleView.Checked = sysConfigBusinessLogic.GetTimeDomainPreview();
                     _CBDownSampleView.CheckedChanged += OptimizedViewCheckedChanged;
                     ToolStripControlHost CheckBoxDownSample = new ToolStripControlHost(_CBDownSampleView);
                     CheckBoxDownSample.Margin = new Padding(25, 0, 0, 0);
                     currentToolStrip.Items.Add(CheckBoxDownSample);
+                    m_AddedToolBarItems.Add(CheckBoxDownSample);
                 }
                 else
                 {
@@ -479,9 +481,9 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 tsbtn_ExportHeterodynWav.Visible = false;
             }
 
-            // m_Measurement is set only when a wave file exists; without one, this line uses the
-            // measurement from the previous load.
-            tsbtn_Remove.Enabled = m_lifeTileViewForm.HasReportGraph(m_Measurement.CategoryID, m_Measurement.MeasurementID, ReportImageTypes.TWF);
+            // m_Measurement is set only when a wave file exists; without one, the button is
+            // disabled.
+            tsbtn_Remove.Enabled = waveFile != null && m_Measurement != null && m_lifeTileViewForm.HasReportGraph(m_Measurement.CategoryID, m_Measurement.MeasurementID, ReportImageTypes.TWF);
         }
 
         /// <summary>
