@@ -554,10 +554,8 @@ namespace UltraWave_Suite.Database
 				// For other database types no query is run and the result is always false.
 				if (_Database.DbType == DAShared.DbTypes.PostGreSQL)
 				{
-					// constraint_column_usage has one row per column, so a constraint on several
-					// columns returns several rows; only the first is read. The schema is not
-					// filtered.
-					dr = ExecuteReader(string.Format("SELECT constraint_name FROM information_schema.constraint_column_usage WHERE table_name='{0}' AND constraint_name='{1}'; ", EscapeLiteral(tableName), EscapeLiteral(constraintName)));
+					// table_constraints lists each constraint under the table and schema that own it.
+					dr = ExecuteReader(string.Format("SELECT constraint_name FROM information_schema.table_constraints WHERE table_schema='{0}' AND table_name='{1}' AND constraint_name='{2}'; ", EscapeLiteral(DAShared.SessionSchema), EscapeLiteral(tableName), EscapeLiteral(constraintName)));
 					bConstraintExist = dr.Read();
 				}
 
