@@ -443,9 +443,8 @@ namespace UltraWave_Suite.DatabaseSetup
                             }
                             if (DAShared.ConnectionSettings.Database != null && DAShared.ConnectionSettings.Database != string.Empty)
                             {
-                                this.mTxtServerPort.Text = DAShared.ConnectionSettings.ServerPort;
-                            }
                                 this.txtDBName.Text = DAShared.ConnectionSettings.Database;
+                            }
                         }                        
                     }
                     // Runs after the stored provider text is applied, so in this branch the first
