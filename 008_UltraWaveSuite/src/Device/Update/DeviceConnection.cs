@@ -41,7 +41,7 @@ namespace UltraWave_Suite.Device.Update
                 leftTime -= 1;
                 if (isCancel == true)
                 {
-                    tscTimer?.SetResult(true);
+                    tscTimer?.TrySetResult(true);
                     break;
                 }
                 if (mWaitCallback != null)
@@ -54,7 +54,7 @@ namespace UltraWave_Suite.Device.Update
                 {
                     if (tscTimer != null)
                     {
-                        tscTimer.SetResult(true);
+                        tscTimer.TrySetResult(true);
                     }
                     break;
                 }
@@ -91,8 +91,8 @@ namespace UltraWave_Suite.Device.Update
                 {
                     if (isDeviceConnected(host, pwd))
                     {
-                        _TCS?.SetResult(true);
-                        _TCSTimer?.SetResult(false);
+                        _TCS?.TrySetResult(true);
+                        _TCSTimer?.TrySetResult(false);
                         break;
                     }
                     if (_TCSTimer.Task.IsCompleted)
