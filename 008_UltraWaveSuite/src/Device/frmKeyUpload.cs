@@ -157,6 +157,13 @@ namespace UltraWave_Suite.Device
                     Log.Instance.LogMsg("No correct IP address: " + x.Message, Log.Level.Error);
                     return false;
                 }
+                catch (OverflowException x)
+                {
+                    MessageBox.Show(_ResManager.GetString("String40", BLShared.CurrentUICulture) + x.Message,
+                        _ResManager.GetString("String39", BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Log.Instance.LogMsg("No correct IP address: " + x.Message, Log.Level.Error);
+                    return false;
+                }
                 m_IPAddress = txt_UploadIP.Text;
             }
             return true;
