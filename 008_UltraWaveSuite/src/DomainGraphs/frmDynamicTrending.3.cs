@@ -127,12 +127,17 @@ namespace UltraWave_Suite.DomainGraphs
 				// trimmed comment.
 				aMarkerCursor.AddGraphCursorRow(DomainGraphBusinessLogic.CursorSubTypes.Marker_One, _MarkerOneLine.Location.X, _MarkerOneComment.Trim());
 			}
-			// Marker two is saved only together with marker one, because the rows are attached to
-			// the cursor object created for marker one. If only marker two is shown, nothing is
-			// saved.
-			if (_MarkerTwoShowed && aMarkerCursor != null)
+			// Marker two is attached to the cursor object created for marker one. If only marker
+			// two is shown, a cursor object is created for it here.
+			if (_MarkerTwoShowed)
 			{
 				//Create graph cursor
+				if (aMarkerCursor == null)
+				{
+					aMarkerCursor = new GraphCursor(DomainGraphBusinessLogic.DomainGraphs.TimeDomain.GetHashCode(), DomainGraphBusinessLogic.CursorTypes.Marker_TWF.GetHashCode());
+					aMarkerCursor.NodeID = _WaveFile.CategoryID;
+					aMarkerCursor.MeasurementID = _WaveFile.MeasurementID;
+				}
 				aMarkerCursor.AddGraphCursorRow(DomainGraphBusinessLogic.CursorSubTypes.Marker_Two, _MarkerTwoLine.Location.X, _MarkerTwoComment.Trim());
 			}
 
@@ -406,10 +411,10 @@ namespace UltraWave_Suite.DomainGraphs
 						//Delete from database
 						aDomainGraphBL.DeleteGraphCursor(Convert.ToInt32(_WaveFile.CategoryID),
 							Convert.ToInt32(_WaveFile.MeasurementID), DomainGraphBusinessLogic.DomainGraphs.TimeDomain,
-							DomainGraphBusinessLogic.CursorTypes.Marker_TWF, DomainGraphBusinessLogic.CursorSubTypes.Delta_One);
+							DomainGraphBusinessLogic.CursorTypes.Delta_TWF, DomainGraphBusinessLogic.CursorSubTypes.Delta_One);
 						aDomainGraphBL.DeleteGraphCursor(Convert.ToInt32(_WaveFile.CategoryID),
 							Convert.ToInt32(_WaveFile.MeasurementID), DomainGraphBusinessLogic.DomainGraphs.TimeDomain,
-							DomainGraphBusinessLogic.CursorTypes.Marker_TWF, DomainGraphBusinessLogic.CursorSubTypes.Delta_Two);
+							DomainGraphBusinessLogic.CursorTypes.Delta_TWF, DomainGraphBusinessLogic.CursorSubTypes.Delta_Two);
 					}
 
 					//Remove delta cursor
