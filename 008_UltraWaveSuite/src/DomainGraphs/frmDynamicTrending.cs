@@ -510,8 +510,8 @@ namespace UltraWave_Suite.DomainGraphs
                     }
                 }
 
-                // Both top depths are dropped, so the entry for the depth returned to is also gone
-                // after this call.
+                // Both top depths are dropped: ZoomOut raises ZoomEvent, whose handler stores the
+                // title for the depth returned to again.
                 _ZoomTitleStack.Remove(zoomCount);
                 _ZoomTitleStack.Remove(zoomCount - 1);
                 zedGraphControl.ZoomOut(myPane);
@@ -649,7 +649,7 @@ namespace UltraWave_Suite.DomainGraphs
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK && saveFileDialog1.FileName != string.Empty)
                 {
                     this.Cursor = Cursors.WaitCursor;
-                    GetGraphImage().Save(saveFileDialog1.FileName);
+                    SaveGraphImage(GetGraphImage(), saveFileDialog1.FileName, saveFileDialog1.FilterIndex);
                     this.Cursor = Cursors.Default;
                 }
             }
@@ -659,6 +659,33 @@ namespace UltraWave_Suite.DomainGraphs
                 MessageBox.Show(ex.Message, _ResManager.GetString("String8", BLShared.CurrentUICulture),
                                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
+        }
+
+        private void SaveGraphImage(Bitmap image, string fileName, int filterIndex)
+        {
+            if (filterIndex == 1)
+            {
+                using (Graphics refGraphics = this.CreateGraphics())
+                {
+                    IntPtr hdc = refGraphics.GetHdc();
+                    try
+                    {
+                        using (Metafile metafile = new Metafile(fileName, hdc))
+                        using (Graphics metaGraphics = Graphics.FromImage(metafile))
+                        {
+                            metaGraphics.DrawImage(image, 0, 0, image.Width, image.Height);
+                        }
+                    }
+                    finally
+                    {
+                        refGraphics.ReleaseHdc(hdc);
+                    }
+                }
+                return;
+            }
+
+            ImageFormat[] formats = new ImageFormat[] { ImageFormat.Png, ImageFormat.Gif, ImageFormat.Jpeg, ImageFormat.Tiff, ImageFormat.Bmp };
+            image.Save(fileName, formats[filterIndex - 2]);
         }
 
         private void CopyToClipboard_Click(object sender, EventArgs e)
