@@ -257,6 +257,10 @@ namespace UltraWave_Suite.Grease
 
                 IDataParameter orderParameter = _Database.GetParameter();
                 orderParameter.ParameterName = _Database.FormatParameterName("grease_order");
+                if (grease.GreaseOrder == null)
+                {
+                    grease.GreaseOrder = GetNextGreaseOrderNumber();
+                }
                 orderParameter.Value = grease.GreaseOrder;
 
                 command.Parameters.Add(nameParameter);
@@ -295,10 +299,15 @@ namespace UltraWave_Suite.Grease
         /// <returns>True when the record was saved.</returns>
         public bool SaveGrease(Grease grease, bool preserveId)
         {
+            if (grease.GreaseOrder == null)
+            {
+                grease.GreaseOrder = GetNextGreaseOrderNumber();
+            }
+
             if (preserveId)
             {
                 // Single quotes in the type are doubled to keep the SQL literal intact. A null
-                // GreaseOrder formats as empty text, which leaves the value list incomplete.
+                // GreaseOrder is replaced above by the next free order number.
                 _sSQL = string.Format(@"Insert into tbl_mast_grease (grease_id, grease_type, grease_order) values ({0},'{1}', {2});",
                                         grease.GreaseID, grease.GreaseType.Replace(@"'", @"''"), grease.GreaseOrder);
             }
