@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Text;
 using UltraWave_Suite.Database;
 
@@ -344,12 +345,12 @@ namespace UltraWave_Suite.GreaseGun
                 _sSQL = string.Format(
                     "Insert into tbl_mast_greasegun (greasegun_id, greasegun_name, greasegun_order, amount_of_grease_half_stroke, greasegun_status) values ({0},'{1}', {2}, {3}, {4});",
                     greaseGun.GreaseGunID, greaseGun.GreaseGunName.Replace("'", "''"), greaseGun.GreaseGunOrder,
-                    greaseGun.AmountOfGreaseHalfStroke, greaseGun.GreaseGunStatus.GetHashCode());
+                    Convert.ToString(greaseGun.AmountOfGreaseHalfStroke, CultureInfo.InvariantCulture), greaseGun.GreaseGunStatus.GetHashCode());
             else
                 _sSQL = string.Format(
                     "Insert into tbl_mast_greasegun (greasegun_name, greasegun_order, amount_of_grease_half_stroke, greasegun_status) values ('{0}', {1}, {2}, {3});",
                     greaseGun.GreaseGunName.Replace("'", "''"), greaseGun.GreaseGunOrder,
-                    greaseGun.AmountOfGreaseHalfStroke, greaseGun.GreaseGunStatus.GetHashCode());
+                    Convert.ToString(greaseGun.AmountOfGreaseHalfStroke, CultureInfo.InvariantCulture), greaseGun.GreaseGunStatus.GetHashCode());
 
             try
             {
@@ -409,9 +410,9 @@ namespace UltraWave_Suite.GreaseGun
             bool blnRet = false;
             StringBuilder sQuery = new StringBuilder();
             IDataReader dr = null;
-            // Both values enter the statement through their ToString text.
+            // Both values enter the statement as text, the amount in invariant culture format.
             sQuery.Append("update tbl_mast_greasegun set amount_of_grease_half_stroke = " +
-                          _GreaseGun.AmountOfGreaseHalfStroke.ToString() + " where greasegun_id = " +
+                          Convert.ToString(_GreaseGun.AmountOfGreaseHalfStroke, CultureInfo.InvariantCulture) + " where greasegun_id = " +
                           _GreaseGun.GreaseGunID.ToString() + ";");
 
             try
@@ -448,7 +449,7 @@ namespace UltraWave_Suite.GreaseGun
 
             sQuery.Append("update tbl_mast_greasegun set greasegun_name = '" + greaseGunName.Replace("'", "''") +
                           "', greasegun_order = " + greaseGunOrder.ToString() + ", amount_of_grease_half_stroke = " +
-                          amountOfGreaseHalfStroke.ToString() + " where greasegun_id = " + greaseGunId.ToString() + ";");
+                          amountOfGreaseHalfStroke.ToString(CultureInfo.InvariantCulture) + " where greasegun_id = " + greaseGunId.ToString() + ";");
 
             try
             {
