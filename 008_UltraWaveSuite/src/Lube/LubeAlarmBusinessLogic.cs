@@ -262,10 +262,13 @@ namespace UltraWave_Suite.Lube
         /// <returns>Alarm level of the given value</returns>
         public static AlarmBusinessLogic.AlarmLevels GetLubeAlarmLevels(int? lubeAlarmStatus)
         {
-            // Convert.ToInt16 turns a null into 0, so a missing status is treated as
-            // lubrication_success and maps to Normal rather than None. A value outside the Int16
+            // A missing status (null) maps to None. A value outside the Int16
             // range throws OverflowException. A number that is not an enum member falls through to
             // the default case and gives None.
+            if (!lubeAlarmStatus.HasValue)
+            {
+                return AlarmBusinessLogic.AlarmLevels.None;
+            }
             return GetLubeAlarmLevels ( (LubeAlarmStatus)Convert.ToInt16( lubeAlarmStatus ));
         }
 
