@@ -299,9 +299,8 @@ namespace UltraWave_Suite
       {
         var categoryViewList = Node.NodeBusinessLogic.RetrieveCategories(Convert.ToInt32(utMainTree.ActiveNode.Key));
         
-        // A stored index beyond the list, or -1, restarts the search from 0. An index equal to
-        // Count passes this test and is wrapped to 0 after the step below.
-        if ((categoryViewList.Count < lastSelectedTemp) || (lastSelectedTemp == -1))
+        // A stored index at or beyond the end of the list, or -1, restarts the search from 0.
+        if ((categoryViewList.Count <= lastSelectedTemp) || (lastSelectedTemp == -1))
           lastSelectedTemp = 0;
         bool findAlarm = false;
         // Steps one position in the requested direction before testing, so a repeated click moves
