@@ -415,7 +415,13 @@ namespace UltraWave_Suite
                     return;
                 }
                 // Any earlier cut or copy is dropped, together with the transfer cache, before the
-                // new copy is recorded.
+                // new copy is recorded. A pending cut first shows its hidden branch again.
+                if (_CopyType == NodeBusinessLogic.CopyTypes.Cut)
+                {
+                    UltraTreeNode nodeToCopy = utMainTree.ActiveNode;
+                    this.CancelCutPaste();
+                    this.utMainTree.ActiveNode = nodeToCopy;
+                }
                 this.CleanCopyClipboard();
                 DataTransfer.Instance.Clean();
 
@@ -446,6 +452,12 @@ namespace UltraWave_Suite
                 if (!this.ValidateWorkshopCopyCut(false))
                 {
                     return;
+                }
+                if (_CopyType == NodeBusinessLogic.CopyTypes.Cut)
+                {
+                    UltraTreeNode nodeToCopy = utMainTree.ActiveNode;
+                    this.CancelCutPaste();
+                    this.utMainTree.ActiveNode = nodeToCopy;
                 }
                 this.CleanCopyClipboard();
                 DataTransfer.Instance.Clean();
