@@ -343,7 +343,7 @@ namespace UltraWave_Suite
         /// </summary>
         private void ApplyGraphSetting(UltraWave_Suite.SystemConfig.frmGraphSettings frm)
         {
-            if (frm.GetCurrentStatus == BLShared.UIStatus.Completted)
+            if (frm.GetCurrentStatus == BLShared.UIStatus.Completted && utMainTree.ActiveNode != null)
             {
                     // Gets the active node again by its key, so that node is selected and its data
                     // is reloaded with the new graph settings.
