@@ -73,11 +73,13 @@ namespace UltraWave_Suite
         }
 
         /// <summary>
-        /// Same as the frequency domain handler, but with no try/catch, so a conversion or
-        /// LoadGraph error leaves this handler unhandled.
+        /// Same as the frequency domain handler; a conversion or LoadGraph error is reported
+        /// through DisplayException.
         /// </summary>
         private void timeDomainToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            try
+            {
             if (ugMeasurementList.ActiveRow == null)
                 return;
 
@@ -89,6 +91,11 @@ namespace UltraWave_Suite
                     Convert.ToInt32(ugMeasurementList.ActiveRow.Cells["MeasurementID"].Value.ToString()),
                 DomainGraphs.DomainGraphBusinessLogic.DomainGraphs.TimeDomain,
                 frmDynamicTrending.SpecialFFTFunction.None);
+            }
+            catch (System.Exception ex)
+            {
+                DisplayException(ex, "timeDomainToolStripMenuItem_Click(object sender, EventArgs e)");
+            }
         }
 
         /// <summary>
