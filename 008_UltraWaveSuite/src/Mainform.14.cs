@@ -101,6 +101,7 @@ namespace UltraWave_Suite
                     NodeBusinessLogic nodeBL = new NodeBusinessLogic();
                     if (nodeBL.SendToWorkshop(_NodeID))
                     {
+                        workshop = true;
                         if (NodeBusinessLogic.TreeNodes[_NodeID] is NodeBaseView)
                         {
                             // Interval compliance is forced off for every affected category before
