@@ -138,7 +138,7 @@ namespace UltraWave_Suite.Measurement
                     m_length = _FFTData.Length;
 
                     //CU200 & CU100 instruments have high frequency noise levels above 10 kHz,X-axis should display only the effective data.
-                    int fftEffectiveLength = GetFFTEffectiveLength(isAccelero);
+                    int fftEffectiveLength = Math.Min(GetFFTEffectiveLength(isAccelero), _FFTData.Length);
 
                     //save the build FFT To buffer
                     _FFTByteData = new byte[fftEffectiveLength * (sizeof(double))];
@@ -159,8 +159,8 @@ namespace UltraWave_Suite.Measurement
                 if (UltraWave_Suite.Base_Classes.BLShared.IsSDT340DataFolder)
                 {
                     // The cut-off divided by Hz per bin gives the bin count; at 1 Hz per bin this
-                    // is 10 000 bins. If the count exceeds the spectrum length, the block copy
-                    // throws.
+                    // is 10 000 bins. If the count exceeds the spectrum length, the caller caps it
+                    // to that length.
                     return (int)(10000d / m_pointsec);
                 }
                 else
@@ -391,10 +391,10 @@ namespace UltraWave_Suite.Measurement
 			}
 			if (xlen % 2 == 0)
 			{
-				// For an even sample count one more bin is written without the factor of 2; with
-				// xlen = 8 it reads output2[14] and output2[15] and stores into returner[3].
-				returner[(xlen - 1) / 2] = Math.Sqrt(Math.Abs(output2[(xlen - 1) * 2]) * Math.Abs(output2[(xlen - 1) * 2])
-                                                       +Math.Abs(output2[(xlen - 1) * 2 + 1]) * Math.Abs(output2[(xlen - 1) * 2 + 1])) / (data.Length/2);
+				// For an even sample count the last bin is written again with the factor of 2; with
+				// xlen = 8 it reads output2[6] and output2[7] and stores into returner[3].
+				returner[(xlen - 1) / 2] = 2 * Math.Sqrt(Math.Abs(output2[xlen - 2]) * Math.Abs(output2[xlen - 2])
+                                                       +Math.Abs(output2[xlen - 2 + 1]) * Math.Abs(output2[xlen - 2 + 1])) / (data.Length / 2.0);
             }
 
             return returner;
