@@ -301,12 +301,12 @@ namespace UltraWave_Suite.Measurement
                 catList = UltraWave_Suite.Node.NodeBusinessLogic.RetrieveCategories(ParentID);
                 // With a date, only readings at or before that moment are taken. The date is
                 // written as text in the "dd/MMM/yyyy HH:mm:ss" pattern, with a month abbreviation
-                // taken from the current thread culture. Without a date, the newest
+                // taken from the invariant culture. Without a date, the newest
                 // NoOfMeasurements readings of each category are fetched.
                 if (dateBefore != null)
                 {
                     // Set Ordering and Limit by date
-                    cndtn = cndtn = string.Format(" and mes_datetime <= '{0}' order by mes_datetime desc limit {1}", Convert.ToDateTime(dateBefore).ToString("dd/MMM/yyyy HH:mm:ss"), NoOfMeasurements.ToString());
+                    cndtn = cndtn = string.Format(" and mes_datetime <= '{0}' order by mes_datetime desc limit {1}", Convert.ToDateTime(dateBefore).ToString("dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), NoOfMeasurements.ToString());
                 }
                 else
                 {
