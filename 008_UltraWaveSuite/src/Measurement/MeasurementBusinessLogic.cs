@@ -508,13 +508,13 @@ namespace UltraWave_Suite.Measurement
                         else if (_CurrentType == SensorBusinessLogic.SensorGroups.Humidity_Temperature)
                         {
                             HumidityMeasurement _Measurement = CurrentMeasurement as HumidityMeasurement;
-                            // Only the relative humidity field is converted here; the prime value
-                            // is left as it is. A missing humidity value is skipped rather than
-                            // converted.
-                            if (_Measurement.MeasuredRelativeHumidityValue.HasValue)
+                            // Only the temperature prime value is converted here; the relative
+                            // humidity is left as it is. A missing prime value is skipped rather
+                            // than converted.
+                            if (_Measurement.MeasuredPrimeValue.HasValue)
                             {
-                                _Measurement.MeasuredRelativeHumidityValue = 
-                                    ConvertTemperatureValue(_Measurement.MeasuredRelativeHumidityValue.Value, true);
+                                _Measurement.MeasuredPrimeValue = 
+                                    ConvertTemperatureValue(_Measurement.MeasuredPrimeValue.Value, true);
                             }
                         }
                         else if (_CurrentType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic ||
