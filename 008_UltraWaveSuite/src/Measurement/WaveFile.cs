@@ -345,17 +345,17 @@ namespace UltraWave_Suite.Measurement
             // The new stream is assigned before Compress, because Compress encodes whatever
             // _WaveFileStream holds.
             _WaveFileStream = outStream;
-            byte[] data = new byte[str.Length];
-            str.Position = 0;
-            str.Read(data, 0, (int)str.Length);
+            byte[] data = new byte[outStream.Length];
+            outStream.Position = 0;
+            outStream.Read(data, 0, (int)outStream.Length);
             _WaveFileData = data;
             // On failure _WaveFileData is cut back to the bytes after the 44-byte header, because
             // ConstructWaveFileStream adds its own header.
             if(!Compress())
             {
-                byte[] data2 = new byte[str.Length - 44];
-                str.Position = 44;
-                str.Read(data2, 0, (int)str.Length - 44);
+                byte[] data2 = new byte[outStream.Length - 44];
+                outStream.Position = 44;
+                outStream.Read(data2, 0, (int)outStream.Length - 44);
                 _WaveFileData = data2;
 
             }
@@ -632,6 +632,7 @@ namespace UltraWave_Suite.Measurement
                 _peak = (Convert.ToDouble(_peak) * m_lsbValue / Math.Pow(10, Convert.ToDouble(amplification) / 20) / 0.1);
                 _rmsVelocity *= 6.131343556878005;
                 _rms = MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(_rms), false);
+                _maxRMS = MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(_maxRMS), false);
                 _peak = MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(_peak), false);
                 _rmsVelocity = MeasurementBusinessLogic.ConvertVelocityValue(_rmsVelocity, false);
             }
@@ -833,7 +834,7 @@ namespace UltraWave_Suite.Measurement
                 _output += " Data ID - " + WaveFileID.ToString() + "\n";
             }
 
-            _output += " File Name - " + WaveFileName.ToString() + "\n";
+            _output += " File Name - " + WaveFileName + "\n";
 
             if (CategoryID != null)
             {
