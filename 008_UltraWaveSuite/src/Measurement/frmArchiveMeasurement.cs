@@ -152,14 +152,20 @@ namespace UltraWave_Suite.Measurement
                 if (_DialogResult == System.Windows.Forms.DialogResult.Yes)
                 {
                     DialogResult _ConfirmationMessageBoxDialogResult = MessageBox.Show(_ResManager.GetString("String42", BLShared.CurrentUICulture), _ResManager.GetString("String41", BLShared.CurrentUICulture), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    if (_ConfirmationMessageBoxDialogResult == System.Windows.Forms.DialogResult.Yes)
+                    if (_ConfirmationMessageBoxDialogResult == System.Windows.Forms.DialogResult.Yes && !this.backgroundWorker1.IsBusy)
                     {
-                        // RunWorkerAsync throws InvalidOperationException if the worker is still
-                        // busy.
+                        // The IsBusy check above keeps a second click from starting the worker
+                        // again while it runs.
                         this.backgroundWorker1.RunWorkerAsync();
 
-                        // _ArchiveMeasurementLimit holds the text last written by one of the
-                        // ValueChanged handlers below.
+                        // _ArchiveMeasurementLimit is taken from the control of the selected mode,
+                        // in the same format as the ValueChanged handlers below.
+                        if (_ArchiveMeasurementLimits == MesParaBusinessLogic.ArchiveMeasurementLimits.KeepLastMonth)
+                            _ArchiveMeasurementLimit = Convert.ToString(txtLastMonth.Value);
+                        else if (_ArchiveMeasurementLimits == MesParaBusinessLogic.ArchiveMeasurementLimits.KeepLastYear)
+                            _ArchiveMeasurementLimit = Convert.ToString(txtLastYear.Value);
+                        else
+                            _ArchiveMeasurementLimit = dtpFromDate.Value.ToString();
                         _ParaManager.SaveArchiveMeasurementParameter(_ArchiveMeasurementLimits, _ArchiveMeasurementLimit);
                     }
                 }
@@ -205,6 +211,11 @@ namespace UltraWave_Suite.Measurement
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                progressBar1.Visible = false;
+                MessageBox.Show(e.Error.Message, _ResManager.GetString("String41", BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
