@@ -300,21 +300,21 @@ namespace UltraWave_Suite.MeasurementParameter
 
         #region SaveMeasureParameter
         /// <summary>
-        /// Replaces every row in the table with the given settings. It always returns true or
-        /// throws.
+        /// Replaces every row in the table but the archive limit with the given settings. It
+        /// always returns true or throws.
         /// </summary>
         public bool SaveMeasureParameter(MeasurementParameter CurrentParameter)
         {
             _sSQL = string.Empty;
-            // This delete also removes the ArchiveLimit row, so saving these settings erases the
-            // archive limit.
-            _sSQL += "delete from tbl_mast_measurepara;";
+            // This delete keeps the ArchiveLimit row, so saving these settings leaves the
+            // archive limit in place.
+            _sSQL += string.Format("delete from tbl_mast_measurepara where para_key<>{0};", MesParaBusinessLogic.ParameterTypes.ArchiveLimit.GetHashCode());
 
             // When every option is All, nothing is inserted and the delete runs on its own,
-            // leaving the table empty. The early return skips ExecuteSQL, though, so the delete is
-            // never actually sent.
+            // leaving only the archive limit row.
             if (CurrentParameter.MeasureLimitType == MesParaBusinessLogic.MeasurementLimits.All && CurrentParameter.StaticUSColumnLimitType == MesParaBusinessLogic.ColumnLimits.All && CurrentParameter.LubeColumnLimitType == MesParaBusinessLogic.ColumnLimits.All && CurrentParameter.DynamicUSColumnLimitType == MesParaBusinessLogic.ColumnLimits.All && CurrentParameter.StaticVibrationColumnLimitType == MesParaBusinessLogic.ColumnLimits.All && CurrentParameter.DynamicVibrationColumnLimitType == MesParaBusinessLogic.ColumnLimits.All && CurrentParameter.StaticHumidityColumnLimitType == MesParaBusinessLogic.ColumnLimits.All && CurrentParameter.RPMColumnLimitType == MesParaBusinessLogic.ColumnLimits.All && CurrentParameter.MFLColumnLimitType == MesParaBusinessLogic.ColumnLimits.All && CurrentParameter.TemperatureColumnLimitType == MesParaBusinessLogic.ColumnLimits.All && CurrentParameter.SensorLimitType == MesParaBusinessLogic.SensorLimits.All)
             {
+                base.ExecuteSQL(_sSQL);
                 return true;
             }
 
