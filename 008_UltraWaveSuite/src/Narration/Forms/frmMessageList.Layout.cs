@@ -135,6 +135,7 @@ namespace UltraWave_Suite.Narration.Forms
                             Folder newFolder = narManager.AddFolder(folderName, (int)lastOrder);
                             if (newFolder != null)
                             {
+                                folderList.Add(newFolder);
                                 UltraListViewItem item = uvFolderList.Items.Add($"{newFolder.Id}", newFolder.Name);
                                 item.Tag = newFolder;
                                 // The item is created keyed by Id and then rekeyed by name.
@@ -261,6 +262,7 @@ namespace UltraWave_Suite.Narration.Forms
                         narManager.UpdateFolderName(this.uvFolderList.SelectedItems[0].Tag as Folder, folderName);
                         (item.Tag as Folder).Name = folderName;
                         item.Value = folderName;
+                        item.Key = folderName;
                     }
                 }
             }
