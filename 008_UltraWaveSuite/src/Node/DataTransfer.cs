@@ -940,7 +940,7 @@ public sealed class DataTransfer : DataAccess
                     {
                         for (int j = 0; j < measurList.Count; j++)
                         {
-                            if (measurList[j].Operator.OperatorID == operators[i].OperatorID)
+                            if ((measurList[j].Operator != null) && (measurList[j].Operator.OperatorID == operators[i].OperatorID))
                             {
                                 measurList[j].Operator.OperatorID = operatorOnDest.OperatorID;
                             }
@@ -956,7 +956,7 @@ public sealed class DataTransfer : DataAccess
                         //Replace new id
                         for (int j = 0; j < measurList.Count; j++)
                         {
-                            if (measurList[j].Operator.OperatorID == operators[i].OperatorID)
+                            if ((measurList[j].Operator != null) && (measurList[j].Operator.OperatorID == operators[i].OperatorID))
                             {
                                 measurList[j].Operator.OperatorID = operatorId;
                             }
