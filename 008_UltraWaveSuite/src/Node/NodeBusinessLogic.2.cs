@@ -1925,9 +1925,8 @@ namespace UltraWave_Suite.Node
                 if (Base_Classes.BLShared.IsSDT340DataFolder)
                     return CategoryViews.Find(delegate (CategoryView c)
                     {
-                        // Because && binds tighter than ||, any lubrication category matches here
-                        // whatever its parent.
-                        return ((c.ParentID == _ParentCategoryID) && Sensor.SensorBusinessLogic.FaultFrequencyBearingSensors.Contains(c.CategorySensor.SoftID) || c.IsLubrication);
+                        // A lubrication category under the same parent also counts as a partner.
+                        return ((c.ParentID == _ParentCategoryID) && (Sensor.SensorBusinessLogic.FaultFrequencyBearingSensors.Contains(c.CategorySensor.SoftID) || c.IsLubrication));
                     });
 
 
@@ -3038,7 +3037,8 @@ namespace UltraWave_Suite.Node
 
                         MeasurementBase FullMeasurement = _measurBl.RetrieveLastFullMeasurement();
 
-                        GetAlarmModeCount(FullMeasurement, Alarms[j], _ModeCounter);
+                        if (FullMeasurement != null)
+                            GetAlarmModeCount(FullMeasurement, Alarms[j], _ModeCounter);
 
                         AlarmModeViews.Add(_ModeCounter);
                     }
@@ -3823,9 +3823,8 @@ namespace UltraWave_Suite.Node
 
                     for (int i = 0; i < NodeName.Length; i++)
                     {
-                        // Convert.ToInt16 throws for characters above 32767, and the catch turns
-                        // that into an SDTException.
-                        int asciiCode = Convert.ToInt16(NodeName[i]);
+                        // Every character code is read as an int, so any character can be checked.
+                        int asciiCode = Convert.ToInt32(NodeName[i]);
 
                         if (asciiCode >= 32 && asciiCode <= 126)
                         {
@@ -3851,7 +3850,7 @@ namespace UltraWave_Suite.Node
 
                     for (int i = 0; i < NodeName170.Length; i++)
                     {
-                        int asciiCode = Convert.ToInt16(NodeName170[i]);
+                        int asciiCode = Convert.ToInt32(NodeName170[i]);
 
                         // convert lowercase to uppercase
 
