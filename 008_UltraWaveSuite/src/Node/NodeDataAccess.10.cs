@@ -312,7 +312,7 @@ namespace UltraWave_Suite.Node
         /// <summary>
         /// Points relative alarms of the given alarm headers at the new reference value IDs.
         /// MesRefIDs has to be filled by the measurement restore before this runs. All updates are
-        /// sent as one batch of statements.
+        /// sent as one statement.
         /// </summary>
         private bool RestoreMeasureReferenceLink(Hashtable AlarmIDs, Hashtable MesRefIDs, List<AlarmReference> AlarmRef)
         {
@@ -322,18 +322,26 @@ namespace UltraWave_Suite.Node
             // _sSQL is shared by the methods of this class, so it is cleared before each batch is
             // built.
             _sSQL = string.Empty;
+            string sCases = string.Empty;
+            string sOldIDs = string.Empty;
 
 	        try
 	        {
                 for (int i = 0; i < AlarmRef.Count; i++)
                 {                    
-                    // Each statement swaps one saved reference ID for its new one, but only inside
-                    // the alarm headers listed in AlarmIDs.
-                    _sSQL += string.Format("update tbl_mast_relativealarm set refval_id={0} where refval_id={1} and ah_id in ({2});",
-                                            MesRefIDs[AlarmRef[i].ReferenceID.ToString()], AlarmRef[i].ReferenceID, string.Join(",", sAlarmIDs)); 
+                    // Each saved reference ID with a new one becomes one branch of a single
+                    // statement, limited to the alarm headers listed in AlarmIDs.
+                    if (MesRefIDs[AlarmRef[i].ReferenceID.ToString()] == null)
+                        continue;
+                    sCases += string.Format(" when {0} then {1}", AlarmRef[i].ReferenceID, MesRefIDs[AlarmRef[i].ReferenceID.ToString()]);
+                    sOldIDs += (sOldIDs == string.Empty ? "" : ",") + AlarmRef[i].ReferenceID;
                 }
                 
-                // An empty string means there were no references, and then nothing is sent to the
+                if (sOldIDs != string.Empty && sAlarmIDs.Length > 0)
+                    _sSQL = string.Format("update tbl_mast_relativealarm set refval_id=case refval_id{0} end where refval_id in ({1}) and ah_id in ({2});",
+                                          sCases, sOldIDs, string.Join(",", sAlarmIDs));
+
+                // An empty string means there was nothing to relink, and then nothing is sent to the
                 // database.
                 if (_sSQL != string.Empty)
                     AttachAndExecuteSQL(_sSQL);
@@ -354,14 +362,18 @@ namespace UltraWave_Suite.Node
         {
             _sSQL = string.Empty;
             StringBuilder sqlStringBuilder = new StringBuilder();
+            string sCases = string.Empty;
+            string sKeys = string.Empty;
 
             try
             {
                 foreach (DictionaryEntry item in CategoryIDs)                    
                 {
-                    string sqlStatement = string.Format("update tbl_mast_alarmheader set node_id={0} where node_id={1} and template=false;", item.Value, item.Key);
-                    _sSQL += sqlStatement;
-                    sqlStringBuilder.AppendLine(sqlStatement);
+                    sCases += string.Format(" when {0} then {1}", item.Key, item.Value);
+                    sKeys += (sKeys == string.Empty ? "" : ",") + item.Key;
+                    string sqlStatement = string.Format("update tbl_mast_alarmheader set node_id=case node_id{0} end where node_id in ({1}) and template=false;", sCases, sKeys);
+                    _sSQL = sqlStatement;
+                    sqlStringBuilder.AppendLine(string.Format("when {0} then {1}", item.Key, item.Value));
                 }
 
                 if (_sSQL != string.Empty)
