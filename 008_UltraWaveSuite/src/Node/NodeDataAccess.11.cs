@@ -589,7 +589,7 @@ namespace UltraWave_Suite.Node
                 MeasurementNode currentNode = null;
                 
                 // Loads the stored node by id. currentNode stays null unless exactly one match is
-                // found, and line 561 then dereferences it.
+                // found, and its detail is then only set when it was found.
                 List<object> list = PersistenceFacade.GetInstance.Get(new MeasurementNode() { NodeID = CurrentCategory.NodeID }, MeasurementNode.className);
                 if (list.Count == 1)
                 {
@@ -629,7 +629,8 @@ namespace UltraWave_Suite.Node
                     Log.Instance.LogMsg("categorydetail updated to DB " + _Database.DbType.ToString() + " info " +
                                         CurrentCategory.CategoryDetail.ToString(), Log.Level.Verbose);
                     ModifyCategory(CurrentCategory);
-                    currentNode.CategoryDetail = CurrentCategory.CategoryDetail;
+                    if (currentNode != null)
+                        currentNode.CategoryDetail = CurrentCategory.CategoryDetail;
                     return true;
                 }
                 catch (Exception ex)
