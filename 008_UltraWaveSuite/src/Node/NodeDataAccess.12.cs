@@ -323,7 +323,7 @@ namespace UltraWave_Suite.Node
                 // Each row is rebuilt as a literal insert. Single quotes in the name and uid are
                 // doubled so the text stays a valid SQL string.
                 lst.Add(string.Format("insert into \"{0}\".tbl_mast_nodes (node_id, node_name, node_parentid, node_key, node_order, uid) values({1},'{2}',{3},{4},{5},'{6}');",
-                                _SchemaName, _drC[0].ToString(), _drC[1].ToString().Replace("'", "''"), _drC[2].ToString(), _drC[3].ToString(), _drC[4].ToString(), _drC[5].ToString().Replace("'", "''")));
+                                _SchemaName, _drC[0].ToString(), _drC[1].ToString().Replace("'", "''"), _drC.IsDBNull(2) ? "NULL" : _drC[2].ToString(), _drC[3].ToString(), _drC.IsDBNull(4) ? "NULL" : _drC[4].ToString(), _drC[5].ToString().Replace("'", "''")));
             }
             // The reader must be closed before the buffered inserts run, because they use the same
             // command and connection.
