@@ -27,7 +27,7 @@ namespace UltraWave_Suite.Node
             List<DatabaseNode> oDatabaseList=new List<DatabaseNode>();
             // Only rows whose node_key is the database type are returned, ordered by id, not by
             // node_order.
-            _sSQL = string.Format("select node_id, node_name, node_parentid, node_order from \"{0}\".tbl_mast_nodes where node_key={1} order by node_id;", EscapeSchemaName(schema_code), (int)NodeBusinessLogic.TreeNodeTypes.Database);
+            _sSQL = string.Format("select node_id, node_name, node_name_170, node_parentid, node_order from \"{0}\".tbl_mast_nodes where node_key={1} order by node_id;", EscapeSchemaName(schema_code), (int)NodeBusinessLogic.TreeNodeTypes.Database);
             try
             {
                 oReader = ExecuteReader(_sSQL);
@@ -36,7 +36,7 @@ namespace UltraWave_Suite.Node
                     DatabaseNode oDatabaseNode = new DatabaseNode();
 					oDatabaseNode.NodeID =  Convert.ToInt32(oReader["node_id"].ToString());
 					oDatabaseNode.NodeName = oReader["node_name"].ToString();
-                    if (_Database.DbType  == UltraWave_Suite.Database.DAShared.DbTypes.SQLite)
+                    if (_Database.DbType !=  UltraWave_Suite.Database.DAShared.DbTypes.SQLite)
                         oDatabaseNode.NodeName170 = oReader["node_name_170"].ToString();
 					oDatabaseNode.ParentID = Convert.ToInt32(oReader["node_parentid"].ToString());
 					oDatabaseNode.NodeOrder =  Convert.ToInt32(oReader["node_order"].ToString());
