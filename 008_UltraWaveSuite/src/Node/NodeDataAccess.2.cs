@@ -607,10 +607,13 @@ namespace UltraWave_Suite.Node
                             if (WithIcons && CurrentDatabase.DatabaseIcon != null)
                                 SaveNodeImage(CurrentDatabase.DatabaseIcon, Convert.ToInt32(NewNodeID), _Database.CurrentTransaction);
                         }
+                        _Database.CommitTransaction();
                         CurrentParentID = NewNodeID;
                     }
                     catch (Exception ex)
                     {
+                        _Database.RollBackTransaction();
+                        PersistenceFacade.GetInstance.ClearCache();
                         throw ex;
                     }
                 }
