@@ -680,6 +680,7 @@ namespace UltraWave_Suite.Node
                         // Icons are matched against the preloaded relation list, so a node that is
                         // missing from AllNodeImages ends up with no icons.
                         obj.NodeIcons = _ImageManager.GetNodeImageAttachWithNode(Convert.ToInt32(obj.NodeID), AllNodeImages);
+                        obj.NavigationImage = _ImageManager.GetNodeImageAttachWithNode(Convert.ToInt32(obj.NodeID), AllNavImageRel).FirstOrDefault();
 
                         // Events are picked from AllNodeEvents rather than read again from the
                         // database.
