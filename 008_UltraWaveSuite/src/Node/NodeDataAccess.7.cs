@@ -262,7 +262,7 @@ namespace UltraWave_Suite.Node
                             }
                             else
                             {
-                                currentNode.NodeOrder = targetNode.NodeOrder - 1;
+                                currentNode.NodeOrder = targetNode.NodeOrder;
                             }
                             _sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>={1};";
                             _sSQL = string.Format(_sSQL, preNode.NodeID, targetNode.NodeOrder);
@@ -280,7 +280,7 @@ namespace UltraWave_Suite.Node
                             }
                             else
                             {
-                                categoryNode.NodeOrder = targetNode.NodeOrder - 1;
+                                categoryNode.NodeOrder = targetNode.NodeOrder;
                             }
                             if (!NodeNameExsits(categoryNode, BLShared.UIModes.NewEntry))
                             {
@@ -382,7 +382,7 @@ namespace UltraWave_Suite.Node
                             categoryNode.NodeOrder = targetNode.NodeOrder + 1;
                             if (!NodeNameExsits(categoryNode, BLShared.UIModes.NewEntry))
                             {
-                                _sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>={1};";
+                                _sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>{1};";
                                 _sSQL = string.Format(_sSQL, preNode.NodeID, targetNode.NodeOrder);
                                 ExecuteSQL(_sSQL);
                                 return SaveCategory(categoryNode);
@@ -531,8 +531,11 @@ namespace UltraWave_Suite.Node
                             }
                             else
                             {
-                                currentNode.NodeOrder = targetNode.NodeOrder - 1;
+                                currentNode.NodeOrder = targetNode.NodeOrder;
                             }
+                            _sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>={1};";
+                            _sSQL = string.Format(_sSQL, preNode.NodeID, targetNode.NodeOrder);
+                            ExecuteSQL(_sSQL);
                             UpdateTreeNode(currentNode);
 
                             break;
@@ -557,8 +560,11 @@ namespace UltraWave_Suite.Node
                             }
                             else
                             {
-                                currentNode.NodeOrder = targetNode.NodeOrder - 1;
+                                currentNode.NodeOrder = targetNode.NodeOrder;
                             }
+                            _sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>={1};";
+                            _sSQL = string.Format(_sSQL, preNode.NodeID, targetNode.NodeOrder);
+                            ExecuteSQL(_sSQL);
                             UpdateCategory(currentNode);
 
                             break;
@@ -644,6 +650,9 @@ namespace UltraWave_Suite.Node
                             currentNode.ParentID = preNode.NodeID;
                             currentNode.NodeOrder = targetNode.NodeOrder + 1;
                             IncreaseNodeOrder(Convert.ToInt32(currentNode.ParentID), Convert.ToInt32(currentNode.NodeOrder));
+                            _sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>{1};";
+                            _sSQL = string.Format(_sSQL, preNode.NodeID, targetNode.NodeOrder);
+                            ExecuteSQL(_sSQL);
                             UpdateTreeNode(currentNode);
                             break;
                         }
@@ -662,6 +671,9 @@ namespace UltraWave_Suite.Node
                             currentNode.ParentID = preNode.NodeID;
                             currentNode.NodeOrder = targetNode.NodeOrder + 1;
                             IncreaseNodeOrder(Convert.ToInt32(currentNode.ParentID), Convert.ToInt32(currentNode.NodeOrder));
+                            _sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>{1};";
+                            _sSQL = string.Format(_sSQL, preNode.NodeID, targetNode.NodeOrder);
+                            ExecuteSQL(_sSQL);
                             UpdateCategory(currentNode);
 
                             break;
@@ -673,9 +685,6 @@ namespace UltraWave_Suite.Node
                         }
                 }
 
-                _sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>={1};";
-                _sSQL = string.Format(_sSQL, preNode.NodeID, targetNode.NodeOrder);
-                ExecuteSQL(_sSQL);
                 return true;
             }
             catch (Exception ex)
