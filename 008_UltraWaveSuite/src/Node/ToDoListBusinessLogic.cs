@@ -72,29 +72,29 @@ namespace UltraWave_Suite.Node
                                 break;
                             case TodoPeriods.Current_Week:
                                 // Week numbers start on Monday and are counted from 1 January.
-                                // They are compared only as numbers, so the same week number in a
-                                // different year also matches.
+                                // Both the week number and the year must match.
                                 if (culture.Calendar.GetWeekOfYear(nextMeasurementDate, CalendarWeekRule.FirstDay, DayOfWeek.Monday) ==
-                                    culture.Calendar.GetWeekOfYear(DateTime.Now, CalendarWeekRule.FirstDay, DayOfWeek.Monday))
+                                    culture.Calendar.GetWeekOfYear(DateTime.Now, CalendarWeekRule.FirstDay, DayOfWeek.Monday) &&
+                                    culture.Calendar.GetYear(nextMeasurementDate) == culture.Calendar.GetYear(DateTime.Now))
                                     addToList = true;
                                 break;
                             case TodoPeriods.Next_Week:
-                                // This is a plain +1 on the week number and month number. In the
-                                // last week or month of the year, a due date in the first week or
-                                // month of the next year gives a lower number, so it never
-                                // matches.
+                                // The week number and year are taken from the date one week
+                                // ahead, so the turn of the year is handled.
                                 if (culture.Calendar.GetWeekOfYear(nextMeasurementDate, CalendarWeekRule.FirstDay, DayOfWeek.Monday) ==
-                                    culture.Calendar.GetWeekOfYear(DateTime.Now, CalendarWeekRule.FirstDay, DayOfWeek.Monday) + 1)
+                                    culture.Calendar.GetWeekOfYear(culture.Calendar.AddWeeks(DateTime.Now, 1), CalendarWeekRule.FirstDay, DayOfWeek.Monday) &&
+                                    culture.Calendar.GetYear(nextMeasurementDate) == culture.Calendar.GetYear(culture.Calendar.AddWeeks(DateTime.Now, 1)))
                                     addToList = true;
                                 break;
                             case TodoPeriods.Current_Month:
-                                // Only the month is compared, not the year. A due date in the same
-                                // month of another year also counts as this month.
-                                if (culture.Calendar.GetMonth(nextMeasurementDate) == culture.Calendar.GetMonth(DateTime.Now))
+                                // Both the month and the year must match.
+                                if (culture.Calendar.GetMonth(nextMeasurementDate) == culture.Calendar.GetMonth(DateTime.Now) &&
+                                    culture.Calendar.GetYear(nextMeasurementDate) == culture.Calendar.GetYear(DateTime.Now))
                                     addToList = true;
                                 break;
                             case TodoPeriods.Next_Month:
-                                if (culture.Calendar.GetMonth(nextMeasurementDate) == culture.Calendar.GetMonth(DateTime.Now) + 1)
+                                if (culture.Calendar.GetMonth(nextMeasurementDate) == culture.Calendar.GetMonth(culture.Calendar.AddMonths(DateTime.Now, 1)) &&
+                                    culture.Calendar.GetYear(nextMeasurementDate) == culture.Calendar.GetYear(culture.Calendar.AddMonths(DateTime.Now, 1)))
                                     addToList = true;
                                 break;
                             case TodoPeriods.Missed_Measurement:

@@ -99,7 +99,8 @@ namespace UltraWave_Suite.TimeManagement
                                 break;
                             case TodoPeriods.Next_Week:
                                 if (culture.Calendar.GetWeekOfYear(NextMeasurementDate, CalendarWeekRule.FirstDay, DayOfWeek.Monday) ==
-                                    culture.Calendar.GetWeekOfYear(culture.Calendar.AddWeeks(SystemDateTime.Now, 1), CalendarWeekRule.FirstDay, DayOfWeek.Monday))
+                                    culture.Calendar.GetWeekOfYear(culture.Calendar.AddWeeks(SystemDateTime.Now, 1), CalendarWeekRule.FirstDay, DayOfWeek.Monday) &&
+                                    culture.Calendar.GetYear(NextMeasurementDate) == culture.Calendar.GetYear(culture.Calendar.AddWeeks(SystemDateTime.Now, 1)))
                                     addToResult = true;
                                 break;
                             case TodoPeriods.Current_Month:
