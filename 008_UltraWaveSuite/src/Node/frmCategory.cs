@@ -1110,7 +1110,7 @@ namespace UltraWave_Suite.Node
 
         private void txtInterval_ValueChanged(object sender, EventArgs e)
         {
-            if (this.txtInterval.Value.ToString() == string.Empty)
+            if (this.txtInterval.Value != null && this.txtInterval.Value.ToString() == string.Empty)
             {
                 this.txtInterval.Value = null;
             }
