@@ -671,6 +671,8 @@ namespace UltraWave_Suite.Node
             int? _GreaseGunId = null;
 
             SensorsParameters340 param = SensorsParameters340BusinessLogic.GetSensorParameter340(this._Sensor.HardID, Convert.ToInt32(this.ucSamplerateList.Value), Convert.ToInt16(this.ucFilterList.Value));
+            if (param == null)
+                return false;
             if (this.ucSensorList.SelectedRow.Cells["SensorGroupType"].Value.ToString() == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Accelerometer_Extended.ToString() ||
                 this.ucSensorList.SelectedRow.Cells["SensorGroupType"].Value.ToString() == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Extended.ToString())
             {
@@ -938,7 +940,7 @@ namespace UltraWave_Suite.Node
                 Convert.ToInt16(this.ucFilterList.Value));
             // With no maximum for this configuration, nothing changes and _TimeSpanMax keeps its
             // previous value, which is zero until first set.
-            if (param.MaxRecordTime != null)
+            if (param != null && param.MaxRecordTime != null)
             {
                 // Clamps the current time to the new maximum. Example: 90 s with a 60 s maximum
                 // becomes 60 s, and the picker is refreshed.
@@ -1094,7 +1096,8 @@ namespace UltraWave_Suite.Node
 
         string GetSoftID()
         {
-            return UltraWave_Suite.Sensor.SensorsParameters340BusinessLogic.GetSensorParameter340(this._Sensor.HardID, Convert.ToInt32(this.ucSamplerateList.Value), Convert.ToInt16(this.ucFilterList.Value)).SoftId;
+            SensorsParameters340 param = UltraWave_Suite.Sensor.SensorsParameters340BusinessLogic.GetSensorParameter340(this._Sensor.HardID, Convert.ToInt32(this.ucSamplerateList.Value), Convert.ToInt16(this.ucFilterList.Value));
+            return param != null ? param.SoftId : null;
         }
 
         void BearingDatabaseOptionNotEnabled()
