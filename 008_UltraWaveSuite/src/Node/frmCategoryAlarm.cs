@@ -335,7 +335,7 @@ namespace UltraWave_Suite.Node
                     // A node flagged as data-not-collected gets exactly one row, always at Danger
                     // level and with no alarm name or count, and its mode counters are not read.
                     // Every other node gets rows only from its mode counters.
-                    if (_LatestMeasurement.IsDataNoCollected)
+                    if (_LatestMeasurement != null && _LatestMeasurement.IsDataNoCollected)
                     {
                         AlarmModeCountList _Item = new AlarmModeCountList();
                         _Item.NodeID = _Nodes[_Cnt].NodeID.Value;
