@@ -557,9 +557,9 @@ namespace UltraWave_Suite.Node
             }
             // The status is set even when no sensor is found for the hard ID.
             _CurrentStatus = BLShared.UIStatus.ModifyInProgress;
-            // Runs even when _Sensor is null, in which case GetCategoryName fails on
-            // _Sensor.HardID.
-            txtCategoryName.Text = GetCategoryName();
+            // Runs only when a sensor is found, because GetCategoryName reads _Sensor.HardID.
+            if (_Sensor != null)
+                txtCategoryName.Text = GetCategoryName();
         }
 
         /// <summary>
