@@ -75,7 +75,7 @@ namespace UltraWave_Suite.Node
 
         private void txtFolderName_KeyPress(object sender, KeyPressEventArgs e)
         {
-            int iKeyChar = Convert.ToInt16(e.KeyChar);
+            int iKeyChar = Convert.ToInt32(e.KeyChar);
 
             // A–Z are lowered by adding 32 ('B' 66 becomes 'b' 98); only a–z, 0–9 and backspace
             // (8) then get through.
