@@ -140,14 +140,23 @@ namespace UltraWave_Suite.Node
 
         private void _bgrndRetrieveToDoList_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (this.IsDisposed || this.Disposing)
+            {
+                return;
+            }
             try
             {
+                if (e.Error != null)
+                {
+                    MessageBox.Show(e.Error.Message);
+                    return;
+                }
                  ShowTodoList(e.Result as List<ToDoListView>);
             }
             finally
             {
                 // The finally block re-enables the period choice and hides the busy label even
-                // when reading e.Result throws because DoWork failed.
+                // when DoWork failed.
                 cmbPeriods.BeginInvoke(new MethodInvoker(delegate
                 {
                     cmbPeriods.Enabled = true;
@@ -182,6 +191,7 @@ namespace UltraWave_Suite.Node
             ulvCategoryAlarms.Items.Clear();
             // The combo's value is the period stored as an int when the items were added. The list
             // is cleared first so old rows don't stay visible during the load.
+            cmbPeriods.Enabled = false;
             _bgrndRetrieveToDoList.RunWorkerAsync(
                 Convert.ToInt32(cmbPeriods.Value.ToString()));
         }
