@@ -525,7 +525,7 @@ namespace UltraWave_Suite.Node
 				}
 				else if (e.KeyCode == System.Windows.Forms.Keys.Return)
 				{
-					this.Save();
+					this.cmdSave_Click(sender, System.EventArgs.Empty);
 				}
 			}
 			catch (System.Exception ex)
