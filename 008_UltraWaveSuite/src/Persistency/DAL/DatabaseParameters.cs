@@ -19,9 +19,9 @@ namespace UltraWave_Suite.Persistency.DAL {
 
         public override string ToString()
         {
-            // The text includes the password, so this output carries the credential wherever it is
+            // The text masks the password, so this output carries no credential wherever it is
             // written.
-            return "DatabaseParameters:" + " host: " + this.p_host + " username: " + this.p_userName + " password: " + this.p_password + " db: " + this.p_database;
+            return "DatabaseParameters:" + " host: " + this.p_host + " username: " + this.p_userName + " password: ****" + " db: " + this.p_database;
         }
 	}
 }
