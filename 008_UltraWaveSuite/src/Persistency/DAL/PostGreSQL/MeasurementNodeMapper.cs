@@ -881,7 +881,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 // through nextval, and that reference is resolved when CREATE TABLE runs.
                 query = string.Format("CREATE SEQUENCE {0} INCREMENT 1  MINVALUE 1  MAXVALUE 9223372036854775807  START 1  CACHE 1;ALTER TABLE {0} OWNER TO postgres;", m_sequenceName);
                 query += string.Format("CREATE TABLE {0} (  node_id integer NOT NULL DEFAULT nextval('{1}'::regclass), ", m_tableName, m_sequenceName);
-                query += string.Format("node_name character varying(50) NOT NULL,  node_name_170 character varying(12),  node_parentid integer, node_key smallint NOT NULL, node_type_340 smallint DEFAULT NULL, node_order integer NOT NULL, uid uuid, active boolean DEFAULT true,  CONSTRAINT pk_mast_nodes PRIMARY KEY (node_id))WITH (OIDS=FALSE);ALTER TABLE tbl_mast_nodes OWNER TO postgres;");
+                query += string.Format("node_name character varying(50) NOT NULL,  node_name_170 character varying(12),  node_parentid integer, node_key smallint NOT NULL, node_type_340 smallint DEFAULT NULL, node_order integer NOT NULL, uid uuid, active boolean DEFAULT true, asset_status smallint DEFAULT 0,  CONSTRAINT pk_mast_nodes PRIMARY KEY (node_id))WITH (OIDS=FALSE);ALTER TABLE tbl_mast_nodes OWNER TO postgres;");
 
                 m_dataAccess.ExecuteNonQuery(query);
             }
