@@ -382,7 +382,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
 
             // Backup value into cache list
             if (myObject != null)
-                cacheList.Add(myObject.m_guid.ToString(), new Narrative(myObject));
+                cacheList[myObject.m_guid.ToString()] = new Narrative(myObject);
 
             return myObject;
         }
@@ -407,7 +407,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 try
                 {
                     myQuery = "insert into {0} ( nar_message, uid, active, nar_order, nar_number, nar_is_device_message) values ('{1}','{2}',{3}, {4}, {5},{6});";
-                    myQuery = String.Format(myQuery, m_tableName, myObject.m_message.Replace("'", "''"), myObject.m_guid, myObject.m_isActive, myObject.m_order, myObject.m_number, myObject.m_is_device_message);
+                    myQuery = String.Format(myQuery, m_tableName, myObject.m_message.Replace("'", "''"), myObject.m_guid, myObject.m_isActive, (object)myObject.m_order ?? "NULL", (object)myObject.m_number ?? "NULL", myObject.m_is_device_message);
                     m_dataAccess.ExecuteNonQuery(myQuery, false);
 
                     // Get inserted record
@@ -539,18 +539,10 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 // nextval on it; the batch is run as one command, in this order.
                 createTable = String.Format("CREATE SEQUENCE {0} INCREMENT 1  MINVALUE 1  MAXVALUE 9223372036854775807  START 1  CACHE 1;ALTER TABLE {0} OWNER TO postgres;", m_sequenceName);
                 createTable += String.Format("CREATE TABLE {0} (nar_id integer NOT NULL DEFAULT nextval('{1}'::regclass), ", m_tableName, m_sequenceName);
-                // The created table has eight per-language message columns but no nar_message
-                // column, while every read, filter, insert and update here uses nar_message, so
-                // those queries only work against a table whose columns match them.
+                // The created table has the nar_message column used by every read, filter, insert
+                // and update here.
                 createTable +=
-                            "en_nar_message character varying(256) NOT NULL, \r\n" +
-                            "fr_nar_message character varying(256) NOT NULL, \r\n" +
-                            "nl_nar_message character varying(256) NOT NULL, \r\n" +
-                            "de_nar_message character varying(256) NOT NULL, \r\n" +
-                            "it_nar_message character varying(256) NOT NULL, \r\n" +
-                            "es_nar_message character varying(256) NOT NULL, \r\n" +
-                            "pt_nar_message character varying(256) NOT NULL, \r\n" +
-                            "ru_nar_message character varying(256) NOT NULL, \r\n" +
+                            "nar_message character varying(256) NOT NULL, \r\n" +
                             "uid uuid, \r\n" +
                             "active boolean DEFAULT true, \r\n" +
                             "nar_order integer, \r\n" +
