@@ -878,7 +878,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 // Every new node_id comes from this sequence, starting at 1.
                 sqlQuery += string.Format("CREATE TABLE {0} (  node_id integer NOT NULL DEFAULT nextval('{1}'::regclass), ", m_tableName, m_sequenceName);
                 sqlQuery += string.Format("node_name character varying(50) NOT NULL,  node_name_170 character varying(12),  node_parentid integer,  node_key smallint NOT NULL,  node_order integer NOT NULL, "
-                    + "uid uuid, active boolean DEFAULT true,  CONSTRAINT pk_mast_nodes PRIMARY KEY (node_id))WITH (OIDS=FALSE);ALTER TABLE tbl_mast_nodes OWNER TO postgres;");
+                    + "uid uuid, active boolean DEFAULT true,  asset_status smallint DEFAULT 0,  CONSTRAINT pk_mast_nodes PRIMARY KEY (node_id))WITH (OIDS=FALSE);ALTER TABLE tbl_mast_nodes OWNER TO postgres;");
 
                 m_dataAccess.ExecuteNonQuery(sqlQuery, true);
             }
