@@ -670,7 +670,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             }
             else if(NumberOfItemFound == 1)
             {
-                cacheList.Add(treeNode.m_guid.ToString(), new TreeNode(treeNode));
+                cacheList[treeNode.m_guid.ToString()] = new TreeNode(treeNode);
             }
 
             return (Object) treeNode;
@@ -760,11 +760,11 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                     if (treeNode.NodeName170 != null)
                         node_name_170STRING = treeNode.NodeName170.Replace("'", "''"); ;
 
-                    // The update does not touch node_type_340, so a changed TreeNodeType340 is not
+                    // The update also writes node_type_340, so a changed TreeNodeType340 is
                     // stored by this path.
-                    queryString = "update {0} set node_name='{1}', node_name_170='{2}', node_parentid='{3}', node_key='{4}', node_order='{5}', active={6}, \r\n                                asset_status={7}, asset_original_path='{8}', asset_original_path_id='{9}' where uid='{10}';";
+                    queryString = "update {0} set node_name='{1}', node_name_170='{2}', node_parentid='{3}', node_key='{4}', node_order='{5}', active={6}, \r\n                                asset_status={7}, asset_original_path='{8}', asset_original_path_id='{9}', node_type_340={11} where uid='{10}';";
                     queryString = String.Format(queryString, m_tableName, treeNode.NodeName.Replace("'", "''"), node_name_170STRING, treeNode.ParentID, (int)treeNode.TreeNodeType,
-                    treeNode.NodeOrder, treeNode.m_isActive, (int)treeNode.AssetOperationType, (treeNode.AssetOriginalPath ?? string.Empty).Replace("'", "''"), (treeNode.AssetOriginalPathId ?? string.Empty).Replace("'", "''"), treeNode.m_guid);
+                    treeNode.NodeOrder, treeNode.m_isActive, (int)treeNode.AssetOperationType, (treeNode.AssetOriginalPath ?? string.Empty).Replace("'", "''"), (treeNode.AssetOriginalPathId ?? string.Empty).Replace("'", "''"), treeNode.m_guid, (int)treeNode.TreeNodeType340);
 
                     m_dataAccess.ExecuteNonQuery(queryString, true);
 
@@ -981,8 +981,8 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 queryString += string.Format("CREATE TABLE {0} (" +
                     "  node_id integer NOT NULL DEFAULT nextval('{1}'::regclass), ", m_tableName, m_sequenceName);
 
-                // The asset_status and asset path columns that Set and the readers use are not
-                // created here.
+                // The asset_status and asset path columns that Set and the readers use are
+                // created here too.
                 queryString += string.Format("node_name character varying(50) NOT NULL,"+
                     "  node_name_170 character varying(12),"+
                     "  node_parentid integer,"+
@@ -990,6 +990,9 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                     " node_order integer NOT NULL,"+
                     " uid uuid,"+
                     " active boolean DEFAULT true,"+
+                    " asset_status smallint DEFAULT 0,"+
+                    " asset_original_path text DEFAULT NULL,"+
+                    " asset_original_path_id text DEFAULT NULL,"+
                     "  CONSTRAINT pk_mast_nodes PRIMARY KEY (node_id))"+
                     "WITH (OIDS=FALSE);"+
                     "ALTER TABLE tbl_mast_nodes OWNER TO postgres;");
