@@ -82,8 +82,8 @@ namespace UltraWave_Suite.PointOfMeasureDynCalcConstantList
         }
 
         /// <summary>
-        /// The value is formatted with the current culture. A culture that uses a comma as the
-        /// decimal separator would split the number into two SQL values.
+        /// The value is formatted with the invariant culture, so a culture that uses a comma as the
+        /// decimal separator does not split the number into two SQL values.
         /// </summary>
         private void BuildPointOfMeasureDynCalcConstantList(int pointOfMeasureDynamic, string name, int typecalcconstant, double? value)
         {
@@ -94,7 +94,7 @@ namespace UltraWave_Suite.PointOfMeasureDynCalcConstantList
                 pointOfMeasureDynamic.ToString(),
                 name,
                 typecalcconstant,
-                value == null ? "null" : value.Value.ToString()
+                value == null ? "null" : value.Value.ToString(System.Globalization.CultureInfo.InvariantCulture)
                 ));
             _sql.Append(Environment.NewLine);
         }
