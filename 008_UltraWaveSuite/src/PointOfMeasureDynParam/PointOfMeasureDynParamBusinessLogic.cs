@@ -151,7 +151,7 @@ namespace UltraWave_Suite.PointOfMeasureDynParam
                 pointOfMeasureDynamic.ToString(),
                 sortOrder.ToString(),
                 Guid.NewGuid().ToString(),
-                Convert.ToDouble(lastValue)
+                Convert.ToDouble(lastValue).ToString(System.Globalization.CultureInfo.InvariantCulture)
                 ));
             _sql.Append(Environment.NewLine);
         }
