@@ -57,7 +57,7 @@ namespace UltraWave_Suite.PointOfMeasureStatic
                     Convert.ToInt32(measurementNode.CategoryDetail.CategorySensor.HardID, 16).ToString(),
                     Convert.ToInt32(measurementNode.NodeOrder).ToString(),
                     measurementNode.m_guid.ToString(),
-                    _LastMeasure != null ? Convert.ToDouble(_LastMeasure.MeasuredPrimeValue) : 0);
+                    (_LastMeasure != null ? Convert.ToDouble(_LastMeasure.MeasuredPrimeValue) : 0).ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                 sql += _Database.LastInsertID();
                 IDbCommand cmd = _Database.GetCommand();
