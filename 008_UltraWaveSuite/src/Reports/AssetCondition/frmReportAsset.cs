@@ -1139,36 +1139,42 @@ namespace UltraWave_Suite.Reports.AssetCondition
         /// </summary>
         private void DescriptionTxt_ValueChanged(object sender, EventArgs e)
         {
+            if (_CurrentParam == null) return;
             _CurrentParam.Description = DescriptionTxt.Text;
             _CurrentParam.Modified = true;
         }
 
         private void ConditionTxt_ValueChanged(object sender, EventArgs e)
         {
+            if (_CurrentParam == null) return;
             _CurrentParam.Condition = ConditionTxt.Text;
             _CurrentParam.Modified = true;
         }
 
         private void SituationTxt_ValueChanged(object sender, EventArgs e)
         {
+            if (_CurrentParam == null) return;
             _CurrentParam.Situation = SituationTxt.Text;
             _CurrentParam.Modified = true;
         }
 
         private void CommentsTxt_ValueChanged(object sender, EventArgs e)
         {
+            if (_CurrentParam == null) return;
             _CurrentParam.Comments = CommentsTxt.Text;
             _CurrentParam.Modified = true;
         }
 
         private void RecommendationTxt_ValueChanged(object sender, EventArgs e)
         {
+            if (_CurrentParam == null) return;
             _CurrentParam.Recommendation = RecommendationTxt.Text;
             _CurrentParam.Modified = true;
         }
 
         private void CriticalityTxt_ValueChanged(object sender, EventArgs e)
         {
+            if (_CurrentParam == null) return;
             _CurrentParam.Criticality = CriticalityTxt.Text;
             _CurrentParam.Modified = true;
         }
@@ -1229,6 +1235,7 @@ namespace UltraWave_Suite.Reports.AssetCondition
             {
                 // Modified is cleared before loading; BeforeSelect has already saved the previous
                 // node.
+                EnableSettings(true);
                 _CurrentParam.Modified = false;
                 _CurrentParam.Selected = treeNode.CheckedState == CheckState.Checked;
                 try
@@ -1661,8 +1668,8 @@ namespace UltraWave_Suite.Reports.AssetCondition
                 // text. GetMeasurementList appends this filter to its measurement query. The
                 // filter always ends with "order by mes_datetime desc", with or without a date
                 // range, so every reading list comes back newest first.
-                _Filter = string.Format("and mes_datetime >='{0}' and mes_datetime <= '{1}'", Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy"),
-                    Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy"));
+                _Filter = string.Format("and mes_datetime >='{0}' and mes_datetime < '{1}'", Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture),
+                    Convert.ToDateTime(dtpToDate.Value.ToString()).Date.AddDays(1).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                 _Filter += " order by mes_datetime desc";
             }
             else
@@ -1723,6 +1730,17 @@ namespace UltraWave_Suite.Reports.AssetCondition
 
         private void BackgroundPrepareData_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.BeginInvoke(new MethodInvoker(() =>
+                {
+                    cmdView.Enabled = true;
+                    this.Cursor = Cursors.Default;
+                }));
+                MessageBox.Show(e.Error.Message,
+                    _ResManager.GetString("String63", BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             if (e.Cancelled)
             {
                 this.BeginInvoke(new MethodInvoker(() =>
@@ -1744,9 +1762,14 @@ namespace UltraWave_Suite.Reports.AssetCondition
 
         private void BackgroundShowReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // _Report is null when preparation ended in an exception before a report was built.
+            // _Report is null when no report was built.
             // The cursor and button are restored either way.
-            if (_Report != null)
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message,
+                    _ResManager.GetString("String63", BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (_Report != null)
             {
                 frmReportViewer _ReportViewer = new frmReportViewer();
                 _ReportViewer.OnExport += new frmReportViewer.OnExportDelegate(OnExport);
