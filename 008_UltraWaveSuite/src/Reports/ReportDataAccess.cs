@@ -784,7 +784,7 @@ namespace UltraWave_Suite.Reports
                         this._Database.FormatParameterName("rep_data"), this._Database.FormatParameterName("rep_id"));
             }
 
-            // The connection is opened outside the try block and is not closed inside this method.
+            // The connection is opened outside the try block and is closed in the finally block.
             cmd.Connection = this._Database.GetConnection();
 
             this._Database.OpenConnection();
@@ -833,6 +833,12 @@ namespace UltraWave_Suite.Reports
             catch (Exception ex)
             {
                 throw new SDTException(ex.Message, "ReportDataAccess", "SaveSetting(int node_id, ReportBusinessLogic.ReportSettingType settingType, string settingValue)");
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
+                this._Database.CloseConnection();
             }
         }
 
