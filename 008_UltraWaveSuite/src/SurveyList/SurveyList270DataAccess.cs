@@ -24,7 +24,7 @@ namespace UltraWave_Suite.SurveyList
         {
             // Drops the existing table and sequence first, so running this wipes every stored
             // round.
-            string SQLWithoutView = "DROP TABLE IF EXISTS tbl_mast_lists;\r\n                DROP SEQUENCE IF EXISTS seq_lists;";
+            string SQLWithoutView = "DROP TABLE IF EXISTS tbl_mast_lists CASCADE;\r\n                DROP SEQUENCE IF EXISTS seq_lists;";
 
             // lst_id is taken from seq_lists. Deleting the parent node cascades to its rounds.
             string SQLWithView = @"CREATE SEQUENCE seq_lists  INCREMENT 1  MINVALUE 1  MAXVALUE 9223372036854775807  START 1  CACHE 1;
@@ -1068,8 +1068,8 @@ namespace UltraWave_Suite.SurveyList
             IDbCommand Cmd = _Database.GetCommand();
             Cmd.CommandText = _SQL;
             Cmd.Connection = _Database.GetConnection();
-            // The transaction begun here is never committed or rolled back in this method. The
-            // outcome depends on how the database layer treats an open transaction.
+            // The transaction begun here is committed after the items are updated, rolled back on
+            // failure, and the connection is closed afterwards.
             _Database.OpenConnection();
             Trans = _Database.GetTransaction();
             Cmd.Transaction = Trans;
@@ -1081,14 +1081,25 @@ namespace UltraWave_Suite.SurveyList
                 // Then the items
                 UpdateSurveyListItems(Convert.ToInt32(CurrentList.SurverListID), CurrentList.SurveyListItems, Trans);
 
+                Trans.Commit();
+
                 Log.Instance.LogMsg("survey updated to DB " + _Database.DbType.ToString() + " info " + CurrentList.ToString(), Log.Level.Verbose);
 
                 return true;
             }
             catch (Exception ex)
             {
+                Trans.Rollback();
                 throw ex;
-            }            
+            }
+            finally
+            {
+                if (Trans != null)
+                {
+                    Trans.Dispose();
+                }
+                _Database.CloseConnection();
+            }
           
         }
 
@@ -1447,12 +1458,12 @@ namespace UltraWave_Suite.SurveyList
             try
             {
                 // Runs one item query per round, so the cost grows with the number of rounds under
-                // the root. The item query qualifies only tbl_mast_listnodes with the schema;
-                // tbl_mast_nodes is resolved through the connection's search path.
+                // the root. The item query qualifies both tbl_mast_listnodes and tbl_mast_nodes
+                // with the schema.
                 for (int i = 0; i < Lists.Count; i++) // for each list
                 {
 
-                    _SQL = @"Select ln_id, lst_id, a.node_id,b.node_name, b.asset_status, ln_order from ""{0}"".tbl_mast_listnodes a, tbl_mast_nodes b where b.active=true and a.node_id=b.node_id and lst_id={1} order by ln_order;";
+                    _SQL = @"Select ln_id, lst_id, a.node_id,b.node_name, b.asset_status, ln_order from ""{0}"".tbl_mast_listnodes a, ""{0}"".tbl_mast_nodes b where b.active=true and a.node_id=b.node_id and lst_id={1} order by ln_order;";
                     _SQL = String.Format(_SQL, SafeSchemaCode, Lists[i].SurverListID);
 
 
