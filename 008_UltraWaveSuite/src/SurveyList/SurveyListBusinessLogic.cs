@@ -1079,9 +1079,9 @@ namespace UltraWave_Suite.SurveyList
                 //for filtering the surveyName
                 for (int i = 0; i < Surveychrs.Length; i++)
                 {
-                    // Convert.ToInt16 on a char gives its UTF-16 code unit; code units above 32767
-                    // would overflow Int16 and throw, which surfaces here as an SDTException.
-                    int istrchar = Convert.ToInt16(Surveychrs[i]);
+                    // Convert.ToInt32 on a char gives its UTF-16 code unit, 0 to 65535, so every
+                    // character reaches the filters below.
+                    int istrchar = Convert.ToInt32(Surveychrs[i]);
                     if (this._Type == SurveyListTypes.Survey_SDT270)
                     {
                         // SDT270 names keep only printable ASCII, codes 32 (space) to 126 ('~');
