@@ -323,11 +323,17 @@ namespace UltraWave_Suite.SystemConfig
             // The six group line style combos share one _LineTypes list of LineStyleMapper
             // objects, so their items can be drawn with a pen. The other style combos are bound to
             // enum name strings, so their selected value is a name, not an enum value.
+            ucXLineStyle.BindingContext = new BindingContext();
             ucXLineStyle.DataSource = _LineTypes;
+            ucLineStyleGrp1.BindingContext = new BindingContext();
             ucLineStyleGrp1.DataSource = _LineTypes;
+            ucLineStyleGrp2.BindingContext = new BindingContext();
             ucLineStyleGrp2.DataSource = _LineTypes;
+            ucLineStyleGrp4.BindingContext = new BindingContext();
             ucLineStyleGrp4.DataSource = _LineTypes;
+            ucLineStyleGrp3.BindingContext = new BindingContext();
             ucLineStyleGrp3.DataSource = _LineTypes;
+            ucLineStyleGrp5.BindingContext = new BindingContext();
             ucLineStyleGrp5.DataSource = _LineTypes;
 
             ucPointStyleGrp2.DataSource = Enum.GetNames(typeof(PointType));
