@@ -2551,7 +2551,7 @@ namespace UltraWave_Suite.SystemConfig
 
                     // Addresses that contain "::", such as IPv6 forms, are skipped and do not
                     // appear in the list.
-                    if (!client_addr.Contains("::"))
+                    if (client_addr.Length > 0 && !client_addr.Contains("::"))
                     {
                         // The loopback address is reported as the configured server host, because
                         // a reverse lookup would only return the local name.
