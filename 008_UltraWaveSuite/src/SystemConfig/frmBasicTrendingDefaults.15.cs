@@ -8,6 +8,8 @@ namespace UltraWave_Suite.SystemConfig
         
 private void ucSchema_EditorButtonClick(object sender, Infragistics.Win.UltraWinEditors.EditorButtonEventArgs e)
 {
+if (ucSchema.SelectedItem == null)
+    return;
 PasteSchemaSettings((ucSchema.SelectedItem.ListObject as Schema).SchemaCode);
 }
 
