@@ -696,7 +696,7 @@ namespace UltraWave_Suite.SystemConfig
         {
             if ((sender as Control).Tag != null)
             {
-                ((sender as Control).Tag as StaticTrendGraphSettings).MaxYValue = Convert.ToDouble((sender as NumericUpDown).Value);
+                ((sender as Control).Tag as StaticTrendGraphSettings).PointSize = Convert.ToInt32((sender as NumericUpDown).Value);
             }
         }
     }
