@@ -417,9 +417,10 @@ namespace UltraWave_Suite.SystemConfig
             this.ucSchema.DataSource = SchemaList;
             this.ucSchema.ValueMember = "SchemaCode";
             this.ucSchema.DisplayMember = "SchemaText";
-            // Index 0 assumes at least one schema is left after the session schema is removed. An
-            // empty list would make this assignment fail.
-            this.ucSchema.SelectedIndex = 0;
+            // Index 0 is only selected when at least one schema is left after the session schema
+            // is removed.
+            if (SchemaList.Count > 0)
+                this.ucSchema.SelectedIndex = 0;
             this.ucSchema.EndUpdate();
 
             // All four label-font combos get the same installed-family names in the same order.
