@@ -29,12 +29,15 @@ namespace UltraWave_Suite.SystemImage
         {
             _ImageID = image.ImageID;
             _ImageName = image.ImageName;
-            _ImageData = new Byte[image.ImageData.Length];
-            System.Array.Copy(image.ImageData, _ImageData, image.ImageData.Length);
-            // Decodes from the copied bytes so this instance shares no image objects with the
-            // source.
-            _Image = BLShared.GetImage(_ImageData);
-            _OriginalImage = BLShared.GetOriginalImage(_ImageData);
+            if (image.ImageData != null)
+            {
+                _ImageData = new Byte[image.ImageData.Length];
+                System.Array.Copy(image.ImageData, _ImageData, image.ImageData.Length);
+                // Decodes from the copied bytes so this instance shares no image objects with the
+                // source.
+                _Image = BLShared.GetImage(_ImageData);
+                _OriginalImage = BLShared.GetOriginalImage(_ImageData);
+            }
             _ImageType = image.ImageType;
         }
 
