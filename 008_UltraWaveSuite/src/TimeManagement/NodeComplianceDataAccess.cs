@@ -519,7 +519,8 @@ namespace UltraWave_Suite.TimeManagement
 
                 while (rs.Read())
                 {
-                    evalList.Add(Convert.ToDouble(rs[0]));
+                    if (!rs.IsDBNull(0))
+                        evalList.Add(Convert.ToDouble(rs[0]));
                 }
 
                 rs.Close();
