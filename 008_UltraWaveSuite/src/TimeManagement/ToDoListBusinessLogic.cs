@@ -94,7 +94,8 @@ namespace UltraWave_Suite.TimeManagement
                                 // Weeks start on Monday, and week 1 is the one that contains
                                 // January 1.
                                 if (culture.Calendar.GetWeekOfYear(NextMeasurementDate, CalendarWeekRule.FirstDay, DayOfWeek.Monday) ==
-                                    culture.Calendar.GetWeekOfYear(SystemDateTime.Now, CalendarWeekRule.FirstDay, DayOfWeek.Monday))
+                                    culture.Calendar.GetWeekOfYear(SystemDateTime.Now, CalendarWeekRule.FirstDay, DayOfWeek.Monday) &&
+                                    culture.Calendar.GetYear(NextMeasurementDate) == culture.Calendar.GetYear(SystemDateTime.Now))
                                     addToResult = true;
                                 break;
                             case TodoPeriods.Next_Week:
@@ -104,11 +105,13 @@ namespace UltraWave_Suite.TimeManagement
                                     addToResult = true;
                                 break;
                             case TodoPeriods.Current_Month:
-                                if (culture.Calendar.GetMonth(NextMeasurementDate) == culture.Calendar.GetMonth(SystemDateTime.Now))
+                                if (culture.Calendar.GetMonth(NextMeasurementDate) == culture.Calendar.GetMonth(SystemDateTime.Now) &&
+                                    culture.Calendar.GetYear(NextMeasurementDate) == culture.Calendar.GetYear(SystemDateTime.Now))
                                     addToResult = true;
                                 break;
                             case TodoPeriods.Next_Month:
-                                if (culture.Calendar.GetMonth(NextMeasurementDate) == culture.Calendar.GetMonth(culture.Calendar.AddMonths(SystemDateTime.Now, 1)))
+                                if (culture.Calendar.GetMonth(NextMeasurementDate) == culture.Calendar.GetMonth(culture.Calendar.AddMonths(SystemDateTime.Now, 1)) &&
+                                    culture.Calendar.GetYear(NextMeasurementDate) == culture.Calendar.GetYear(culture.Calendar.AddMonths(SystemDateTime.Now, 1)))
                                     addToResult = true;
                                 break;
                             case TodoPeriods.Missed_Measurement:
