@@ -117,16 +117,19 @@ namespace UltraWave_Suite.TimeManagement
             {
                 m_IntervalComplianceManager.CancelAsync();
             }
-            while (TodoListBusy() && IntervalComplianceBusy())
+            while (TodoListBusy() || IntervalComplianceBusy())
             {
+                // A worker ends on this thread, so its messages are let through while waiting.
+                Application.DoEvents();
                 System.Threading.Thread.Sleep(500);
             }
         }
 
         public void Pause()
         {
-            while (TodoListBusy() && IntervalComplianceBusy())
+            while (TodoListBusy() || IntervalComplianceBusy())
             {
+                Application.DoEvents();
                 System.Threading.Thread.Sleep(500);
             }
             // From now on Check returns at once. Work already running is not cancelled.
