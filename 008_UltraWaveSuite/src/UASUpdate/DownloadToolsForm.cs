@@ -112,15 +112,15 @@ namespace UltraWave_Suite.UASUpdate {
         /// Updates the progress bar according to the percentage completed so far.
         /// </summary>
         private void UpdateProgressBar(Object sender, DownloadProgressChangedEventArgs e) {
-            progressBar.Maximum = Convert.ToInt32(e.TotalBytesToReceive);
-            progressBar.Value = Convert.ToInt32(e.BytesReceived);
+            progressBar.Maximum = 100;
+            progressBar.Value = e.ProgressPercentage;
 
             //Transfer-Rate Data
             m_Count = e.BytesReceived;
             m_Size = e.TotalBytesToReceive;
 
             //Download Status Data
-            int lPercentComplete = Convert.ToInt32((Convert.ToInt64((progressBar.Value)) * 100) / e.TotalBytesToReceive);
+            int lPercentComplete = e.ProgressPercentage;
             if (m_StartDownloadDirectly) {
                 this.Text = string.Format(_ResManager.GetString("String25", BLShared.CurrentCulture), lPercentComplete.ToString());
             } else {
