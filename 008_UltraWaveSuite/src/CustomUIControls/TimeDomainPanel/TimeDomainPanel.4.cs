@@ -119,8 +119,13 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 if (textBox_periodicCursor_deltaT_value.Text != string.Empty)
                 {
                     int approxPerSec;
+                    double typedGap;
+                    if (!double.TryParse(textBox_periodicCursor_deltaT_value.Text, out typedGap))
+                    {
+                        return;
+                    }
                     //Calculate approximatelly new point value
-                    double newXPosition = (pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex] + Convert.ToDouble(textBox_periodicCursor_deltaT_value.Text));
+                    double newXPosition = (pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex] + typedGap);
                     // Same nearest-sample snap as in SetMarkerPositionX: the two samples on either
                     // side of the requested time are read and the closer one is kept.
                     approxPerSec = (Int32)(newXPosition / pointsec);
@@ -160,9 +165,15 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
         {
             if (textBox_periodicCursor_deltaT_value.Text != string.Empty)
             {
+                double typedGap;
+                if (!double.TryParse(textBox_periodicCursor_deltaT_value.Text, out typedGap))
+                {
+                    textBox_periodicCursor_deltaT_value.Text = m_cursorTextBoxValue.ToString("0.###");
+                    return;
+                }
                 // On leave the typed value is used as the gap as is, without snapping to a sample
                 // as Return does.
-                m_periodicGap = (float)Convert.ToDouble(textBox_periodicCursor_deltaT_value.Text);
+                m_periodicGap = (float)typedGap;
                 
                 MovePeriodicCursors();
                 pesgo1.PeFunction.ReinitializeResetImage();
