@@ -105,6 +105,7 @@ namespace UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel
             else
             {
                 // With no measurement selected, the chart is hidden instead of drawn empty.
+                _GraphManager = null;
                 this.Pepco1.Visible = false;
             }
           }
@@ -123,12 +124,12 @@ namespace UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel
         }
 
         /// <summary>
-        /// This keeps the node chosen in LoadStaticTrend, so it needs a prior non-null selection to
-        /// have created _GraphManager.
+        /// This keeps the node chosen in LoadStaticTrend; with no lube point selected it does
+        /// nothing.
         /// </summary>
         private void RefreshGraph(FieldsOnTrigger? indicator)
         {
-         
+            if (_GraphManager == null) return;
             this.Pepco1.PeFunction.Reset();
             // Both lists are emptied first so the redraw shows only what this LoadGraph call
             // produces.
