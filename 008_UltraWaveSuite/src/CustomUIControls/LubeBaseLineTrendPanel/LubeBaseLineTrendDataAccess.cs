@@ -50,8 +50,8 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
                     // date part is compared, and both ends are inclusive.
                     DateTime dt1 = DateTime.ParseExact(LimitValue.Substring(0, LimitValue.IndexOf(",")), "dd/MMM/yyyy HH:mm:ss", null);
                     DateTime dt2 = DateTime.ParseExact(LimitValue.Substring(LimitValue.IndexOf(",") + 1), "dd/MMM/yyyy HH:mm:ss", null);                 
-                    FilterCondition = "and date(mes_datetime) >='" + dt1.ToString("dd/MMM/yyyy") + "' and date(mes_datetime) <= '" + dt2.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
-                    _EventFilterCondition = "and date(event_date) >='" + dt1.ToString("dd/MMM/yyyy") + "' and date(event_date) <= '" + dt2.ToString("dd/MMM/yyyy") + "' order by event_date";
+                    FilterCondition = "and date(mes_datetime) >='" + dt1.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' and date(mes_datetime) <= '" + dt2.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by mes_datetime";
+                    _EventFilterCondition = "and date(event_date) >='" + dt1.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' and date(event_date) <= '" + dt2.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by event_date";
                     break;
                 case MesParaBusinessLogic.MeasurementLimits.From_Event:
                     EventBusinessLogic EventManager1 = new EventBusinessLogic();
@@ -60,8 +60,8 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
                     {
                         // Measurements must fall strictly after the event's day, while events from
                         // that day itself are included.
-                        FilterCondition = "and date(mes_datetime) >'" + EventPointer.EventDateTime.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
-                        _EventFilterCondition = "and date(event_date) >='" + EventPointer.EventDateTime.ToString("dd/MMM/yyyy") + "' order by event_date";
+                        FilterCondition = "and date(mes_datetime) >'" + EventPointer.EventDateTime.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by mes_datetime";
+                        _EventFilterCondition = "and date(event_date) >='" + EventPointer.EventDateTime.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by event_date";
                     }
                     else {
                         FilterCondition = "order by mes_datetime";

@@ -93,10 +93,10 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     // were given. The text is used directly as a condition fragment, so it must
                     // start with "and" and keep the same date form that the stored dates are
                     // compared against.
-                    FilterCondition = "and date(mes_datetime) >='" + DateFrom.ToString("dd/MMM/yyyy") + "' and date(mes_datetime) <= '" + DateTo.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
+                    FilterCondition = "and date(mes_datetime) >='" + DateFrom.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' and date(mes_datetime) <= '" + DateTo.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by mes_datetime";
                     // Events get the same day range as the readings, so event markers line up with
                     // the plotted rows.
-                    _EventFilterCondition = "and date(event_date) >='" + DateFrom.ToString("dd/MMM/yyyy") + "' and date(event_date) <= '" + DateTo.ToString("dd/MMM/yyyy") + "' order by event_date";
+                    _EventFilterCondition = "and date(event_date) >='" + DateFrom.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' and date(event_date) <= '" + DateTo.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by event_date";
 
                     break;
                 case MeasurementParameter.MesParaBusinessLogic.MeasurementLimits.From_Event:
@@ -110,8 +110,8 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     {
                         // Readings are kept from the start of the event's day onward, so readings
                         // taken earlier on that same day are included.
-                        FilterCondition = "and date(mes_datetime) >='" + _EventItem.EventDateTime.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
-                        _EventFilterCondition = "and date(event_date) >='" + _EventItem.EventDateTime.ToString("dd/MMM/yyyy") + "' order by event_date";
+                        FilterCondition = "and date(mes_datetime) >='" + _EventItem.EventDateTime.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by mes_datetime";
+                        _EventFilterCondition = "and date(event_date) >='" + _EventItem.EventDateTime.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by event_date";
                     }
                     else
                     {
