@@ -45,8 +45,8 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 pesgo1.PeData.UsingXDataii = true;
 
                 pesgo1.PeGrid.Configure.ManualScaleControlY = ManualScaleControl.MinAndMax;
-                pesgo1.PeGrid.Configure.ManualMaxY = fMax * 1.25;
-                pesgo1.PeGrid.Configure.ManualMinY = fMin * 1.25;
+                pesgo1.PeGrid.Configure.ManualMaxY = fMax + Math.Abs(fMax) * 0.25;
+                pesgo1.PeGrid.Configure.ManualMinY = fMin - Math.Abs(fMin) * 0.25;
 
                 pesgo1.PeData.NullDataValue = -999999D;
                 Api.PEvsetW(pesgo1.PeSpecial.HObject, xDataProperty, XValues, (int)dataLength);
