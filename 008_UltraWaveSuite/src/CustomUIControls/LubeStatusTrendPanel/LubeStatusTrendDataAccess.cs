@@ -119,25 +119,25 @@ namespace UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel
             // Old and new firmware status codes that mean the same outcome are counted together.
             // For example, lubrication_success and Optimal_Lubrication both count as optimal.
             double optimal = measurements.Where(bm =>
-            bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_success
-            || bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_successf).Count();
+            bm.LubeAlarmStatus == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_success
+            || bm.LubeAlarmStatus == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_successf).Count();
 
             double overLubricated = measurements.Where(bm =>
-                bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.overLubricated
-                || bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.overLubricatedf).Count();
+                bm.LubeAlarmStatus == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.overLubricated
+                || bm.LubeAlarmStatus == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.overLubricatedf).Count();
 
             double bearingFailure = measurements.Where(bm =>
-                bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.bearing_failure).Count();
+                bm.LubeAlarmStatus == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.bearing_failure).Count();
 
             double shortenInterval = measurements.Where(bm => 
-                bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.shortenInterval).Count();
+                bm.LubeAlarmStatus == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.shortenInterval).Count();
 
             double failedLubrication = measurements.Where(bm =>
-                bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_failure
-                || bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_failuref).Count();
+                bm.LubeAlarmStatus == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_failure
+                || bm.LubeAlarmStatus == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.lubrication_failuref).Count();
 
             double abortedProcess = measurements.Where(bm =>
-                bm.LubeAlarmStatus.Value == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.process_aborted).Count();
+                bm.LubeAlarmStatus == (int)LubeAlarmBusinessLogic.LubeAlarmStatus.process_aborted).Count();
 
             // get event counts - HRI is taken out as it is in the measurement list
             double eventSafetyRisk = _EventManager.GetEventCount(CategoryID, "Safety Risk");
