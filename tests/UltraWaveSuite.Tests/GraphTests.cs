@@ -448,5 +448,63 @@ namespace UltraWaveSuite.Tests
                 frm.StopThreadAndClose();
             }
         }
+
+        static void LubeReadings(MeasurementNode point, params LubeAlarmStatus?[] statuses)
+        {
+            var readings = new MeasurementBusinessLogic(point);
+            for (int i = 0; i < statuses.Length; i++)
+                Assert.True(readings.SaveMeasurement(new BasicMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor, MeasuredDateTime = new DateTime(2026, 4, 1 + i),
+                    MeasuredPrimeValue = 30 - i, NbGreaseShot = 2, LubeAlarmStatus = (int?)statuses[i], Operator = new OperatorBusinessLogic().RetrieveDefaultOperator() }));
+            MeasurementBusinessLogic.RefreshMeasurementViews(point.NodeID.Value);
+        }
+
+        // After a LUBEsense point the user selects a plain point (the lube tabs go blank) and clicks one of its
+        // matrix values: the lube tabs stay blank instead of showing the earlier lube point again.
+        [Fact]
+        public void LubeTabs_StayBlankForAPlainPointWhenItsMatrixValueIsClicked()
+        {
+            MeasurementNode lube = Point("0x0222");
+            LubeReadings(lube, LubeAlarmStatus.initial_reading, LubeAlarmStatus.lubrication_success);
+            MeasurementNode plain = Point("0x020A");
+            Readings(plain.NodeID.Value, 1, 2);
+
+            LiveTileViewForm frm = LiveTiles(lube, plain);
+            try
+            {
+                frm.LoadDynamic(plain.NodeID, null, 2);
+                var matrix = MeasurementTests.Get<UltraWave_Suite.CustomUIControls.MatrixPanel.MatrixPanel>(frm, "m_matrixPanel");
+                MeasurementTests.Call(matrix, "grid_CellClick", null, new DataGridViewCellEventArgs(2, 1));
+                var tabs = MeasurementTests.Get<TabControl>(frm, "m_tabs");
+                tabs.SelectedTab = MeasurementTests.Get<TabPage>(frm, "m_tabLubeBaseLine");
+                Assert.False(MeasurementTests.Get<Pesgo>(Find<LubeBaseLineTrendPanel>(frm), "pesgo1").Visible);
+                tabs.SelectedTab = MeasurementTests.Get<TabPage>(frm, "m_tabLubeStatus");
+                Assert.False(MeasurementTests.Get<Pepco>(Find<LubeStatusTrendPanel>(frm), "Pepco1").Visible);
+            }
+            finally
+            {
+                frm.StopThreadAndClose();
+            }
+        }
+
+        // A reading of a LUBEsense point without a lube status (neither initial nor final) is left out of the
+        // baseline, and the others are still drawn.
+        [Fact]
+        public void LubeBaseline_ReadingWithoutStatus_LeftOut()
+        {
+            MeasurementNode point = Point("0x0222");
+            LubeReadings(point, LubeAlarmStatus.initial_reading, null, LubeAlarmStatus.lubrication_success);
+
+            LiveTileViewForm frm = LiveTiles(point);
+            try
+            {
+                var baseline = MeasurementTests.Get<Pesgo>(Find<LubeBaseLineTrendPanel>(frm), "pesgo1");
+                Assert.Equal(30, baseline.PeData.Y[0, 0]);
+                Assert.Equal(28, baseline.PeData.Y[1, 0]);
+            }
+            finally
+            {
+                frm.StopThreadAndClose();
+            }
+        }
     }
 }
