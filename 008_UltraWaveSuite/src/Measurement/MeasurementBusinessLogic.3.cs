@@ -486,7 +486,7 @@ namespace UltraWave_Suite.Measurement
                 // The date is formatted to day precision, so the time of day in dateAround does
                 // not narrow this comparison. This query returns up to two readings dated at or
                 // before that day.
-                Filter = string.Format(" and mes_datetime <= '{0}' order by mes_datetime desc limit 2", Convert.ToDateTime(dateAround).ToString("dd/MMM/yyyy"));
+                Filter = string.Format(" and mes_datetime <= '{0}' order by mes_datetime desc limit 2", Convert.ToDateTime(dateAround).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
 
                 List<RPMMeasurement> RList = _DataAccess.GetRPMMeasurements(CategoryIDs.ToArray(),false,false,false, Filter);
 
@@ -497,7 +497,7 @@ namespace UltraWave_Suite.Measurement
 
                 // This second query returns at most one reading dated after the formatted day, so
                 // the combined list holds no more than three readings.
-                Filter = string.Format(" and mes_datetime > '{0}' order by mes_datetime desc limit 1", Convert.ToDateTime(dateAround).ToString("dd/MMM/yyyy"));
+                Filter = string.Format(" and mes_datetime > '{0}' order by mes_datetime desc limit 1", Convert.ToDateTime(dateAround).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
 
                 RList = _DataAccess.GetRPMMeasurements(CategoryIDs.ToArray(), false, false, false, Filter);
 
