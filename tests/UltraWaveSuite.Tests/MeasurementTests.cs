@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
@@ -8,6 +9,8 @@ using UltraWave_Suite.Measurement;
 using UltraWave_Suite.MeasurementParameter;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Reports;
+using UltraWave_Suite.Sensor;
+using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.SystemImage;
 using Xunit;
 
@@ -250,6 +253,72 @@ namespace UltraWaveSuite.Tests
             var copy = new NodeBusinessLogic().RetrieveEntireNode(db).ChildNodes[1].ChildNodes[0];
             MeasurementBusinessLogic.RefreshMeasurementViews(copy.NodeID.Value);
             Assert.All(new MeasurementBusinessLogic(copy.NodeID.Value).RetrieveMeasurements(false, true, false, false), m => Assert.NotNull(m.Operator));
+        }
+
+        // The spectrum of a recording sampled below twice the shown band (2.5 kHz for ultrasound) is built whole: 2048
+        // samples at 4000 Hz give 1024 bins of about 2 Hz, all kept.
+        [Fact]
+        public void FFT_RecordingAtLowSampleRate_IsBuilt()
+        {
+            var samples = new short[2048];
+            for (int i = 0; i < samples.Length; i++) samples[i] = (short)(1000 * Math.Sin(2 * Math.PI * 500 * i / 4000.0));
+            var fft = new FFTMeasurement();
+            using (var wave = File.OpenRead(WaveFileTests.WriteWav(samples, 4000))) fft.BuildFFT(wave, false, 0, true);
+            Assert.Equal((1024, 1024 * sizeof(double)), (fft.DataDouble.Length, fft.FFTByteData.Length));
+        }
+
+        // A humidity and temperature reading typed in frmMeasurement while the unit is °F is stored with its
+        // temperature in °C and its relative humidity as typed.
+        [Fact]
+        public void HumidityReading_TypedInFahrenheit_StoredInCelsius()
+        {
+            MeasurementNode point = Point("0x0B01");
+            var config = new SysConfigBusinessLogic();
+            var before = config.RetrieveSettings(SysConfigBusinessLogic.SysConfigTypes.Default_Settings);
+            try
+            {
+                config.UpdateSystemSetting(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.Default_Settings, SysConfigBusinessLogic.DefaultSettings.TemperatureUnit, ((int)SensorBusinessLogic.TemparetureUnits.Fahrenheit).ToString()));
+                using (var frm = new frmMeasurement(BLShared.UIModes.NewEntry, point))
+                {
+                    frm.Show();
+                    Get<dynamic>(frm, "dtpMeasureDate").Value = new DateTime(2026, 3, 1, 10, 0, 0);
+                    Get<dynamic>(frm, "txtVal1").Value = 50.0;
+                    Get<dynamic>(frm, "txtVal2").Value = 212.0;
+                    Call(frm, "cmdSave_Click", null, EventArgs.Empty);
+                    Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+                }
+            }
+            finally
+            {
+                config.UpdateSystemSettings(before);
+                config.ClearCache();
+            }
+            var saved = (HumidityMeasurement)Assert.Single(new MeasurementBusinessLogic(point.NodeID.Value).RetrieveMeasurements(true, true, false, false));
+            Assert.Equal((100.0, 50.0), (Math.Round(saved.MeasuredPrimeValue.Value, 6), saved.MeasuredRelativeHumidityValue.Value));
+        }
+
+        // Saving the reading list's parameters (first the two most recent readings, then all readings and columns)
+        // keeps the archive setting, and all readings are listed again after the second save.
+        [Fact]
+        public void MeasurementParameters_SavedTwice_KeepTheArchiveSetting()
+        {
+            var parameters = new MesParaBusinessLogic();
+            MeasurementParameter before = parameters.RetrieveMeasurementParameter();
+            MeasurementParameter archive = parameters.RetrieveArchiveMeasurementParameter();
+            try
+            {
+                parameters.SaveArchiveMeasurementParameter(MesParaBusinessLogic.ArchiveMeasurementLimits.KeepLastYear, "3");
+                MostRecent(2);
+                parameters.SaveMeasurementParameter(new MeasurementParameter());
+                Assert.Equal(MesParaBusinessLogic.MeasurementLimits.All, parameters.RetrieveMeasurementParameter().MeasureLimitType);
+                MeasurementParameter kept = parameters.RetrieveArchiveMeasurementParameter();
+                Assert.Equal((MesParaBusinessLogic.ArchiveMeasurementLimits.KeepLastYear, "3"), (kept.ArchiveMeasureLimitType, kept.ArchiveMeasureLimit));
+            }
+            finally
+            {
+                parameters.SaveMeasurementParameter(before);
+                parameters.SaveArchiveMeasurementParameter(archive.ArchiveMeasureLimitType, archive.ArchiveMeasureLimit);
+            }
         }
     }
 }
