@@ -467,7 +467,7 @@ namespace UltraWave_Suite.Node
 
 		private void ucSchema_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			int intKeyChar = Convert.ToInt16(e.KeyChar);
+			int intKeyChar = Convert.ToInt32(e.KeyChar);
 			// Uppercase A–Z is folded to lowercase by adding 32 ('A' 65 becomes 'a' 97). Only
 			// lowercase letters, digits and backspace (8) are accepted, so a typed name can never
 			// contain '_'.

@@ -557,7 +557,7 @@ namespace UltraWave_Suite.Node
 		{
 			try
 			{
-				System.Int16 i = System.Convert.ToInt16(e.KeyChar);
+				int i = System.Convert.ToInt32(e.KeyChar);
 				// Only printable ASCII (32 to 126) and backspace (8) reach the box. All other
 				// control characters and non-ASCII characters are swallowed.
 				if ((i >= 32 && i <= 126) || i == 8) //BackSpace
@@ -575,7 +575,7 @@ namespace UltraWave_Suite.Node
 		{
 			try
 			{
-				System.Int16 i = System.Convert.ToInt16(e.KeyChar);
+				int i = System.Convert.ToInt32(e.KeyChar);
 				// Lower-case a to z (97 to 122) are shifted by 32 to upper case. For example, 'a'
 				// (97) becomes 'A' (65).
 				if (i >= 97 && i <= 122) //Convert LowerCase To UpperCase
