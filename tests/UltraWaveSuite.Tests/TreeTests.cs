@@ -358,5 +358,48 @@ namespace UltraWaveSuite.Tests
                 }
             });
         }
+
+        // A name pasted into the tree dialog with a character above code 32767 (Korean here) is saved without it.
+        [Fact]
+        public void NodeName_WithAHighCharacter_IsSavedWithoutIt()
+        {
+            BuildTree(site =>
+            {
+                int node = New(site, NodeBusinessLogic.TreeNodeTypes340.None, "Pu\uD55Cmp room");
+                Assert.Equal("Pump room", bl.RetrieveNode(node).NodeName);
+            });
+        }
+
+        // Cut and pasted below a node, a node comes right after it, each node keeping an order of its own.
+        [Fact]
+        public void CutPasteBelow_PutsTheNodeRightAfterTheTarget()
+        {
+            BuildTree(site =>
+            {
+                int a = New(site, NodeBusinessLogic.TreeNodeTypes340.None, "A");
+                New(site, NodeBusinessLogic.TreeNodeTypes340.None, "B");
+                int c = New(site, NodeBusinessLogic.TreeNodeTypes340.None, "C");
+                Assert.True(bl.PasteNode(c, a, NodeBusinessLogic.CopyTypes.Cut, NodeBusinessLogic.PasteTypes.PasteBelow, false));
+                var children = bl.RetrieveEntireNode(site).ChildNodes;
+                Assert.Equal(new[] { "Plant", "Plant2", "A", "C", "B" }, children.Select(n => n.NodeName));
+                Assert.Equal(children.Count, children.Select(n => n.NodeOrder).Distinct().Count());
+            });
+        }
+
+        // Copied and pasted above a node, the copy comes right before it, each node keeping an order of its own.
+        [Fact]
+        public void CopyPasteAbove_PutsTheCopyRightBeforeTheTarget()
+        {
+            BuildTree(site =>
+            {
+                New(site, NodeBusinessLogic.TreeNodeTypes340.None, "A");
+                int b = New(site, NodeBusinessLogic.TreeNodeTypes340.None, "B");
+                int c = New(site, NodeBusinessLogic.TreeNodeTypes340.None, "C");
+                Assert.True(bl.PasteNode(c, b, NodeBusinessLogic.CopyTypes.Copy, NodeBusinessLogic.PasteTypes.PasteAbove, false));
+                var children = bl.RetrieveEntireNode(site).ChildNodes;
+                Assert.Equal(new[] { "Plant", "Plant2", "A", "C (1)", "B", "C" }, children.Select(n => n.NodeName));
+                Assert.Equal(children.Count, children.Select(n => n.NodeOrder).Distinct().Count());
+            });
+        }
     }
 }
