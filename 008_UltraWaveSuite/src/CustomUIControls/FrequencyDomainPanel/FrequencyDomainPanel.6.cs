@@ -116,7 +116,9 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         {
             float FFTx = 0.0F;
             float FFTx1 = 0.0F;
-            double value = Convert.ToDouble(positionString);
+            double value;
+            if (!double.TryParse(positionString, out value))
+                return m_cursorTextBoxValue.ToString("0.###");
             if (cursorName.Contains("D1"))
             {
                 // Dividing by the point spacing and truncating gives the index of the data point

@@ -146,7 +146,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
             double updatedCursorXCoord;
 
-            updatedCursorXCoord = Convert.ToDouble(positionString);
+            if (!double.TryParse(positionString, out updatedCursorXCoord))
+                return m_cursorTextBoxValue.ToString("0.###");
 
 
             if (cursorName.Contains("P1"))
