@@ -40,5 +40,36 @@ namespace UltraWaveSuite.Tests
                 Assert.Equal(new[] { frm.BSF.Value * 1800 }, bearing.GetBSFCursors(0, 1800, 1, true, ((int)SensorBusinessLogic.FrequencyUnits.CPM).ToString()), new Tolerance());
             }
         }
+
+        // A fault frequency bearing opened for editing keeps its manufacturer in the box (the list of manufacturers
+        // is bound on load), so saving it does not move it to the first manufacturer of the list.
+        [Fact]
+        public void FaultFrequencyBearing_OpenedForEditing_KeepsItsManufacturer()
+        {
+            var manager = new BearingBusinessLogic();
+            var bearings = new List<Bearing>();
+            foreach (string manufacturer in new[] { "AAA-HT", "ZZZ-HT" })
+            {
+                var b = new Bearing(UltraWave_Suite.Base_Classes.BLShared.BearingStatusEnum.bsCustom, BearingBusinessLogic.BearingType.btFaultFrequency)
+                    { Manufacturer = manufacturer, Reference = "HT-6205", BPFI = 5.42, BPFO = 3.58, BSF = 2.36, FTF = 0.4 };
+                b.BearingID = manager.SaveUserBearing(b);
+                bearings.Add(b);
+            }
+            BearingBusinessLogic.RefreshBearingListCache();
+            try
+            {
+                using (var edit = new frmBearingFaultFreqEdit(bearings[1]))
+                {
+                    edit.Show();
+                    Assert.Equal("ZZZ-HT", edit.Controls.Find("cbManufacturer", true)[0].Text);
+                    Assert.Equal("ZZZ-HT", edit.GetBearing().Manufacturer);
+                }
+            }
+            finally
+            {
+                foreach (var b in bearings) manager.DeleteBearing(b);
+                BearingBusinessLogic.RefreshBearingListCache();
+            }
+        }
     }
 }

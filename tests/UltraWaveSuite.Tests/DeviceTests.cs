@@ -314,5 +314,31 @@ namespace UltraWaveSuite.Tests
                     File.Delete(Path.Combine(folder, file));
             }
         }
+
+        // The wait for the instrument after an update: when its time has run out (the timer's task is done) and the
+        // instrument answers on the next poll, the polling thread ends instead of polling (and opening sessions) forever.
+        [Fact]
+        public void WaitForDevice_InstrumentAnswersAfterTheTimeout_ThePollingEnds()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "uws-wait-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "127.0.0.1"));
+            Environment.SetEnvironmentVariable("UWS_DEVICE_ROOT", root);
+            try
+            {
+                var timedOut = new System.Threading.Tasks.TaskCompletionSource<bool>();
+                timedOut.SetResult(true);
+                var found = new System.Threading.Tasks.TaskCompletionSource<bool>();
+                MethodInfo poll = typeof(frmExport).Assembly.GetType("UltraWave_Suite.Device.Update.DeviceConnection").GetMethod("_waitForDevice", BindingFlags.NonPublic | BindingFlags.Static);
+                var thread = new System.Threading.Thread(() => poll.Invoke(null, new object[] { found, timedOut, "127.0.0.1", "root" })) { IsBackground = true };
+                thread.Start();
+                Assert.True(thread.Join(5000));
+                Assert.True(found.Task.Result);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("UWS_DEVICE_ROOT", null);
+                Directory.Delete(root, true);
+            }
+        }
     }
 }
