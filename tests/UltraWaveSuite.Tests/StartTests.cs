@@ -63,5 +63,40 @@ namespace UltraWaveSuite.Tests
                 nodes.ReloadDefaultDatabase(true);
             }
         }
+
+        // The node module's set-up run again on a set-up data folder (its links to nodes and greases there already)
+        // finds them and adds nothing twice.
+        [Fact]
+        public void Start_NodeSetupRunAgain_FindsTheLinksItMade()
+        {
+            Assert.True(new NodeBusinessLogic().InitializeNode());
+        }
+
+        // A second data folder (Database > New) gets its own links of the points to their nodes and greases.
+        [Fact]
+        public void Start_NewDataFolder_GetsItsOwnLinks()
+        {
+            string initial = DAShared.SessionSchema, created = CheckInstall.Base_Classes.License.LicenseLogic.p_SerialNumber + "_htlinks";
+            var device = BLShared.DataFolderDeviceType;
+            try
+            {
+                using (var list = new frmNodeList(NodeBusinessLogic.TreeNodeTypes.Database, null))
+                    DataFolderTests.NewDataFolder(list, "htlinks", "Plant L");
+                using (var db = new Npgsql.NpgsqlConnection("Host=localhost;Username=postgres;Password=" + (System.Environment.GetEnvironmentVariable("PGPASSWORD") ?? "postgres") + ";Database=" + DatabaseFixture.DatabaseName + ";SslMode=Disable"))
+                using (var cmd = new Npgsql.NpgsqlCommand("SELECT count(*) FROM information_schema.table_constraints WHERE table_schema = @s AND constraint_name IN ('fk_categorydetail_node', 'fk_grease')", db))
+                {
+                    db.Open();
+                    cmd.Parameters.AddWithValue("s", created);
+                    Assert.Equal(2L, (long)cmd.ExecuteScalar());
+                }
+            }
+            finally
+            {
+                BLShared.DataFolderDeviceType = device;
+                new SysConfigBusinessLogic().ForceDropSchemaCascade(new System.Collections.Generic.List<string> { created });
+                DAShared.ConnectionSettings.Schema = initial;
+                DAShared.SetSessionSchema(initial);
+            }
+        }
     }
 }
