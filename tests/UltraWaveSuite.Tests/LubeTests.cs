@@ -140,5 +140,29 @@ namespace UltraWaveSuite.Tests
         {
             return LubeAlarmBusinessLogic.GetLubeAlarmLevel(status, safetyRisk, false);
         }
+
+        // A grease gun edited through its dialog on a machine with a decimal comma keeps its fractional amount.
+        [Fact]
+        public void GreaseGun_EditedWithADecimalComma_KeepsTheAmount()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                new UltraWave_Suite.GreaseGun.GreaseGunBusinessLogic().SaveGreaseGun(new UltraWave_Suite.GreaseGun.GreaseGun(null, "DCG", null, 2));
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                using (var frm = new UltraWave_Suite.Node.Forms.frmGreaseGun())
+                {
+                    frm.GreaseGun = UltraWave_Suite.GreaseGun.GreaseGunBusinessLogic.GreaseGunList.Single(g => g.GreaseGunName == "DCG");
+                    Field<NumericUpDown>(frm, "nuAmount").Value = 1.5m;
+                    ReportTests.Call(frm, "btnOk_Click", frm, EventArgs.Empty);
+                    Assert.Equal(DialogResult.OK, frm.DialogResult);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(1.5, UltraWave_Suite.GreaseGun.GreaseGunBusinessLogic.GreaseGunList.Single(g => g.GreaseGunName == "DCG").AmountOfGreaseHalfStroke);
+        }
     }
 }
