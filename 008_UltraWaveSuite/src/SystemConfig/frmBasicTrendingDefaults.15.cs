@@ -97,7 +97,7 @@ if ((sender as Control).Tag != null)
         {
 if ((sender as Control).Tag != null)
  {
- ((sender as Control).Tag as StaticTrendGraphSettings).MaxYValue = System.Convert.ToDouble((sender as NumericUpDown).Value);
+ ((sender as Control).Tag as StaticTrendGraphSettings).PointSize = System.Convert.ToInt32((sender as NumericUpDown).Value);
 }
 }
 
