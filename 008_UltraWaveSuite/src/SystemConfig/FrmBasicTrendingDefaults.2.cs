@@ -125,7 +125,8 @@ namespace UltraWave_Suite.SystemConfig
             ucSchema.DisplayMember = "SchemaText";
             // The first remaining schema is preselected once the session schema has been filtered
             // out.
-            ucSchema.SelectedIndex = 0;
+            if (SchemaList.Count > 0)
+                ucSchema.SelectedIndex = 0;
             ucSchema.EndUpdate();
 
             #region DATA_SECTION
