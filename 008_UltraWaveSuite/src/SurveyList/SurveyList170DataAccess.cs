@@ -26,7 +26,7 @@ namespace UltraWave_Suite.SurveyList
             // The drops come first so the script can rerun on a database that already has these
             // objects. Dropping the table also discards every stored survey. The table is dropped
             // before the sequence because its default depends on that sequence.
-            string sqlText = "DROP TABLE IF EXISTS tbl_mast_survey_sdt170;\r\n" +
+            string sqlText = "DROP TABLE IF EXISTS tbl_mast_survey_sdt170 CASCADE;\r\n" +
                   "DROP SEQUENCE IF EXISTS seq_sdt170lists;";
             
             // survey_id defaults to the next sequence value, so inserts leave it out. The foreign
