@@ -160,8 +160,8 @@ namespace UltraWave_Suite.Reports
                     // The range is passed as extra "and" clauses on mes_datetime. Both ends are
                     // cut to the day with the dd/MMM/yyyy pattern, the upper end being the day
                     // after the To date (exclusive), and the month abbreviation
-                    // follows the current thread culture.
-                    _LubeConsumptionList = _LubeConsumptionPeriodManager.GetOVerallLubeConsumptionByPeriodPerLubeType("and mes_datetime >='" + (Convert.ToDateTime(dtpFromDate.Value.ToString())).ToString("dd/MMM/yyyy") + "' and mes_datetime < '" + (Convert.ToDateTime(dtpToDate.Value.ToString())).Date.AddDays(1).ToString("dd/MMM/yyyy") + "'", _listfilter, _lubeAlarmFilters);
+                    // is the invariant (English) one.
+                    _LubeConsumptionList = _LubeConsumptionPeriodManager.GetOVerallLubeConsumptionByPeriodPerLubeType("and mes_datetime >='" + (Convert.ToDateTime(dtpFromDate.Value.ToString())).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' and mes_datetime < '" + (Convert.ToDateTime(dtpToDate.Value.ToString())).Date.AddDays(1).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "'", _listfilter, _lubeAlarmFilters);
                 }
                 else
                 {
