@@ -205,5 +205,21 @@ namespace UltraWaveSuite.Tests
                 Assert.True(frm.ContainsFocus);
             }
         }
+
+        // Stop, called while the background check's to-do worker runs, returns only once that check has ended.
+        [Fact]
+        public void BackgroundCheck_Stop_WaitsForTheRunningCheck()
+        {
+            using (var main = new Form())
+            using (var scheduler = new frmTimeManagement(main, null, null, null, null))
+            {
+                var handle = main.Handle;
+                scheduler.ForceCheck();
+                Assert.True(AlarmTests.Get<ToDoListSummary>(scheduler, "m_TodoListSummary").IsBusy());
+                scheduler.Stop();
+                Assert.False(AlarmTests.Get<ToDoListSummary>(scheduler, "m_TodoListSummary").IsBusy());
+                Assert.False(AlarmTests.Get<IntervalComplianceBusinessLogic>(scheduler, "m_IntervalComplianceManager").IsBusy());
+            }
+        }
     }
 }
