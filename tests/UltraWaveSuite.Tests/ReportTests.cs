@@ -113,6 +113,13 @@ namespace UltraWaveSuite.Tests
                     Assert.Equal("LubeEP2", row.LubeType);
                     Assert.Equal(15.0, row.LubeQty, 6);
                     Application.OpenForms.OfType<frmReportViewer>().Single(v => v.ReportViewer.ReportSource is UltraWave_Suite.Reports.Lube.ConsumptionByPeriod.repLubeConsumptionPeriod).Close();
+
+                    // a one-day range (From and To the day of the reading taken at 10:00) holds that reading
+                    Find<Infragistics.Win.UltraWinEditors.UltraDateTimeEditor>(frm, "dtpFromDate").DateTime = DateTime.Today.AddDays(-2);
+                    Find<Infragistics.Win.UltraWinEditors.UltraDateTimeEditor>(frm, "dtpToDate").DateTime = DateTime.Today.AddDays(-2);
+                    Call(frm, "cmdView_Click", frm, EventArgs.Empty);
+                    Application.OpenForms.OfType<frmReportViewer>().Single(v => v.ReportViewer.ReportSource is UltraWave_Suite.Reports.Lube.ConsumptionByPeriod.repLubeConsumptionPeriod).Close();
+                    Assert.Equal(6.0, Assert.Single(frm._LubeConsumptionList).LubeQty, 6);
                 }
             }
             finally
