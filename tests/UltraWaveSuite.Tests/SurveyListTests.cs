@@ -78,5 +78,22 @@ namespace UltraWaveSuite.Tests
             Assert.True(new SurveyList270DataAccess().DeleteSurveyList(listId));
             Assert.DoesNotContain(bl.RetrieveSurveyLists(), l => l.SurverListID == listId);
         }
+
+        // A survey name typed with a full-width letter (code above 32767) is saved without it.
+        [Fact]
+        public void SurveyList_FullWidthLetterInTheName_IsLeftOut()
+        {
+            string name = "\uFF32ound " + Point("0x020A").NodeID;
+            using (var frm = new frmSurveyList(Types.Survey_SDT270))
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) box.Close(); };
+                timer.Start();
+                frm.Controls.OfType<TextBox>().Single().Text = name;
+                AlarmTests.Run(frm, "cmdOK_Click");
+                Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+                Assert.Equal(name.Substring(1), new SurveyListBusinessLogic(Types.Survey_SDT270).RetrieveSurveyList(frm.LastSavedListID.Value).SurverListName);
+            }
+        }
     }
 }
