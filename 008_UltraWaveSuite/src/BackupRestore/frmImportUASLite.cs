@@ -377,7 +377,7 @@ namespace UltraWave_Suite.BackupRestore
         #region ucSchema_KeyPress
         private void ucSchema_KeyPress(object sender, KeyPressEventArgs e)
         {
-            int kc = Convert.ToInt16(e.KeyChar);
+            int kc = Convert.ToInt32(e.KeyChar);
             // An enum's hash code is its underlying value, so these comparisons are against 27
             // (Escape) and 13 (Enter).
             if (kc == Keys.Escape.GetHashCode()) {

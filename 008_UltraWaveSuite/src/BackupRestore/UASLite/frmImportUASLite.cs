@@ -384,7 +384,7 @@ namespace UltraWave_Suite.BackupRestore.UASLite
 
         private void SchemaTxt_KeyPress(object sender, KeyPressEventArgs e)
         {
-            int key = Convert.ToInt16(e.KeyChar);                       
+            int key = Convert.ToInt32(e.KeyChar);                       
 
             // The hash code of a Keys value is its numeric value, so this compares the character
             // with Escape (27) and Enter (13).
