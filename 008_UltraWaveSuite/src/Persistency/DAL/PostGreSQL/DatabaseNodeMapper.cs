@@ -729,9 +729,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             }
             if (entity != null)
             {
-                // Add rather than an indexer assignment is used here, so this throws if the GUID
-                // is already cached.
-                cacheList.Add(entity.m_guid.ToString(), new DatabaseNode(entity));
+                cacheList[entity.m_guid.ToString()] = new DatabaseNode(entity);
             }
             return entity;
         }

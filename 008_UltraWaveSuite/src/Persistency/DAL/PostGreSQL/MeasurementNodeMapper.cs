@@ -554,7 +554,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             if (ent != null)
             {
                 //Perform update of local cache
-                cacheList.Add(ent.m_guid.ToString(), new MeasurementNode(ent));
+                cacheList[ent.m_guid.ToString()] = new MeasurementNode(ent);
             }
             return ent;
         }

@@ -587,7 +587,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             // Store instance in cache list.
             if (nodeBase != null)
             {
-                cacheList.Add(nodeBase.m_guid.ToString(), new NodeBase(nodeBase));
+                cacheList[nodeBase.m_guid.ToString()] = new NodeBase(nodeBase);
             }
 
             return nodeBase;
