@@ -184,5 +184,22 @@ namespace UltraWaveSuite.Tests
                 File.Delete(file);
             }
         }
+
+        // Import UAS4 / import UAS Lite: a letter typed into the new data folder's name that lies above U+7FFF (a Hangul
+        // syllable) is refused like any other letter that is not a-z, without an error from the key handler.
+        [Fact]
+        public void ImportSchemaName_AHangulLetterTyped_IsRefusedWithoutAnError()
+        {
+            using (var uas4 = new UltraWave_Suite.BackupRestore.UAS4.frmImportUAS4())
+            using (var lite = new frmImportUASLite())
+            {
+                foreach (var (form, handler) in new (Form, string)[] { (uas4, "SchemaTxt_KeyPress"), (lite, "ucSchema_KeyPress") })
+                {
+                    var key = new KeyPressEventArgs('\uD55C');
+                    form.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, key });
+                    Assert.True(key.Handled);
+                }
+            }
+        }
     }
 }
