@@ -151,5 +151,67 @@ namespace UltraWaveSuite.Tests
             new NodeBusinessLogic().ReloadDefaultDatabase(true);
             Assert.Equal("Danger", LevelOf(relativePoint).LevelName);
         }
+
+        // Browsing the alarms offered for a point (frmAlarm, attach mode): an alarm without the warning and danger levels shows
+        // those rows empty with valid-on back to One, not the thresholds and valid-on of the alarm shown before it.
+        [Fact]
+        public void AttachAlarm_BrowsingToAnAlarmWithoutSomeLevels_ShowsThemEmpty()
+        {
+            int point = Point("0x0208").NodeID.Value;
+            var alarms = new AlarmBusinessLogic();
+            var sensor = new UltraWave_Suite.Sensor.SensorBusinessLogic().RetrieveSensor("0x0208");
+            Alarm Absolute(string name, params double[] thresholds)
+            {
+                var abs = new AbsoluteModeAlarm();
+                for (int i = 0; i < thresholds.Length; i++)
+                    abs.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Alert + i),
+                        ThresholdValue = thresholds[i], ValidOn = AlarmBusinessLogic.ValidOn.Five });
+                return alarms.SaveAndRetrieveAlarm(new Alarm { AlarmName = name + point, AlarmSensor = sensor, AbsoluteModeAlarm = abs });
+            }
+            Alarm full = Absolute("Full ", 10, 20, 30), alertOnly = Absolute("Alert only ", 15);
+            var user = BLShared.CurrentUser;
+            BLShared.CurrentUser = LoginUserManager.RetrieveLoginUser(LoginUserManager.System_UserName, LoginUserManager.System_UserPwd);
+            using (var frm = new frmAlarm(new[] { point.ToString() }, Modes.AttachAlarm))
+            {
+                frm.Show();
+                var name = Get<Control>(frm, "txtAlarmName");
+                foreach (Alarm shown in new[] { full, alertOnly })
+                    for (int i = 0; name.Text != shown.AlarmName && i < 100; i++)
+                        Run(frm, "cmdNext_Click");
+                Assert.Equal(alertOnly.AlarmName, name.Text);
+                Assert.Equal(15.0, Convert.ToDouble(Get<UltraNumericEditor>(frm, "txtThresholdOne").Value));
+                foreach (string row in new[] { "Two", "Three" })
+                {
+                    Assert.Equal(0.0, Convert.ToDouble(Get<UltraNumericEditor>(frm, "txtThreshold" + row).Value));
+                    Assert.Equal((int)AlarmBusinessLogic.ValidOn.One, Convert.ToInt32(Get<UltraComboEditor>(frm, "cmbValid" + row).Value));
+                }
+            }
+            BLShared.CurrentUser = user;
+        }
+
+        // A humidity-temperature sensor offers both its fields as the trigger in frmAlarm; an alarm on its temperature is saved.
+        [Fact]
+        public void NewAlarm_HumiditySensor_CanTriggerOnTemperature()
+        {
+            string name = "Room temperature " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var user = BLShared.CurrentUser;
+            BLShared.CurrentUser = LoginUserManager.RetrieveLoginUser(LoginUserManager.System_UserName, LoginUserManager.System_UserPwd);
+            using (var frm = new frmAlarm(Modes.NewAlarm))
+            {
+                frm.Show();
+                Get<UltraCombo>(frm, "ucSensorList").Value = "0x0B01";
+                Get<UltraComboEditor>(frm, "cmbTriggerOn").Value = (int)AlarmBusinessLogic.FieldsOnTrigger.Dry;
+                Get<Control>(frm, "txtAlarmName").Text = name;
+                Get<CheckBox>(frm, "chkAbsolute").Checked = true;
+                foreach (var t in new[] { ("txtThresholdOne", 20), ("txtThresholdTwo", 30), ("txtThresholdThree", 40) })
+                    Get<UltraNumericEditor>(frm, t.Item1).Value = t.Item2;
+                Run(frm, "cmdSave_Click");
+                Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+            }
+            BLShared.CurrentUser = user;
+            var alarms = new AlarmBusinessLogic();
+            int id = alarms.RetrieveAlarmNameList().Single(a => a.AlarmName == name).AlarmID.Value;
+            Assert.Equal(AlarmBusinessLogic.FieldsOnTrigger.Dry, alarms.RetrieveAlarm(id).TriggerField);
+        }
     }
 }
