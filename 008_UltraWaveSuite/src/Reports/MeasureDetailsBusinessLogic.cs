@@ -127,11 +127,12 @@ namespace UltraWave_Suite.Reports
                                     detail.SetAlarmLevelId(basicMeasurements[j].MeasurementAlarmLevel.LevelID);
                                 }
                                 // Lubrication status is only filled for basic ultrasound rows, and
-                                // only when the category is used for lubrication. The extended
-                                // ultrasound case never sets it. The stored status is narrowed
-                                // with Convert.ToInt16 and cast to LubeAlarmStatus, so a stored
-                                // number outside the enum still casts and is passed on as is.
-                                if (measurementCategories[i].IsUseForLubrication)
+                                // only when the category is used for lubrication and a status is
+                                // stored. The extended ultrasound case never sets it. The stored
+                                // status is narrowed with Convert.ToInt16 and cast to
+                                // LubeAlarmStatus, so a stored number outside the enum still casts
+                                // and is passed on as is.
+                                if (measurementCategories[i].IsUseForLubrication && basicMeasurements[j].LubeAlarmStatus.HasValue)
                                 {
                                     LubeAlarmBusinessLogic.LubeAlarmStatus lubeAlarmStatus = (LubeAlarmBusinessLogic.LubeAlarmStatus)Convert.ToInt16(basicMeasurements[j].LubeAlarmStatus);
                                     // The id passed on is the hash code of the level returned by
