@@ -125,7 +125,8 @@ namespace UltraWave_Suite.SystemConfig
             ucSchema.DisplayMember = "SchemaText";
             // The first remaining schema is preselected once the session schema has been filtered
             // out.
-            ucSchema.SelectedIndex = 0;
+            if (SchemaList.Count > 0)
+                ucSchema.SelectedIndex = 0;
             ucSchema.EndUpdate();
 
             #region DATA_SECTION
@@ -323,11 +324,17 @@ namespace UltraWave_Suite.SystemConfig
             // The six group line style combos share one _LineTypes list of LineStyleMapper
             // objects, so their items can be drawn with a pen. The other style combos are bound to
             // enum name strings, so their selected value is a name, not an enum value.
+            ucXLineStyle.BindingContext = new BindingContext();
             ucXLineStyle.DataSource = _LineTypes;
+            ucLineStyleGrp1.BindingContext = new BindingContext();
             ucLineStyleGrp1.DataSource = _LineTypes;
+            ucLineStyleGrp2.BindingContext = new BindingContext();
             ucLineStyleGrp2.DataSource = _LineTypes;
+            ucLineStyleGrp4.BindingContext = new BindingContext();
             ucLineStyleGrp4.DataSource = _LineTypes;
+            ucLineStyleGrp3.BindingContext = new BindingContext();
             ucLineStyleGrp3.DataSource = _LineTypes;
+            ucLineStyleGrp5.BindingContext = new BindingContext();
             ucLineStyleGrp5.DataSource = _LineTypes;
 
             ucPointStyleGrp2.DataSource = Enum.GetNames(typeof(PointType));

@@ -8,6 +8,8 @@ namespace UltraWave_Suite.SystemConfig
         
 private void ucSchema_EditorButtonClick(object sender, Infragistics.Win.UltraWinEditors.EditorButtonEventArgs e)
 {
+if (ucSchema.SelectedItem == null)
+    return;
 PasteSchemaSettings((ucSchema.SelectedItem.ListObject as Schema).SchemaCode);
 }
 
@@ -95,7 +97,7 @@ if ((sender as Control).Tag != null)
         {
 if ((sender as Control).Tag != null)
  {
- ((sender as Control).Tag as StaticTrendGraphSettings).MaxYValue = System.Convert.ToDouble((sender as NumericUpDown).Value);
+ ((sender as Control).Tag as StaticTrendGraphSettings).PointSize = System.Convert.ToInt32((sender as NumericUpDown).Value);
 }
 }
 

@@ -51,7 +51,12 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                     double keepCursorValue = m_cursorTextBoxValue;
                     // D2 is placed at D1's time plus the typed difference; SetDeltaCursorPositionX
                     // then snaps it to a real sample.
-                    double newXPosition = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + Convert.ToDouble(textBox_deltaCursor_deltaT_value.Text);
+                    double typedGap;
+                    if (!double.TryParse(textBox_deltaCursor_deltaT_value.Text, out typedGap))
+                    {
+                        return;
+                    }
+                    double newXPosition = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + typedGap;
                     SetDeltaCursorPositionX("D2", newXPosition.ToString());
                     // The call above can overwrite m_cursorTextBoxValue, so the value saved on
                     // Enter is put back to keep Escape restoring the pre-edit difference.
@@ -71,8 +76,14 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
         {
             if (textBox_deltaCursor_deltaT_value.Text != string.Empty)
             {
+                double typedGap;
+                if (!double.TryParse(textBox_deltaCursor_deltaT_value.Text, out typedGap))
+                {
+                    textBox_deltaCursor_deltaT_value.Text = m_cursorTextBoxValue.ToString("0.###");
+                    return;
+                }
                 //Calculate approximatelly new D2 positon
-                double newPosition = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + Convert.ToDouble(textBox_deltaCursor_deltaT_value.Text);
+                double newPosition = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + typedGap;
                 // The cursor lands on a sample, so the actual difference can differ from the typed
                 // one; it is recomputed below from the snapped position.
                 double cursorPos = Convert.ToDouble(SetDeltaCursorPositionX("D2", newPosition.ToString()));
@@ -108,8 +119,13 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 if (textBox_periodicCursor_deltaT_value.Text != string.Empty)
                 {
                     int approxPerSec;
+                    double typedGap;
+                    if (!double.TryParse(textBox_periodicCursor_deltaT_value.Text, out typedGap))
+                    {
+                        return;
+                    }
                     //Calculate approximatelly new point value
-                    double newXPosition = (pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex] + Convert.ToDouble(textBox_periodicCursor_deltaT_value.Text));
+                    double newXPosition = (pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex] + typedGap);
                     // Same nearest-sample snap as in SetMarkerPositionX: the two samples on either
                     // side of the requested time are read and the closer one is kept.
                     approxPerSec = (Int32)(newXPosition / pointsec);
@@ -149,9 +165,15 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
         {
             if (textBox_periodicCursor_deltaT_value.Text != string.Empty)
             {
+                double typedGap;
+                if (!double.TryParse(textBox_periodicCursor_deltaT_value.Text, out typedGap))
+                {
+                    textBox_periodicCursor_deltaT_value.Text = m_cursorTextBoxValue.ToString("0.###");
+                    return;
+                }
                 // On leave the typed value is used as the gap as is, without snapping to a sample
                 // as Return does.
-                m_periodicGap = (float)Convert.ToDouble(textBox_periodicCursor_deltaT_value.Text);
+                m_periodicGap = (float)typedGap;
                 
                 MovePeriodicCursors();
                 pesgo1.PeFunction.ReinitializeResetImage();
