@@ -49,7 +49,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Gets/sets a data column to be the source for the X values
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v23.1.Design, Version=23.1.20231.111, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v23.1.Design, Version=23.1.20231.111, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string ValueXColumn
 		{
 			// The getter returns whatever was last assigned, including null, which is the value on
@@ -64,7 +64,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Gets/sets a data column to be the source for the Y values
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v23.1.Design, Version=23.1.20231.111, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v23.1.Design, Version=23.1.20231.111, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string ValueYColumn
 		{
 			get{return this._ValueYColumn;}
@@ -75,7 +75,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Gets/sets a data column to be the source for the Z values
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v23.1.Design, Version=23.1.20231.111, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v23.1.Design, Version=23.1.20231.111, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string ValueZColumn
 		{
 			// Z follows the same rules as X and Y; the three names are independent and none is

@@ -12,7 +12,7 @@ internal class AssemblyRef
 	internal const string BaseResourceName = "Infragistics.Win.AppStyling.RunTime.strings";
 
 	// assembly reference
-	private const string AssemblyPrefix = "Fensarix";
+	private const string AssemblyPrefix = "Infragistics";
 	/// <summary>
 	/// Full strong name; version and key token must match the built design assembly exactly to
 	/// load.

@@ -29,10 +29,10 @@ using System.Runtime.CompilerServices;
 internal class AssemblyRef
 {
     public const string BaseResourceName = "Infragistics.Win.UltraWinCalcManager.FormulaBuilder.strings";
-    private const string AssemblyPrefix = "Fensarix";
+    private const string AssemblyPrefix = "Infragistics";
 
-    internal const string AssemblyName = "Fensarix.Win.UltraWinCalcManager.v23.1.FormulaBuilder";
-    internal const string AssemblyProduct = "Fensarix.Win.UltraWinCalcManager";
+    internal const string AssemblyName = "Infragistics.Win.UltraWinCalcManager.v23.1.FormulaBuilder";
+    internal const string AssemblyProduct = "Infragistics.Win.UltraWinCalcManager";
     internal const string AssemblyDescriptionBase = "Infragistics UltraCalcManager" + " " + "component designer library";
     internal const string Configuration = "Release";
     public AssemblyRef()

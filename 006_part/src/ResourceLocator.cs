@@ -14,17 +14,17 @@ internal class AssemblyRef
     /// </summary>
     public const string BaseResourceName = "Infragistics.Win.UltraWinGrid.WordWriter.strings";
 
-	internal const string AssemblyPrefix = "Fensarix";
+	internal const string AssemblyPrefix = "Infragistics";
 
-	internal const string DesignAssemblyPrefix = "Fensarix";
+	internal const string DesignAssemblyPrefix = "Infragistics";
 
 	/// <summary>
 	/// Full assembly-qualified name used for design-time references.
 	/// </summary>
-	public const string Design = "Fensarix.Win.v23.1.Design, Version=23.1.20231.111, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
+	public const string Design = "Infragistics.Win.v23.1.Design, Version=23.1.20231.111, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 
-	internal const string AssemblyName = "Fensarix.Win.UltraWinGrid.WordWriter.v23.1";
-    internal const string AssemblyProduct = "Fensarix.Win.UltraWinGrid.WordWriter";
+	internal const string AssemblyName = "Infragistics.Win.UltraWinGrid.WordWriter.v23.1";
+    internal const string AssemblyProduct = "Infragistics.Win.UltraWinGrid.WordWriter";
     internal const string AssemblyDescriptionBase = "Infragistics UltraWinGrid Word Writer class library";
     internal const string Configuration = "Release";
     internal const string ProductTitleSuffix = "";

@@ -49,9 +49,9 @@ namespace UltraWaveSuite.Tests
             Assert.Equal(new[] { true, false, false, true }, new[] { rand.Cancel, sum.Cancel, column.Cancel, other.Cancel });
             Assert.IsAssignableFrom<CancelEventArgs>(column);
             Assembly part = typeof(OperandInitializingEventArgs).Assembly;
-            Assert.Equal("Fensarix.Win.UltraWinCalcManager.v23.1.FormulaBuilder", part.GetName().Name);
+            Assert.Equal("Infragistics.Win.UltraWinCalcManager.v23.1.FormulaBuilder", part.GetName().Name);
             Assert.Equal(new Version(23, 1, 20231, 111), part.GetName().Version);
-            Assert.Equal("Fensarix.Win.UltraWinCalcManager", part.GetCustomAttribute<AssemblyProductAttribute>().Product);
+            Assert.Equal("Infragistics.Win.UltraWinCalcManager", part.GetCustomAttribute<AssemblyProductAttribute>().Product);
         }
     }
 }
