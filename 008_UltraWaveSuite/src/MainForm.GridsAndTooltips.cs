@@ -344,7 +344,7 @@ namespace UltraWave_Suite
 
                 List<AlarmHeaderView> _AlarmViews = _NodeLogic.RetrieveAlarmViews(Convert.ToInt32(this.utMainTree.ActiveNode.Key));
 
-                this.ugAlarmList.SetDataBinding((object)_AlarmViews, null, true);
+                this.ugAlarmList.SetDataBinding(_AlarmViews, null, true);
             }
             catch (System.Exception ex)
             {

@@ -315,7 +315,7 @@ namespace UltraWave_Suite.Bearing
             for (int i = 0; i < _BearingList.Count; i++)
             {
                 ListViewItem lvItem = new(new string[] { _BearingList[i].Reference, _BearingList[i].DisplayOuterDiameter.ToString(), _BearingList[i].DisplayInnerDiameter.ToString(), _BearingList[i].DisplayWidth.ToString(), _BearingList[i].Description });
-                lvItem.Tag = (object)_BearingList[i];
+                lvItem.Tag = _BearingList[i];
 
                 // Rows use a regular font so that only the column headers keep the bold font set
                 // in the constructor.
@@ -547,7 +547,7 @@ namespace UltraWave_Suite.Bearing
                     if (BearingBusinessLogic.IsBearingReferenceEquivalent(_BearingList[i].Reference, crToolStripTextBoxSearch.Text))
                     {
                         ListViewItem lvItem = new(new string[] { _BearingList[i].Reference, _BearingList[i].DisplayOuterDiameter.ToString(), _BearingList[i].DisplayInnerDiameter.ToString(), _BearingList[i].DisplayWidth.ToString(), _BearingList[i].Description });
-                        lvItem.Tag = (object)_BearingList[i];
+                        lvItem.Tag = _BearingList[i];
                         listView.Items.Add(lvItem);
                     }
                 }

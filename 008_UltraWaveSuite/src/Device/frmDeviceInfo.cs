@@ -235,7 +235,7 @@ namespace UltraWave_Suite.Device
                     btn_USB.Checked = usbMode;
                 }
 
-                if ((int)_ConnectedDevice == (int)BLShared.DeviceType.unknown)
+                if (_ConnectedDevice == BLShared.DeviceType.unknown)
                 {
                     ResetDeviceInfo();
                 }

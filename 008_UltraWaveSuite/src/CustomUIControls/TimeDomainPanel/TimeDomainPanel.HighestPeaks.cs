@@ -395,10 +395,10 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 indexCount = (int)(xvalue / pointsec);
 
                 Gigasoft.ProEssentials.Api.PEvgetcellW
-                    (pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, (int)(indexCount), ref indexPositionBefore);
+                    (pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, indexCount, ref indexPositionBefore);
 
                 Gigasoft.ProEssentials.Api.PEvgetcellW
-                    (pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, (int)(indexCount + 1), ref indexPositionAfter);
+                    (pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, indexCount + 1, ref indexPositionAfter);
 
                 // A strict comparison means a position exactly halfway between two samples snaps
                 // to the later one.
@@ -458,7 +458,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             int indexCount = (int)(XValue / pointsec) - 1;            
 
             Gigasoft.ProEssentials.Api.PEvgetcellW
-                (pesgo1.PeSpecial.HObject, SpecialYArrayProperty, (int)(indexCount), ref yvalueinverted);
+                (pesgo1.PeSpecial.HObject, SpecialYArrayProperty, indexCount, ref yvalueinverted);
 
             return yvalueinverted;
         }
@@ -647,11 +647,11 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             // compared, as there is no sample past the last one.
             xIndex = Math.Min((int)(xValue / pointsec), (int)dataLength - 2);
             Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject,
-                    SpecialSequenceArrayProperty, (int)(xIndex),
+                    SpecialSequenceArrayProperty, xIndex,
                     ref xPreceedingValue);
 
             Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject,
-                    SpecialSequenceArrayProperty, (int)(xIndex + 1),
+                    SpecialSequenceArrayProperty, xIndex + 1,
                     ref xSucceedingValue);
 
             // A tie goes to the succeeding sample. The Y value is read from the same index as the
@@ -659,7 +659,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             if ((xValue - xPreceedingValue) < (xSucceedingValue - xValue))
             {
                 Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject,
-                    SpecialYArrayProperty, (int)(xIndex),
+                    SpecialYArrayProperty, xIndex,
                     ref yPrecedingValue);
 
                 // X is narrowed from double to float for PointF, which can lose precision on long
@@ -672,7 +672,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             else
             {
                 Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject,
-                    SpecialYArrayProperty, (int)(xIndex + 1),
+                    SpecialYArrayProperty, xIndex + 1,
                     ref yPrecedingValue);
 
                 _tempPointF.X = (float)xSucceedingValue;

@@ -91,7 +91,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             pesgo1.PeAnnotation.Table.Text[0, 0] = "      Play";
             // The table cell returns to its "Play" label and colour, and horizontal zooming is
             // allowed again.
-            pesgo1.PeAnnotation.Table.Color[0, 0] = System.Drawing.Color.FromArgb(0xFF,(int)0x00,(int)0x40,(int)0x80);
+            pesgo1.PeAnnotation.Table.Color[0, 0] = System.Drawing.Color.FromArgb(0xFF,0x00,0x40,0x80);
             pesgo1.PeUserInterface.Allow.Zooming = Gigasoft.ProEssentials.Enums.AllowZooming.Horizontal;
 
         }
@@ -343,7 +343,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                                 peakAmplitude = MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(peakAmplitude), false);
                                 // Velocity is scaled by 9810 before its own unit conversion.
                                 velocity = velocity * 9810;
-                                velocity = MeasurementBusinessLogic.ConvertVelocityValue((double)velocity, false);
+                                velocity = MeasurementBusinessLogic.ConvertVelocityValue(velocity, false);
                                 
                                 // The vibration argument order differs from the ultrasonic call:
                                 // RMS, peak, crest factor, then velocity.
