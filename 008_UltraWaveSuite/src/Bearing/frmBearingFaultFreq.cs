@@ -265,7 +265,7 @@ namespace UltraWave_Suite.Bearing
 			
 			if (bearingToDelete != null) {
 				//Check if system bearing
-				if ((int)bearingToDelete.Status == 0) {
+				if (bearingToDelete.Status == BLShared.BearingStatusEnum.bsDefault) {
 					MessageBox.Show(
 						_ResManager.GetString("String2", BLShared.CurrentUICulture),
 						_ResManager.GetString("String11", BLShared.CurrentUICulture),
@@ -332,7 +332,7 @@ namespace UltraWave_Suite.Bearing
 				// Entries without an ID are never edited.
 				if (bearingToEdit.BearingID != null) {
 					// Factory entries cannot be edited.
-					if ((int)bearingToEdit.Status == 0) {
+					if (bearingToEdit.Status == BLShared.BearingStatusEnum.bsDefault) {
 						MessageBox.Show(
 							_ResManager.GetString("String3", BLShared.CurrentUICulture),
 							_ResManager.GetString("String11", BLShared.CurrentUICulture),
