@@ -362,7 +362,7 @@ namespace UltraWave_Suite.DatabaseSetup
                         // restore it. File.Delete does not throw when the file is missing, but it
                         // does throw when the folder is missing or access is denied, and that
                         // aborts the whole update.
-                        if( NewVersion == 27 )
+                        if( NewVersion == (int)BLShared.UASVersions.Update_CategoryDetails_Columns_2014December12 )
                         {
                             // Delete the dockconfig.xml - if it exist
                             System.IO.File.Delete( BLShared.DockConfigFileName );	
@@ -370,14 +370,14 @@ namespace UltraWave_Suite.DatabaseSetup
 
                         // Like the file delete at step 27, this runs outside the database
                         // transaction and is not undone if a later step fails.
-                        if( NewVersion == 43 )
+                        if( NewVersion == (int)BLShared.UASVersions.Apply_LubeExpert_Changes_2019May7 )
                         {
                             BLShared.RemoveLayoutSettings();
                         }
 
                         // This must run before BearingBusinessLogic.VersionUpdate in the same
                         // step, which the fixed call order below ensures.
-                        if( NewVersion == 68 )
+                        if( NewVersion == (int)BLShared.UASVersions.Modify_BearingLogicAndGraphCursors_2021_December )
                         {
                             BearingBusinessLogic.Prepare_Modify_Bearing_2021_December();
                         }
