@@ -96,20 +96,20 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
             // 2135 and 2140 are the same property ids used to load the X and Y arrays in
             // CreateChart, so these reads return the plotted data at the given index.
-            PEvgetcellW(pesgo1.PeSpecial.HObject, 2135, order, ref arrayValX);
-            PEvgetcellW(pesgo1.PeSpecial.HObject, 2135, order + 1, ref nextValX);
+            PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, order, ref arrayValX);
+            PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faXDATA, order + 1, ref nextValX);
 
             // Picks whichever neighbour is closer in X; on an exact tie the right-hand point wins.
             if (curveX - arrayValX < nextValX - curveX)
             {
-                PEvgetcellW(pesgo1.PeSpecial.HObject, 2140, order, ref arrayValY);
+                PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faYDATA, order, ref arrayValY);
 
                 retVal.X = arrayValX;
                 retVal.Y = arrayValY;
             }
             else
             {
-                PEvgetcellW(pesgo1.PeSpecial.HObject, 2140, order + 1, ref arrayValY);
+                PEvgetcellW(pesgo1.PeSpecial.HObject, PEP_faYDATA, order + 1, ref arrayValY);
 
                 retVal.X = nextValX;
                 retVal.Y = arrayValY;

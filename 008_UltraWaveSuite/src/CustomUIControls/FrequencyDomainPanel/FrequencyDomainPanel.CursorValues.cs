@@ -127,8 +127,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 int i = LowerPointIndex(value);
                 // Reads the X values of point i and of the next point, so the cursor can snap to
                 // whichever of the two is closer.
-                Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, i, ref FFTx);
-                Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, i + 1, ref FFTx1);
+                Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, PEP_faXDATA, i, ref FFTx);
+                Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, PEP_faXDATA, i + 1, ref FFTx1);
                 // The cursor snaps to the nearer of the two points. When it sits exactly halfway,
                 // the later point i + 1 wins.
                 if (((value - FFTx) < (FFTx1 - value)))
@@ -161,8 +161,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 // Same snapping rule as D1: truncate to the lower neighbour, then pick the closer
                 // of k and k + 1.
                 int k = LowerPointIndex(value);
-                Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, k, ref FFTx);
-                Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, k + 1, ref FFTx1);
+                Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, PEP_faXDATA, k, ref FFTx);
+                Gigasoft.ProEssentials.Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, PEP_faXDATA, k + 1, ref FFTx1);
                 if (((value - FFTx) < (FFTx1 - value)))
                 {
                     // D2 is not written to the chart directly. It is stored as a gap from the

@@ -243,8 +243,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     // 101, index is 40, so points 40 and 41 are compared.
                     double P2Pos = this.pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex] + deltaF;
                     index = LowerPointIndex(P2Pos);
-                    Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, index, ref L1);
-                    Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, index + 1, ref L2);
+                    Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, PEP_faXDATA, index, ref L1);
+                    Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, PEP_faXDATA, index + 1, ref L2);
                     // The comparison is strict, so a target exactly halfway between two points
                     // goes to the upper one.
                     if (P2Pos - L1 < L2 - P2Pos)
@@ -546,8 +546,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             if (!double.TryParse(positionString, out newPos))
                 return m_cursorTextBoxValue.ToString("0.###");
             index = LowerPointIndex(newPos);
-            Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, index, ref L1);
-            Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, 2135, index + 1, ref L2);
+            Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, PEP_faXDATA, index, ref L1);
+            Api.PEvgetcellW(this.pesgo1.PeSpecial.HObject, PEP_faXDATA, index + 1, ref L2);
 
             int cursorIndex = (int)this.vertLinesIndex[cursorName];
             // The comparison is strict, so an exact midpoint goes to the upper point.

@@ -105,8 +105,8 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 posIndex = (int)(ret_value / pointsec);
                 // The cell at posIndex + 1 must exist. Input at or beyond the last sample reads
                 // past the end of the data.
-                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, 3013, posIndex, ref vx1);
-                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, 3013, posIndex + 1, ref vx2);
+                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, posIndex, ref vx1);
+                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, posIndex + 1, ref vx2);
                 // The strict less-than means a value exactly midway snaps to the later sample.
                 if (ret_value - vx1 < vx2 - ret_value)
                 {
@@ -137,8 +137,8 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             else if (cursorName.Contains("D2"))
             {
                 posIndex = (int)(ret_value / pointsec);
-                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, 3013, posIndex, ref vx1);
-                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, 3013, posIndex + 1, ref vx2);
+                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, posIndex, ref vx1);
+                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, posIndex + 1, ref vx2);
                 if (ret_value - vx1 < vx2 - ret_value)
                 {
                     // For D2 only the gap from D1 is stored, leaving D1's annotation X untouched.

@@ -129,8 +129,8 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                     // Same nearest-sample snap as in SetMarkerPositionX: the two samples on either
                     // side of the requested time are read and the closer one is kept.
                     approxPerSec = (Int32)(newXPosition / pointsec);
-                    Api.PEvgetcellW(pesgo1.PeSpecial.HObject, 3013, approxPerSec, ref getY);
-                    Api.PEvgetcellW(pesgo1.PeSpecial.HObject, 3013, approxPerSec + 1, ref getYplus);
+                    Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, approxPerSec, ref getY);
+                    Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, approxPerSec + 1, ref getYplus);
 
                     if (newXPosition - getY < getYplus - newXPosition)
                     {
@@ -469,8 +469,8 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             // Reads the x value (time) of sample approxPerSec from the chart's data via the native
             // call; the same property id is used for both neighbours so the two values are
             // comparable.
-            Api.PEvgetcellW(pesgo1.PeSpecial.HObject, 3013, approxPerSec, ref getY);
-            Api.PEvgetcellW(pesgo1.PeSpecial.HObject, 3013, approxPerSec + 1, ref getYplus);
+            Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, approxPerSec, ref getY);
+            Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, approxPerSec + 1, ref getYplus);
 
             //Set the right cursor line
             int j = (int)vertLinesIndex[cursorName];
