@@ -112,13 +112,13 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
         /// </summary>
         private void textBox_periodicCursor_deltaT_value_KeyUp(object sender, KeyEventArgs e)
         {
-            double getY = 0;
-            double getYplus = 0;
+            double vx1 = 0;
+            double vx2 = 0;
             if (e.KeyCode == Keys.Return)
             {
                 if (textBox_periodicCursor_deltaT_value.Text != string.Empty)
                 {
-                    int approxPerSec;
+                    int posIndex;
                     double typedGap;
                     if (!double.TryParse(textBox_periodicCursor_deltaT_value.Text, out typedGap))
                     {
@@ -128,22 +128,22 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                     double newXPosition = (pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex] + typedGap);
                     // Same nearest-sample snap as in SetMarkerPositionX: the two samples on either
                     // side of the requested time are read and the closer one is kept.
-                    approxPerSec = (Int32)(newXPosition / pointsec);
-                    Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, approxPerSec, ref getY);
-                    Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, approxPerSec + 1, ref getYplus);
+                    posIndex = (Int32)(newXPosition / pointsec);
+                    Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, posIndex, ref vx1);
+                    Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, posIndex + 1, ref vx2);
 
-                    if (newXPosition - getY < getYplus - newXPosition)
+                    if (newXPosition - vx1 < vx2 - newXPosition)
                     {
                         // The gap is stored relative to the first periodic cursor so
                         // MovePeriodicCursors can repeat it; newXPosition itself is not used
                         // afterwards.
-                        m_periodicGap = (float)(getY - pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex]);
-                        newXPosition = getY;
+                        m_periodicGap = (float)(vx1 - pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex]);
+                        newXPosition = vx1;
                     }
                     else
                     {
-                        m_periodicGap = (float)(getYplus - pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex]);
-                        newXPosition = getYplus;
+                        m_periodicGap = (float)(vx2 - pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex]);
+                        newXPosition = vx2;
                     }
                     MovePeriodicCursors();
                     // The chart image is rebuilt before the refresh so the moved annotation lines
@@ -454,9 +454,9 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
         /// <param name="positionString">New position of the cursor as decimal number</param>
         private string SetMarkerPositionX(string cursorName, string positionString)
         {
-            double getY = 0;
-            double getYplus = 0;
-            int approxPerSec;
+            double vx1 = 0;
+            double vx2 = 0;
+            int posIndex;
 
 
             // The typed text is parsed as a double in the current culture; an empty or non-numeric
@@ -465,27 +465,27 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             // pointsec is taken as the time between samples, so the quotient is the index of the
             // sample at or just before the typed time. Example: with pointsec 0.001 and 0.0125
             // typed, the index is 12 and the neighbours are samples 12 and 13.
-            approxPerSec = (Int32)(newXPosition / pointsec);
-            // Reads the x value (time) of sample approxPerSec from the chart's data via the native
+            posIndex = (Int32)(newXPosition / pointsec);
+            // Reads the x value (time) of sample posIndex from the chart's data via the native
             // call; the same property id is used for both neighbours so the two values are
             // comparable.
-            Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, approxPerSec, ref getY);
-            Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, approxPerSec + 1, ref getYplus);
+            Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, posIndex, ref vx1);
+            Api.PEvgetcellW(pesgo1.PeSpecial.HObject, SpecialSequenceArrayProperty, posIndex + 1, ref vx2);
 
             //Set the right cursor line
             int j = (int)vertLinesIndex[cursorName];
             // Snap to whichever neighbour is closer; a tie goes to the later sample. Example:
             // neighbours at 0.012 and 0.013 with 0.0125 typed give equal distances, so the cursor
             // lands on 0.013.
-            if (newXPosition - getY < getYplus - newXPosition)
+            if (newXPosition - vx1 < vx2 - newXPosition)
             {
-                pesgo1.PeAnnotation.Line.XAxis[j] = getY;
-                newXPosition = getY;
+                pesgo1.PeAnnotation.Line.XAxis[j] = vx1;
+                newXPosition = vx1;
             }
             else
             {
-                pesgo1.PeAnnotation.Line.XAxis[j] = getYplus;
-                newXPosition = getYplus;
+                pesgo1.PeAnnotation.Line.XAxis[j] = vx2;
+                newXPosition = vx2;
             }
 
             // Only annotation lines whose text carries the "|HM" tag are markers; other cursors
