@@ -759,7 +759,7 @@ namespace UltraWave_Suite
 
                                         for (int i = 0; i < SN.Nodes.Count; i++)
                                         {
-                                            if (((UltraTreeNode)SN.Nodes[i]).Text.StartsWith(sta))
+                                            if (SN.Nodes[i].Text.StartsWith(sta))
                                             {
                                                 ss = SN.Nodes[i].Key;
                                                 break;
