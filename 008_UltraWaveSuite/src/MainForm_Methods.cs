@@ -748,29 +748,29 @@ namespace UltraWave_Suite
                                     // The tile view switches to the sibling whose text starts with
                                     // the prefix before "(" followed by "(ST". If no sibling
                                     // matches, the original node list is kept.
-                                    string[] stb = MN.NodeName.Split('(');
+                                    string[] nameParts = MN.NodeName.Split('(');
 
-                                    if (stb.Length > 0)
+                                    if (nameParts.Length > 0)
                                     {
-                                        string sta = stb[0] + "(ST";
+                                        string siblingPrefix = nameParts[0] + "(ST";
 
                                         UltraTreeNode SN = utMainTree.GetNodeByKey(Convert.ToInt32(MN.ParentID).ToString());
-                                        string ss = string.Empty;
+                                        string siblingKey = string.Empty;
 
                                         for (int i = 0; i < SN.Nodes.Count; i++)
                                         {
-                                            if (SN.Nodes[i].Text.StartsWith(sta))
+                                            if (SN.Nodes[i].Text.StartsWith(siblingPrefix))
                                             {
-                                                ss = SN.Nodes[i].Key;
+                                                siblingKey = SN.Nodes[i].Key;
                                                 break;
                                             }
                                         }
 
                                         // The flag is only set when a matching sibling replaced
                                         // the list.
-                                        if (ss != string.Empty)
+                                        if (siblingKey != string.Empty)
                                         {
-                                            MNL = NBL.GetMeasurementNodeList(new string[] { ss }, true);
+                                            MNL = NBL.GetMeasurementNodeList(new string[] { siblingKey }, true);
                                             blnFirstLevelFrom300 = true;
                                         }
                                     }
