@@ -189,7 +189,7 @@ namespace UltraWave_Suite.Alarm
                     ResetAlarmField();
                     txtAlarmName.Text = _CategoryName + "_" + this.cmbTriggerOn.Value.ToString() + "_" + _CategoryID.ToString();
                     LoadLevelForNewAlarm();
-                    this.IsAttachedLabel.Text = _ResManager.GetString("z_txtIsNotAttached", BLShared.CurrentUICulture).Replace("\\n", "\n"); ;
+                    this.IsAttachedLabel.Text = _ResManager.GetString("z_txtIsNotAttached", BLShared.CurrentUICulture).Replace("\\n", "\n");
                     this.IsAttachedLabel.ForeColor = System.Drawing.Color.DarkRed;
 
                 }

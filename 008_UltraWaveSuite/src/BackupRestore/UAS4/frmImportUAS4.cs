@@ -446,7 +446,7 @@ namespace UltraWave_Suite.BackupRestore.UAS4
 
         private void SchemaTxt_ValueChanged(object sender, EventArgs e)
         {
-            cmdImport.Enabled = ValidSchema() && ValidFilePath(); ;
+            cmdImport.Enabled = ValidSchema() && ValidFilePath();
         }
 
         private void SchemaTxt_KeyPress(object sender, KeyPressEventArgs e)

@@ -449,13 +449,13 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             {
                 ctrl.BeginInvoke(new MethodInvoker(delegate ()
                 {
-                    ctrl.Text = value.ToString("0.###"); ;
+                    ctrl.Text = value.ToString("0.###");
                     ctrl.Visible = true;
                 }));
             }
             else
             {
-                ctrl.Text = value.ToString("0.###"); ;
+                ctrl.Text = value.ToString("0.###");
                 ctrl.Visible = true;
             }
         }

@@ -341,7 +341,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             {
                 String msg = _NodeResManager.GetString("String118", BLShared.CurrentUICulture).Replace("\\n", "\n");
                 msg += System.Environment.NewLine;
-                msg += _NodeResManager.GetString("String119", BLShared.CurrentUICulture).Replace("\\n", "\n"); ;
+                msg += _NodeResManager.GetString("String119", BLShared.CurrentUICulture).Replace("\\n", "\n");
                 MessageBox.Show(msg, _NodeResManager.GetString("String101", BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Information,
                     MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
                 return false;

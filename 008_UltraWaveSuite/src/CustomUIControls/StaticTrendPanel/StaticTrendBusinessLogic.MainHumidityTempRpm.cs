@@ -385,7 +385,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                 
                 for (int indx = 0; indx < LayerData.Rows.Count; indx++)
                 {
-                    double mfl = StaticTrendNullValue; ;
+                    double mfl = StaticTrendNullValue;
                     if (LayerData.Rows[indx][LayerDataColumns.MFLValue.ToString()].ToString() != string.Empty)
                     {
                         mfl = Convert.ToDouble(LayerData.Rows[indx][LayerDataColumns.MFLValue.ToString()]);
