@@ -306,7 +306,7 @@ namespace UltraWave_Suite.Measurement
                 if (dateBefore != null)
                 {
                     // Set Ordering and Limit by date
-                    cndtn = cndtn = string.Format(" and mes_datetime <= '{0}' order by mes_datetime desc limit {1}", Convert.ToDateTime(dateBefore).ToString("dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), NoOfMeasurements.ToString());
+                    cndtn = string.Format(" and mes_datetime <= '{0}' order by mes_datetime desc limit {1}", Convert.ToDateTime(dateBefore).ToString("dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), NoOfMeasurements.ToString());
                 }
                 else
                 {
