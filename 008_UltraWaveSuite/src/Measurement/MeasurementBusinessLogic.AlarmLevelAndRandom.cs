@@ -437,7 +437,7 @@ namespace UltraWave_Suite.Measurement
                 measurement.MeasuredDateTime = SystemDateTime.Now;
                 measurement.MeasurementSatus = MeasurementStatusFlag.ManuallyEntered;
                 measurement.Sensor =  CurrentSensor;
-                measurement.MeasuredPrimeValue = Math.Round((double)(random.NextDouble() * 100), 2);
+                measurement.MeasuredPrimeValue = Math.Round(random.NextDouble() * 100, 2);
                 // Every generated reading is assigned to the operator with ID 1.
                 measurement.Operator = operatorBL.RetrieveOperator(1);
 
@@ -467,10 +467,10 @@ namespace UltraWave_Suite.Measurement
                 measurement.MeasuredDateTime = SystemDateTime.Now.Subtract(TimeSEspan);
                 measurement.MeasurementSatus = MeasurementStatusFlag.ManuallyEntered;
                 measurement.Sensor = CurrentSensor;
-                measurement.MeasuredPrimeValue = Math.Round((double)(random.NextDouble() * 100), 2);
+                measurement.MeasuredPrimeValue = Math.Round(random.NextDouble() * 100, 2);
                 // Only the prime and peak values are set. Real peak and crest factor are left at
                 // their defaults.
-                measurement.MeasuredPeakValue = Math.Round((double)(random.NextDouble() * 100), 2);
+                measurement.MeasuredPeakValue = Math.Round(random.NextDouble() * 100, 2);
                 measurement.Operator = operatorBL.RetrieveOperator(1);
 
                 SaveMeasurement(measurement);
@@ -495,8 +495,8 @@ namespace UltraWave_Suite.Measurement
                 measurement.MeasuredDateTime = SystemDateTime.Now;
                 measurement.MeasurementSatus = MeasurementStatusFlag.ManuallyEntered;
                 measurement.Sensor = CurrentSensor;
-                measurement.MeasuredPrimeValue = Math.Round((double)(random.NextDouble() * 100), 2);
-                measurement.MeasuredPeakValue = Math.Round((double)(random.NextDouble() * 100), 2);
+                measurement.MeasuredPrimeValue = Math.Round(random.NextDouble() * 100, 2);
+                measurement.MeasuredPeakValue = Math.Round(random.NextDouble() * 100, 2);
                 measurement.Operator = operatorBL.RetrieveOperator(1);
                 SaveMeasurement(measurement);
             }
@@ -521,9 +521,9 @@ namespace UltraWave_Suite.Measurement
                 measurement.MeasuredDateTime = SystemDateTime.Now.Subtract(TimeSEspan);
                 measurement.MeasurementSatus = MeasurementStatusFlag.ManuallyEntered;
                 measurement.Sensor = CurrentSensor;
-                measurement.MeasuredPrimeValue = Math.Round((double)(random.NextDouble() * 100), 2);
-                measurement.RealPeakValue = Math.Round((double)(random.NextDouble() * 100), 2);
-                measurement.Speed = Math.Round((double)(random.NextDouble() * 100), 2);
+                measurement.MeasuredPrimeValue = Math.Round(random.NextDouble() * 100, 2);
+                measurement.RealPeakValue = Math.Round(random.NextDouble() * 100, 2);
+                measurement.Speed = Math.Round(random.NextDouble() * 100, 2);
                 measurement.Operator = operatorBL.RetrieveOperator(1);
 
                 SaveMeasurement(measurement);
@@ -548,8 +548,8 @@ namespace UltraWave_Suite.Measurement
                 measurement.MeasuredDateTime = SystemDateTime.Now;
                 measurement.MeasurementSatus = MeasurementStatusFlag.ManuallyEntered;
                 measurement.Sensor = CurrentSensor;
-                measurement.MeasuredPrimeValue = Math.Round((double)(random.NextDouble() * 100), 2);
-                measurement.RealPeakValue = Math.Round((double)(random.NextDouble() * 100), 2);
+                measurement.MeasuredPrimeValue = Math.Round(random.NextDouble() * 100, 2);
+                measurement.RealPeakValue = Math.Round(random.NextDouble() * 100, 2);
                 measurement.Operator = operatorBL.RetrieveOperator(1);
 
                 SaveMeasurement(measurement);
@@ -574,8 +574,8 @@ namespace UltraWave_Suite.Measurement
                 measurement.MeasuredDateTime = SystemDateTime.Now;
                 measurement.MeasurementSatus = MeasurementStatusFlag.ManuallyEntered;
                 measurement.Sensor = CurrentSensor;
-                measurement.MeasuredPrimeValue = Math.Round((double)(random.NextDouble() * 100), 2);
-                measurement.MeasuredRelativeHumidityValue = Math.Round((double)(random.NextDouble() * 100), 2);
+                measurement.MeasuredPrimeValue = Math.Round(random.NextDouble() * 100, 2);
+                measurement.MeasuredRelativeHumidityValue = Math.Round(random.NextDouble() * 100, 2);
                 measurement.Operator = operatorBL.RetrieveOperator(1);
                 SaveMeasurement(measurement);
             }

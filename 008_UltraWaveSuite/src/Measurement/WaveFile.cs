@@ -491,7 +491,7 @@ namespace UltraWave_Suite.Measurement
                 wrtr.Write(new char[4] { 'R', 'I', 'F', 'F' });                // 00-03: RIFF Header
                 wrtr.Write(_WaveFileData.Length + 44);                              // 04-07: Size
                 wrtr.Write(new char[8] { 'W', 'A', 'V', 'E', 'f', 'm', 't', ' ' }); // 08-15: WAVE fmt + space (null)
-                wrtr.Write((int)16);                                                // 16-19: Fmt Chunk size (16)
+                wrtr.Write(16);                                                     // 16-19: Fmt Chunk size (16)
                 wrtr.Write((short)1);                                               // 20-21: AudioFormat
                 wrtr.Write((short)1);                                               // 22-23: NumChannels
                 wrtr.Write(Convert.ToInt32(this.SampleRate));                       // 24-27: SampleRate

@@ -48,7 +48,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                     myObject = new Narrative();
 
                     myObject.m_id = (Int32?)Convert.ToInt32(iReader["nar_id"].ToString());
-                    myObject.m_message = (String)iReader["nar_message"].ToString();
+                    myObject.m_message = iReader["nar_message"].ToString();
 
                     myObject.m_guid = new Guid(iReader["uid"].ToString());
                     // The active column is converted through Convert.ToInt32 before
@@ -256,7 +256,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                     myObject = new Narrative();
 
                     myObject.m_id = (Int32?)Convert.ToInt32(iReader["nar_id"].ToString());
-                    myObject.m_message = (String)iReader["nar_message"].ToString();
+                    myObject.m_message = iReader["nar_message"].ToString();
 
                     myObject.m_guid = new Guid(iReader["uid"].ToString());
 
@@ -341,7 +341,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                     myObject = new Narrative();
 
                     myObject.m_id = (Int32?)Convert.ToInt32(iReader["nar_id"].ToString());
-                    myObject.m_message = (String)iReader["nar_message"].ToString();
+                    myObject.m_message = iReader["nar_message"].ToString();
 
                     myObject.m_guid = new Guid(iReader["uid"].ToString());
                     myObject.m_isActive = (Boolean?)Convert.ToBoolean(Convert.ToInt32(iReader["active"]));  // For update in case of delete
