@@ -1874,9 +1874,7 @@ namespace UltraWave_Suite.Node
                 {
                     var _measurBl = new MeasurementBusinessLogic(Convert.ToInt32(_RpmCatView.NodeID), Sensor.SensorBusinessLogic.SensorGroups.RPM);
 
-                    List<MeasurementBase> _measurements = _measurBl.RetrieveRPMMeasurementsAroundDate(Convert.ToInt32(_RpmCatView.NodeID), measurement_date);
-
-                    return _measurements;
+                    return _measurBl.RetrieveRPMMeasurementsAroundDate(Convert.ToInt32(_RpmCatView.NodeID), measurement_date);
                 }
             }
 
@@ -2799,9 +2797,7 @@ namespace UltraWave_Suite.Node
 
         public string RetrieveNodeFullPath(int NodeID, bool IncludeCategoryName)
         {
-            string FullPath = _DataAccess.GetNodeFullPath(NodeID, IncludeCategoryName);
-
-            return FullPath;
+            return _DataAccess.GetNodeFullPath(NodeID, IncludeCategoryName);
         }
 
         /// <summary>
@@ -2941,9 +2937,7 @@ namespace UltraWave_Suite.Node
             List<SysImage> TreeNodeIcons = new List<SysImage>();
             string TreeNodeName = Base_Classes.BLShared.GenerateNodeName(NodeLevel,30);
             string SDT170Name = string.Empty;
-            TreeNode tn = SaveAndRetrieveTreeNode(TreeNodeParentID, TreeNodeName, SDT170Name, TreeNodeIcons, null, TreeNodeTypes340.None, Guid.Empty);
-
-            return tn;
+            return SaveAndRetrieveTreeNode(TreeNodeParentID, TreeNodeName, SDT170Name, TreeNodeIcons, null, TreeNodeTypes340.None, Guid.Empty);
         }
 
         public MeasurementNode RandomCategory(int ParentID, UltraWave_Suite.Sensor.Sensor CurrentSensor)
