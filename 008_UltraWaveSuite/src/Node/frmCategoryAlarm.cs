@@ -522,7 +522,7 @@ namespace UltraWave_Suite.Node
                 }
                 else
                 {
-                    if ((int)_PaperSize == 0)
+                    if (_PaperSize == SysConfigBusinessLogic.PaperSizes.A4)
                     {
                         rptAlarmModeCount _Report = new rptAlarmModeCount();
                         _Report.SetDataSource(_AlarmModeCounts);
