@@ -17,9 +17,9 @@ namespace UltraWave_Suite.Reports.Lube.ConsumptionComparison
 
         public virtual ReportDocument CreateReport()
         {
-            repLubeConsumptionComparison_Letter comparison_letterqwe = new repLubeConsumptionComparison_Letter();
-            comparison_letterqwe.Site = base.Site;
-            return comparison_letterqwe;            
+            repLubeConsumptionComparison_Letter report = new repLubeConsumptionComparison_Letter();
+            report.Site = base.Site;
+            return report;            
         }
 
         public virtual string GetCustomizedCacheKey(RequestContext request)
