@@ -28,10 +28,10 @@ namespace UltraWave_Suite.Measurement
                     List<MeasurementBase> measurements =
                         businessLogicObj.RetrieveAllMeasurements(NodeID);
                     List<String> _Ids = new List<string>();
-                    List<CategoryView> nevvCategories = NodeBusinessLogic.RetrieveCategories(NodeID);
-                    for (int i = 0; i < nevvCategories.Count; i++)
+                    List<CategoryView> nodeCategories = NodeBusinessLogic.RetrieveCategories(NodeID);
+                    for (int i = 0; i < nodeCategories.Count; i++)
                     {
-                        _Ids.Add(nevvCategories[i].NodeID.ToString());
+                        _Ids.Add(nodeCategories[i].NodeID.ToString());
                     }
                     // Every cached reading whose category is one of the node's categories is
                     // dropped before the fresh readings are appended. Without this removal, the
