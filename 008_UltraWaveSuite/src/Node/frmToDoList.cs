@@ -226,12 +226,12 @@ namespace UltraWave_Suite.Node
                    new System.Windows.Forms.ToolStripMenuItem(_ResManager.GetString("String41", BLShared.CurrentUICulture));
                 newMenuItem_New1.Click += new System.EventHandler(this.newSurveyToolStripMenuItem1_Click);
 
-                var tsSepermon = new System.Windows.Forms.ToolStripSeparator();
+                var tsSeparator = new System.Windows.Forms.ToolStripSeparator();
 
                 var newMenuItemSeparator1 = new System.Windows.Forms.ToolStripSeparator();
              
                 //Add to garraLia270ToolStripMenuItem
-                this.garraLia270ToolStripMenuItem.DropDownItems.Add(tsSepermon);
+                this.garraLia270ToolStripMenuItem.DropDownItems.Add(tsSeparator);
 
                 List<SurveyList.SurveyList> listGARRALIA270 = null;
                 SurveyListBusinessLogic blGARRALIA270 = new SurveyListBusinessLogic(
