@@ -183,27 +183,27 @@ namespace UltraWave_Suite.Measurement
             BinaryReader osfread = new BinaryReader(fstream);
 
             fstream.Position = 16;
-            int Inpositions = osfread.ReadInt32();
+            int fmtChunkSize = osfread.ReadInt32();
 
             fstream.Position = 22;
-            int gefactor = osfread.ReadInt16();
+            int numChannels = osfread.ReadInt16();
 
             fstream.Position = 24;
             _SampleRate = osfread.ReadInt32();
 
             fstream.Position = 34;
-            double bz = osfread.ReadInt16();
+            double bitsPerSample = osfread.ReadInt16();
 
             //byte number of "fact" chunk
             int i = 0;
-            if (Inpositions == 18)
+            if (fmtChunkSize == 18)
             {
                 fstream.Position = 38;
                 i = 2; // Stream position increased to 2 bytes if FACT chunk is present
             }
 
             //No of Data Points = ending position of filesteam - starting position of data chunk(position of data section)
-            m_length = (int)(fstream.Length - 44 - i) / ((bz / 8) * gefactor);
+            m_length = (int)(fstream.Length - 44 - i) / ((bitsPerSample / 8) * numChannels);
 
             fstream.Position = 44 + i;
             // This is the frequency resolution in Hz per bin; 44 100 Hz over 44 100 points gives 1
