@@ -911,14 +911,14 @@ namespace UltraWave_Suite.Node
 
         public MeasurementNode SaveAndRetrieveCategory(MeasurementNode CurrentCategory)
         {
-            MeasurementNode CurrentCategory1 = null;
+            MeasurementNode SavedCategory = null;
 
             if (ValidateNodeData(CurrentCategory))
             {
-                CurrentCategory1 = _DataAccess.SaveAndGetCategory(CurrentCategory);
+                SavedCategory = _DataAccess.SaveAndGetCategory(CurrentCategory);
             }
 
-            return CurrentCategory1;
+            return SavedCategory;
         }
 
         /// <summary>
