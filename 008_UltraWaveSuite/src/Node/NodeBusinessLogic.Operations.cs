@@ -2295,7 +2295,7 @@ namespace UltraWave_Suite.Node
         /// </summary>
         public Dictionary<int, string> GetMeasurementNodeFullPath()
         {
-            Dictionary<int, string> Entireluxury = new Dictionary<int, string>();
+            Dictionary<int, string> PathByCategoryID = new Dictionary<int, string>();
 
             List<object> _Databases = PersistenceFacade.GetInstance.Get(new DatabaseNode(), new OrderFilter(OrderBy.node_id), DatabaseNode.className);
             for (int this_db = 0; this_db < _Databases.Count; this_db++)
@@ -2304,9 +2304,9 @@ namespace UltraWave_Suite.Node
 
                 if (CurrentDatabase.NodeName != Base_Classes.BLShared.RescueDatabaseName &&
                     CurrentDatabase.NodeName != Base_Classes.BLShared.WorkShopDatabaseName)
-                    _DataAccess.GetAllCategoryDetailsFullPath(Convert.ToInt32(CurrentDatabase.NodeID.ToString()), Entireluxury);
+                    _DataAccess.GetAllCategoryDetailsFullPath(Convert.ToInt32(CurrentDatabase.NodeID.ToString()), PathByCategoryID);
             }
-            return Entireluxury;
+            return PathByCategoryID;
 
         }
 
