@@ -692,7 +692,7 @@ namespace UltraWave_Suite.SurveyList
             // Orders are given one after another from the next free slot, e.g. next=5 with three
             // ids gives 5, 6, 7. The numbers are set before validation, so nothing is written if
             // validation fails.
-            int? maxListItems = (this._DataAccess.GetNextSurveyListItemOrder((int)AttachedListID));
+            int? maxListItems = (this._DataAccess.GetNextSurveyListItemOrder(AttachedListID));
 
             for (int i = 0; i < ListItemIDs.Length; i++)
             {
@@ -742,7 +742,7 @@ namespace UltraWave_Suite.SurveyList
             NodeBusinessLogic _NodeManager = new NodeBusinessLogic();
             List<SurveyListItem> ListItems = new List<SurveyListItem>();
 
-            int? maxListItems = (this._DataAccess.GetNextSurveyListItemOrder((int)AttachedListID));
+            int? maxListItems = (this._DataAccess.GetNextSurveyListItemOrder(AttachedListID));
 
             for (int i = 0; i < ListItemIDs.Length; i++)
             {
@@ -758,7 +758,7 @@ namespace UltraWave_Suite.SurveyList
                 ListItems.Add(arr);
             }
 
-            if (ValidateListItemsData((int)AttachedListID, ListItemIDs))
+            if (ValidateListItemsData(AttachedListID, ListItemIDs))
                 return (_DataAccess.SaveSurveyListItems(ListItems));
             return (false);
         }

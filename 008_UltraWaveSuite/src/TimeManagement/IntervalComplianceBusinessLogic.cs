@@ -654,7 +654,7 @@ namespace UltraWave_Suite.TimeManagement
                     // The score falls in a straight line with the delay, as a share of the
                     // interval. For a 30-day interval, 6 days late gives (1 - 6/30) * 100 = 80,
                     // and 30 days late gives 0.
-                    evaluation = (1 - Math.Abs((double)deviation / _catView.IntervalInDays)) * 100;
+                    evaluation = (1 - Math.Abs(deviation / _catView.IntervalInDays)) * 100;
                 }
                 // Keeps the score in 0..100. Math.Abs can make a delay longer than one interval
                 // score below zero.

@@ -602,7 +602,7 @@ namespace UltraWave_Suite.TimeManagement
                 NpgsqlCommand cmd = _Conn.CreateCommand();
                 cmd.CommandText = string.Format("Select event_id from tbl_mast_events where node_id={0} and nar_id={1} and event_date='{2}'", _NodeID, NarrativeBusinessLogic.NarraEnumId.DataNotCollected.GetHashCode(), EventDateTime.ToString("yyyy/MM/dd HH:mm"));
 
-                DbDataReader myReader = (DbDataReader)cmd.ExecuteReader(CommandBehavior.Default);
+                DbDataReader myReader = cmd.ExecuteReader(CommandBehavior.Default);
                 hasEvent = myReader.Read();
                 myReader.Close();
 

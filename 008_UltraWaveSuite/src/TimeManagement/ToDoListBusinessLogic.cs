@@ -82,12 +82,12 @@ namespace UltraWave_Suite.TimeManagement
                         // A positive value means the next scheduled date is already past. For
                         // example, if it was due at 08:00 and it is now 10:30, the value is 150
                         // minutes.
-                        double MissedMeasurementTime = ((TimeSpan)SystemDateTime.Now.Subtract(NextMeasurementDate)).TotalMinutes;
+                        double MissedMeasurementTime = SystemDateTime.Now.Subtract(NextMeasurementDate).TotalMinutes;
                         //Treatment for different periods
                         switch (CurrentPeriod)
                         {
                             case TodoPeriods.Current_Day:
-                                if (NextMeasurementDate.Date == ((DateTime)SystemDateTime.Now).Date)
+                                if (NextMeasurementDate.Date == SystemDateTime.Now.Date)
                                     addToResult = true;
                                 break;
                             case TodoPeriods.Current_Week:

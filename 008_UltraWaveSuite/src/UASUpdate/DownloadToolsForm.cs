@@ -304,11 +304,11 @@ namespace UltraWave_Suite.UASUpdate {
             if (iTicksSinceStart < 1)
                 return "";
 
-            Int64 iAverageDownloadSpeed = (Int64)((m_Count * 10000000) / iTicksSinceStart);
+            Int64 iAverageDownloadSpeed = (m_Count * 10000000) / iTicksSinceStart;
             if (iAverageDownloadSpeed < 1)
                 return "";
 
-            Int64 iTimeRemaining = (Int64)((m_Size - m_Count) / iAverageDownloadSpeed);
+            Int64 iTimeRemaining = (m_Size - m_Count) / iAverageDownloadSpeed;
             if (iTimeRemaining < 0)
                 iTimeRemaining = 0;
 
