@@ -664,10 +664,10 @@ namespace UltraWave_Suite.SurveyList
                     if (correspondingItem.ListItemOrder < newItem.ListItemOrder)
                     {
                         // newItem.ListItemOrder is nullable; the cast throws if it is null.
-                        int tow = (int)newItem.ListItemOrder;
+                        int newItemOrder = (int)newItem.ListItemOrder;
                         newItem.ListItemOrder = correspondingItem.ListItemOrder;
                         Updated = true;
-                        correspondingItem.ListItemOrder = tow;
+                        correspondingItem.ListItemOrder = newItemOrder;
                         this._DataAccess.UpdateSurveyListItem(correspondingItem);
                     }
                 }
