@@ -80,7 +80,7 @@ namespace UltraWave_Suite.SurveyList
         /// </summary>
         public List<TableConstraint> GetAllMandatoryConstraints()
         {
-            List<TableConstraint> constraints = new List<TableConstraint>
+            return new List<TableConstraint>
                                                     {
 
                                                             new TableConstraint(DAShared.CurrentSchema, "tbl_mast_lists", "pk_lists", TableConstraint.ConstraintType.PrimaryKey, "lst_id"),
@@ -90,7 +90,6 @@ namespace UltraWave_Suite.SurveyList
                                                             new TableConstraint(DAShared.CurrentSchema, "tbl_mast_listnodes", "fk_lists", "lst_id", "tbl_mast_lists", "lst_id"),
                                                             new TableConstraint(DAShared.CurrentSchema, "tbl_mast_listnodes", "fk_nodes", "node_id", "tbl_mast_nodes", "node_id")
                     };
-            return constraints;
         }
      
         public override bool CreateDatabaseObjects()
