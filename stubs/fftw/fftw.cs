@@ -1,5 +1,5 @@
 // Stand-in for the FFTW wrapper (fftw, fftw_plan, fftw_complexarray, fftw_direction, fftw_flags)
-// that FrequencyDomainPanel.11.cs and Measurement/FFTMeasurement.cs call. Plans keep FFTW's
+// that FrequencyDomainPanel.SavedCursors.cs and Measurement/FFTMeasurement.cs call. Plans keep FFTW's
 // conventions (unscaled, forward sign -1, r2c gives n/2+1 bins, c2r takes them, interleaved
 // re/im doubles); the transform itself is MathNet.Numerics' FFT.
 using System;
