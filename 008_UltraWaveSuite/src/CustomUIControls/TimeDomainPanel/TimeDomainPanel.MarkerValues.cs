@@ -54,6 +54,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                     double typedGap;
                     if (!double.TryParse(textBox_deltaCursor_deltaT_value.Text, out typedGap))
                     {
+                        textBox_deltaCursor_deltaT_value.Text = m_cursorTextBoxValue.ToString("0.###");
                         return;
                     }
                     double newXPosition = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + typedGap;
@@ -122,6 +123,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                     double typedGap;
                     if (!double.TryParse(textBox_periodicCursor_deltaT_value.Text, out typedGap))
                     {
+                        textBox_periodicCursor_deltaT_value.Text = m_cursorTextBoxValue.ToString("0.###");
                         return;
                     }
                     //Calculate approximatelly new point value
