@@ -371,10 +371,11 @@ namespace UltraWave_Suite.Node
                 {
                     sCases += string.Format(" when {0} then {1}", item.Key, item.Value);
                     sKeys += (sKeys == string.Empty ? "" : ",") + item.Key;
-                    string sqlStatement = string.Format("update tbl_mast_alarmheader set node_id=case node_id{0} end where node_id in ({1}) and template=false;", sCases, sKeys);
-                    _sSQL = sqlStatement;
                     sqlStringBuilder.AppendLine(string.Format("when {0} then {1}", item.Key, item.Value));
                 }
+
+                if (sKeys != string.Empty)
+                    _sSQL = string.Format("update tbl_mast_alarmheader set node_id=case node_id{0} end where node_id in ({1}) and template=false;", sCases, sKeys);
 
                 if (_sSQL != string.Empty)
                     AttachAndExecuteSQL(_sSQL);
