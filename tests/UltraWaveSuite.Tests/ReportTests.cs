@@ -187,5 +187,30 @@ namespace UltraWaveSuite.Tests
                 BLShared.DataFolderDeviceType = oldDevice;
             }
         }
+
+        // The asset graphs window of a node shows a captioned tile for each graph added to its report.
+        [Fact]
+        public void AssetGraphs_ShowATileForEachReportGraph()
+        {
+            var nodes = new NodeBusinessLogic();
+            DatabaseNode db = nodes.SaveAndRetrieveDatabase("GraphRep", null);
+            var asset = nodes.SaveAndRetrieveTreeNode(db.NodeID.Value, "Fan", "", new List<SysImage>(), null, NodeBusinessLogic.TreeNodeTypes340.Asset, Guid.Empty);
+            var reports = new ReportBusinessLogic();
+            reports.SaveImage(asset.NodeID, 1, DateTime.Today.AddDays(-1), ReportBusinessLogic.ReportImageTypes.StaticTrend, new System.Drawing.Bitmap(40, 30));
+            reports.SaveImage(asset.NodeID, 2, DateTime.Today, ReportBusinessLogic.ReportImageTypes.TWF, new System.Drawing.Bitmap(40, 30));
+            using (var owner = new Form())
+            using (var frm = new UltraWave_Suite.Reports.AssetCondition.frmReportAssetGraphs())
+            {
+                string[] captions = null;
+                frm.Shown += (s, e) =>
+                {
+                    captions = Find<Infragistics.Win.Misc.UltraTilePanel>(frm, "ultraTilePanel").Controls.Cast<Infragistics.Win.Misc.UltraTile>().Select(t => t.Caption).ToArray();
+                    frm.Close();
+                };
+                frm.ShowGraph(owner, asset.NodeID.Value);
+                Assert.Equal(new[] { "Static Trend", "Time Domain" }, captions);
+            }
+        }
+
     }
 }

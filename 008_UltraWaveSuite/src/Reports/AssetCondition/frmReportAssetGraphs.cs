@@ -16,6 +16,11 @@ namespace UltraWave_Suite.Reports.AssetCondition
         {
             ReportBusinessLogic reportLogic = new ReportBusinessLogic();
             List<ReportImage> reportImages = reportLogic.GetReportGraph(_NodeID);
+            foreach (ReportImage reportImage in reportImages)
+            {
+                reportImage.img_data.Tag = reportImage.img_type;
+                AddTileImage(reportImage.img_data);
+            }
 
             // Modal: returns only once the user closes the window.
             this.ShowDialog(parent);
