@@ -164,5 +164,23 @@ namespace UltraWaveSuite.Tests
             }
             Assert.Equal(1.5, UltraWave_Suite.GreaseGun.GreaseGunBusinessLogic.GreaseGunList.Single(g => g.GreaseGunName == "DCG").AmountOfGreaseHalfStroke);
         }
+
+        // A lube point's churning time follows the bearing's mean diameter times its speed: a 52 x 25 mm
+        // bearing at 1500 rpm runs at (52 + 25) / 2 x 1500 = 57750 and churns for 18.
+        [Fact]
+        public void LubeCategory_ChurningTime_FollowsMeanDiameterTimesSpeed()
+        {
+            var bearing = new Bearing(BLShared.BearingStatusEnum.bsCustom, BearingBusinessLogic.BearingType.btLubrication) { Reference = "CT-6205", OuterDiameter = 52, InnerDiameter = 25, Width = 15 };
+            int id = new BearingBusinessLogic().SaveUserBearing(bearing).Value;
+            using (var form = new Form())
+            {
+                var lube = new UltraWave_Suite.Node.Forms.ucLubeCategory();
+                form.Controls.Add(lube);
+                lube.InitializeComponents();
+                Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(lube, "comboBearing").Value = id;
+                Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(lube, "txtBearingRotatingSpeed").Value = 1500.0;
+                Assert.Equal(18, Convert.ToInt32(Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(lube, "txtChurningTime").Value));
+            }
+        }
     }
 }

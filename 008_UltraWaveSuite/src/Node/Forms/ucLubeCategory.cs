@@ -988,10 +988,10 @@ namespace UltraWave_Suite.Node.Forms
             Bearing.Bearing bearing = SelectedBearing;
             if (bearing != null && txtBearingRotatingSpeed.Value != null)
             {
-                // By C# precedence only InnerDiameter / 2 is multiplied by the speed. With
-                // OuterDiameter 100, InnerDiameter 40 and speed 1000: 100 + 20 × 1000 = 20100.
+                // The mean diameter times the speed (n·dm). With OuterDiameter 100, InnerDiameter
+                // 40 and speed 1000: (100 + 40) / 2 × 1000 = 70000.
                 // Returns null when no bearing or no speed is set.
-                return (int)Math.Floor(Convert.ToDouble(bearing.OuterDiameter) + (Convert.ToDouble(bearing.InnerDiameter) / 2) * Convert.ToDouble(txtBearingRotatingSpeed.Value));
+                return (int)Math.Floor((Convert.ToDouble(bearing.OuterDiameter) + Convert.ToDouble(bearing.InnerDiameter)) / 2 * Convert.ToDouble(txtBearingRotatingSpeed.Value));
             }
             else
                 return null;
