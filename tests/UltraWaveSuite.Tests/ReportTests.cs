@@ -212,5 +212,20 @@ namespace UltraWaveSuite.Tests
             }
         }
 
+        // A narrative removed (kept inactive) is found by a filter for inactive narratives, also after the
+        // mapper has read the whole table.
+        [Fact]
+        public void NarrativeMapper_InactiveFilterAfterFullRead_FindsTheRemovedNarrative()
+        {
+            object mapper = Activator.CreateInstance(
+                typeof(UltraWave_Suite.Persistency.Model.Narrative).Assembly.GetType("UltraWave_Suite.Persistency.DAL.PostGreSQL.NarrativeMapper"), true);
+            Func<string, object[], object> call = (method, args) => mapper.GetType().GetMethod(method, args.Select(a => a.GetType()).ToArray()).Invoke(mapper, args);
+            var narrative = new UltraWave_Suite.Persistency.Model.Narrative { m_message = "Belt worn" };
+            call("Set", new object[] { narrative });
+            call("Remove", new object[] { narrative, false });
+            call("Get", new object[0]);
+            var found = (List<object>)call("Get", new object[] { new UltraWave_Suite.Persistency.Model.Narrative { m_guid = narrative.m_guid, m_isActive = false } });
+            Assert.Equal("Belt worn", ((UltraWave_Suite.Persistency.Model.Narrative)Assert.Single(found)).m_message);
+        }
     }
 }

@@ -120,8 +120,9 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 throw new NotImplementedException("Get based on filter objects not implemented.");
 
             // Once the full table has been read, m_data_sync is set and every filtered Get is
-            // served from cacheList only, never from the database again.
-            if (m_data_sync)
+            // served from cacheList only, except one for inactive rows: the full read and Remove
+            // keep only active rows in the cache, so those are read from the database.
+            if (m_data_sync && !(myObject != null && myObject.m_isActive == false))
             {
                 // Read from cache
                 var dataCacheList = from myCacheItem in cacheList.Values select myCacheItem;
@@ -267,8 +268,8 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
 
                     retList.Add(myObject);
 
-                    // Backup value into cache list
-                    if (!cacheList.ContainsKey(myObject.m_guid.ToString()))
+                    // Backup value into cache list (active rows only, as the full read keeps it)
+                    if (myObject.m_isActive == true && !cacheList.ContainsKey(myObject.m_guid.ToString()))
                         cacheList.Add(myObject.m_guid.ToString(), new Narrative(myObject));
                 }
                 iReader.Close();
