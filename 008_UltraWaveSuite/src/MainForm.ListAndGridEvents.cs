@@ -420,13 +420,13 @@ namespace UltraWave_Suite
     #region Tool
     private void importDataManagerDataToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      // Importing needs only read rights. After a change, the default database is reloaded and the
-      // tree is redrawn, which would otherwise lose the selection, so the previous node is
-      // remembered and reloaded.
+      // Importing writes readings into the data folder, so write rights are required. After a change,
+      // the default database is reloaded and the tree is redrawn, which would otherwise lose the
+      // selection, so the previous node is remembered and reloaded.
       try
       {
         //SDT340
-        if (!LoginUserManager.AllowToProceed(BLShared.CurrentUser, LoginUserManager.UserRights.Read, true))
+        if (!LoginUserManager.AllowToProceed(BLShared.CurrentUser, LoginUserManager.UserRights.Write, true))
           return;
 
         using frmImportDMData frm = new frmImportDMData();

@@ -44,6 +44,33 @@ namespace UltraWaveSuite.Tests
                 Assert.DoesNotContain(LoginUserManager.System_UserName, listed);
             }
         }
+        // Import DataManager writes readings into the data folder: a user with read rights only is refused with the
+        // rights message, and its dialog does not open.
+        [Fact]
+        public void ImportDataManager_ReadOnlyUser_IsRefused()
+        {
+            string name = "reader" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Assert.True(new LoginUserManager().SaveLoginUser("Reader", name, "pw1", true, false, false, false));
+            var current = UltraWave_Suite.Base_Classes.BLShared.CurrentUser;
+            var shown = new List<Form>();
+            try
+            {
+                UltraWave_Suite.Base_Classes.BLShared.CurrentUser = LoginUserManager.RetrieveLoginUser(name, "pw1");
+                using (var timer = new Timer { Interval = 50 })
+                using (var main = new UltraWave_Suite.MainForm())
+                {
+                    timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { shown.Add(box); box.Close(); } };
+                    timer.Start();
+                    AlarmTests.Run(main, "importDataManagerDataToolStripMenuItem_Click");
+                }
+            }
+            finally
+            {
+                UltraWave_Suite.Base_Classes.BLShared.CurrentUser = current;
+            }
+            Assert.NotEmpty(shown);
+            Assert.DoesNotContain(shown, f => f is UltraWave_Suite.frmImportDMData);
+        }
         // An operator attached to a data folder is listed for it while active; saving the name of a deactivated
         // operator again reactivates that operator rather than adding a second one.
         [Fact]
