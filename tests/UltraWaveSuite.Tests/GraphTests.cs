@@ -66,6 +66,28 @@ namespace UltraWaveSuite.Tests
             }
         }
 
+        // The same for an accelerometer point: its "not collected" reading breaks the RMS acceleration line, as the
+        // ultrasound one breaks the RMS line.
+        [Fact]
+        public void StaticTrend_AccelerometerNotCollectedReadingBreaksTheLine()
+        {
+            MeasurementNode point = Point("0x0C01");
+            foreach (int day in new[] { 1, 15 })
+                Assert.True(new MeasurementBusinessLogic(point).SaveMeasurement(new AcceleroStaticMeasurement { CategoryID = point.NodeID, Sensor = point.CategoryDetail.CategorySensor,
+                    MeasuredDateTime = new DateTime(2026, 3, day, 10, 0, 0), MeasuredPrimeValue = day, MeasurementSatus = MeasurementBusinessLogic.MeasurementStatusFlag.ManuallyEntered,
+                    Operator = new OperatorBusinessLogic().RetrieveDefaultOperator() }));
+            new NodeBusinessLogic().ReloadDefaultDatabase(true);
+            Assert.NotNull(MeasurementBusinessLogic.SaveDataNotCollectedMeasurement(NodeBusinessLogic.CategoryViews.Single(v => v.NodeID == point.NodeID), new DateTime(2026, 3, 10)));
+            MeasurementBusinessLogic.RefreshMeasurementViews(point.NodeID.Value);
+            using (var frm = new frmStaticTrending(point.NodeID.Value))
+            {
+                frm.Show();
+                CurveItem rms = Assert.Single(frm.Controls.OfType<ZedGraphControl>().Single().GraphPane.CurveList);
+                Assert.Equal(new[] { (1, 1.0), (10, PointPair.Missing), (15, 15.0) },
+                    Enumerable.Range(0, rms.Points.Count).Select(i => (DateTime.FromOADate(rms.Points[i].X).Day, rms.Points[i].Y)));
+            }
+        }
+
         // Play on the time-domain panel of a point whose reading has a wave plays its samples through the output
         // (no sound card here: the stand-in output) and ends with the output's stop event, the panel back at Play.
         [Fact]

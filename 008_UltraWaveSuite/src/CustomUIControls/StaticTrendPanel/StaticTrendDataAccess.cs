@@ -477,35 +477,35 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                     if ((Measurements[Index].MeasurementSatus == MeasurementBusinessLogic.MeasurementStatusFlag.NotCollected) || (Measurements[Index].MeasurementSatus == MeasurementBusinessLogic.MeasurementStatusFlag.BackToOperation))
                     {
-                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.USRMS.ToString()) == false)
+                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.VibAccRMS.ToString()) == false)
                         {
-                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.USRMS.ToString(), typeof(double));
+                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.VibAccRMS.ToString(), typeof(double));
                         }
-                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.USRMS.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
+                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.VibAccRMS.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
 
-                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.USMaxRMS.ToString()) == false)
+                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.VibVeloRMS.ToString()) == false)
                         {
-                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.USMaxRMS.ToString(), typeof(double));
+                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.VibVeloRMS.ToString(), typeof(double));
                         }
-                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.USMaxRMS.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
+                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.VibVeloRMS.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
 
-                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.USPeak.ToString()) == false)
+                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString()) == false)
                         {
-                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.USPeak.ToString(), typeof(double));
+                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString(), typeof(double));
                         }
-                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.USPeak.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
+                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
 
-                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.USPeak.ToString()) == false)
+                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString()) == false)
                         {
-                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.USPeak.ToString(), typeof(double));
+                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString(), typeof(double));
                         }
-                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.USPeak.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
+                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
 
-                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.USCrestFactor.ToString()) == false)
+                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.VibAccCrestFactor.ToString()) == false)
                         {
-                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.USCrestFactor.ToString(), typeof(double));
+                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.VibAccCrestFactor.ToString(), typeof(double));
                         }
-                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.USCrestFactor.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
+                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.VibAccCrestFactor.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
                     }
                     else
                     {
@@ -580,35 +580,35 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                     if ((Measurements[Index].MeasurementSatus == MeasurementBusinessLogic.MeasurementStatusFlag.NotCollected) || (Measurements[Index].MeasurementSatus == MeasurementBusinessLogic.MeasurementStatusFlag.BackToOperation))
                     {
-                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.USRMS.ToString()) == false)
+                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.VibAccRMS.ToString()) == false)
                         {
-                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.USRMS.ToString(), typeof(double));
+                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.VibAccRMS.ToString(), typeof(double));
                         }
-                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.USRMS.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
+                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.VibAccRMS.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
 
-                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.USMaxRMS.ToString()) == false)
+                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.VibVeloRMS.ToString()) == false)
                         {
-                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.USMaxRMS.ToString(), typeof(double));
+                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.VibVeloRMS.ToString(), typeof(double));
                         }
-                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.USMaxRMS.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
+                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.VibVeloRMS.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
 
-                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.USPeak.ToString()) == false)
+                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString()) == false)
                         {
-                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.USPeak.ToString(), typeof(double));
+                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString(), typeof(double));
                         }
-                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.USPeak.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
+                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
 
-                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.USPeak.ToString()) == false)
+                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString()) == false)
                         {
-                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.USPeak.ToString(), typeof(double));
+                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString(), typeof(double));
                         }
-                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.USPeak.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
+                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
 
-                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.USCrestFactor.ToString()) == false)
+                        if (LayerData.Columns.Contains(StaticTrendBusinessLogic.LayerDataColumns.VibAccCrestFactor.ToString()) == false)
                         {
-                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.USCrestFactor.ToString(), typeof(double));
+                            LayerData.Columns.Add(StaticTrendBusinessLogic.LayerDataColumns.VibAccCrestFactor.ToString(), typeof(double));
                         }
-                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.USCrestFactor.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
+                        TempRow[StaticTrendBusinessLogic.LayerDataColumns.VibAccCrestFactor.ToString()] = StaticTrendBusinessLogic.StaticTrendNullValue;
                     }
                     else
                     {
