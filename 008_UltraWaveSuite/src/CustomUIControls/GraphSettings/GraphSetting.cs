@@ -501,9 +501,9 @@ namespace UltraWave_Suite.CustomUIControls.GraphSettings
 
 		/// <summary>
 		/// Builds every static trend setting into one list and writes it with a single
-		/// UpdateSystemSettings call. Appearance keys go under StaticTrending_Defaults and
-		/// per-curve keys go under StaticTrending_MainGraph, which is why both groups are reloaded
-		/// at the end.
+		/// UpdateSystemSettings call. Appearance keys go under StaticTrending_Defaults, and the
+		/// grid-line and per-curve keys go under StaticTrending_MainGraph, which is why both groups
+		/// are reloaded at the end.
 		/// </summary>
 		private static void SaveStaticTrendGraphSetting(Pesgo pesgo, System.Collections.Generic.List<StaticTrendPanel.Curve> _CurveList)
 		{
@@ -529,17 +529,17 @@ namespace UltraWave_Suite.CustomUIControls.GraphSettings
 			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.LabelItalic, BoolToStr(pesgo.PeFont.Label.Italic)));
 			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.LabelUnderline, BoolToStr(pesgo.PeFont.Label.Underline)));
 
-			// The grid line colour is stored under the AxisLineColor key, which is the key the
-			// loader reads it from.
-			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingGraphSettings.AxisLineColor, ColorToStr(pesgo.PeColor.GridLineColor)));
+			// The grid line colour is stored under the AxisLineColor key of the main graph group,
+			// which is where the loader reads it from.
+			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_MainGraph, SysConfigBusinessLogic.StaticTrendingGraphSettings.AxisLineColor, ColorToStr(pesgo.PeColor.GridLineColor)));
 
 			// The single LineControl value is split back into two flags, the reverse of the
 			// mapping in the loader. For example, Both gives "1" and "1", YAxis gives "0" and "1",
 			// and None gives "0" and "0".
 			bool xAxisGridLines = (pesgo.PeGrid.LineControl == GridLineControl.Both | pesgo.PeGrid.LineControl == GridLineControl.XAxis);
 			bool yAxisGridLines = (pesgo.PeGrid.LineControl == GridLineControl.Both | pesgo.PeGrid.LineControl == GridLineControl.YAxis);
-			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingGraphSettings.XAxisShowGridLines, BoolToStr(xAxisGridLines)));
-			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingGraphSettings.YAxisShowGridLines, BoolToStr(yAxisGridLines)));
+			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_MainGraph, SysConfigBusinessLogic.StaticTrendingGraphSettings.XAxisShowGridLines, BoolToStr(xAxisGridLines)));
+			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_MainGraph, SysConfigBusinessLogic.StaticTrendingGraphSettings.YAxisShowGridLines, BoolToStr(yAxisGridLines)));
 
 
 			// Curve styles are saved only when a curve list is supplied. With null or an empty
@@ -779,12 +779,12 @@ namespace UltraWave_Suite.CustomUIControls.GraphSettings
 			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.LabelItalic, ""));
 			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.LabelUnderline, ""));
 
-			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingGraphSettings.AxisLineColor, "Black"));
+			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_MainGraph, SysConfigBusinessLogic.StaticTrendingGraphSettings.AxisLineColor, "Black"));
 
 			// After a reset, both grid line flags are on, which loads as GridLineControl.Both.
 			bool xAxisGridLines = true, yAxisGridLines = true;
-			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingGraphSettings.XAxisShowGridLines, BoolToStr(xAxisGridLines)));
-			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingGraphSettings.YAxisShowGridLines, BoolToStr(yAxisGridLines)));
+			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_MainGraph, SysConfigBusinessLogic.StaticTrendingGraphSettings.XAxisShowGridLines, BoolToStr(xAxisGridLines)));
+			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_MainGraph, SysConfigBusinessLogic.StaticTrendingGraphSettings.YAxisShowGridLines, BoolToStr(yAxisGridLines)));
 
 
 			// Every curve colour resets to Black, and its line and point styles are stored empty.
