@@ -166,6 +166,43 @@ namespace UltraWaveSuite.Tests
             }
         }
 
+        // Colours changed on the chart of the trend tile (as its customize dialog changes them, the style left at the
+        // LightInset that the load sets) are saved when the dialog closes, and the next trend tile shows them.
+        [Fact]
+        public void StaticTrend_ChartColoursSavedAndReadBack()
+        {
+            MeasurementNode point = Point("0x020A");
+            Readings(point.NodeID.Value, 1, 2);
+            KeepingSettings(() =>
+            {
+                LiveTileViewForm frm = LiveTiles(point);
+                try
+                {
+                    var trend = Find<StaticTrendPanel>(frm);
+                    var chart = MeasurementTests.Get<Pesgo>(trend, "pesgo1");
+                    chart.PeColor.Desk = System.Drawing.Color.LightYellow;
+                    chart.PeColor.GraphBackground = System.Drawing.Color.FromArgb(0x80, 0xFF, 0xFF);
+                    MeasurementTests.Call(trend, "pesgo1_PeCustomizeDlg", null, EventArgs.Empty);
+                }
+                finally
+                {
+                    frm.StopThreadAndClose();
+                }
+                new SysConfigBusinessLogic().ClearCache();
+                frm = LiveTiles(point);
+                try
+                {
+                    var chart = MeasurementTests.Get<Pesgo>(Find<StaticTrendPanel>(frm), "pesgo1");
+                    Assert.Equal((System.Drawing.Color.LightYellow.ToArgb(), System.Drawing.Color.FromArgb(0x80, 0xFF, 0xFF).ToArgb()),
+                        (chart.PeColor.Desk.ToArgb(), chart.PeColor.GraphBackground.ToArgb()));
+                }
+                finally
+                {
+                    frm.StopThreadAndClose();
+                }
+            }, SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.SysConfigTypes.StaticTrending_MainGraph);
+        }
+
         // The quick view of a reading (opened as a click on its row in the main grid opens it) is kept apart from the graph
         // lists; it closes too when the main window deletes the reading.
         [Fact]

@@ -510,19 +510,15 @@ namespace UltraWave_Suite.CustomUIControls.GraphSettings
 			SysConfigBusinessLogic sysConfig = new SysConfigBusinessLogic();
 			System.Collections.Generic.List<SysConfig> sysConfiglist = new System.Collections.Generic.List<SysConfig>();
 
-			// The four base colours are written only when the chart's quick style is something
-			// other than LightInset. LoadStaticTrendGraphSetting always sets LightInset, so a
-			// chart loaded by it and left at that style saves no colours, and the stored colours
-			// stay as they were.
-			if (pesgo.PeColor.QuickStyle != QuickStyle.LightInset)
-			{
-				sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.GraphBackGroundColor, ColorToStr(pesgo.PeColor.GraphBackground)));
-				sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.GraphForeGroundColor, ColorToStr(pesgo.PeColor.GraphForeground)));
-				sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.DeskBackGroundColor, ColorToStr(pesgo.PeColor.Desk)));
-				// The desk foreground is taken from Text. On load, the same value is copied to
-				// both XAxis and Text.
-				sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.DeskForeGroundColor, ColorToStr(pesgo.PeColor.Text)));
-			}
+			// The four base colours are written whatever the chart's quick style, as the other
+			// graph kinds write theirs. LoadStaticTrendGraphSetting always sets LightInset, so
+			// colours changed on a chart left at that style are kept too.
+			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.GraphBackGroundColor, ColorToStr(pesgo.PeColor.GraphBackground)));
+			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.GraphForeGroundColor, ColorToStr(pesgo.PeColor.GraphForeground)));
+			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.DeskBackGroundColor, ColorToStr(pesgo.PeColor.Desk)));
+			// The desk foreground is taken from Text. On load, the same value is copied to
+			// both XAxis and Text.
+			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.DeskForeGroundColor, ColorToStr(pesgo.PeColor.Text)));
 
 			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.LabelFont, pesgo.PeFont.Label.Font));
 			sysConfiglist.Add(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults, SysConfigBusinessLogic.StaticTrendingDefaults.LabelBold, BoolToStr(pesgo.PeFont.Label.Bold)));
@@ -664,7 +660,7 @@ namespace UltraWave_Suite.CustomUIControls.GraphSettings
 
 		/// <summary>
 		/// Writes the full baseline setting set, including both line styles. The colours are
-		/// written unconditionally, unlike the static trend save, and SubsetColors, SubsetLineTypes
+		/// written unconditionally, as in the static trend save, and SubsetColors, SubsetLineTypes
 		/// and SubsetPointTypes must each have at least two entries.
 		/// </summary>
 		private static void SaveInitialBaseLineGraphSetting(Pesgo pesgo)
