@@ -166,6 +166,38 @@ namespace UltraWaveSuite.Tests
             }
         }
 
+        // With two markers placed on the time-domain panel (by clicking the chart), its Add marker button refuses a third
+        // one with the toolbar's message ("Markers") instead of asking for a comment and placing an "M3" that no branch keeps.
+        [Fact]
+        public void TimeDomain_ThirdMarker_IsRefused()
+        {
+            MeasurementNode point = WavePoint(Enumerable.Range(0, 4000).Select(i => (short)(4000 * Math.Sin(i / 4.0))).ToArray(), new DateTime(2026, 4, 7));
+            LiveTileViewForm frm = LiveTiles(point);
+            try
+            {
+                var time = Find<UltraWave_Suite.CustomUIControls.TimeDomainPanel.TimeDomainPanel>(frm);
+                Drawn(time, "m_CreateChartThread");
+                Application.DoEvents();
+                foreach (string marker in new[] { "M1", "M2" })
+                {
+                    time.GetType().GetField("m_markerTxt", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(time, marker);
+                    MeasurementTests.Call(time, "AddMarkers", new System.Drawing.Point(0, 0));
+                }
+                string shown = null;
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { shown = box.Text; box.Close(); } };
+                    timer.Start();
+                    MeasurementTests.Call(time, "btn_AddMarker_Click", null, EventArgs.Empty);
+                }
+                Assert.Equal(("Markers", 2), (shown, MeasurementTests.Get<int>(time, "m_markerCounter")));
+            }
+            finally
+            {
+                frm.StopThreadAndClose();
+            }
+        }
+
         // Colours changed on the chart of the trend tile (as its customize dialog changes them, the style left at the
         // LightInset that the load sets) are saved when the dialog closes, and the next trend tile shows them.
         [Fact]

@@ -24,6 +24,15 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
         /// </summary>
         private void btn_AddMarker_Click(object sender, EventArgs e)
         {
+            // Only M1 and M2 are kept (AddMarkers, ShowMarkerValue), so a third marker is refused as
+            // the toolbar's Add marker refuses it.
+            if (m_markerCounter == 2)
+            {
+                MessageBox.Show(_ResManager.GetString("String16", BLShared.CurrentUICulture),
+                    _ResManager.GetString("String17", BLShared.CurrentUICulture), MessageBoxButtons.OK,
+                    MessageBoxIcon.Information);
+                return;
+            }
             FFT.frmMarkerComments frmMarkerComments = new FFT.frmMarkerComments();
             frmMarkerComments.ShowDialog();
 
