@@ -167,7 +167,8 @@ namespace UltraWaveSuite.Tests
         }
 
         // With two markers placed on the time-domain panel (by clicking the chart), its Add marker button refuses a third
-        // one with the toolbar's message ("Markers") instead of asking for a comment and placing an "M3" that no branch keeps.
+        // one with the toolbar's message ("Markers") instead of asking for a comment and placing an "M3" that no branch keeps;
+        // the frequency-domain panel's button likewise.
         [Fact]
         public void TimeDomain_ThirdMarker_IsRefused()
         {
@@ -177,25 +178,34 @@ namespace UltraWaveSuite.Tests
             {
                 var time = Find<UltraWave_Suite.CustomUIControls.TimeDomainPanel.TimeDomainPanel>(frm);
                 Drawn(time, "m_CreateChartThread");
-                Application.DoEvents();
-                foreach (string marker in new[] { "M1", "M2" })
-                {
-                    time.GetType().GetField("m_markerTxt", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(time, marker);
-                    MeasurementTests.Call(time, "AddMarkers", new System.Drawing.Point(0, 0));
-                }
-                string shown = null;
-                using (var timer = new Timer { Interval = 100 })
-                {
-                    timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { shown = box.Text; box.Close(); } };
-                    timer.Start();
-                    MeasurementTests.Call(time, "btn_AddMarker_Click", null, EventArgs.Empty);
-                }
-                Assert.Equal(("Markers", 2), (shown, MeasurementTests.Get<int>(time, "m_markerCounter")));
+                ThirdMarkerRefused(time);
+                MeasurementTests.Get<TabControl>(frm, "m_tabs").SelectedIndex = 5;
+                var frequency = Find<UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel>(frm);
+                Drawn(frequency, "m_ChartThread");
+                ThirdMarkerRefused(frequency);
             }
             finally
             {
                 frm.StopThreadAndClose();
             }
+        }
+
+        static void ThirdMarkerRefused(Control panel)
+        {
+            Application.DoEvents();
+            foreach (string marker in new[] { "M1", "M2" })
+            {
+                panel.GetType().GetField("m_markerTxt", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, marker);
+                MeasurementTests.Call(panel, "AddMarkers", new System.Drawing.Point(0, 0));
+            }
+            string shown = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { shown = box.Text; box.Close(); } };
+                timer.Start();
+                MeasurementTests.Call(panel, "btn_AddMarker_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal(("Markers", 2), (shown, MeasurementTests.Get<int>(panel, "m_markerCounter")));
         }
 
         // Colours changed on the chart of the trend tile (as its customize dialog changes them, the style left at the

@@ -271,12 +271,19 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
         private void btn_AddMarker_Click(object sender, EventArgs e)
         {
+            // Only M1 and M2 are kept (AddMarkers), so a third marker is refused as the toolbar's
+            // Add marker refuses it.
+            if (m_markerCounter == 2)
+            {
+                MessageBox.Show(_ResManager.GetString("String14", BLShared.CurrentUICulture), _ResManager.GetString("String15", BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             FFT.frmMarkerComments frm = new FFT.frmMarkerComments();
             frm.ShowDialog();
             if (frm.CommentAdded == true)
             {
                 // The label uses the next number before the counter is incremented. The key added
-                // below, built after the increment, therefore matches the label, for example "M3"
+                // below, built after the increment, therefore matches the label, for example "M2"
                 // for both.
                 m_markerTxt = "M" + (m_markerCounter + 1);
                 if (frm.Comment != string.Empty)
