@@ -300,21 +300,20 @@ namespace UltraWave_Suite.Device
         {
             return new RPMMeasurement
             {
-                MeasuredPrimeValue = Convert.ToDouble(_Reader["static_value"].ToString(), BLShared.NumberFormatInfo_P)
+                MeasuredPrimeValue = Convert.ToDouble(_Reader["static_value"], BLShared.NumberFormatInfo_P)
             };
         }
 
         /// <summary>
-        /// Unlike the other value readers, this one parses with the current thread culture. Under a
-        /// culture that uses a comma as the decimal separator, the same text can therefore parse to
-        /// a different number.
+        /// Like the other value readers, this one converts with BLShared.NumberFormatInfo_P, so the
+        /// value does not depend on the culture of this PC.
         /// </summary>
         private TemperatureMeasurement GetTemperatureMeasurement(IDataReader _Reader)
         {
             return new TemperatureMeasurement
             {
-                MeasuredPrimeValue = Convert.ToDouble(_Reader["static_value"].ToString()),
-                Emissivity = Convert.ToDouble(_Reader["param"].ToString())
+                MeasuredPrimeValue = Convert.ToDouble(_Reader["static_value"], BLShared.NumberFormatInfo_P),
+                Emissivity = Convert.ToDouble(_Reader["param"], BLShared.NumberFormatInfo_P)
             };
         }
     }
