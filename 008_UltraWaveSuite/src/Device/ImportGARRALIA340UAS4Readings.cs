@@ -161,7 +161,7 @@ namespace UltraWave_Suite.Device
                         _Measurement.MeasurementID = Convert.ToInt32(reader["measurementid"].ToString());
                         _Measurement.CategoryID = _MeasurementNode.NodeID;
                         _Measurement.Sensor = _MeasurementNode.CategoryDetail.CategorySensor;
-                        _Measurement.Sensitivity = Convert.ToDouble(reader["Sensitivity"].ToString());
+                        _Measurement.Sensitivity = Convert.ToDouble(reader["Sensitivity"], BLShared.NumberFormatInfo_P);
                         // A timelength that is not a whole number makes Convert.ToInt32 throw,
                         // because the text is parsed as an integer and is not rounded.
                         _Measurement.RecordTime = Convert.ToInt32(reader["timelength"].ToString());
@@ -269,16 +269,16 @@ namespace UltraWave_Suite.Device
         }
 
         /// <summary>
-        /// Values are parsed with BLShared.NumberFormatInfo_P so that the stored decimal text does
-        /// not depend on the culture of this PC.
+        /// Values are converted with BLShared.NumberFormatInfo_P, not through text in this PC's
+        /// culture, so that the value read does not depend on that culture.
         /// </summary>
         private MeasurementBase GetExtendedMeasurement(IDataReader _Reader)
         {
             return new ExtendedMeasurement
             {
-                MeasuredPrimeValue = Convert.ToDouble(_Reader["RMS"].ToString(), BLShared.NumberFormatInfo_P),
-                MeasuredPeakValue = Convert.ToDouble(_Reader["MaxRMS"].ToString(), BLShared.NumberFormatInfo_P),
-                RealPeakValue = Convert.ToDouble(_Reader["Peak"].ToString(), BLShared.NumberFormatInfo_P)
+                MeasuredPrimeValue = Convert.ToDouble(_Reader["RMS"], BLShared.NumberFormatInfo_P),
+                MeasuredPeakValue = Convert.ToDouble(_Reader["MaxRMS"], BLShared.NumberFormatInfo_P),
+                RealPeakValue = Convert.ToDouble(_Reader["Peak"], BLShared.NumberFormatInfo_P)
             };
         }
 
@@ -290,9 +290,9 @@ namespace UltraWave_Suite.Device
         {
             return new AcceleroDynamicMeasurement
             {
-                Speed = Convert.ToDouble(_Reader["RMS"].ToString(), BLShared.NumberFormatInfo_P),
-                MeasuredPrimeValue = Convert.ToDouble(_Reader["MaxRMS"].ToString(), BLShared.NumberFormatInfo_P),
-                RealPeakValue = Convert.ToDouble(_Reader["Peak"].ToString(), BLShared.NumberFormatInfo_P),
+                Speed = Convert.ToDouble(_Reader["RMS"], BLShared.NumberFormatInfo_P),
+                MeasuredPrimeValue = Convert.ToDouble(_Reader["MaxRMS"], BLShared.NumberFormatInfo_P),
+                RealPeakValue = Convert.ToDouble(_Reader["Peak"], BLShared.NumberFormatInfo_P),
             };
         }
 
