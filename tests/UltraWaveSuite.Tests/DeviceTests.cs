@@ -137,6 +137,60 @@ namespace UltraWaveSuite.Tests
                 Directory.Delete(root, true);
             }
         }
+        // On a PC whose culture writes a decimal comma, the readings the 340's database holds (numbers, as SQLite keeps
+        // them) are imported with their values: an ultrasound reading with its sensitivity, a temperature with its
+        // emissivity and an RPM reading.
+        [Fact]
+        public void Instrument340Readings_UnderADecimalCommaCulture_KeepTheirValues()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "uws-readings-" + Guid.NewGuid().ToString("N") + ".db");
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                using (var db = new SQLiteConnection("Data Source=" + file))
+                {
+                    db.Open();
+                    foreach (string table in InstrumentTables)
+                        Scalar(db, "CREATE TABLE " + table.Replace("(", "(id INTEGER PRIMARY KEY, "));
+                    Scalar(db, "INSERT INTO pointofmeasuredynamic (id) VALUES (1)");
+                    Scalar(db, "INSERT INTO readingpointofmeasuredynamic (readingdatetime, sensorserialnumber, deviceserialnumber) VALUES ('2026-03-02 10:15:00', 1234, 5678)");
+                    Scalar(db, "INSERT INTO readingwaveform (readingpointofmeasuredynamic, timelength) VALUES (1, 5)");
+                    foreach (var (name, value) in new[] { ("RMS", 12.5), ("Max RMS", 20.5), ("Peak", 30.5), ("Sensivity", 1.5) })
+                    {
+                        Scalar(db, "INSERT INTO pointofmeasuredynparam (name, pointofmeasuredynamic) VALUES (@p0, 1)", name);
+                        Scalar(db, "INSERT INTO readingpointofmeasuredynparam (readingpointofmeasuredynamic, valuedouble, pointofmeasuredynparam, pointofmeasuredynamic) VALUES (1, @p0, last_insert_rowid(), 1)", value);
+                    }
+                    Scalar(db, "INSERT INTO pointofmeasurestatic (id) VALUES (1), (2)");
+                    Scalar(db, "INSERT INTO readingpointofmeasurestatic (pointofmeasurestatic, valuedouble, readingdatetime, param1) VALUES (1, 41.5, '2026-03-02 10:16:00', 0.95), (2, 1480.5, '2026-03-02 10:17:00', 0)");
+                }
+                List<Sensor> sensors = new SensorBusinessLogic().RetrieveAllSensors();
+                Func<int, Func<Sensor, bool>, UAS4ToUAS3MeasurementNode> point = (id, sensor) => new UAS4ToUAS3MeasurementNode { Id = id,
+                    UAS3MeasurementNode = new MeasurementNode { NodeID = id, CategoryDetail = new CategoryDetail { CategorySensor = sensors.First(sensor) } } };
+                var map = new List<UAS4ToUAS3MeasurementNode> { point(1, s => s.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Extended),
+                    point(1, s => s.SensorGroupType == SensorBusinessLogic.SensorGroups.Tempreture), point(2, s => s.IsRPM) };
+
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                List<MeasurementBase> readings;
+                DAShared.RegisterDatabase(new SQLite("Data Source=" + file + ";Version=3;"), true);
+                try
+                {
+                    readings = new ImportGARRALIA340UAS4Readings(map).GetMeasurement(null);
+                }
+                finally
+                {
+                    DAShared.RegisterOriginalDatabase();
+                }
+                Assert.Equal(new double?[] { 12.5, 41.5, 1480.5 }, readings.Select(r => r.MeasuredPrimeValue));
+                var ultrasound = (ExtendedMeasurement)readings[0];
+                Assert.Equal(new double?[] { 20.5, 30.5, 1.5, 0.95 }, new[] { ultrasound.MeasuredPeakValue, ultrasound.RealPeakValue, ultrasound.Sensitivity, ((TemperatureMeasurement)readings[1]).Emissivity });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                SQLiteConnection.ClearAllPools();
+                File.Delete(file);
+            }
+        }
         // Update tools: the device check answers only when the instrument (its stand-in folder at the stored
         // address) is there, and a file it holds is downloaded through the program's FTP connection.
         [Fact]
