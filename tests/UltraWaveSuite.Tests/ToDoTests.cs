@@ -221,5 +221,35 @@ namespace UltraWaveSuite.Tests
                 Assert.False(AlarmTests.Get<IntervalComplianceBusinessLogic>(scheduler, "m_IntervalComplianceManager").IsBusy());
             }
         }
+
+        // A to-do query that fails (its data folder's schema is gone) is shown, and the summary's listener is still told,
+        // with nothing counted, so the background check goes on.
+        [Fact]
+        public void ToDoSummary_FailedQuery_TellsTheListener()
+        {
+            string schema = UltraWave_Suite.Database.DAShared.CurrentSchema;
+            ToDoListSummary told = null;
+            bool shown = false;
+            var summary = new ToDoListSummary { OnDelegateTodListEnd = s => told = s };
+            using (var main = new Form())
+            using (var timer = new Timer { Interval = 50 })
+            {
+                var handle = main.Handle;
+                timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { shown = true; box.Close(); } };
+                timer.Start();
+                try
+                {
+                    UltraWave_Suite.Database.DAShared.CurrentSchema = "no_such_folder";
+                    summary.Start();
+                    WaitFor(() => told != null);
+                }
+                finally
+                {
+                    UltraWave_Suite.Database.DAShared.CurrentSchema = schema;
+                }
+            }
+            Assert.True(shown);
+            Assert.Equal((0, 0), (told.NbMissed, told.NbScheduled));
+        }
     }
 }

@@ -39,16 +39,20 @@ namespace UltraWave_Suite.Node.ToDoList
         }
 
         /// <summary>
-        /// If DoWork threw, reading e.Result rethrows that exception here.
+        /// If DoWork threw, its error is shown and e.Result, which would rethrow it, is not read.
         /// </summary>
         private void _bgrndRetrieveToDoList_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             try
             {
-                m_ToDoList = e.Result as List<ToDoListView>;
+                if (e.Error != null)
+                    System.Windows.Forms.MessageBox.Show(e.Error.Message);
+                else
+                    m_ToDoList = e.Result as List<ToDoListView>;
 
-                // An empty result leaves the counts at zero; the callback fires either way.
-                if (m_ToDoList.Count > 0)
+                // An empty result or a failed query leaves the counts at zero; the callback fires
+                // either way.
+                if (e.Error == null && m_ToDoList.Count > 0)
                 {
                     m_NbMissed = m_ToDoList.FindAll(t => t.MissedMeasurement == true).Count;
                     // Anything not overdue counts as scheduled, because the list holds only items
