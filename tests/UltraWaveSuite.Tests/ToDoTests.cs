@@ -251,5 +251,26 @@ namespace UltraWaveSuite.Tests
             Assert.True(shown);
             Assert.Equal((0, 0), (told.NbMissed, told.NbScheduled));
         }
+
+        // Interval compliance switched on for a point deleted meanwhile fails in the database: the failure is shown, and the
+        // end callback still comes.
+        [Fact]
+        public void IntervalCompliance_ActivationFails_ShowsTheError()
+        {
+            int point = Point("0x020A").NodeID.Value;
+            Assert.True(new NodeBusinessLogic().DeleteNode(point));
+            bool shown = false, ended = false;
+            var compliance = new IntervalComplianceBusinessLogic { OnDelegateComplianceDataEnd = s => ended = true };
+            using (var main = new Form())
+            using (var timer = new Timer { Interval = 50 })
+            {
+                var handle = main.Handle;
+                timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { shown = true; box.Close(); } };
+                timer.Start();
+                compliance.ActivateIntervalCompliance(new List<string> { point.ToString() });
+                WaitFor(() => ended);
+            }
+            Assert.True(shown);
+        }
     }
 }

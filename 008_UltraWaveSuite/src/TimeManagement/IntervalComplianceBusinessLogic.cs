@@ -333,8 +333,15 @@ namespace UltraWave_Suite.TimeManagement
             }
         }
 
+        /// <summary>
+        /// A failed activation or deactivation is shown before the end callback, which callers
+        /// still get.
+        /// </summary>
         private void _bgrndWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                System.Windows.Forms.MessageBox.Show(e.Error.Message);
+
             if (OnDelegateComplianceDataEnd != null)
                 OnDelegateComplianceDataEnd(this);
         }
