@@ -272,5 +272,26 @@ namespace UltraWaveSuite.Tests
             }
             Assert.True(shown);
         }
+
+        // The compliance tile, shown for a point whose count has not started (a notice) and then for a scored one, shows the
+        // score's chart alone.
+        [Fact]
+        public void ComplianceTile_ScoredPointAfterNotice_ShowsOnlyTheChart()
+        {
+            MeasurementNode waiting = Point("0x020A");
+            int scored = Point("0x020A").NodeID.Value;
+            Assert.True(new NodeBusinessLogic().UpdateCategoryIntervels(7, NodeBusinessLogic.CategoryIntervels.Day, new List<string> { scored.ToString() }));
+            var compliance = new IntervalComplianceBusinessLogic();
+            compliance.ActivateIntervalCompliance(new List<string> { scored.ToString() });
+            WaitFor(() => !compliance.IsBusy());
+            AlarmTests.Reading(scored, 20, SystemDateTime.Now);
+            UltraWave_Suite.LiveTileView.StaticMeasurementSelectedDelegate select = null;
+            using (var tile = new UltraWave_Suite.CustomUIControls.CompliancePanel.CompliancePanel(ref select, null))
+            {
+                select(waiting);
+                select(new NodeBusinessLogic().RetrieveCategory(scored));
+                Assert.IsType<Gigasoft.ProEssentials.Pepco>(Assert.Single(AlarmTests.Get<Panel>(tile, "panel1").Controls.Cast<Control>()));
+            }
+        }
     }
 }

@@ -235,6 +235,8 @@ namespace UltraWave_Suite.CustomUIControls.CompliancePanel
                         if (geo_ != null)
                         {
                             Pepco1.Dock = DockStyle.Fill;
+                            // Both controls fill the panel, so the notice of an earlier node goes.
+                            panel1.Controls.Remove(_StatusLabel);
                             panel1.Controls.Add(Pepco1);
                             // Reset and Reinitialize must run before CreateSimpleGraph sets
                             // properties. ReinitializeResetImage must run after it, so the cached
@@ -276,6 +278,7 @@ namespace UltraWave_Suite.CustomUIControls.CompliancePanel
                             expiredMessage = string.Format(_ResManager.GetString("String1", BLShared.CurrentUICulture), Convert.ToDateTime(_settings.ResetDate).ToLongDateString()) + Environment.NewLine;
                         }
                         _StatusLabel.Text = expiredMessage;
+                        panel1.Controls.Remove(Pepco1);
                         panel1.Controls.Add(_StatusLabel);
                     }
                 }
