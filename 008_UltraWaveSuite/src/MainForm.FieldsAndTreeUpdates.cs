@@ -318,10 +318,10 @@ namespace UltraWave_Suite
                     // The list holds only descendants, gathered depth-first. The source node
                     // itself is never added.
                     GetBranchList(SourceNode, NodeList);
-                    // maxLevel starts at 0 and deepestNode at SourceNode. When the source has no
-                    // children, both stay unchanged, the height term becomes 0 - SourceNode.Level,
-                    // and the checked depth ends up below the target's level.
-                    int maxLevel = 0;
+                    // maxLevel starts at the source's own level and deepestNode at SourceNode.
+                    // When the source has no children, both stay unchanged and the branch counts
+                    // one level.
+                    int maxLevel = SourceNode.Level;
                     Infragistics.Win.UltraWinTree.UltraTreeNode deepestNode = SourceNode;
                     for (int i = 0; i < NodeList.Count; i++)
                     {
@@ -345,18 +345,19 @@ namespace UltraWave_Suite
                             if (treeNode.TreeNodeType == UltraWave_Suite.Node.NodeBusinessLogic.TreeNodeTypes.TreeNode)
                             {
                                 // Depth check for asset branches: the target level plus the
-                                // branch's own height (deepest level minus source level) must not
-                                // exceed _LastTreeNodeLevel. Example: target at level 2, source at
-                                // level 3 and deepest node at level 5 gives 2 + (5 - 3) = 4, which
-                                // passes only if _LastTreeNodeLevel is 4 or more.
-                                if ((TargetNode.Level + (maxLevel - SourceNode.Level)) > this._LastTreeNodeLevel)
+                                // branch's own depth in levels, its root included (deepest level
+                                // minus source level plus one), must not exceed _LastTreeNodeLevel.
+                                // Example: target at level 2, source at level 3 and deepest node at
+                                // level 5 gives 2 + (5 - 3 + 1) = 5, which passes only if
+                                // _LastTreeNodeLevel is 5 or more.
+                                if ((TargetNode.Level + (maxLevel - SourceNode.Level + 1)) > this._LastTreeNodeLevel)
                                     status = false;
                             }
                             else if (treeNode.TreeNodeType == UltraWave_Suite.Node.NodeBusinessLogic.TreeNodeTypes.Category)
                             {
                                 // Measurement category branches use the same sum but are limited
                                 // by _LastMeasureNodeLevel instead.
-                                if ((TargetNode.Level + (maxLevel - SourceNode.Level)) > this._LastMeasureNodeLevel)
+                                if ((TargetNode.Level + (maxLevel - SourceNode.Level + 1)) > this._LastMeasureNodeLevel)
                                     status = false;
                             }
                         }

@@ -346,7 +346,7 @@ namespace UltraWave_Suite
 
                 List<UltraTreeNode> branchNodes = new List<UltraTreeNode>();
                 this.GetBranchList(treeBranchToPaste, branchNodes);
-                int maximumLevel = 0;
+                int maximumLevel = treeBranchToPaste.Level;
                 NodeBusinessLogic.TreeNodeTypes sourceBranchType = NodeBusinessLogic.TreeNodeTypes.TreeNode;
                 // Starts at the branch root, so a branch with no deeper nodes reports the root's
                 // own depth and node type.

@@ -386,6 +386,32 @@ namespace UltraWaveSuite.Tests
             });
         }
 
+        // Paste and drag check the depth of the branch below the target: a node without children may go below a node above the
+        // last tree level, but not below a node at it, where the tree menu adds no node either (it was let through at any depth).
+        [Fact]
+        public void PasteLeaf_BelowANodeAtTheLastLevel_IsRefused()
+        {
+            BuildTree(site =>
+            {
+                using (var main = new UltraWave_Suite.MainForm())
+                {
+                    main.GetType().GetMethod("SetDeviceMenu", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+                    int last = (int)main.GetType().GetField("_LastTreeNodeLevel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                    var chain = new System.Collections.Generic.List<int> { site };
+                    while (chain.Count < last) // the site is at level 1, under the database
+                        chain.Add(bl.SaveTreeNode(chain.Last(), "L" + (chain.Count + 1), "", Icons, null, NodeBusinessLogic.TreeNodeTypes340.None, Guid.Empty).Value);
+                    main.GetType().GetMethod("RefreshTree", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+                    var tree = (Infragistics.Win.UltraWinTree.UltraTree)main.Controls.Find("utMainTree", true)[0];
+                    var leaf = tree.GetNodeByKey(bl.RetrieveEntireNode(site).ChildNodes.Single(n => n.NodeName == "Plant2").NodeID.ToString());
+                    var depthCheck = main.GetType().GetMethod("IsValidDepth", BindingFlags.Instance | BindingFlags.NonPublic, null,
+                        new[] { typeof(Infragistics.Win.UltraWinTree.UltraTreeNode), typeof(Infragistics.Win.UltraWinTree.UltraTreeNode) }, null);
+                    Func<int, bool> below = target => (bool)depthCheck.Invoke(main, new object[] { tree.GetNodeByKey(target.ToString()), leaf });
+                    Assert.Equal(new[] { last - 1, last }, new[] { tree.GetNodeByKey(chain[last - 2].ToString()).Level, tree.GetNodeByKey(chain[last - 1].ToString()).Level });
+                    Assert.Equal(new[] { true, false }, new[] { below(chain[last - 2]), below(chain[last - 1]) });
+                }
+            });
+        }
+
         // Copied and pasted above a node, the copy comes right before it, each node keeping an order of its own.
         [Fact]
         public void CopyPasteAbove_PutsTheCopyRightBeforeTheTarget()
