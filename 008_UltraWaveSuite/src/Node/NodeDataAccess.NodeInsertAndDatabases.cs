@@ -1038,7 +1038,7 @@ namespace UltraWave_Suite.Node
 
             // Double quotes in the schema name are doubled because the name is used as a quoted
             // identifier. A null schema yields an empty quoted name.
-            _sSQL = string.Format("select node_id, node_name, node_parentid, node_order from \"{0}\".tbl_mast_nodes where node_key={1} order by node_id;", schema == null ? null : schema.Replace("\"", "\"\""), NodeBusinessLogic.TreeNodeTypes.Database.GetHashCode());
+            _sSQL = string.Format("select node_id, node_name, node_name_170, node_parentid, node_order from \"{0}\".tbl_mast_nodes where node_key={1} order by node_id;", schema == null ? null : schema.Replace("\"", "\"\""), NodeBusinessLogic.TreeNodeTypes.Database.GetHashCode());
 
             try
             {
@@ -1051,7 +1051,7 @@ namespace UltraWave_Suite.Node
 
                     Database.NodeName = dr["node_name"].ToString();
 
-                    if (_Database.DbType == DAShared.DbTypes.SQLite)
+                    if (_Database.DbType != DAShared.DbTypes.SQLite)
                     {
                         Database.NodeName170 = dr["node_name_170"].ToString();
                     }
