@@ -124,6 +124,34 @@ namespace UltraWaveSuite.Tests
             }
         }
 
+        // Update in the data folder list (frmDatabase in edit mode) renames a tree of a 2xx data folder with the folder's own
+        // device, whose icon it stores (the 340 was forced, and the 340 icon stored).
+        [Fact]
+        public void UpdateTree_InA2xxDataFolder_KeepsTheFoldersDevice()
+        {
+            var nodes = new NodeBusinessLogic();
+            nodes.LoadDefaultDatabase(null); // the tree caches, as the main window loads them
+            int db = nodes.SaveAndRetrieveDatabase("EditTree", null).NodeID.Value;
+            try
+            {
+                nodes.ReloadAndRetrieveDatabases(); // as the list shows its trees
+                Assert.True(new SysConfigBusinessLogic().RetrieveSchemaList().Single(s => s.SchemaCode == DAShared.SessionSchema).GARRALIA2XXSchema);
+                using (var frm = new frmDatabase(BLShared.UIModes.EditEntry, db, DAShared.SessionSchema))
+                {
+                    Call(frm, "frmDatabase_Load");
+                    Assert.True(Find<RadioButton>(frm, "GARRALIA2XXBtn").Checked);
+                    Find<Control>(frm, "txtDatabaseName").Text = "EditTree2";
+                    Call(frm, "cmdSave_Click");
+                    Assert.Equal(BLShared.UIStatus.Completted, frm.CurrentStatus);
+                }
+                Assert.Equal("EditTree2", nodes.RetrieveDatabase(db).NodeName);
+            }
+            finally
+            {
+                nodes.DeleteNode(db);
+            }
+        }
+
         // Database settings (behind the trial check): the form shows the stored settings; Apply's steps (service, test
         // connection, initialise) store them for the next start; a wrong password fails the test connection.
         // A new data folder set up so (New database ticked) in an empty new database gets every version step, the report

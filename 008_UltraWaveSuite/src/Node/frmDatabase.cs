@@ -174,7 +174,7 @@ namespace UltraWave_Suite.Node
 			// reset here so that closing without edits does not ask to discard changes.
 			_CurrentState = Base_Classes.BLShared.UIStatus.None;
 
-			if ((_CurrentMode == UIModes.NewDataFolder) || (_CurrentMode == UIModes.NewEntry))
+			if ((_CurrentMode == UIModes.NewDataFolder) || (_CurrentMode == UIModes.NewEntry) || (_CurrentMode == UIModes.EditEntry))
 			{
 				//==========Start: This code is included to select the proper device type by default for New data folder to avoind the wrong option for the device type==========
 				Schema code = null;
