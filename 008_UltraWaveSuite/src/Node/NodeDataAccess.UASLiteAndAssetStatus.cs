@@ -422,7 +422,7 @@ namespace UltraWave_Suite.Node
 
                 //migrate offline points and bearing points
                 _sSql = string.Format("update \"{0}\".tbl_mast_nodes set node_type_340={1} where node_key={2} and node_id in (select node_id from \"{0}\".tbl_mast_categorydetail where soft_id = '0x0903' or soft_id = '0x0802');",
-                    _SchemaName, NodeBusinessLogic.TreeNodeTypes340.PointOfMeasureDynamic.GetHashCode(), NodeBusinessLogic.TreeNodeTypes.Category.GetHashCode());
+                    _SchemaName, NodeBusinessLogic.TreeNodeTypes340.PointOfMeasureStatic.GetHashCode(), NodeBusinessLogic.TreeNodeTypes.Category.GetHashCode());
                 cmdHeader.CommandText = _sSql;
                 cmdHeader.ExecuteNonQuery();
 
