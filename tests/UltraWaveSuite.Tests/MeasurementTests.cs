@@ -111,6 +111,15 @@ namespace UltraWaveSuite.Tests
             Assert.Empty(readings.RetrieveMeasurements(true, true, false, false));
         }
 
+        // The reading before the last of an extended ultrasound point (a relative alarm's "previous value") is read
+        // on the alarm's field: its peak, 31, not its RMS, 21.
+        [Fact]
+        public void OneBeforeLast_ExtendedUltrasoundPeak_IsThePeak()
+        {
+            var readings = new[] { 1, 2 }.Select(day => (MeasurementBase)new ExtendedMeasurement { CategoryID = 7, MeasuredDateTime = new DateTime(2026, 3, day), MeasuredPrimeValue = 20 + day, RealPeakValue = 30 + day }).ToList();
+            Assert.Equal(31.0, MeasurementBusinessLogic.OneBeforeLastMeasurementValue(7, SensorBusinessLogic.SensorGroups.Ultrasound_Extended, UltraWave_Suite.Alarm.AlarmBusinessLogic.FieldsOnTrigger.USPeak, readings));
+        }
+
         // A level whose power leaves decimal's range (a 700 dB peak typed by mistake) is typed, saved and listed
         // with its crest factor, 10^(700/20) / 10^(40/20) = 1e33, instead of an overflow.
         [Fact]

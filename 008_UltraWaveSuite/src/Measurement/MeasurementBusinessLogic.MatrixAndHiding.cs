@@ -280,11 +280,12 @@ namespace UltraWave_Suite.Measurement
                     .Where(m => m.MeasurementSatus.GetHashCode() < MeasurementStatusFlag.NotCollected.GetHashCode() && m.CategoryID == MeasureNodeID)
                     .OrderByDescending(m => m.MeasuredDateTime).Skip(1).Take(1);
 
-                // Only the Standard and Basic groups are handled here. Ultrasound_Extended,
-                // Acoustic_Extended and Accelerometer_Extended fall through to the last branch and
-                // return MeasuredPrimeValue whatever CheckingField is.
+                // The extended groups are read as their basic groups: their readings are
+                // BasicMeasurement and AcceleroStaticMeasurement too.
                 if (SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Basic
-                    || SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Basic)
+                    || SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Extended
+                    || SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Basic
+                    || SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Extended)
                 {
                     BasicMeasurement Measurement = null;
                     // The foreach cast is explicit, so an element of another measurement type
@@ -328,7 +329,8 @@ namespace UltraWave_Suite.Measurement
                             Value = Measurement.MeasuredRelativeHumidityValue;
                     }
                 }
-                else if (SensorGroup == SensorBusinessLogic.SensorGroups.Accelerometer_Basic)
+                else if (SensorGroup == SensorBusinessLogic.SensorGroups.Accelerometer_Basic
+                    || SensorGroup == SensorBusinessLogic.SensorGroups.Accelerometer_Extended)
                 {
                     AcceleroStaticMeasurement Measurement = null;
                     foreach (AcceleroStaticMeasurement M in MME)

@@ -196,7 +196,8 @@ namespace UltraWave_Suite.Measurement
 
                 if (SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Basic ||
                     SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Extended ||
-                    SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Basic)
+                    SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Basic ||
+                    SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Extended)
                 {
                     List<BasicMeasurement> TargetUSData = new List<BasicMeasurement>();
                     foreach (MeasurementBase measurement in targetList)
