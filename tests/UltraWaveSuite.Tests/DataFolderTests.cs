@@ -152,57 +152,6 @@ namespace UltraWaveSuite.Tests
             }
         }
 
-        // Import UAS Lite (behind the trial check, as ImportTests runs it): a temperature point (0x0903) of the UAS Lite data
-        // folder becomes a static point of measure of the new data folder, an ultrasound point a dynamic one (both were dynamic).
-        [Fact]
-        public void ImportUASLite_TemperaturePointBecomesAStaticPoint()
-        {
-            string initial = DAShared.SessionSchema, seed = LicenseLogic.p_SerialNumber + "_htlitestatic", schema = LicenseLogic.p_SerialNumber + "_uaslite"; // the name the import offers
-            try
-            {
-                using (var form = new frmDatabase(BLShared.UIModes.NewDataFolder, initial))
-                {
-                    Call(form, "frmDatabase_Load");
-                    Find<Control>(form, "ucSchema").Text = "htlitestatic";
-                    Find<Control>(form, "txtDatabaseName").Text = "UASLite";
-                    Call(form, "cmdSave_Click");
-                }
-                var nodes = new NodeBusinessLogic();
-                int motor = nodes.SaveAndRetrieveTreeNode(Convert.ToInt32(Db.Strings(seed, "SELECT node_id FROM {0}.tbl_mast_nodes WHERE node_key = 0")[0]), "Motor", "",
-                    new List<UltraWave_Suite.SystemImage.SysImage>(), null, NodeBusinessLogic.TreeNodeTypes340.None, Guid.Empty).NodeID.Value;
-                nodes.SaveAndRetrieveCategory("Temperature", motor, "0x0903");
-                nodes.SaveAndRetrieveCategory("Ultrasound", motor, "0x0201");
-                DAShared.ConnectionSettings.Schema = initial;
-                DAShared.SetSessionSchema(initial);
-                Assert.True(new UltraWave_Suite.SystemReference.SysRefBusinessLogic().RenameSchema(seed, "uaslite_default"));
-                Db.Strings("uaslite_default", "ALTER TABLE {0}.tbl_mast_nodes DROP COLUMN node_type_340; DROP TABLE {0}.tbl_mast_message_folders CASCADE; "
-                    + "DELETE FROM {0}.tbl_mast_sysconfig WHERE config_type = 0 AND config_key IN (@p0, @p1, @p2)",
-                    (int)SysConfigBusinessLogic.DefaultSettings.DatabaseDeviceType, (int)SysConfigBusinessLogic.DefaultSettings.TimeDomainPreview, (int)SysConfigBusinessLogic.DefaultSettings.FFTPreview);
-
-                using (new ReportTests.WindowsContext())
-                using (var form = new frmImportUASLite())
-                {
-                    form.Show();
-                    var last = (System.ComponentModel.BackgroundWorker)typeof(frmImportUASLite).GetField("backgroundWorker3", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                    last.RunWorkerCompleted -= (System.ComponentModel.RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(System.ComponentModel.RunWorkerCompletedEventHandler), form, "backgroundWorker3_RunWorkerCompleted");
-                    bool done = false;
-                    last.RunWorkerCompleted += (s, e) => done = true;
-                    Call(form, "cmdImport_Click");
-                    for (DateTime end = DateTime.Now.AddSeconds(60); !done && DateTime.Now < end; System.Threading.Thread.Sleep(20))
-                        Application.DoEvents();
-                    Assert.Equal(BLShared.UIStatus.Completted, form.CurrentStatus);
-                }
-                Assert.Equal(new[] { "Temperature/" + (int)NodeBusinessLogic.TreeNodeTypes340.PointOfMeasureStatic, "Ultrasound/" + (int)NodeBusinessLogic.TreeNodeTypes340.PointOfMeasureDynamic },
-                    Db.Strings(schema, "SELECT node_name || '/' || node_type_340 FROM {0}.tbl_mast_nodes WHERE node_key = 2 ORDER BY node_name"));
-            }
-            finally
-            {
-                new SysConfigBusinessLogic().ForceDropSchemaCascade(new List<string> { seed, schema, "uaslite_default" });
-                DAShared.ConnectionSettings.Schema = initial;
-                DAShared.SetSessionSchema(initial);
-            }
-        }
-
         // Database settings (behind the trial check): the form shows the stored settings; Apply's steps (service, test
         // connection, initialise) store them for the next start; a wrong password fails the test connection.
         // A new data folder set up so (New database ticked) in an empty new database gets every version step, the report

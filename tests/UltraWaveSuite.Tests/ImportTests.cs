@@ -120,6 +120,8 @@ namespace UltraWaveSuite.Tests
                     Db.Strings(schema, "SELECT n.node_name || '/' || coalesce(p.node_name, '') FROM {0}.tbl_mast_nodes n LEFT JOIN {0}.tbl_mast_nodes p ON p.node_id = n.node_parentid ORDER BY n.node_id"));
                 Assert.Equal(2, Db.Readings(schema));
                 Assert.Equal(BLShared.DeviceType.SDT340, config.GetDataFolderDeviceType(schema));
+                // the temperature point (0x0903) becomes a static point of measure
+                Assert.Equal(new[] { ((int)NodeBusinessLogic.TreeNodeTypes340.PointOfMeasureStatic).ToString() }, Db.Strings(schema, "SELECT node_type_340 FROM {0}.tbl_mast_nodes WHERE node_key = 2"));
             }
             finally
             {
